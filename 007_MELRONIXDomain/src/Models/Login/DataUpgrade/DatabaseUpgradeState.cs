@@ -1,0 +1,12 @@
+namespace MELRONIX.Domain.Models.Login.DataUpgrade;
+
+/// <summary>
+/// Upgrade status of a company database, as reported by ICompanyDatabaseUpgradeRepository.
+/// </summary>
+public enum DatabaseUpgradeState
+{
+    Current,
+    Pending,
+    Adoptable,
+    Invalid
+}

@@ -1,0 +1,22 @@
+using System.ComponentModel;
+
+namespace Palladium.Common.Enums
+{
+    /// <summary>
+    /// Values are sparse, and only Item carries a Description.
+    /// </summary>
+    public enum InvItemTypeEnum
+    {
+        [Description("Items")]
+        Item = 1,
+
+        Services = 4,
+
+        Expense = 5,
+
+        ItemService = 6,
+        Buyouts = 11,
+        ItemServiceBuyout = 12,
+        ItemBuyout = 13
+    }
+}

@@ -1,0 +1,7 @@
+namespace Palladium.Common.Services
+{
+    public enum OptionReceiptFormat
+    {
+        Brief = '0', Detailed = '1'
+    }
+}

@@ -1,0 +1,12 @@
+namespace Obberen.Entities.GeneralLedger
+{
+    /// <summary>
+    /// Code and description pair for an account drop-down.
+    /// </summary>
+    public class ShowAccountDropDown
+    {
+        public int Code { get; set; }
+        public string Description { get; set; }
+
+    }
+}

@@ -1,0 +1,23 @@
+namespace Obberen.Entities.GeneralLedger
+{
+    /// <summary>
+    /// Sub Account Entity
+    /// </summary>
+    public class TblSubAcctDetailsEntity:BaseEntity
+    {
+        /// <summary>
+        /// gets or sets Subacct number
+        /// </summary>
+        public string SubAcctNumber { get; set; }
+
+        /// <summary>
+        /// gets or sets Description
+        /// </summary>
+        public string Description { get; set; }
+
+        /// <summary>
+        /// gets or sets Segment ID
+        /// </summary>
+        public string SegmentID { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace Obberen.Entities.PointOfSale
+{
+    /// <summary>
+    /// A terminal error log file with the date it covers.
+    /// </summary>
+    public class TerminalErrorLogFilesEntity
+    {
+        /// <summary>
+        /// Log Date
+        /// </summary>
+        public DateTime LogDate { get; set; }
+
+        /// <summary>
+        /// LogFile
+        /// </summary>
+        public string LogFile { get; set; }
+    }
+}

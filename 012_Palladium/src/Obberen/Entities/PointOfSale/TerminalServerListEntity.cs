@@ -1,0 +1,10 @@
+namespace Obberen.Entities.PointOfSale
+{
+    /// <summary>
+    /// Server name entry for terminal server lists.
+    /// </summary>
+    public class TerminalServerListEntity : BaseEntity
+    {
+        public string ServerName { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Obberen.Entities
+{
+    /// <summary>
+    /// Holds one sales person as a description only.
+    /// </summary>
+    public class SalesPersonsSetupEntity
+    {
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Obberen.Entities
+{
+    /// <summary>
+    /// Search and selection flags for a picker.
+    /// </summary>
+    public class SelectionControlEntity:BaseEntity
+    {
+        public bool IsAll { get; set; }
+
+        public bool IsSelected { get; set; }
+
+        public bool IsSearch { get; set; }
+
+    }
+}

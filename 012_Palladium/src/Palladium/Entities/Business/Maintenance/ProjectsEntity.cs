@@ -1,0 +1,11 @@
+using NorreLio.Obberen.Common.Settings;
+
+namespace Palladium.Entities.Business.Maintenance
+{
+    /// <summary>
+    /// Internal and empty; it declares no members.
+    /// </summary>
+    class ProjectsEntity
+    {
+    }
+}

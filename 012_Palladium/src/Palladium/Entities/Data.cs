@@ -1,0 +1,12 @@
+using Newtonsoft.Json;
+
+namespace Palladium.Entities
+{
+    /// <summary>
+    /// Wraps the device info block.
+    /// </summary>
+    public class Data
+    {
+        public Info info { get; set; }
+    }
+}

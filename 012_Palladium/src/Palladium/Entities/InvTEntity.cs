@@ -1,0 +1,27 @@
+namespace Palladium.Entities
+{
+    /// <summary>
+    /// Part with twelve per-period figures held as separate properties, not a collection. None of
+    /// them raises a change notice.
+    /// </summary>
+    public class InvTEntity : BaseEntity
+    {
+        public InvTEntity()
+        {
+        }
+        public string PartNumber { get; set; }
+        public decimal Period1 { get; set; }
+        public decimal Period2 { get; set; }
+        public decimal Period3 { get; set; }
+        public decimal Period4 { get; set; }
+        public decimal Period5 { get; set; }
+        public decimal Period6 { get; set; }
+        public decimal Period7 { get; set; }
+        public decimal Period8 { get; set; }
+        public decimal Period9 { get; set; }
+        public decimal Period10 { get; set; }
+        public decimal Period11 { get; set; }
+        public decimal Period12 { get; set; }
+        public string Desc { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Palladium.Entities.Inventory
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class InvPricelistUpdaterSetEntity
+    {
+        public InvPricelistUpdaterSetEntity()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace Palladium.Entities
+{
+    /// <summary>
+    /// Header of a journal entry; its lines are JournalEntEntity rows sharing the same JourID.
+    /// </summary>
+    public class JournalEntity : BaseEntity
+    {
+        public JournalEntity()
+        {
+
+        }
+
+        public Int64 JourID { get; set; }
+        public string UserName { get; set; }
+        public DateTime SystemDate { get; set; }
+        public DateTime JournalDate { get; set; }
+        public byte Module { get; set; }
+        public byte EntryType { get; set; }
+        public string Source { get; set; }
+        public string Comment { get; set; }
+        public string CuVeGeInID { get; set; }
+        public byte PayType { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Palladium.Entities
+{
+    /// <summary>
+    /// Payload of imported items.
+    /// </summary>
+    public class GetImportItemData
+    {
+        public List<itemList> itemList { get; set; }
+    }
+    public class ZambiaImportItemResponseEntity
+    {
+
+        public string resultCd { get; set; }
+        public string resultMsg { get; set; }
+        public string resultDt { get; set; }
+        public GetImportItemData data { get; set; }
+    }
+}

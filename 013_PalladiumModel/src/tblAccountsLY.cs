@@ -1,0 +1,170 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Palladium.Model
+{
+    [Table("tblAccountsLY")]
+    public partial class tblAccountsLY
+    {
+        /// <summary>
+        /// The department collection starts empty rather than null.
+        /// </summary>
+        public tblAccountsLY()
+        {
+            tblAccountsDeptLies = new HashSet<tblAccountsDeptLY>();
+        }
+
+        /// <summary>
+        /// The GL number alone is the key, so this table holds one row per account.
+        /// </summary>
+        [Key]
+        [StringLength(30)]
+        public string intGLNumber { get; set; }
+
+        /// <summary>
+        /// Required with no length limit, so the column is unbounded.
+        /// </summary>
+        [Required]
+        public string strDesc { get; set; }
+
+        public int intAccType { get; set; }
+
+        public int intGroupCode { get; set; }
+
+        public int intAccClass { get; set; }
+
+        public bool bitInactive { get; set; }
+
+        [Column(TypeName = "money")]
+        public decimal decOpenBalance { get; set; }
+
+        [Column(TypeName = "money")]
+        public decimal decBalance { get; set; }
+        [Column(TypeName = "money")]
+        public decimal decLYOpenBalance { get; set; }
+
+        [Column(TypeName = "money")]
+        public decimal decLYEndBalance { get; set; }
+
+        public bool bitBank { get; set; }
+
+        public bool bitRecon { get; set; }
+
+        public bool bitInventory { get; set; }
+
+        public bool bitBudget { get; set; }
+
+        public bool bitUsed { get; set; }
+
+        public bool bitUsedLY { get; set; }
+
+        public bool bitLinkREarnings { get; set; }
+
+        public bool bitLinkCEarnings { get; set; }
+
+        public bool bitLinkAP { get; set; }
+
+        public bool bitLinkPurDisc { get; set; }
+
+        public bool bitLinkAR { get; set; }
+
+        public bool bitLinkSalesDisc { get; set; }
+
+        public bool bitLinkAssCosts { get; set; }
+
+        public bool bitLinkAdjWriteOff { get; set; }
+
+        public bool bitIsLinkedAccount { get; set; }
+
+        public bool bitDefBank { get; set; }
+
+        public bool bitLinkDeposit { get; set; }
+
+        public bool bitLinkPrePay { get; set; }
+
+        /// <summary>
+        /// The six user fields are required, so an empty string must be stored instead of null.
+        /// </summary>
+        [Required]
+        [StringLength(100)]
+        public string strField1 { get; set; }
+
+        [Required]
+        [StringLength(100)]
+        public string strField2 { get; set; }
+
+        [Required]
+        [StringLength(100)]
+        public string strField3 { get; set; }
+
+        [Required]
+        [StringLength(100)]
+        public string strField4 { get; set; }
+
+        [Required]
+        [StringLength(100)]
+        public string strField5 { get; set; }
+
+        [Required]
+        [StringLength(100)]
+        public string strField6 { get; set; }
+
+        public bool bitLinkExc { get; set; }
+
+        public bool bitAllowCenters { get; set; }
+
+        /// <summary>
+        /// A 64-bit cheque number, which leaves room beyond the int range.
+        /// </summary>
+        public long intCheqNumber { get; set; }
+
+        /// <summary>
+        /// Three characters long, and linked to tblCurrency through the navigation below.
+        /// </summary>
+        [Required]
+        [StringLength(3)]
+        public string strCurrency { get; set; }
+
+        /// <summary>
+        /// The F suffix marks a second set of balances kept next to the base balances.
+        /// </summary>
+        [Column(TypeName = "money")]
+        public decimal decOpenBalanceF { get; set; }
+
+        [Column(TypeName = "money")]
+        public decimal decBalanceF { get; set; }
+
+        [Column(TypeName = "money")]
+        public decimal decLYOpenBalanceF { get; set; }
+
+        [Column(TypeName = "money")]
+        public decimal decLYEndBalanceF { get; set; }
+
+        public bool bitLinkGRV { get; set; }
+
+        public bool bitLinkAddCost { get; set; }
+
+        public bool bitLinkDelAdvice { get; set; }
+
+        public bool bitLinkWIP { get; set; }
+
+        public bool bitLinkManStandardCost { get; set; }
+
+        /// <summary>
+        /// These two link flags appear here but not on tblAccountsHist, so copying rows between the
+        /// tables has to handle them.
+        /// </summary>
+        public bool bitLinkWorkshopWIP { get; set; }
+
+        public bool bitLinkGoodsInTransit { get; set; }
+
+        public virtual ICollection<tblAccountsDeptLY> tblAccountsDeptLies { get; set; }
+
+        public virtual tblCurrency tblCurrency { get; set; }
+        /// <summary>
+        /// One optional budget row per account, sharing the GL number key.
+        /// </summary>
+        public virtual tblAcctBudgetsLY tblAcctBudgetsLY { get; set; }
+    }
+}

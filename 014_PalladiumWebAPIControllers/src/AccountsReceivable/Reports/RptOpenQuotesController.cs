@@ -1,0 +1,47 @@
+using Palladium.BusinessService.AccountsReceivable;
+using Palladium.Entities;
+using Palladium.Entities.AccountsReceivable;
+using Palladium.WebAPI.Controllers.Common;
+using System;
+using System.Collections;
+using System.Net.Http;
+using System.Web.Mvc;
+using PC = Palladium.Common;
+using PB = Palladium.Model;
+using Palladium.Entities.Inventory;
+using DevExpress.XtraReports.UI;
+using System.Web.UI;
+using DevExpress.XtraReports.Parameters;
+using DevExpress.DataAccess.Sql;
+using Palladium.Common;
+
+namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
+{
+    /// <summary>
+    /// Open quotes endpoint.
+    /// </summary>
+    public class RptOpenQuotesController : ApiController
+    {
+        RptOpenQuotesService _RptOpenQuotesService;
+        public RptOpenQuotesController()
+        {
+            _RptOpenQuotesService = new RptOpenQuotesService();
+        }
+
+        /// <summary>
+        /// This is a generic action, so T is not taken from the posted body. The type argument is
+        /// passed straight through to the service.
+        /// </summary>
+        [HttpPost]
+        public HttpResponseMessage OpenQuotesData<T>(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                // Only the agent code at index 0 is read.
+                var AgentCode = Convert.ToString(paramList[0]);
+                return _RptOpenQuotesService.OpenQuotesData<T>(AgentCode);
+
+            });
+        }
+    }
+}

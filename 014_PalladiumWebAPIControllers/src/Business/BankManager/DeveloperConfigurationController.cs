@@ -1,0 +1,50 @@
+using System.Collections;
+using System.Web.Mvc;
+using System.Net.Http;
+using Palladium.Entities;
+using Palladium.Entities.YodleeEntities;
+using Palladium.Entities.Yodlee;
+using Palladium.Entities.Business;
+using Palladium.Entities.Post;
+using Palladium.BusinessService.Yodlee;
+
+namespace Palladium.WebAPI.Controllers.Business.BankManager
+{
+    /// <summary>
+    /// Exposes the aggregation-account configuration and user record through
+    /// DeveloperConfigurationService.
+    /// </summary>
+    public class DeveloperConfigurationController : Common.ApiController
+    {
+        DeveloperConfigurationService _developerConfigurationService;
+
+        public DeveloperConfigurationController()
+        {
+            _developerConfigurationService = new DeveloperConfigurationService();
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetDeveloperConfigurationList()
+        {
+            return HandleException(() => _developerConfigurationService.GetDeveloperConfigurationList());
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage CheckUserExists()
+        {
+            return HandleException(() => _developerConfigurationService.CheckUserExists());
+        }
+
+        [System.Web.Mvc.HttpPost]
+        public HttpResponseMessage UpdateYodleeUser(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                // The first list element must deserialize as a YodleeUserEntity; other types fail
+                // the cast.
+                YodleeUserEntity YodleeUserEntities = (YodleeUserEntity)paramList[0];
+                return _developerConfigurationService.UpdateYodleeUser(YodleeUserEntities);
+            });
+        }
+    }
+}

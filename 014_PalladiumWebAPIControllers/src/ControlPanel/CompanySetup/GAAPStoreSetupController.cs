@@ -1,0 +1,165 @@
+using Palladium.BusinessService.ControlPanel;
+using Palladium.Entities.CommonEntity.GAAP;
+using Palladium.WebAPI.Controllers.Common;
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Web.Mvc;
+using NorreLio.Obberen.Common.Tax;
+using Palladium.Entities;
+using Palladium.WebAPI;
+
+namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
+{
+    public class GAAPStoreSetupController : ApiController
+    {
+        private GAAPStoreSetupService _gAAPStoreSetupService;
+
+        public GAAPStoreSetupController()
+        {
+            // The service is created per controller instance, so no state is shared between
+            // requests through this field.
+            _gAAPStoreSetupService = new GAAPStoreSetupService();
+        }
+        [HttpGet]
+        public HttpResponseMessage GetAccountDesc(string accountNumber)
+        {
+            return base.HandleException(() =>
+            {
+                return _gAAPStoreSetupService.GetAccountDesc(accountNumber);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetGAAPStoreDetails(int storeId)
+        {
+            return base.HandleException(() =>
+            {
+                return _gAAPStoreSetupService.GetGAAPStoreDetails(storeId);
+            });
+        }
+
+
+        [HttpGet]
+        public HttpResponseMessage GetGAAPDepartments(int storeId)
+        {
+            return base.HandleException(() =>
+            {
+                return _gAAPStoreSetupService.GetGAAPDepartments(storeId);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetGAAPCustomers(int storeId)
+        {
+            return base.HandleException(() =>
+            {
+                return _gAAPStoreSetupService.GetGAAPCustomers(storeId);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetGAAPTenderTypes(int storeId)
+        {
+            return base.HandleException(() =>
+            {
+                return _gAAPStoreSetupService.GetGAAPTenderTypes(storeId);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetGAAPSupplier(int storeId)
+        {
+            return base.HandleException(() =>
+            {
+                return _gAAPStoreSetupService.GetGAAPSupplier(storeId);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetInclTaxCodes(modTxFunctions.PL_TaxType taxType)
+        {
+            return base.HandleException(() =>
+            {
+                return _gAAPStoreSetupService.GetInclTaxCodes(taxType);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage AddUpdateStore(ArrayList paramList)
+        {
+            // The store entity must be the first element of the posted list; any other type there
+            // fails the cast and goes to the central error handling.
+            return base.HandleException(() =>
+            {
+                GAAPStoreEntity storeEntity = (GAAPStoreEntity)paramList[0];
+                return _gAAPStoreSetupService.AddUpdateStore(storeEntity);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage StoreDepartmentTransaction(ArrayList paramList)
+        {
+            // Position matters: element 0 is the department collection and element 1 the store id,
+            // and both casts must match exactly or the request fails.
+            return base.HandleException(() =>
+            {
+                ObservableCollection<GAAPDepartmentEntity> deptEntities = (ObservableCollection<GAAPDepartmentEntity>)paramList[0];
+                // Unboxing needs a boxed int; a boxed long or a string in this slot throws even
+                // when the value would fit.
+                int storeId = (int)paramList[1];
+                return _gAAPStoreSetupService.StoreDepartmentTransaction(deptEntities,storeId);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage StoreCustomerTransaction(ArrayList paramList)
+        {
+            return base.HandleException(() =>
+            {
+                // Element 0 must be the customer collection and element 1 the store id, in that
+                // order.
+                ObservableCollection<GAAPCustomerEntity> custEntities = (ObservableCollection<GAAPCustomerEntity>)paramList[0];
+                int storeId = (int)paramList[1];
+                return _gAAPStoreSetupService.StoreCustomerTransaction(custEntities, storeId);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage StoreTenderTypeTransaction(ArrayList paramList)
+        {
+            return base.HandleException(() =>
+            {
+                // Element 0 must be the tender type collection and element 1 the store id, in that
+                // order.
+                ObservableCollection<GAAPTenderTypeEntity> ttEntities = (ObservableCollection<GAAPTenderTypeEntity>)paramList[0];
+                int storeId = (int)paramList[1];
+                return _gAAPStoreSetupService.StoreTenderTypeTransaction(ttEntities, storeId);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage StoreSupplierTransaction(ArrayList paramList)
+        {
+            return base.HandleException(() =>
+            {
+                // Element 0 must be the supplier collection and element 1 the store id, in that
+                // order.
+                ObservableCollection<GAAPSupplierEntity> supEntities = (ObservableCollection<GAAPSupplierEntity>)paramList[0];
+                int storeId = (int)paramList[1];
+                return _gAAPStoreSetupService.StoreSupplierTransaction(supEntities, storeId);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage UpdateLastImportDate(ArrayList paramList)
+        {
+            return base.HandleException(() =>
+            {
+                // The only expected element is the store id, passed on under this local's name.
+                int sioppingCartStoreId = (int)paramList[0];
+                return _gAAPStoreSetupService.UpdateLastImportDate(sioppingCartStoreId);
+            });
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using PallComLibSt;
+using Palladium.BusinessService.ControlPanel;
+using Palladium.Entities.ControlPanel;
+using Palladium.WebAPI.Controllers.Common;
+using System.Collections;
+using System.Net.Http;
+using System.Web.Mvc;
+
+namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
+{
+    /// <summary>
+    /// Department budget import and export, mirroring the account budget controller with a
+    /// department lookup added.
+    /// </summary>
+    public class DeptBudgetsImportExportController : ApiController
+    {
+        DeptBudgetsImportExportService _deptBudgetsImportExportService;
+
+        public DeptBudgetsImportExportController()
+        {
+            _deptBudgetsImportExportService = new DeptBudgetsImportExportService();
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetDepartmentBudgets()
+        {
+            return HandleException(() =>
+            {
+                return _deptBudgetsImportExportService.GetDepartmentBudgets();
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetDepartments()
+        {
+            return HandleException(() =>
+            {
+                return _deptBudgetsImportExportService.GetDepartments();
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage IsGLNumberExist(string glNumber)
+        {
+            return HandleException(() =>
+            {
+                return _deptBudgetsImportExportService.IsGLNumberExist(glNumber);
+            });
+
+        }
+
+        [HttpPost]
+        public HttpResponseMessage ImportDepartmentBudget(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                // Same direct cast as the account budget import: element 0 must already be a
+                // DeptMultiBudgetImportExportEntity, or the cast throws and HandleException
+                // reports it.
+                DeptMultiBudgetImportExportEntity budget = (DeptMultiBudgetImportExportEntity)paramList[0];
+                return _deptBudgetsImportExportService.ImportDepartmentBudget(budget);
+            });
+
+        }
+
+    }
+
+}

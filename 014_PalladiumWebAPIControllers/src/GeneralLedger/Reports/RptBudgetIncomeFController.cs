@@ -1,0 +1,128 @@
+using System;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using System.Data.SqlClient;
+using System.Collections;
+using Palladium.Common.Library.Manage;
+using Palladium.WebAPI.Controllers.Common;
+using System.Web.Mvc;
+using NorreLio.Obberen.Common.Settings.mEnums;
+
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
+{
+    /// <summary>
+    /// Controller que define las operaciones para obtener
+    /// datos del formulario: RptBudgetIncomeF
+    /// </summary>
+    public class RptBudgetIncomeFController : ApiController
+    {
+        /// <summary>
+        /// The service is created by the controller and shared by every action of this controller
+        /// instance.
+        /// </summary>
+        private readonly RptBudgetIncomeFService _rptBudgetIncomeFService;
+
+         public RptBudgetIncomeFController()
+        {
+            _rptBudgetIncomeFService = new RptBudgetIncomeFService();
+        }
+
+        /// <summary>
+        /// Operación para obtener la información del componente: ucRptBusinessLogic (Tipo: Datos en duro)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage ucRptBusinessLogic_Loaded_1(ArrayList paramList)
+ {
+             // paramList is accepted so the client can post the same way to every action, but it
+             // is never read here.
+             return HandleException(
+                 () => _rptBudgetIncomeFService.ucRptBusinessLogic_Loaded_1()
+              );
+         }
+        /// <summary>
+        /// Operación para obtener la información del componente: ucRptBudgetIncomeFSet_1_2 (Tipo: Datos en duro)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage ucRptBudgetIncomeFSet_1_2(ArrayList paramList)
+ {
+             // As with the loaded handler, the posted list is ignored and the service takes no
+             // arguments.
+             return HandleException(
+                 () => _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_2()
+              );
+         }
+        /// <summary>
+        /// Operación para obtener la información del componente: ucRptFilterSubAccountsBusinessLogic_MultiGL (Tipo: list )
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage ucRptFilterSubAccountsBusinessLogic_MultiGL(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Index 0 is the sub-account selection and index 1 the class value, both as strings; a missing
+// entry throws out of range inside HandleException, and a null entry becomes an empty string.
+string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[1]);var result = _rptBudgetIncomeFService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,MultGLSubAccShowClsValue);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: ucRptFilterOptYearBusinessLogic_2 (Tipo: SELECT)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage ucRptFilterOptYearBusinessLogic_2(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// The year range is read as start then end; Convert.ToDateTime throws on text it cannot parse, and
+// a null entry becomes DateTime.MinValue rather than failing.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _rptBudgetIncomeFService.ucRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: ucRptFilterOptYearBusinessLogic_1 (Tipo: SELECT)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage ucRptFilterOptYearBusinessLogic_1(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Same layout as the _2 variant, start date at index 0 and end date at index 1; the two differ
+// only in which service method they call.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _rptBudgetIncomeFService.ucRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: ucRptBudgetIncomeFSet_1_1 (Tipo: list )
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage ucRptBudgetIncomeFSet_1_1(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Direct casts, not conversions: each entry must already be a boxed PL_AccountClass or
+// PL_AccountType (or its underlying type), so a value bound from JSON as a number of another type
+// or a string throws an invalid cast.
+PL_AccountClass AssetsCls = (PL_AccountClass)paramList[0];
+    PL_AccountClass LiabilitiesCls = (PL_AccountClass)paramList[1];
+    PL_AccountClass EquityCls = (PL_AccountClass)paramList[2];
+    PL_AccountType RevenuesType = (PL_AccountType)paramList[3];
+    PL_AccountClass CostsCls = (PL_AccountClass)paramList[4];
+    // Index 5 is a string passed between the cost class and the expenses type; the seven positions
+    // must match the service's argument order exactly.
+    string Empty = Convert.ToString(paramList[5]);PL_AccountType ExpensesType = (PL_AccountType)paramList[6];var result = _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_1(AssetsCls,LiabilitiesCls,EquityCls,RevenuesType,CostsCls,Empty,ExpensesType);
+                    return result;
+                });
+        }
+    }
+}

@@ -1,0 +1,176 @@
+using Palladium.BusinessService.GeneralLedger.Reports;
+using System;
+using NorreLio.Obberen.Common.Settings.mEnums;
+using NorreLio.Common.Library;
+using System.Collections;
+using Palladium.WebAPI.Controllers.Common;
+using System.Web.Mvc;
+
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
+{
+    /// <summary>
+    /// Controller que define las operaciones para obtener
+    /// datos del formulario: RptComparativeBudgetBalanceSheet
+    /// </summary>
+    public class RptComparativeBudgetBalanceSheetController : ApiController
+    {
+        /// <summary>
+        /// The service is created by the controller and shared by every action of this controller
+        /// instance.
+        /// </summary>
+        private readonly RptComparativeBudgetBalanceSheetService _RptComparativeBudgetBalanceSheetService;
+
+         public RptComparativeBudgetBalanceSheetController()
+        {
+            _RptComparativeBudgetBalanceSheetService = new RptComparativeBudgetBalanceSheetService();
+        }
+
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptBusinessLogicLoaded (Tipo: Datos en duro)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptBusinessLogicLoaded(ArrayList paramList)
+ {
+             // The posted list is ignored; the service takes no arguments.
+             return HandleException(
+                 () => _RptComparativeBudgetBalanceSheetService.SPRptBusinessLogicLoaded()
+              );
+         }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptBusinessLogicLoaded2 (Tipo: Datos en duro)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptBusinessLogicLoaded2(ArrayList paramList)
+ {
+             // Also ignores paramList, and calls a separate service method from
+             // SPRptBusinessLogicLoaded.
+             return HandleException(
+                 () => _RptComparativeBudgetBalanceSheetService.SPRptBusinessLogicLoaded2()
+              );
+         }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptBudgetBalanceSheetLoadQuery (Tipo: list )
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptBudgetBalanceSheetLoadQuery(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Only two flags are read; any extra entries are ignored.
+bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBoolean(paramList[1]);var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery(CheckDetailes,bBranch);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptBalSheetLoadQuery_1_1 (Tipo: list )
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptBalSheetLoadQuery_1_1(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Three flags, then the sub-account at index 3, which must be a boxed Guid or the call throws.
+bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBoolean(paramList[1]);bool CenterTotal = Convert.ToBoolean(paramList[2]);Guid subAccountiD = (Guid)paramList[3];var result = _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(Detail,CenterDetail,CenterTotal,subAccountiD);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptBudgetBalanceSheetLoadQuery_2_2 (Tipo: list )
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptBudgetBalanceSheetLoadQuery_2_2(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Two dates, the period, an integer at index 3, then the assets and liabilities classes; a null
+// entry becomes 0 or DateTime.MinValue without any check.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptBudgetBalanceSheetLoadQuery_2_3 (Tipo: list )
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptBudgetBalanceSheetLoadQuery_2_3(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Same first six entries as _2_2, plus the sub-account at index 6 as a boxed Guid.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);Guid subAccountiD = (Guid)paramList[6];var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls,subAccountiD);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptFilterOptYearBusinessLogic_2 (Tipo: SELECT)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptFilterOptYearBusinessLogic_2(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Start date at index 0, end date at index 1.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptFilterOptYearBusinessLogic_3 (Tipo: SELECT)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptFilterOptYearBusinessLogic_3(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Same dates, plus the sub-account as a boxed Guid at index 2.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid subAccountiD = (Guid)paramList[2];var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,subAccountiD);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptFilterOptYearBusinessLogic_1 (Tipo: SELECT)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptFilterOptYearBusinessLogic_1(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Same two-date layout as the _2 and _3 variants, without a sub-account.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
+                    return result;
+                });
+        }
+        /// <summary>
+        /// Operación para obtener la información del componente: SPRptBudgetBalanceSheetLoadQuery_2 (Tipo: SELECT)
+        /// </summary>
+        /// <param name="paramList">Listado de los parámetros de  entrada</param>
+         [HttpPost]
+         public System.Net.Http.HttpResponseMessage SPRptBudgetBalanceSheetLoadQuery_2(ArrayList paramList)
+        {
+            return HandleException(
+                () => 
+                {
+// Same layout as _2_2 but calls another service method, so the two must keep matching argument
+// orders.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
+                    return result;
+                });
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using Palladium.BusinessService.Inventory;
+using Palladium.Entities;
+using System.Collections;
+using System.Net.Http;
+using System.Web.Mvc;
+using Palladium.WebAPI.Controllers.Common;
+using Palladium.Entities.Inventory;
+using System.Collections.ObjectModel;
+
+namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
+{
+    /// <summary>
+    /// Reads use GET with simple parameters; the update takes a positional list.
+    /// </summary>
+    public class InvNumberRenameMapController : ApiController
+    {
+        private InvNumberRenameMapService _invNumberRenameMapService;
+        public InvNumberRenameMapController()
+        {
+            _invNumberRenameMapService = new InvNumberRenameMapService();
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetMapItemDetails()
+        {
+            return HandleException(() => _invNumberRenameMapService.GetMapItemDetails());
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetInvoiceDocPDetailsForPartNumber(string partNumber, int type, string formTypes)
+        {
+            return HandleException(() => _invNumberRenameMapService.GetInvoiceDocPDetailsForPartNumber(partNumber,type,formTypes));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetMapInvoiceDetails(string partNumber)
+        {
+            return HandleException(() => _invNumberRenameMapService.GetMapInvoiceDetails(partNumber));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage UpdateInvoiceDocPDTMapItems(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                // Element 0 must already be this collection type; the direct cast throws on
+                // anything else.
+                ObservableCollection<InvNumberRenameMapEntity> invNumberRenameEntity = (ObservableCollection<InvNumberRenameMapEntity>)paramList[0];
+                return _invNumberRenameMapService.UpdateInvoiceDocPDTMapItems(invNumberRenameEntity);
+            });
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Collections;
+using System.Web.Http;
+using Palladium.BusinessService.Inventory;
+using Palladium.Entities;
+using Palladium.WebAPI.Controllers.Common;
+using System.Net.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
+
+namespace Palladium.WebAPI.Controllers.Inventory.Processing
+{
+    /// <summary>
+    /// Exposes employee export and import; each action delegates to EmployeesImportExportService
+    /// through HandleException.
+    /// </summary>
+    public class EmployeesImportExportController : ApiController
+    {
+        readonly EmployeesImportExportService _employeesImportExportService;
+        /// <summary>
+        /// Web API creates a controller per request, so each request gets its own service instance.
+        /// </summary>
+        public EmployeesImportExportController()
+        {
+            this._employeesImportExportService = new EmployeesImportExportService();
+        }
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetEmployeesData()
+        {
+            // The service result is wrapped by HandleException into the standard response.
+            return HandleException(() => _employeesImportExportService.GetEmployeesData());
+        }
+        [System.Web.Mvc.HttpPost]
+        public HttpResponseMessage ImportEmployees(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                // Casts the element directly, so the first list element must already be an
+                // EmployeeEntity; any other type throws InvalidCastException inside the delegate
+                // passed to HandleException.
+                var employeeEntities = (EmployeeEntity)paramList[0];
+                return _employeesImportExportService.ImportEmployees(employeeEntities);
+            });
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Net.Http;
+using System.Web.Mvc;
+using Obberen.WebAPI.Controllers.Common;
+using Obberen.Entities;
+using NorreLio.Common.Utilities.Helpers;
+using Obberen.BusinessService.GeneralLedger.Reports; 
+using System.Collections;
+using Obberen.Entities.GeneralLedger;
+using NorreLio.Obberen.Common.Settings;
+using Obberen.BusinessService.HelperService.ERPModels;
+using Obberen.BusinessService.HelperService.GLEntry;
+
+namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+{
+    public class RptJournalEntController : ApiController
+    {
+
+        private RptJournalEntService _rptJournalEntService;
+
+        public RptJournalEntController()
+        {
+            _rptJournalEntService = new RptJournalEntService();
+        }
+
+
+        [HttpPost]
+        public HttpResponseMessage ucRptBusinessLogicOnLoaded_1_1(ArrayList paramList)
+        {
+            return HandleException(() => {
+                return _rptJournalEntService.ucRptBusinessLogicOnLoaded_1_1();
+            });
+        }
+
+
+        [HttpPost]
+        public HttpResponseMessage ucRptJournalEntLoadQuery_1_1(ArrayList paramList)
+        {
+            return HandleException(() => {
+                bool isMultiSegment = Convert.ToBoolean(paramList[0]);
+                bool isParent = Convert.ToBoolean(paramList[1]);
+                bool isDetailed = Convert.ToBoolean(paramList[2]);
+                Guid accountMasterFileID = (Guid)paramList[3];
+                DateTime transactionDateFrom = Convert.ToDateTime(paramList[4]);
+                DateTime transactionDateTo = Convert.ToDateTime(paramList[5]);
+                decimal ledgerAmountFrom = Convert.ToDecimal(paramList[6]);
+                decimal ledgerAmountTo = Convert.ToDecimal(paramList[7]);
+                Boolean isNotDisplayZeroAmt = Convert.ToBoolean(paramList[8]);
+                Boolean isBALForwardGroup = Convert.ToBoolean(paramList[9]);
+                Boolean isYTDGroup = Convert.ToBoolean(paramList[10]);
+                Boolean isFTDGroup = Convert.ToBoolean(paramList[11]);
+                Boolean isCommercialGroup = Convert.ToBoolean(paramList[12]);
+                Boolean isINMODGroup = Convert.ToBoolean(paramList[13]);
+                Boolean isCLSGGroup = Convert.ToBoolean(paramList[14]);
+                Boolean isCommercialDiff = Convert.ToBoolean(paramList[15]);
+                Boolean isBoth = Convert.ToBoolean(paramList[16]);
+                JournalEntryType BALForward = (JournalEntryType)paramList[17];
+                JournalEntryType YTD = (JournalEntryType)paramList[18];
+                JournalEntryType FTD = (JournalEntryType)paramList[19];
+                JournalEntryType Commercial = (JournalEntryType)paramList[20];
+                JournalEntryType INMOD = (JournalEntryType)paramList[21];
+                JournalEntryType Budget = (JournalEntryType)paramList[22];
+                JournalEntryType CLSG = (JournalEntryType)paramList[23];
+                JournalEntryType CommercialDiff = (JournalEntryType)paramList[24];
+                Boolean SortMonthType = Convert.ToBoolean(paramList[25]);
+
+
+                return _rptJournalEntService.ucRptJournalEntLoadQuery_1_1(
+                    isMultiSegment, isParent, isDetailed, accountMasterFileID, transactionDateFrom,
+                    transactionDateTo, ledgerAmountFrom, ledgerAmountTo, isNotDisplayZeroAmt, isBALForwardGroup,
+                    isYTDGroup, isFTDGroup, isCommercialGroup, isINMODGroup, isCLSGGroup, isCommercialDiff,
+                    isBoth, BALForward, YTD, FTD, Commercial, INMOD, Budget, CLSG, CommercialDiff, SortMonthType);
+            });
+        }
+
+
+ 
+        [HttpPost]
+        public HttpResponseMessage GetBusinessLogicHistoryYear(ArrayList paramList)
+        {
+            return HandleException(() => {
+                  
+                string command = Convert.ToString(paramList[0]);
+                return _rptJournalEntService.GetBusinessLogicHistoryYear(command);
+            });
+        }
+    }
+}

@@ -1,0 +1,299 @@
+using Palladium.BusinessService;
+using Palladium.Common;
+using Palladium.Entities;
+using Palladium.Entities.Payroll;
+using Palladium.Entities.Reports.RptParams.Proddoc;
+using Palladium.Entities.Reports.RptParams;
+using Palladium.Entities.WorkShop;
+using Palladium.Entities.WorkShopMaster;
+using Palladium.WebAPI.Controllers.Common;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net.Http.Headers;
+using System.Web.Http;
+using Palladium.Entities.Payroll.RptEntities;
+using Palladium.Entities.Reports.RptEntity.Proddoc;
+using Palladium.Entities.Setting;
+
+using Palladium.Entities.Reports.RptParams.Purchasing;
+using Palladium.Entities.Reports.RptEntity.Business;
+using Palladium.Entities.Finance;
+using Palladium.Entities.Marketing;
+using Palladium.Entities.Hire;
+using Palladium.Entities.Inventory;
+using Palladium.Entities.Transactions;
+using Palladium.Entities.CommonEntity;
+using Palladium.Entities.Hire.RptEntity;
+using Palladium.Entities.Hire.Miscellaneous;
+using Palladium.Entities.Computations;
+
+using Palladium.Entities.Security;
+
+using Palladium.Entities.CommonEntity.PayCalEntity;
+using Palladium.Entities.HRM;
+using Palladium.Entities.Inventory.RptEntity;
+
+using Palladium.Entities.Payroll.Txn;
+using Palladium.Entities.Purchasing.RptEntity;
+using Palladium.Entities.Reports.RptEntity.Reference;
+using System.Linq;
+using Palladium.Entities.Purchasing;
+
+using Palladium.BusinessService.Workshop;
+using Palladium.Entities.Workshop;
+using Palladium.Model.Workshop;
+using Common = Palladium.BusinessService.Common;
+
+
+using Palladium.Model.Workshop.RepoInterface;
+using Palladium.BusinessService.Computations;
+
+using Palladium.Entities.Reports.RptEntity.Finance;
+using Palladium.Entities.Workshop.RepoInterface;
+using Palladium.Model.Workshop.RepoInterface.BaseInterface;
+using Palladium.Entities.WorkShop.Repo;
+using Palladium.Entities.WorkShop.RepoInterface;
+using Palladium.Entities.WorkShop.RepoInterface.BaseInterface;
+using System.Net.Http;
+namespace Palladium.WebAPI.Controllers.Workshop
+{
+    /// <summary>
+    /// Endpoints for inventory requisitions raised against workshop process jobs. Each call
+    /// delegates straight to InventoryRequisitionService.
+    /// </summary>
+    public class InventoryRequisitionController : ApiController
+    {
+        #region 4 Inventory Requisition from Project
+
+        private readonly InventoryRequisitionService _inventoryRequisitionService;
+        public InventoryRequisitionController()
+        {
+            _inventoryRequisitionService = new InventoryRequisitionService();
+
+
+
+
+        }
+        [HttpGet]
+        public HttpResponseMessage GetJobNumbersForRequisition()
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<ProcessDocEntity> ProcessDocData = _inventoryRequisitionService.GetJobNumbersForRequisition();
+               
+                return ProcessDocData;
+
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetLatestIRnumberByProcessJob(string DocNumber)
+        {
+            return HandleException(() =>
+            {
+                WorkshopWIPEntity LatestRequisitionData = _inventoryRequisitionService.GetLatestIRnumberByProcessJob(DocNumber);
+                return LatestRequisitionData;
+
+            });
+        }
+
+
+        /// <summary>
+        /// This is a POST because the advanced-search picker entity travels in the request body.
+        /// The GET overload takes no filter.
+        /// </summary>
+        [HttpPost]
+        public HttpResponseMessage GetJobNumbersForRequisitionList(WorkshopAdvSearchPickerEntity workshopAdvSearchPickerEntity)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<ProcessDocEntity> ProcessDocData = _inventoryRequisitionService.GetJobNumbersForRequisitionList(workshopAdvSearchPickerEntity);
+
+                return ProcessDocData;
+
+            });
+        }
+        [HttpGet]
+        public HttpResponseMessage GetProcessDocDTDataForRequisition(string id)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<WorkshopWIPCompDTEntity> ProcessDocData = _inventoryRequisitionService.GetProcessDocDTDataForRequisition(id);
+                return ProcessDocData;
+
+            });
+        }
+
+        /// <summary>
+        /// This is the POST twin of the GET overload above. It takes the document id as element 0
+        /// of the body array, so ids that are awkward in a URL can be sent. Convert.ToString turns
+        /// a null element into an empty string, not null.
+        /// </summary>
+        [HttpPost]
+        public HttpResponseMessage GetProcessDocDTDataForRequisition(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<WorkshopWIPCompDTEntity> ProcessDocData = _inventoryRequisitionService.GetProcessDocDTDataForRequisition(Convert.ToString(paramList[0]));
+                return ProcessDocData;
+
+            });
+        }
+
+
+        /// <summary>
+        /// Web API binds id and id1 from the route or query string, and both are passed through in
+        /// order. Swapping them changes the lookup.
+        /// </summary>
+        [HttpGet]
+        public HttpResponseMessage GetSerialLotTypesForPartNumber(string id, string id1)
+        {
+            return HandleException(() =>
+            {
+                WorkshopWIPCompDTEntity ProcessDocData = _inventoryRequisitionService.GetSerialLotTypesForPartNumber(id, id1);
+                return ProcessDocData;
+
+            });
+        }
+        /// <summary>
+        /// This is the only write-style call in the class. The service returns the processed
+        /// RequisitionHelperEntity, so the client should use the returned object, not its own copy.
+        /// </summary>
+        [HttpPost]
+        public HttpResponseMessage ProcessWIP(RequisitionHelperEntity id)
+        {
+            return HandleException(() =>
+            {
+                RequisitionHelperEntity ProcessWIPIRdata = _inventoryRequisitionService.ProcessWIP(id);
+                return ProcessWIPIRdata;
+
+            });
+        }
+        [HttpGet]
+        public HttpResponseMessage LoadWSWIP(string id)
+        {
+            return HandleException(() =>
+            {
+                WorkshopWIPEntity WSWIPIRdata = _inventoryRequisitionService.LoadWSWIP(id);
+                return WSWIPIRdata;
+
+            });
+        }
+        [HttpGet]
+        public HttpResponseMessage LoadSelectedProcessJobNumberData(string id)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<WorkshopWIPCompDTEntity> ProcessDocData = _inventoryRequisitionService.LoadSelectedProcessJobNumberData(id);
+                return ProcessDocData;
+
+            });
+        }
+
+
+        /// <summary>
+        /// Two keys are passed positionally as id and id1 to the service. Keep the parameter order
+        /// aligned with the service signature.
+        /// </summary>
+        [HttpGet]
+        public HttpResponseMessage GetSelectedProcessJobDataFORIR(string id, string id1)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<WorkshopWIPCompDTEntity> ProcessDocData = _inventoryRequisitionService.GetSelectedProcessJobDataFORIR(id,id1);
+                return ProcessDocData;
+
+            });
+        }
+        [HttpGet]
+        public HttpResponseMessage GetProcessJobDataFromWIPOnly(string id)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<WorkshopWIPCompDTEntity> ProcessDocData = _inventoryRequisitionService.GetProcessJobDataFromWIPOnly(id);
+                return ProcessDocData;
+
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage FetchStockUnit(string id)
+        {
+            return HandleException(() =>
+            {
+                string StockUint = _inventoryRequisitionService.FetchStockUnit(id);
+                return StockUint;
+
+            });
+        }
+
+
+        #endregion
+        /// <summary>
+        /// This sits outside the requisition region but uses the same service instance.
+        /// </summary>
+        [HttpGet]
+        public HttpResponseMessage GetWSWorkInProgressData(string id)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<WorkshopWIPCompDTEntity> ProcessDocData = _inventoryRequisitionService.GetWSWorkInProgressData(id);
+                return ProcessDocData;
+
+            });
+        }
+        /// <summary>
+        /// The route name says ManWIPCompInvSerial but it calls GetWSWIPCompInvSerial. Clients
+        /// depend on the public name, so renaming either side breaks callers or the binding.
+        /// </summary>
+        [HttpGet]
+        public HttpResponseMessage GetManWIPCompInvSerial(string id)
+        {
+            return HandleException(() =>
+            {
+                IEnumerable<ManWIPCompInvSerialEntity> ProcessDocData = _inventoryRequisitionService.GetWSWIPCompInvSerial(id);
+                return ProcessDocData;
+
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetInvoiceDocIDDetailData(string id)
+        {
+            return HandleException(() =>
+            {
+                WSInvoiceDocEntity ProcessDocData = _inventoryRequisitionService.GetInvoiceDocIDDetailData(id);
+                return ProcessDocData;
+
+            });
+        }
+        /// <summary>
+        /// This is the POST variant of invoice detail lookup. Element 0 of the body array is the
+        /// document id. An empty array throws ArgumentOutOfRangeException inside HandleException.
+        /// </summary>
+        [HttpPost]
+        public HttpResponseMessage GetInvoiceDocIDDetailData(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                WSInvoiceDocEntity ProcessDocData = _inventoryRequisitionService.GetInvoiceDocIDDetailData(Convert.ToString(paramList[0]));
+                return ProcessDocData;
+
+            });
+        }
+        /// <summary>
+        /// Resolves a code to a numeric journal id, returned as a long.
+        /// </summary>
+        [HttpGet]
+        public HttpResponseMessage GetJournalIdFromCodeInvReq(string id)
+        {
+            return HandleException(() =>
+            {
+                long ProcessDocData = _inventoryRequisitionService.GetJournalIdFromCodeInvReq(id);
+                return ProcessDocData;
+
+            });
+        }
+    }
+}
