@@ -1,5 +1,5 @@
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Entities;
+using Palladium.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,7 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 
-namespace Obberen.BusinessService
+namespace Palladium.BusinessService
 {
     public partial class CommonService : BaseService
     {

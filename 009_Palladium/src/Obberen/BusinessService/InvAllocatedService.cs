@@ -1,16 +1,16 @@
-using Obberen.Model;
+using Palladium.Model;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Linq;
 using System.Transactions;
-using Obberen.Entities.InventoryEntity;
-using Obberen.Entities.PurchaseOrderEntity;
-using Obberen.Common.Helpers;
-using Obberen.Model.DBContext;
-using Obberen.Entities.SalesOrdersEntity;
-using Obberen.Common.Objects;
+using Palladium.Entities.InventoryEntity;
+using Palladium.Entities.PurchaseOrderEntity;
+using Palladium.Common.Helpers;
+using Palladium.Model.DBContext;
+using Palladium.Entities.SalesOrdersEntity;
+using Palladium.Common.Objects;
 
-namespace Obberen.BusinessService
+namespace Palladium.BusinessService
 {
     public class InvAllocatedService : BaseService
     {

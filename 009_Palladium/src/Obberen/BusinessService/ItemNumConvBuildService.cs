@@ -1,17 +1,17 @@
-using Obberen.Model;
+using Palladium.Model;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Linq;
-using Obberen.Entities;
-using Obberen.Common.Objects;
-using Obberen.Common.Shared;
-using Obberen.Model.DBContext;
+using Palladium.Entities;
+using Palladium.Common.Objects;
+using Palladium.Common.Shared;
+using Palladium.Model.DBContext;
 using System.Data.SqlClient;
 using System.Data;
 using System.Transactions;
-using Obberen.Entities.ProductionEntity;
+using Palladium.Entities.ProductionEntity;
 
-namespace Obberen.BusinessService
+namespace Palladium.BusinessService
 {
     public class ItemNumConvBuildService : BaseService
     {

@@ -2,14 +2,14 @@ using System;
 using System.Configuration;
 using System.Text;
 using System.Web;
-using Obberen.Common.Helpers;
-using Obberen.Common.Shared;
+using Palladium.Common.Helpers;
+using Palladium.Common.Shared;
 using NorreLio.Obberen.Common.Settings;
 using System.Data.SqlClient;
-using Obberen.Entities;
+using Palladium.Entities;
 using System.Security.Cryptography;
 
-namespace Obberen.BusinessService
+namespace Palladium.BusinessService
 {
     /// <summary>
     /// Builds SQL Server connection strings from an explicit database name, the web session, app

@@ -1,10 +1,10 @@
 using Microsoft.SqlServer.Server;
-using Obberen.Common;
-using Obberen.Common.Enums;
+using Palladium.Common;
+using Palladium.Common.Enums;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Entities;
-using Obberen.Model;
-using Obberen.Model.DBContext;
+using Palladium.Entities;
+using Palladium.Model;
+using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,7 +12,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
 
-namespace Obberen.BusinessService
+namespace Palladium.BusinessService
 {
     public class ProjectAllocationService : BaseService
     {

@@ -1,5 +1,5 @@
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Entities;
+using Palladium.Model;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
 
-namespace Obberen.BusinessService
+namespace Palladium.BusinessService
 {
     public class ProvinceService : BaseService
     {

@@ -1,5 +1,5 @@
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Entities;
+using Palladium.Model;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
@@ -8,10 +8,10 @@ using System.Data.SqlClient;
 using System.Linq;
 using NorreLio.Obberen.Common.Tax;
 using System.Transactions;
-using Obberen.Entities.TaxEntity;
-using Obberen.Entities.CommonEntity;
+using Palladium.Entities.TaxEntity;
+using Palladium.Entities.CommonEntity;
 
-namespace Obberen.BusinessService
+namespace Palladium.BusinessService
 {
     public class TaxCodeService : BaseService
     {

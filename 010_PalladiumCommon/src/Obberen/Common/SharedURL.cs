@@ -1,7 +1,7 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System.Net.Http;
 
-namespace Obberen.Common
+namespace Palladium.Common
 {
     public static partial class SharedURL
     {

@@ -1,6 +1,6 @@
-using Obberen.Common.Helpers;
-using Obberen.Common.Settings;
-using Obberen.CustomControls.CustomControl;
+using Palladium.Common.Helpers;
+using Palladium.Common.Settings;
+using Palladium.CustomControls.CustomControl;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Data.SqlClient;
@@ -8,13 +8,13 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Web.Services.Protocols;
-using Obberen.Common.Shared;
-using Obberen.Common.Enums;
-using Obberen.Entities.PurchasingEntities;
+using Palladium.Common.Shared;
+using Palladium.Common.Enums;
+using Palladium.Entities.PurchasingEntities;
 using System.Net;
 using System.ComponentModel;
 
-namespace Obberen.CustomControls
+namespace Palladium.CustomControls
 {
     public static class ErrorDialog
     {
@@ -247,7 +247,7 @@ namespace Obberen.CustomControls
                 ErrorMessage = ex.Message;
                 ErrorDescription = ExceptionResolveMessage.SoapExceptionResolve;
             }
-            else if (ex.GetBaseException() is Obberen.Common.Helpers.ArgumentException)
+            else if (ex.GetBaseException() is Palladium.Common.Helpers.ArgumentException)
             {
                 ErrorTitle = ExceptionTitle.ArgumentExceptionTitle;
                 ErrorMessage = ex.Message;

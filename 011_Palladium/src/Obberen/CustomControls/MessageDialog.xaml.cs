@@ -4,16 +4,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Obberen.Common.Enums;
+using Palladium.Common.Enums;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using System.Reflection;
 using System.Diagnostics;
 using System.Windows.Threading;
 
-using Obberen.Common.Shared;
+using Palladium.Common.Shared;
 
-namespace Obberen.CustomControls
+namespace Palladium.CustomControls
 {
     /// <summary>
     /// Interaction logic for MessageDialog.xaml

@@ -6,11 +6,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
-using Obberen.Common.Enums;
-using Obberen.Common.Shared;
+using Palladium.Common.Enums;
+using Palladium.Common.Shared;
 using NorreLio.Obberen.Common.Settings;
 
-namespace Obberen.CustomControls
+namespace Palladium.CustomControls
 {
 public partial class MessageDialogPOS : ViewBase
 {

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Media.Imaging;
 
-namespace Obberen.CustomControls
+namespace Palladium.CustomControls
 {
 public partial class POSMessageBox : ViewBase
 {

@@ -2,7 +2,7 @@ using System;
 using Newtonsoft.Json;
 using PallTx;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Ledger account record. Balance figures ending in F are the foreign-currency counterparts of

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Account set record. Every setter raises a change named after its property, so a binding

@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Fiscal year entry. Every setter raises a change, including IsChecked, so a checkbox bound to

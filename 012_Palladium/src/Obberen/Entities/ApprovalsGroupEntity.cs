@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Approval group. docLimitIncFrom and docLimitIncTo are both decimals with no check that From

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Notification settings. Both the SMS and the email targets are plain strings with no format

@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Fixed asset record. Only the five DepreciationCode properties raise change notices. All

@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Authorization reason. Inactive is a plain flag, and nothing here filters inactive reasons

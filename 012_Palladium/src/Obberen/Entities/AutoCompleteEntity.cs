@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One autocomplete suggestion. Field and Module are bytes, so each is limited to 0 through

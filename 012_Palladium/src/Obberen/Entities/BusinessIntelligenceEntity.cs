@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Holds one analysis cube view and its per-user activation list; UserCubeList starts empty,

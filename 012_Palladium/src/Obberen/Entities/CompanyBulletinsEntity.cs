@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Data.Common;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A company notice with its target users; CompanyBulletinUser starts as an empty observable

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Plain record with no notifying setters. Changes to any member raise no property-changed

@@ -1,7 +1,7 @@
 using System.Data.Common;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Dashboard counts and money totals for sales and purchase documents, tasks and pending

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Obberen.Entities.Inventory;
+using Palladium.Entities.Inventory;
 using NorreLio.Obberen.Common.Settings;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Carries everything one stock adjustment posting needs, from header choices to journal and

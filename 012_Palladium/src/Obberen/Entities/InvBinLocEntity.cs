@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Inventory Bin Location Entity

@@ -2,7 +2,7 @@ using System;
 using System.Data.Common;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A row in the document picker list, with columns for issues, receipts and transfers as well.

@@ -1,5 +1,5 @@
 using System;
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Inventory issue request doc entity

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One named description part of an item, ordered by DescOrder when the parts are assembled.

@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Both dropdown collections are created empty in the constructor, so binding to them never

@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Carries the state of a location edit; oldInvLocationName keeps the name from before a rename

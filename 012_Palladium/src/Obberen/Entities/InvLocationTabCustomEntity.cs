@@ -1,8 +1,8 @@
-using Obberen.Entities.Inventory;
+using Palladium.Entities.Inventory;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One location row for an item; only the properties with backing fields raise change

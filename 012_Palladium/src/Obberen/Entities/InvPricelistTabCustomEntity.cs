@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One price-list line for an item; DisplayDate holds preformatted text, kept apart from the

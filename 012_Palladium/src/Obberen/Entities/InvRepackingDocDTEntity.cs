@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Repacking document line; IsOriginalItem separates items consumed from items produced under

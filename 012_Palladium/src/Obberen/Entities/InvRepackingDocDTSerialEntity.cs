@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Serial or lot detail tied to a repacking line by RepackDocID, LineNo and IsOriginalItem.

@@ -1,9 +1,9 @@
-using Obberen.Entities.Inventory;
+using Palladium.Entities.Inventory;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Gathers the state of a whole repacking document: header data, both item lists and the bin

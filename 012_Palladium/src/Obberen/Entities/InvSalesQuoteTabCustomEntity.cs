@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Shared row shape for several sales and purchase document lists; each list uses only some of

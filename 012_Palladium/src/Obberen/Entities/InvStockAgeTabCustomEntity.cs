@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Stock age row; quantity and value are split into age buckets named current, 31 to 60, 61 to

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One target value for each of twelve periods, held as fixed properties instead of a list.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Transaction row with separate in and out columns for quantity and value, rather than one

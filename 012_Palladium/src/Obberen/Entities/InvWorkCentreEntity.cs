@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Work centre record; only Desc and IsInactive notify bound screens of changes.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using NorreLio.Obberen.Common.Columns;
-using Obberen.Entities.Inventory;
+using Palladium.Entities.Inventory;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Inventory item record used for editing, lists, kits, price lists and budgeting; several

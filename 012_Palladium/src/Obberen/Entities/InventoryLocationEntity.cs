@@ -2,7 +2,7 @@ using System;
 using System.Data.Common;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One stock location with its flags for sales, returns and receipts and its stock figures.

@@ -1,7 +1,7 @@
 using System;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Price list row for one item, with regular and promotional pricing.

@@ -2,7 +2,7 @@ using System;
 using System.Data.Common;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Settings for a serial or lot type, with expiry checks per document kind and barcode

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Carries one bin quantity per document line. Several records may share a DocID and LineNo.

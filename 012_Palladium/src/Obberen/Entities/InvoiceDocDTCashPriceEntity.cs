@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     public class InvoiceDocDTCashPriceEntity
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     public class InvoiceDocDTVouchersEntity : BaseEntity
     {

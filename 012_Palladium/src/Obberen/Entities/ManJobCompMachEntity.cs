@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Machine line on a job document, keyed by JBDocID, WCCode and LineNo; hours and rates are

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Machine costing row used for setup, job posting and returns: rates, hours to post, hours

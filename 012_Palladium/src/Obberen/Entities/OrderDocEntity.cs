@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Header portion of the Quote / Sales Order / Advanced Order / Credit Notes / Delivery Order / Invoice / Manage Order

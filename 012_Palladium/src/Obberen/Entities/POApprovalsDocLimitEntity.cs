@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A plain data holder. Its properties raise no change notifications, so a bound view does not

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Settings for the customer display on one machine. Every field is required, and each is

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Holds the data source and import progress for converting data from an outside accounting

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Maps one tax name to its purchase and sales accounts and their descriptions. All five values

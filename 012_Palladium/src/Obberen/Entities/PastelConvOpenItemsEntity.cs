@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Holds which open items are taken over in the conversion.

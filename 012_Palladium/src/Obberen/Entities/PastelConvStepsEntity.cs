@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Holds one bool flag per conversion step. The flags default to false and have no validation.

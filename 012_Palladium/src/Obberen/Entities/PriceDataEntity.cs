@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A price list header. Its code is limited to 10 characters and its description to 25.

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A plain holder without change notifications or validation. Nothing stops FinishDate from

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Receipt amounts applied against credit notes; the F-suffixed values carry the

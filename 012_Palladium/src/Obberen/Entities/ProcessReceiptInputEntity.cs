@@ -1,6 +1,6 @@
 using NorreLio.SystemProject.Common;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Input for one receipt; a sales helper can carry several of these in a list.

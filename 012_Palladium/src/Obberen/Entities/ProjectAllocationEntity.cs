@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One line of a document allocated to a project; only Stage raises change notification.

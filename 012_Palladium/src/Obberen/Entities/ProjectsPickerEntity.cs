@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Row shown in a project picker; DisplayValue is the text bound to the picker.

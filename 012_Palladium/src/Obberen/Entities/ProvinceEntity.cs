@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// ProvinceOld keeps the previous name so a rename can still find the stored row.

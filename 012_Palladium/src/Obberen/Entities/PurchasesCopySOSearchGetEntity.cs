@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One selectable line found while copying sales orders into a purchase.

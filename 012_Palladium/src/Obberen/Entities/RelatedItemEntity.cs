@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Links an item to a related item, with the child item's details and its webstore attribute

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// These report option classes share one shape (Code, Description, Type), yet stay separate

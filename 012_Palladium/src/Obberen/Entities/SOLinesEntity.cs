@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection.Emit;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Sales order line quantities used when invoicing or returning against the order. Fields are

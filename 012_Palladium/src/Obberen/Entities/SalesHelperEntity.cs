@@ -1,12 +1,12 @@
-using Obberen.Entities.AccountsReceivable;
-using Obberen.Entities.CommonEntity;
+using Palladium.Entities.AccountsReceivable;
+using Palladium.Entities.CommonEntity;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Net;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Carries the whole state of a sales document while it is processed, including the header,

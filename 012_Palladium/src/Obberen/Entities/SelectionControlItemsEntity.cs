@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Flags telling a selection control which kinds of records to offer. Nothing here stops

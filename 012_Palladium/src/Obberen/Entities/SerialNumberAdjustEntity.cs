@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Before and after values for adjusting one serial or lot entry. The Old properties hold the

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Parameters for loading serial or lot numbers, set per calling screen. Only Location raises a

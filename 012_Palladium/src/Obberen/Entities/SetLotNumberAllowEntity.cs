@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Lookup key for checking whether a lot number may be used on a purchase order line.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
    /// <summary>
    /// Input for a tax code update run that replaces TaxCodeFrom with TaxCodeTo.

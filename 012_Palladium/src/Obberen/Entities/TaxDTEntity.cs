@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One tax line on a document. The fields ending in F repeat the amounts in the foreign

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
    /// <summary>
    /// Summary of a taxed journal entry. Amount, VAT and Total are stored side by side and are not

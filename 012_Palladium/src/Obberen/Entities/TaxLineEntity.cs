@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
   /// <summary>
   /// Result of working out tax for one input line. Unlike most entities here, it does not derive

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
    /// <summary>
    /// Audit row for a matrix change. It keeps the old and new discount range values side by side.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One band of a trade discount matrix, as shown in the inventory grid. Setters raise a change

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A trade discount matrix header together with its bands and tracking rows. It also carries

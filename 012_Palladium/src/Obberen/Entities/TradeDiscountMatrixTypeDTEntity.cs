@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// One band of a discount matrix type, from ValueFrom to ValueTo at DiscPerc. Setters notify on

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Amounts used when a credit request is matched to a credit note. The two IDs refer to the two

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// An upsell suggestion with totals for a part. QtyToUse is stored as given and is not derived

@@ -1,7 +1,7 @@
 using System;
 using System.CodeDom;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Account balance row beside last year's figures; Variance is stored, not computed from the

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
    /// <summary>
    /// One row of a paged vendor search result.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A vendor row for pickers and grids. Only the properties with backing fields raise change

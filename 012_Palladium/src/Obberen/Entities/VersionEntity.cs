@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Version data for a company database. Version and OrigVersion are kept separately so both can

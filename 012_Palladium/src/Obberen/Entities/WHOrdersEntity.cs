@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Compares an ordered total with the quantity on a document. Difference is stored, not

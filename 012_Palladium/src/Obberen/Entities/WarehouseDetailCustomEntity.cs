@@ -1,4 +1,4 @@
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// Quantities for one part in a warehouse, all in StockUnit. Available is stored, not worked

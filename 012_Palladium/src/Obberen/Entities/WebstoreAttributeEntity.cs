@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NorreLio.Obberen.Common.Columns;
 
-namespace Obberen.Entities
+namespace Palladium.Entities
 {
     /// <summary>
     /// A webstore attribute with its caption and list of allowed values in AttributeList.

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Stored document with its file bytes held inline in varFile; text lengths are capped by

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Keyed on an int despite the str prefix; each row carries header totals beside line totals so

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// The class and table name EFD while the file name says EFS; the key is intID, separate from

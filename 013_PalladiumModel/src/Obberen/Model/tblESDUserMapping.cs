@@ -1,7 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Maps a user name to a setting id; no length or uniqueness rule applies.

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Keyed by file name, so two files with the same name cannot both be stored.

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Settings for a VSDC register, with isDefault marking the one to use.

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Links a Obberen location to a Zaltetro location under a synced customer record.

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Maps a Obberen location, stored as a string, to a Zaltetro product location number.

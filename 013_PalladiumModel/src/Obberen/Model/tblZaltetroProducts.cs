@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Links a Obberen part number to a Zaltetro product, storing the prices sent with it.

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 
-namespace Obberen.Model
+namespace Palladium.Model
 {
     /// <summary>
     /// Links a Obberen process document to a Zaltetro quote; neither value is required.

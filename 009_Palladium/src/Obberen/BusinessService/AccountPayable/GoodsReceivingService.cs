@@ -1,17 +1,17 @@
-namespace Obberen.BusinessService.AccountPayable
+namespace Palladium.BusinessService.AccountPayable
 {
     #region Using Directives
-    using Obberen.BusinessService.AccountsReceivable;
-    using Obberen.BusinessService.CommonService;
-    using Obberen.BusinessService.HelperService;
-    using Obberen.Common.Shared;
+    using Palladium.BusinessService.AccountsReceivable;
+    using Palladium.BusinessService.CommonService;
+    using Palladium.BusinessService.HelperService;
+    using Palladium.Common.Shared;
     using NorreLio.Obberen.Common;
     using NorreLio.Obberen.Common.Tax;
-    using Obberen.Entities;
-    using Obberen.Entities.AccountsPayable;
-    using Obberen.Entities.AccountsReceivable;
-    using Obberen.Entities.CommonEntity;
-    using Obberen.Model.DBContext;
+    using Palladium.Entities;
+    using Palladium.Entities.AccountsPayable;
+    using Palladium.Entities.AccountsReceivable;
+    using Palladium.Entities.CommonEntity;
+    using Palladium.Model.DBContext;
     using Microsoft.SqlServer.Server;
     using System;
     using System.Collections;
@@ -21,8 +21,8 @@ namespace Obberen.BusinessService.AccountPayable
     using System.Data.SqlTypes;
     using System.Linq;
     using System.Transactions;
-    using Obberen.Common.Enums;
-    using Obberen.Common.Helpers;
+    using Palladium.Common.Enums;
+    using Palladium.Common.Helpers;
     #endregion
 
     public class GoodsReceivingService : BaseService

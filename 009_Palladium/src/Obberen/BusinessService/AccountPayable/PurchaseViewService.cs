@@ -1,13 +1,13 @@
-using Obberen.BusinessService.WhseSetus;
-using Obberen.Entities;
-using Obberen.Model.DBContext;
-using Obberen.Model.Repository;
+using Palladium.BusinessService.WhseSetus;
+using Palladium.Entities;
+using Palladium.Model.DBContext;
+using Palladium.Model.Repository;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Data;
 using static NorreLio.Obberen.Common.Settings.mEntEnums;
 
-namespace Obberen.BusinessService.AccountPayable
+namespace Palladium.BusinessService.AccountPayable
 {
     /// <summary>
     /// Loads purchase documents and their related data for viewing, as DataTables for the caller to
@@ -34,7 +34,7 @@ namespace Obberen.BusinessService.AccountPayable
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
             if (!string.IsNullOrEmpty(_connectionString))
             {
-                _dBContext = new Obberen.Model.DBContext.DbContext(_connectionString);
+                _dBContext = new Palladium.Model.DBContext.DbContext(_connectionString);
             }
         }
 

@@ -1,10 +1,10 @@
-using Obberen.Entities;
-using Obberen.Entities.AccountsPayable;
+using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Obberen.BusinessService.AccountPayable
+namespace Palladium.BusinessService.AccountPayable
 {
     /// <summary>
     /// Looks up vendor header details and purchase documents for one vendor, by vendor name.
@@ -18,7 +18,7 @@ namespace Obberen.BusinessService.AccountPayable
             {
                 // Matches on the vendor name column, not an id; returns null when no vendor has
                 // that name.
-                return _dBContext.Repository<Obberen.Model.tblVendor>().Table().Where(a => a.strVendName == vendorNumber).
+                return _dBContext.Repository<Palladium.Model.tblVendor>().Table().Where(a => a.strVendName == vendorNumber).
                         Select(vendor =>
                             new VendorEntity
                             {

@@ -1,11 +1,11 @@
-using Obberen.Entities;
-using Obberen.Entities.AccountsPayable;
-using Obberen.Model.DBContext;
+using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
+using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Obberen.BusinessService.AccountPayable
+namespace Palladium.BusinessService.AccountPayable
 {
     /// <summary>
     /// Reads purchase history for an item; company settings are loaded when it is built.
@@ -32,7 +32,7 @@ namespace Obberen.BusinessService.AccountPayable
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
             if (!string.IsNullOrEmpty(_connectionString))
             {
-                _dBContext = new Obberen.Model.DBContext.DbContext(_connectionString);
+                _dBContext = new Palladium.Model.DBContext.DbContext(_connectionString);
             }
         }
         public IEnumerable<PurchasesHistoryEntity> GetPurchaseHistoryData(string partnumber)

@@ -1,16 +1,16 @@
-using Obberen.BusinessService.Shared;
-using Obberen.BusinessService.WhseSetus;
-using Obberen.Entities;
-using Obberen.Entities.AccountsPayable;
-using Obberen.Model;
-using Obberen.Model.DBContext;
-using Obberen.Model.Repository;
+using Palladium.BusinessService.Shared;
+using Palladium.BusinessService.WhseSetus;
+using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
+using Palladium.Model;
+using Palladium.Model.DBContext;
+using Palladium.Model.Repository;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-namespace Obberen.BusinessService.AccountPayable
+namespace Palladium.BusinessService.AccountPayable
 {
     /// <summary>
     /// Landed-cost lookups for purchase documents and their lines.
@@ -23,7 +23,7 @@ namespace Obberen.BusinessService.AccountPayable
         {
             // Returns 0 when no account has that GL number, so a zero balance and a missing
             // account look the same.
-            return _dBContext.Repository<Obberen.Model.tblAccount>().Table()
+            return _dBContext.Repository<Palladium.Model.tblAccount>().Table()
                    .Where(x => x.intGLNumber == glNumber)
                    .Select(a => a.decBalance).FirstOrDefault();
 
@@ -50,7 +50,7 @@ namespace Obberen.BusinessService.AccountPayable
             {
                 // Takes the first additional-cost row for the document and line, or null when none
                 // exists.
-                var query = _dBContext.Repository<Obberen.Model.tblInvoiceDocPDTAddCost>().
+                var query = _dBContext.Repository<Palladium.Model.tblInvoiceDocPDTAddCost>().
                     Table().Where(a => a.strInvPDocID == DocNumber && a.intLineNo == LineNo).
                     Select(PODocaddCost =>
                     new PurchasesLandedEntity

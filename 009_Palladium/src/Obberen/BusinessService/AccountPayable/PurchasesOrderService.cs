@@ -1,13 +1,13 @@
-using Obberen.Entities;
-using Obberen.Model.DBContext;
-using Obberen.Model.Repository;
+using Palladium.Entities;
+using Palladium.Model.DBContext;
+using Palladium.Model.Repository;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-namespace Obberen.BusinessService.AccountPayable
+namespace Palladium.BusinessService.AccountPayable
 {
     /// <summary>
     /// Builds reorder suggestions from recent sales and finds approval groups for a document total.
@@ -29,7 +29,7 @@ namespace Obberen.BusinessService.AccountPayable
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
             if (!string.IsNullOrEmpty(_connectionString))
             {
-                _dBContext = new Obberen.Model.DBContext.DbContext(_connectionString);
+                _dBContext = new Palladium.Model.DBContext.DbContext(_connectionString);
             }
         }
 
@@ -38,7 +38,7 @@ namespace Obberen.BusinessService.AccountPayable
             try
             {
                 // Only active categories are offered.
-                return _dBContext.Repository<Obberen.Model.tblInvCat>().Table().Where(a => a.bitInactive == false).
+                return _dBContext.Repository<Palladium.Model.tblInvCat>().Table().Where(a => a.bitInactive == false).
                     Select(c => c.strCategory).ToList();
             }
             catch (Exception ex)
@@ -52,7 +52,7 @@ namespace Obberen.BusinessService.AccountPayable
         {
             try
             {
-                return _dBContext.Repository<Obberen.Model.tblInvVend>().Table().
+                return _dBContext.Repository<Palladium.Model.tblInvVend>().Table().
                     Select(c => c.strVendName).ToList();
             }
             catch (Exception ex)
@@ -66,7 +66,7 @@ namespace Obberen.BusinessService.AccountPayable
         {
             try
             {
-                return _dBContext.Repository<Obberen.Model.tblPricelist>().Table().
+                return _dBContext.Repository<Palladium.Model.tblPricelist>().Table().
                     Select(c => c.strPricelist).ToList();
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace Obberen.BusinessService.AccountPayable
                 _dBContext.AddParameters("IsVendorSelected", IsVendorSelected);
                 _dBContext.AddParameters("IsCategorySelected", IsCategorySelected);
                 // Passes the system sort setting so the procedure can order items by description.
-                _dBContext.AddParameters("IsInvSortDescription", Obberen.Common.Shared.SystemVariables.PL_InvSortDescription);
+                _dBContext.AddParameters("IsInvSortDescription", Palladium.Common.Shared.SystemVariables.PL_InvSortDescription);
                 return _dBContext.ExecWithStoreProcedureDataTable(_dBContext.ProcedureName, _dBContext.Parameters);
             }
             catch (Exception ex)

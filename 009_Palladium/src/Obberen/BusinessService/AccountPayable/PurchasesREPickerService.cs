@@ -1,14 +1,14 @@
-using Obberen.Entities;
-using Obberen.Entities.AccountsPayable;
-using Obberen.Model.DBContext;
-using Obberen.Model.Repository;
+using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
+using Palladium.Model.DBContext;
+using Palladium.Model.Repository;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using static NorreLio.Obberen.Common.Settings.mEntEnums;
 
-namespace Obberen.BusinessService.AccountPayable
+namespace Palladium.BusinessService.AccountPayable
 {
    /// <summary>
    /// Lists and deletes saved requisitions.
@@ -30,7 +30,7 @@ namespace Obberen.BusinessService.AccountPayable
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
             if (!string.IsNullOrEmpty(_connectionString))
             {
-                _dBContext = new Obberen.Model.DBContext.DbContext(_connectionString);
+                _dBContext = new Palladium.Model.DBContext.DbContext(_connectionString);
             }
         }
 
@@ -42,7 +42,7 @@ namespace Obberen.BusinessService.AccountPayable
                 _dBContext.CreateParameters();
                 // Sends the system mode flag so the procedure can choose which requisitions to
                 // return for the user.
-                _dBContext.AddParameters("IsBPToolsMode", Obberen.Common.Shared.SystemVariables.IsBPToolsMode);
+                _dBContext.AddParameters("IsBPToolsMode", Palladium.Common.Shared.SystemVariables.IsBPToolsMode);
                 _dBContext.AddParameters("UserName", UserName);
                 var results = _dBContext.ExecWithStoreProcedure<PurchaseREEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList<PurchaseREEntity>();
                
@@ -60,7 +60,7 @@ namespace Obberen.BusinessService.AccountPayable
               
                 // Name match ignores case, so every saved requisition whose name differs only in
                 // case is removed as well.
-                _dBContext.Repository<Obberen.Model.tblPurchRE>().Delete(t => t.strREName.ToLower() == REName.ToLower());
+                _dBContext.Repository<Palladium.Model.tblPurchRE>().Delete(t => t.strREName.ToLower() == REName.ToLower());
 
                 _dBContext.Save();
                 // The returned text is fixed; failures come back as exceptions, not as a different

@@ -1,10 +1,10 @@
 using Microsoft.SqlServer.Server;
-using Obberen.Common.Helpers;
-using Obberen.Common.Shared;
+using Palladium.Common.Helpers;
+using Palladium.Common.Shared;
 using NorreLio.Obberen.Common.Tax;
-using Obberen.Entities;
-using Obberen.Model;
-using Obberen.Model.DBContext;
+using Palladium.Entities;
+using Palladium.Model;
+using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -15,7 +15,7 @@ using System.Linq;
 using System.Transactions;
 using System.Windows.Forms;
 
-namespace Obberen.BusinessService.AccountsReceivable
+namespace Palladium.BusinessService.AccountsReceivable
 {
     /// <summary>
     /// Service for contract billing data. Every call reuses the one _dBContext by setting

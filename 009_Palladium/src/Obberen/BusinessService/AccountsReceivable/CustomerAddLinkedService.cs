@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Entities;
+using Palladium.Model;
 using System.Transactions;
 
-namespace Obberen.BusinessService.AccountsReceivable
+namespace Palladium.BusinessService.AccountsReceivable
 {
     public class CustomerAddLinkedService : BaseService
     {

@@ -1,7 +1,7 @@
-using Obberen.Common.Helpers;
-using Obberen.Entities;
-using Obberen.Model;
-using Obberen.Model.DBContext;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.Model;
+using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
 
-namespace Obberen.BusinessService.AccountsReceivable
+namespace Palladium.BusinessService.AccountsReceivable
 {
     public class CustomerCategoriesService : BaseService
     {

@@ -3,19 +3,19 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
-using Obberen.Entities;
-using Obberen.Model;
-using ObberenModel = Obberen.Model;
+using Palladium.Entities;
+using Palladium.Model;
+using ObberenModel = Palladium.Model;
 using NorreLio.Obberen.Common.Security;
-using Obberen.BusinessService.HelperService;
+using Palladium.BusinessService.HelperService;
 using NorreLio.Spire.Common.Tax.modTaxCalculations.uTax.Dto.Args;
 using System.Data.SqlClient;
 using NorreLio.Obberen.Common.Helpers;
-using Obberen.Common.Helpers;
-using Obberen.Common;
+using Palladium.Common.Helpers;
+using Palladium.Common;
 
 
-namespace Obberen.BusinessService.AccountsReceivable
+namespace Palladium.BusinessService.AccountsReceivable
 {
     public partial class DeliveryAdviceService : BaseService
     {
@@ -262,7 +262,7 @@ namespace Obberen.BusinessService.AccountsReceivable
                     // Lines without user data add no serial rows.
                     if (daHelper.OrderDocDADTData[i].IsInvSerialType && daHelper.OrderDocDADTData[i].UserData != null)
                     {
-                        List<Obberen.Entities.SerialNumberEntity> serialUserData = new List<Obberen.Entities.SerialNumberEntity>();
+                        List<Palladium.Entities.SerialNumberEntity> serialUserData = new List<Palladium.Entities.SerialNumberEntity>();
                         serialUserData = daHelper.OrderDocDADTData[i].UserData;
                         for (int j = 1; j <= serialUserData.Count; j++)
                         {
@@ -310,7 +310,7 @@ namespace Obberen.BusinessService.AccountsReceivable
                                             if (string.Compare(((int)ObberenControlEnums.InvSerialStatus.Sold).ToString(), ((int)results[0].Status).ToString()) == 0 || string.Compare(daHelper.OrderDocDADTData[i].Location, results[0].PartNumber) == 0)
                                             {
 
-                                                throw new InvalidUserOperationException(string.Format(Obberen.Common.Shared.ExceptionMessage.CantAdjustSerialItem, serialUserData[j - 1].SerialNumber));
+                                                throw new InvalidUserOperationException(string.Format(Palladium.Common.Shared.ExceptionMessage.CantAdjustSerialItem, serialUserData[j - 1].SerialNumber));
                                             }
                                         }
                                     }
@@ -319,10 +319,10 @@ namespace Obberen.BusinessService.AccountsReceivable
                                 decimal serialQty = 0;
                                 objserialtrackingdata.UserName = daHelper.UserName;
                                 objserialtrackingdata.UpdatedDate = DateTime.Today;
-                                objserialtrackingdata.Type = (int)Obberen.Shared.InvDocType.DeliveryAdvice;
+                                objserialtrackingdata.Type = (int)Palladium.Shared.InvDocType.DeliveryAdvice;
                                 objserialtrackingdata.PartNumber = daHelper.OrderDocDADTData[i].PartNumber;
                                 objserialtrackingdata.Location = daHelper.OrderDocDADTData[i].Location;
-                                objserialtrackingdata.Status = (int)Obberen.Shared.InvSerialStatus.Sold;
+                                objserialtrackingdata.Status = (int)Palladium.Shared.InvSerialStatus.Sold;
                                 // A lot row's quantity is negated, so delivering 5 is stored as
                                 // SerialLotQty -5. For every other type serialQty is 0, and
                                 // SerialLotQty is not set by this method.
@@ -334,7 +334,7 @@ namespace Obberen.BusinessService.AccountsReceivable
                                     serialQty = 0;
 
                                 objserialtrackingdata.Location = daHelper.OrderDocDADTData[i].Location;
-                                objserialtrackingdata.Status = (int)Obberen.Shared.InvSerialStatus.Sold;
+                                objserialtrackingdata.Status = (int)Palladium.Shared.InvSerialStatus.Sold;
 
                                 // Lot rows always carry IsDimensionExists true with an empty
                                 // dimension. Serial rows copy the dimension only when the user
@@ -441,7 +441,7 @@ namespace Obberen.BusinessService.AccountsReceivable
             // This lot check runs after the stored procedure and Save above, and it runs even when
             // there were no order lines. An exception thrown here comes after those writes within
             // this method.
-            ObservableCollection<Obberen.Entities.InvLotExtEntity> InvLortList = new ObservableCollection<InvLotExtEntity>
+            ObservableCollection<Palladium.Entities.InvLotExtEntity> InvLortList = new ObservableCollection<InvLotExtEntity>
             (_dBContext.Repository<tblInvLotExt>().Table()
             .Select(x => new InvLotExtEntity
             {
@@ -455,13 +455,13 @@ namespace Obberen.BusinessService.AccountsReceivable
                 {
                     if (InvLortList.Count > 0)
                     {
-                        ObservableCollection<Obberen.Entities.InvLotExtEntity> results = new ObservableCollection<InvLotExtEntity>(InvLortList.Where(x => x.PartNumber == item.PartNumber && x.LotNumber == item.SerialNumber && x.LocationName == item.Location));
+                        ObservableCollection<Palladium.Entities.InvLotExtEntity> results = new ObservableCollection<InvLotExtEntity>(InvLortList.Where(x => x.PartNumber == item.PartNumber && x.LotNumber == item.SerialNumber && x.LocationName == item.Location));
                         if (results.Count > 0)
                         {
                             if (results.Where(x => x.Quantity < 0).Any())
                             {
 
-                                throw new InvalidUserOperationException(string.Format(Obberen.Common.Shared.ExceptionMessage.CantChangeLotItem, item.SerialNumber));
+                                throw new InvalidUserOperationException(string.Format(Palladium.Common.Shared.ExceptionMessage.CantChangeLotItem, item.SerialNumber));
                             }
                         }
                     }
@@ -473,19 +473,19 @@ namespace Obberen.BusinessService.AccountsReceivable
             {
                 if (daHelper.OrderDocDADTData[i].IsInvSerialType && daHelper.OrderDocDADTData[i].UserData != null)
                 {
-                    List<Obberen.Entities.SerialNumberEntity> serialUserData = new List<Obberen.Entities.SerialNumberEntity>();
+                    List<Palladium.Entities.SerialNumberEntity> serialUserData = new List<Palladium.Entities.SerialNumberEntity>();
                     serialUserData = daHelper.OrderDocDADTData[i].UserData;
                     for (int j = 1; j <= serialUserData.Count; j++)
                     {
                         if (serialUserData[j - 1].SerialLotType == 1)
                         {
-                            ObservableCollection<Obberen.Entities.InvLotExtEntity> results = new ObservableCollection<InvLotExtEntity>(InvLortList.Where(x => x.PartNumber == daHelper.OrderDocDADTData[i].PartNumber && x.LotNumber == serialUserData[j - 1].SerialNumber && x.LocationName == daHelper.OrderDocDADTData[i].Location));
+                            ObservableCollection<Palladium.Entities.InvLotExtEntity> results = new ObservableCollection<InvLotExtEntity>(InvLortList.Where(x => x.PartNumber == daHelper.OrderDocDADTData[i].PartNumber && x.LotNumber == serialUserData[j - 1].SerialNumber && x.LocationName == daHelper.OrderDocDADTData[i].Location));
                             if (results.Count > 0)
                             {
                                 if (results.Where(x => x.Quantity < 0).Any())
                                 {
 
-                                    throw new InvalidUserOperationException(string.Format(Obberen.Common.Shared.ExceptionMessage.CantChangeLotItem, serialUserData[j - 1].SerialNumber));
+                                    throw new InvalidUserOperationException(string.Format(Palladium.Common.Shared.ExceptionMessage.CantChangeLotItem, serialUserData[j - 1].SerialNumber));
                                 }
                             }
                         }

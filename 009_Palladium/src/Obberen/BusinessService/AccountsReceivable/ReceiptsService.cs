@@ -1,16 +1,16 @@
-using Obberen.BusinessService.HelperService;
-using Obberen.Common.CommonSettings;
-using Obberen.Common.MasterData;
-using Obberen.Common.Security;
-using Obberen.Common.Settings;
-using Obberen.Common.Settings.Licensing;
-using Obberen.Common.Settings.VersioningReport;
-using Obberen.Common.Shared;
-using Obberen.Common.Tax;
-using Obberen.Entities;
-using Obberen.Entities.Business;
-using Obberen.Entities.ExchangeRates;
-using Obberen.Model;
+using Palladium.BusinessService.HelperService;
+using Palladium.Common.CommonSettings;
+using Palladium.Common.MasterData;
+using Palladium.Common.Security;
+using Palladium.Common.Settings;
+using Palladium.Common.Settings.Licensing;
+using Palladium.Common.Settings.VersioningReport;
+using Palladium.Common.Shared;
+using Palladium.Common.Tax;
+using Palladium.Entities;
+using Palladium.Entities.Business;
+using Palladium.Entities.ExchangeRates;
+using Palladium.Model;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
 using System;
@@ -20,7 +20,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Obberen.BusinessService.AccountsReceivable
+namespace Palladium.BusinessService.AccountsReceivable
 {
     public partial class ReceiptsService : BaseService
     {

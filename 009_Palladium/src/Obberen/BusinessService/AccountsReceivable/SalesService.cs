@@ -1,18 +1,18 @@
 using EnlodeLibrary;
 using ExcelLibrary.SpreadSheet;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
-using Obberen.BusinessService.HelperService;
-using Obberen.Common;
-using Obberen.Common.Shared;
-using Obberen.Common.Enums;
-using Obberen.Common.Helpers;
-using Obberen.Entities;
-using Obberen.Entities.CreditCardProcessing;
-using Obberen.Entities.ECommerce;
-using Obberen.Entities.Inventory;
-using Obberen.Entities.Warninglogwriter;
-using Obberen.Model.DBContext;
-using Obberen.Model.Inventory;
+using Palladium.BusinessService.HelperService;
+using Palladium.Common;
+using Palladium.Common.Shared;
+using Palladium.Common.Enums;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.Entities.CreditCardProcessing;
+using Palladium.Entities.ECommerce;
+using Palladium.Entities.Inventory;
+using Palladium.Entities.Warninglogwriter;
+using Palladium.Model.DBContext;
+using Palladium.Model.Inventory;
 using PallComLibSt.SQLLibrary;
 using Ro.PallComLib;
 using System;
@@ -27,7 +27,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using static ExcelLibrary.SpreadSheet.Workbook;
 
-namespace Obberen.BusinessService.AccountsReceivable
+namespace Palladium.BusinessService.AccountsReceivable
 {
     public partial class SalesService : BaseService
 

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Entities.Business;
-using Obberen.Model;
-using Obberen.Common.Shared;
-using Obberen.Entities;
-using Obberen.Entities.AccountsReceivable;
+using Palladium.Entities.Business;
+using Palladium.Model;
+using Palladium.Common.Shared;
+using Palladium.Entities;
+using Palladium.Entities.AccountsReceivable;
 
-namespace Obberen.BusinessService.Business
+namespace Palladium.BusinessService.Business
 {
     /// <summary>
     /// All data for customer claim statements comes from one procedure, SPProjClaimStatements, with

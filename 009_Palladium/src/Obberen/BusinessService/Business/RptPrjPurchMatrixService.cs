@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Entities.Business;
+using Palladium.Entities.Business;
 
-namespace Obberen.BusinessService.Business
+namespace Palladium.BusinessService.Business
 {
     /// <summary>
     /// Supplies the project list and data for the project purchase matrix report.

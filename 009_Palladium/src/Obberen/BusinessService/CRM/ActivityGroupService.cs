@@ -1,6 +1,6 @@
 using Microsoft.SqlServer.Server;
-using Obberen.Entities;
-using Obberen.Model.DBContext;
+using Palladium.Entities;
+using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
 
-namespace Obberen.BusinessService.CRM
+namespace Palladium.BusinessService.CRM
 {
     /// <summary>
     /// Activity group data access. Every write goes through a stored procedure. Groups are

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using Obberen.Cache;
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Cache;
+using Palladium.Entities;
+using Palladium.Model;
 
-namespace Obberen.BusinessService.CRM
+namespace Palladium.BusinessService.CRM
 {
    /// <summary>
    /// Service for user-defined field types; it runs its stored procedure through the shared context

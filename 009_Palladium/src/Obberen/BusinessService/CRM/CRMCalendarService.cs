@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Obberen.BusinessService.HelperService;
-using Obberen.Cache;
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.BusinessService.HelperService;
+using Palladium.Cache;
+using Palladium.Entities;
+using Palladium.Model;
 
-namespace Obberen.BusinessService.CRM
+namespace Palladium.BusinessService.CRM
 {
     /// <summary>
     /// Calendar data comes through two paths: ADO.NET helpers that return materialised lists, and

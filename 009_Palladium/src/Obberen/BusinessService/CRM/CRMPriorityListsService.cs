@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
-using Obberen.Entities;
+using Palladium.Entities;
 
-namespace Obberen.BusinessService.CRM
+namespace Palladium.BusinessService.CRM
 {
    /// <summary>
    /// Maintains activity priorities; writes run inside a TransactionScope and are completed only

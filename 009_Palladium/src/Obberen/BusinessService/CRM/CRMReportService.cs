@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using Obberen.Entities;
+using Palladium.Entities;
 
-namespace Obberen.BusinessService.CRM
+namespace Palladium.BusinessService.CRM
 {
     /// <summary>
     /// Lookup and report data for CRM; every method returns the context's sequence directly, with

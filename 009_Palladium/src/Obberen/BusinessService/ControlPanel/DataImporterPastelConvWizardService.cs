@@ -1,15 +1,15 @@
 using System.Collections.Generic;
 using System.Data;
-using Obberen.DataContext;
+using Palladium.DataContext;
 using System.Windows;
-using Obberen.Entities.ControlPanel;
+using Palladium.Entities.ControlPanel;
 using System.Collections.ObjectModel;
-using static Obberen.Common.Helpers.Global_Helper;
+using static Palladium.Common.Helpers.Global_Helper;
 using Microsoft.SqlServer.Server;
 using System.Transactions;
 using System;
 
-namespace Obberen.BusinessService.ControlPanel
+namespace Palladium.BusinessService.ControlPanel
 {
     public partial class DataImporterPastelConvWizardService : BaseService
     {

@@ -1,12 +1,12 @@
-using Obberen.Entities;
-using Obberen.Entities.ControlPanel;
+using Palladium.Entities;
+using Palladium.Entities.ControlPanel;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using static Obberen.Common.ObberenEnums;
+using static Palladium.Common.ObberenEnums;
 
-namespace Obberen.BusinessService.ControlPanel
+namespace Palladium.BusinessService.ControlPanel
 {
     /// <summary>
     /// Represents a service class for cleaning history related database operations related to Control Panel.

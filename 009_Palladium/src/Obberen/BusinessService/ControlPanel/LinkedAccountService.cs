@@ -1,20 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obberen.Entities;
-using Obberen.Common;
-using Obberen.Model;
-using Obberen.Model.DBContext;
+using Palladium.Entities;
+using Palladium.Common;
+using Palladium.Model;
+using Palladium.Model.DBContext;
 using bsSettings = NorreLio.Obberen.Common.Settings.mSysFunctions;
-using Obberen.BusinessService.ProductionManagement;
-using Obberen.BusinessService.SourceForgeService;
-using Obberen.BusinessService.ControlPanel;
-using Obberen.BusinessService.Common;
-using Obberen.BusinessService.HelperService;
-using Obberen.BusinessService.WorkFlow;
-using Obberen.BusinessService.HelperServices;
+using Palladium.BusinessService.ProductionManagement;
+using Palladium.BusinessService.SourceForgeService;
+using Palladium.BusinessService.ControlPanel;
+using Palladium.BusinessService.Common;
+using Palladium.BusinessService.HelperService;
+using Palladium.BusinessService.WorkFlow;
+using Palladium.BusinessService.HelperServices;
 using CommonFunc = NorreLio.Obberen.Common.Common.mCommon;
-namespace Obberen.BusinessService.ControlPanel
+namespace Palladium.BusinessService.ControlPanel
 {
     /// <summary>
     /// Service for the default (linked) general-ledger accounts: listing accounts, saving the

@@ -1,10 +1,10 @@
 #region
 
-using Obberen.Common.Enums;
-using Obberen.Common.Helpers;
-using Obberen.Common.Shared;
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Common.Enums;
+using Palladium.Common.Helpers;
+using Palladium.Common.Shared;
+using Palladium.Entities;
+using Palladium.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +13,7 @@ using System.Transactions;
 
 #endregion
 
-namespace Obberen.BusinessService.ControlPanel
+namespace Palladium.BusinessService.ControlPanel
 {
     /// <summary>
     /// Service for importing serial and lot number opening-stock records and for listing tracked
@@ -212,7 +212,7 @@ namespace Obberen.BusinessService.ControlPanel
                             {
                                 // This exception is not caught inside the loop, so one record with
                                 // no free stock aborts and rolls back the whole batch.
-                                throw new InvalidOperationException(string.Format(Obberen.Common.Shared.ExceptionMessage.SerialNumberStockLess, serialNumberItem.PartNumber));
+                                throw new InvalidOperationException(string.Format(Palladium.Common.Shared.ExceptionMessage.SerialNumberStockLess, serialNumberItem.PartNumber));
                             }
                             // Lot numbers only need to be unique within the same part, location
                             // and bin. Serial numbers must be unique per part across every
@@ -474,7 +474,7 @@ namespace Obberen.BusinessService.ControlPanel
                     // stock already tracked there.
                     if (onhanded - stockonhand <= 0)
                     {
-                        throw new InvalidOperationException(string.Format(Obberen.Common.Shared.ExceptionMessage.SerialNumberStockLess, serialNumberItem.PartNumber));
+                        throw new InvalidOperationException(string.Format(Palladium.Common.Shared.ExceptionMessage.SerialNumberStockLess, serialNumberItem.PartNumber));
                     }
                     int serialnoCount = -1;
                     // Lot numbers are checked for duplicates per part, location and bin. Serial

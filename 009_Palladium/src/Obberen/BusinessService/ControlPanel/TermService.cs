@@ -1,5 +1,5 @@
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Entities;
+using Palladium.Model;
 using PallComLib_BL;
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using System.Linq;
 using System.Transactions;
 
 
-namespace Obberen.BusinessService.ControlPanel
+namespace Palladium.BusinessService.ControlPanel
 {
     public class TermService : BaseService
     {

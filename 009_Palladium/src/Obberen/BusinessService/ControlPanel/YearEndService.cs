@@ -1,9 +1,9 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-namespace Obberen.BusinessService.ControlPanel
+namespace Palladium.BusinessService.ControlPanel
 {
     /// <summary>
     /// Runs the year-end stored procedures and the journal count over a raw SqlConnection supplied

@@ -1,14 +1,14 @@
-using Obberen.BusinessService.HelperService;
-using Obberen.BusinessService.Home;
-using Obberen.Common;
-using Obberen.Common.Helpers;
-using Obberen.Common.Properties.languages;
-using Obberen.Common.Shared;
-using Obberen.Entities;
-using Obberen.Entities.GeneralLedger;
-using Obberen.Entities.GeneralLedger.Processing;
-using Obberen.Model;
-using Obberen.Model.DBContext;
+using Palladium.BusinessService.HelperService;
+using Palladium.BusinessService.Home;
+using Palladium.Common;
+using Palladium.Common.Helpers;
+using Palladium.Common.Properties.languages;
+using Palladium.Common.Shared;
+using Palladium.Entities;
+using Palladium.Entities.GeneralLedger;
+using Palladium.Entities.GeneralLedger.Processing;
+using Palladium.Model;
+using Palladium.Model.DBContext;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
 using System;
@@ -16,7 +16,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     /// <summary>
     /// Posts cash book batches to the general ledger and stores their document, line, project and

@@ -2,16 +2,16 @@ using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Data;
 using System.Linq;
-using Obberen.BusinessService.Common;
-using Obberen.Common.Shared;
-using Obberen.Model.DBContext;
-using Obberen.Entities.Inventory;
-using Obberen.Entities.GeneralLedger;
-using Obberen.Entities.Common;
-using Obberen.Model;
+using Palladium.BusinessService.Common;
+using Palladium.Common.Shared;
+using Palladium.Model.DBContext;
+using Palladium.Entities.Inventory;
+using Palladium.Entities.GeneralLedger;
+using Palladium.Entities.Common;
+using Palladium.Model;
 using System.Data.Entity;
 
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     public partial class JournalEntryService : BaseService
     {

@@ -1,10 +1,10 @@
-using Obberen.Common.Data;
-using Obberen.Common.Domain;
+using Palladium.Common.Data;
+using Palladium.Common.Domain;
 using NorreLio.Obberen.HRData;
-using Obberen.Entities.GeneralLedger;
-using Obberen.Entities.Inventory;
+using Palladium.Entities.GeneralLedger;
+using Palladium.Entities.Inventory;
 using NorreLio.Obberen.Data.Entities;
-using Obberen.Model.Inventory;
+using Palladium.Model.Inventory;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -12,15 +12,15 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.Entity;
 using System.Transactions;
-using Obberen.Entities.Setup;
+using Palladium.Entities.Setup;
 using NorreLio.Obberen.HRDomain;
-using Obberen.Common.Shared;
+using Palladium.Common.Shared;
 using NorreLio.Obberen.Model.Shared;
-using Obberen.BusinessService.Common;
-using Obberen.Common.DataManagment.Repository;
-using Obberen.Common;
+using Palladium.BusinessService.Common;
+using Palladium.Common.DataManagment.Repository;
+using Palladium.Common;
 using NorreLio.Obberen.Common;
-using Obberen.Common.DataManagment;
+using Palladium.Common.DataManagment;
 using NorreLio.Obberen.Data;
 using lb = NorreLio.Obberen.Common.SoftwareDataFunctions;
 using NorreLio.Obberen.Common.Shared;
@@ -28,7 +28,7 @@ using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
 using NorreLio.Obberen.Model;
 using NorreLio.Obberen.Common.Error;
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     public partial class JournalEntryService : BaseService
     {
@@ -1784,7 +1784,7 @@ namespace Obberen.BusinessService.GeneralLedger
             }
             // GetCreditDebitEntries is called once, after every line has been added, so the result
             // covers the whole journal.
-            List<Obberen.Common.Helpers.JournalEntry> aLst;
+            List<Palladium.Common.Helpers.JournalEntry> aLst;
             aLst = theEntryObj.GetCreditDebitEntries();
 
             // lstEntries is replaced rather than appended to, so any earlier list on the object is

@@ -1,11 +1,11 @@
-using Obberen.Entities;
-using Obberen.Entities.GeneralLedger;
+using Palladium.Entities;
+using Palladium.Entities.GeneralLedger;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.SqlServer;
 
 
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     /// <summary>
     /// Every method sets ProcedureName and calls CreateParameters on the shared _dBContext before

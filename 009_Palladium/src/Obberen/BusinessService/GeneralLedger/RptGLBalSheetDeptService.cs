@@ -1,4 +1,4 @@
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     /// <summary>
     /// Holds no members of its own; everything it offers comes from BaseService.

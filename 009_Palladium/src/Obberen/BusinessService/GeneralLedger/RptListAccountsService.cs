@@ -1,9 +1,9 @@
-using Obberen.BusinessService;
-using Obberen.Entities.GeneralLedger;
+using Palladium.BusinessService;
+using Palladium.Entities.GeneralLedger;
 using System;
 using System.Collections.Generic;
 
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     public class RptListAccountsService : BaseService
     {

@@ -1,11 +1,11 @@
-using Obberen.BusinessService;
-using Obberen.Entities.GeneralLedger;
+using Palladium.BusinessService;
+using Palladium.Entities.GeneralLedger;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     /// <summary>
     /// Tax report queries; each method runs a single procedure.

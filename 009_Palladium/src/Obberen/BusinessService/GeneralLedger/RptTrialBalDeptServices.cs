@@ -1,10 +1,10 @@
-using Obberen.Entities.GeneralLedger;
+using Palladium.Entities.GeneralLedger;
 using System.Collections.Generic;
 using System.Data;
 using System;
 using System.Data.SqlClient;
 
-namespace Obberen.BusinessService.GeneralLedger
+namespace Palladium.BusinessService.GeneralLedger
 {
     /// <summary>
     /// Department trial balance; the main query returns a DataTable, not typed rows.

@@ -1,6 +1,6 @@
-using Obberen.Cache;
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Cache;
+using Palladium.Entities;
+using Palladium.Model;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
@@ -8,7 +8,7 @@ using System.Reflection.Emit;
 using System.Transactions;
 using System.Web.UI.WebControls;
 
-namespace Obberen.BusinessService.HelperService
+namespace Palladium.BusinessService.HelperService
 {
     /// <summary>
     /// Reads general ledger and foreign currency balances. Each call returns the first value the

@@ -6,22 +6,22 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.BusinessService.ControlPanel;
-using Obberen.Common.Enums.Enums;
-using Obberen.Common.Enums;
-using Obberen.Common.Helpers;
-using Obberen.Common.Shared;
-using Obberen.Common;
-using Obberen.Model.DBContext;
+using Palladium.BusinessService.ControlPanel;
+using Palladium.Common.Enums.Enums;
+using Palladium.Common.Enums;
+using Palladium.Common.Helpers;
+using Palladium.Common.Shared;
+using Palladium.Common;
+using Palladium.Model.DBContext;
 using NorreLio.Obberen.Common.SoftwareActivationProdID;
-using Obberen.Entities;
-using Obberen.Entities.Common;
-using Obberen.Model.Common;
-using ArgumentException = Obberen.Common.Helpers.ArgumentException;
+using Palladium.Entities;
+using Palladium.Entities.Common;
+using Palladium.Model.Common;
+using ArgumentException = Palladium.Common.Helpers.ArgumentException;
 
 #endregion
 
-namespace Obberen.BusinessService.HelperService
+namespace Palladium.BusinessService.HelperService
 {
     /// <summary>
     /// Collects debit and credit lines for one journal in one currency and posts them once through
@@ -559,7 +559,7 @@ namespace Obberen.BusinessService.HelperService
                 }
 
                 //Licensed user count check
-                if (!SystemVariables.IsTerminal && !string.IsNullOrEmpty(_currentUserName) && !Obberen.Common.SharedConstants.IsWebstoreApiCall)
+                if (!SystemVariables.IsTerminal && !string.IsNullOrEmpty(_currentUserName) && !Palladium.Common.SharedConstants.IsWebstoreApiCall)
                 {
                     // The licensed user check runs only off-terminal, only with a posting user
                     // name, and only outside webstore API calls. When logged-in sessions reach or
@@ -823,7 +823,7 @@ namespace Obberen.BusinessService.HelperService
                 };
 
 
-                var result = _GLEntryService.Commit(glEntry, _journalEntries.Cast<Obberen.Common.Helpers.JournalEntry>().ToList(), _adjustmentID);
+                var result = _GLEntryService.Commit(glEntry, _journalEntries.Cast<Palladium.Common.Helpers.JournalEntry>().ToList(), _adjustmentID);
                 // The committed flag and journal number come only from the service result. If
                 // Commit throws, the object stays uncommitted.
                 _isCommitted = result.IsCommitted;

@@ -5,17 +5,17 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Collections.ObjectModel;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Model.DBContext;
-using Obberen.Common.Enums;
-using Obberen.Entities;
-using Obberen.Entities.CommonEntity;
-using Obberen.Common.Shared;
-using Obberen.BusinessService.HelperService;
+using Palladium.Model.DBContext;
+using Palladium.Common.Enums;
+using Palladium.Entities;
+using Palladium.Entities.CommonEntity;
+using Palladium.Common.Shared;
+using Palladium.BusinessService.HelperService;
 using Microsoft.SqlServer.Server;
 using System.Transactions;
-using Obberen.Entities.Inventory;
+using Palladium.Entities.Inventory;
 
-namespace Obberen.BusinessService.Inventory
+namespace Palladium.BusinessService.Inventory
 {
     public class InvCountService : BaseService
     {

@@ -4,15 +4,15 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using Obberen.Entities;
-using Obberen.Entities.CommonEntity;
-using DbContext=Obberen.Model.DBContext.DbContext;
-using Obberen.DataEntity;
+using Palladium.Entities;
+using Palladium.Entities.CommonEntity;
+using DbContext=Palladium.Model.DBContext.DbContext;
+using Palladium.DataEntity;
 using System.Security.Cryptography;
-using Obberen.Entities.LogIn;
-using Obberen.BusinessService.HelperService;
-using Obberen.Common.Helpers;
-namespace Obberen.BusinessService.Login
+using Palladium.Entities.LogIn;
+using Palladium.BusinessService.HelperService;
+using Palladium.Common.Helpers;
+namespace Palladium.BusinessService.Login
 {
     public class ResetPasswordService : BaseService
     {

@@ -1,11 +1,11 @@
 using System.Data.SqlClient;
-using Obberen.Entities;
-using Obberen.Entities.CommonEntity;
-using DbContext = Obberen.Model.DBContext.DbContext;
-using Obberen.BusinessService.CompanyBranchService;
-using Obberen.Common.Helpers;
+using Palladium.Entities;
+using Palladium.Entities.CommonEntity;
+using DbContext = Palladium.Model.DBContext.DbContext;
+using Palladium.BusinessService.CompanyBranchService;
+using Palladium.Common.Helpers;
 
-namespace Obberen.BusinessService.Login
+namespace Palladium.BusinessService.Login
 {
     public class UserListService : BaseService
     {

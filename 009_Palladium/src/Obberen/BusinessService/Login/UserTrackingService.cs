@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using Obberen.Entities;
-using Obberen.Entities.CommonEntity;
-using DbContext = Obberen.Model.DBContext.DbContext;
-using Obberen.BusinessService.CompanyBranchService;
+using Palladium.Entities;
+using Palladium.Entities.CommonEntity;
+using DbContext = Palladium.Model.DBContext.DbContext;
+using Palladium.BusinessService.CompanyBranchService;
 using System.Data;
-using Obberen.Common.Helpers;
+using Palladium.Common.Helpers;
 using System.Data.SqlTypes;
 using System.Transactions;
 
-namespace Obberen.BusinessService.Login
+namespace Palladium.BusinessService.Login
 {
     public class UserTrackingService : BaseService
     {

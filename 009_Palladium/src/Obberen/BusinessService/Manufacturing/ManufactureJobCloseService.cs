@@ -1,12 +1,12 @@
-using Obberen.Common.Settings;
-using Obberen.Common.Shared;
-using Obberen.Entities;
-using Obberen.Entities.EN;
-using Obberen.Entities.Inventory;
-using Obberen.Entities.Manufacturing;
-using Obberen.Entities.Purchases;
-using Obberen.Entities.PurchasesDocuments;
-using Obberen.Model;
+using Palladium.Common.Settings;
+using Palladium.Common.Shared;
+using Palladium.Entities;
+using Palladium.Entities.EN;
+using Palladium.Entities.Inventory;
+using Palladium.Entities.Manufacturing;
+using Palladium.Entities.Purchases;
+using Palladium.Entities.PurchasesDocuments;
+using Palladium.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,11 +14,11 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Linq;
 using System.Xml;
-using Obberen.BusinessService.HelperService;
+using Palladium.BusinessService.HelperService;
 using NorreLio.Obberen.Common;
-using static Obberen.Common.Shared.SystemVariables;
+using static Palladium.Common.Shared.SystemVariables;
 
-namespace Obberen.BusinessService.Manufacturing
+namespace Palladium.BusinessService.Manufacturing
 {
     public class ManufactureJobCloseService : BaseService
     {

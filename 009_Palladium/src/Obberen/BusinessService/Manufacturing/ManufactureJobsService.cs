@@ -1,18 +1,18 @@
-using Obberen.BusinessService.HelperService;
-using Obberen.Common.Enums;
-using Obberen.Entities;
-using Obberen.Entities.Manufacturing;
-using Obberen.Model.DBContext;
+using Palladium.BusinessService.HelperService;
+using Palladium.Common.Enums;
+using Palladium.Entities;
+using Palladium.Entities.Manufacturing;
+using Palladium.Model.DBContext;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.SqlClient;
-using Obberen.Model;
+using Palladium.Model;
 using System.Linq;
 
-namespace Obberen.BusinessService.Manufacturing
+namespace Palladium.BusinessService.Manufacturing
 {
     /// <summary>
     /// Data access and posting for manufacturing jobs. Every query and write goes through the
@@ -983,7 +983,7 @@ namespace Obberen.BusinessService.Manufacturing
         /// recovery value, then one StandardCostVariance line for the net held in decManValueRev.
         /// In this class it is called only from the reversal branch of processJob.
         /// </summary>
-        public long SetupGLJournalEntry(SalesHelperEntity salesHelper, Obberen.BusinessService.HelperService.InvEntry invEntry, ObservableCollection<LabourEntity> labourEntities, ObservableCollection<ManufactureMachineryEntity> manufactureMachineryEntities, ObservableCollection<AccountPickerDisplayEntity> recoveryCostEntities, string DocInfoNumber, decimal decManValueRev)
+        public long SetupGLJournalEntry(SalesHelperEntity salesHelper, Palladium.BusinessService.HelperService.InvEntry invEntry, ObservableCollection<LabourEntity> labourEntities, ObservableCollection<ManufactureMachineryEntity> manufactureMachineryEntities, ObservableCollection<AccountPickerDisplayEntity> recoveryCostEntities, string DocInfoNumber, decimal decManValueRev)
         {
             const int lngDepartmentNo = 0;
             long result = 0;
@@ -1000,7 +1000,7 @@ namespace Obberen.BusinessService.Manufacturing
                     glEntry.AddEntry(invEntry.Entries(i).VarianceAccount, invEntry.Entries(i).AmountVariance, invEntry.Entries(i).AmountVarianceIsCredit, salesHelper.DocumentNumber, lngDepartmentNo);
                     // With non-integrated stock, the asset side of each entry is left out of the
                     // ledger.
-                    if (!Obberen.Common.Shared.SystemVariables.PL_NonIntegratedStock)
+                    if (!Palladium.Common.Shared.SystemVariables.PL_NonIntegratedStock)
                     {
                         glEntry.AddEntry(invEntry.Entries(i).AssetAccount, invEntry.Entries(i).AmountAsset, invEntry.Entries(i).AmountAssetIsCredit, salesHelper.DocumentNumber, lngDepartmentNo);
                     }
@@ -1829,7 +1829,7 @@ namespace Obberen.BusinessService.Manufacturing
                         if (manufactureHelperEntity.blnReversal)
                         {
                             decimal decManValueRev = 0;
-                            var invEntry = new Obberen.BusinessService.HelperService.InvEntry(InvEntryTypeEnum.aeietSales, manufactureHelperEntity.DocDate, false, eTIMSStockType.Stock_Adjustsment);
+                            var invEntry = new Palladium.BusinessService.HelperService.InvEntry(InvEntryTypeEnum.aeietSales, manufactureHelperEntity.DocDate, false, eTIMSStockType.Stock_Adjustsment);
 
                             // Signs for a reversal: each product line leaves stock with its
                             // quantity and value negated, while component lines, below, go back in
@@ -1904,11 +1904,11 @@ namespace Obberen.BusinessService.Manufacturing
 
                             salesHelper.JournalDate = manufactureHelperEntity.DocDate;
                             // The GL journal is posted in home currency at an exchange value of 1.
-                            salesHelper.CustomerCurrencyCode = Obberen.Common.Shared.SystemVariables.PL_HomeCurrencyCode;
+                            salesHelper.CustomerCurrencyCode = Palladium.Common.Shared.SystemVariables.PL_HomeCurrencyCode;
                             salesHelper.ExchangeValue = 1;
                             // The journal user comes from SystemVariables.UserName, while the job,
                             // reversal and serial rows use manufactureHelperEntity.UserName.
-                            salesHelper.UserName = Obberen.Common.Shared.SystemVariables.UserName;
+                            salesHelper.UserName = Palladium.Common.Shared.SystemVariables.UserName;
                             salesHelper.DocumentNumber = manufactureHelperEntity.DocNumber;
                             salesHelper.GLHelper = new GLEntryHelperEntity();
                             salesHelper.GLHelper.LinkedAcctCY_CurrentEarnings = linkedAccountService.CurrentEarnings;
@@ -2083,7 +2083,7 @@ namespace Obberen.BusinessService.Manufacturing
                                                     // The comparison is case-sensitive.
                                                     if (string.Compare(manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).Location, manufactureHelperEntity._invSerialExtEntity.LocationName) != 0)
                                                     {
-                                                        throw new Obberen.Common.Helpers.InvalidUserOperationException("Can't Adjust Serial Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
+                                                        throw new Palladium.Common.Helpers.InvalidUserOperationException("Can't Adjust Serial Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
                                                     }
                                                 }
                                             }
@@ -2153,7 +2153,7 @@ namespace Obberen.BusinessService.Manufacturing
                                             {
                                                 if (GetInvLotExt(manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber, manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).Location, serialNumberList.ElementAt(j - 1).BinIdLong) != 0)
                                                 {
-                                                    throw new Obberen.Common.Helpers.InvalidUserOperationException("Can't Change Lot Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
+                                                    throw new Palladium.Common.Helpers.InvalidUserOperationException("Can't Change Lot Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
                                                 }
                                             }
                                         }
@@ -2184,7 +2184,7 @@ namespace Obberen.BusinessService.Manufacturing
                                                     manufactureHelperEntity._invSerialExtEntity = GetInvSerialExtData(manufactureHelperEntity.InventoryEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber);
                                                     if (string.Compare(manufactureHelperEntity.InventoryEntities.ElementAt(i).Location, manufactureHelperEntity._invSerialExtEntity.LocationName) != 0)
                                                     {
-                                                        throw new Obberen.Common.Helpers.InvalidUserOperationException("Can't Adjust Serial Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
+                                                        throw new Palladium.Common.Helpers.InvalidUserOperationException("Can't Adjust Serial Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
                                                     }
                                                 }
                                             }
@@ -2248,7 +2248,7 @@ namespace Obberen.BusinessService.Manufacturing
                                             {
                                                 if (GetInvLotExt(manufactureHelperEntity.InventoryEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber, manufactureHelperEntity.InventoryEntities.ElementAt(i).Location, serialNumberList.ElementAt(j - 1).BinIdLong) != 0)
                                                 {
-                                                    throw new Obberen.Common.Helpers.InvalidUserOperationException("Can't Change Lot Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
+                                                    throw new Palladium.Common.Helpers.InvalidUserOperationException("Can't Change Lot Items that Contain Subsequent Movement - " + serialNumberList.ElementAt(j - 1).SerialNumber);
                                                 }
                                             }
                                         }

@@ -7,26 +7,26 @@ using System.Data.SqlTypes;
 using System.Linq;
 using System.Transactions;
 using System.Xml;
-using Obberen.Entities;
-using Obberen.Entities.AccountsReceivable;
-using Obberen.Entities.Manufacturing;
-using Obberen.Model;
+using Palladium.Entities;
+using Palladium.Entities.AccountsReceivable;
+using Palladium.Entities.Manufacturing;
+using Palladium.Model;
 using System.Collections.Generic;
 using System;
 using System.Linq;
 using System.Transactions;
 using System.Data;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.CustomControls;
-using Obberen.Entities;
-using Obberen.BusinessService.HelperService;
+using Palladium.CustomControls;
+using Palladium.Entities;
+using Palladium.BusinessService.HelperService;
 using System.Data.SqlClient;
-using Obberen.Common.Helpers;
-using Obberen.Common.Enums;
-using Obberen.Common;
-using Obberen.Common.Shared;
+using Palladium.Common.Helpers;
+using Palladium.Common.Enums;
+using Palladium.Common;
+using Palladium.Common.Shared;
 
-namespace Obberen.BusinessService.Manufacturing
+namespace Palladium.BusinessService.Manufacturing
 {
     /// <summary>
     /// Business Service Class for ManufacturePostWIP Screen

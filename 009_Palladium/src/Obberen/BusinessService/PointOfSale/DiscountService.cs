@@ -1,9 +1,9 @@
-using Obberen.Entities.PointOfSale;
+using Palladium.Entities.PointOfSale;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Linq;
 
-namespace Obberen.BusinessService.PointOfSale
+namespace Palladium.BusinessService.PointOfSale
 {
     /// <summary>
     /// Reads the ledger accounts used for discounts, chosen by tax type, through a stored

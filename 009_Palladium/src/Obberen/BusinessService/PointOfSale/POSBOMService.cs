@@ -1,9 +1,9 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Obberen.BusinessService.PointOfSale
+namespace Palladium.BusinessService.PointOfSale
 {
     public class POSBOMService : BaseService
     {

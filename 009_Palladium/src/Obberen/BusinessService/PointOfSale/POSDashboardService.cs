@@ -4,17 +4,17 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Transactions;
-using Obberen.Common.Enums;
-using Obberen.Common.Helpers;
-using Obberen.Common.Shared;
-using Obberen.Entities;
-using Obberen.Model;
+using Palladium.Common.Enums;
+using Palladium.Common.Helpers;
+using Palladium.Common.Shared;
+using Palladium.Entities;
+using Palladium.Model;
 using CyveTroDB.Exceptions;
 using CyveTroDB.Shared;
 using NorreLio.Obberen.Common.Settings;
-using DbContext = Obberen.Model.DBContext.DbContext;
+using DbContext = Palladium.Model.DBContext.DbContext;
 
-namespace Obberen.BusinessService.PointOfSale
+namespace Palladium.BusinessService.PointOfSale
 {
     public partial class POSDashboardService : BaseService
     {
@@ -96,7 +96,7 @@ namespace Obberen.BusinessService.PointOfSale
                     authorizeTracking.Save(salesHelper.DocumentNumber, salesHelper.AuthorizeTrackingList);
 
                     // Record a receipt for each payment method.
-                    var receiptService = new Obberen.BusinessService.AccountsReceivable.ReceiptsService(_connectionString);
+                    var receiptService = new Palladium.BusinessService.AccountsReceivable.ReceiptsService(_connectionString);
 
                     // Receipts are booked only for a new lay-by. An adjustment records no payments
                     // and instead rewrites the customer's account entries below.

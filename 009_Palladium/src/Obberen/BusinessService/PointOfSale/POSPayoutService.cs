@@ -5,14 +5,14 @@ using System.IO;
 using System.Linq;
 using System.Transactions;
 using NorreLio.Obberen.Common;
-using Obberen.BusinessService.HelperService;
-using Obberen.BusinessService.Sales;
-using Obberen.Entities;
-using Obberen.Entities.PointOfSale;
-using Obberen.Model;
-using Obberen.Model.DBContext;
+using Palladium.BusinessService.HelperService;
+using Palladium.BusinessService.Sales;
+using Palladium.Entities;
+using Palladium.Entities.PointOfSale;
+using Palladium.Model;
+using Palladium.Model.DBContext;
 
-namespace Obberen.BusinessService.PointOfSale
+namespace Palladium.BusinessService.PointOfSale
 {
     public class POSPayoutService : BaseService
     {

@@ -1,4 +1,4 @@
-namespace Obberen.BusinessService.Properties {
+namespace Palladium.BusinessService.Properties {
 
 
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -1,16 +1,16 @@
-using Obberen.Entities;
-using Obberen.Entities.CommonEntity;
+using Palladium.Entities;
+using Palladium.Entities.CommonEntity;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Net;
-using Obberen.Entities.CommonEntities;
+using Palladium.Entities.CommonEntities;
 using Newtonsoft.Json;
 using System.Configuration;
 using System.IO;
-using Obberen.Model;
-using PALLCONST = Obberen.BusinessService.Constants.Constant;
+using Palladium.Model;
+using PALLCONST = Palladium.BusinessService.Constants.Constant;
 using MimeKit;
 using System.Net.Sockets;
 using System.Net.Security;
@@ -20,7 +20,7 @@ using System.Web;
 using System.Reflection;
 using MailKit.Search;
 
-namespace Obberen.BusinessService.PushNotification
+namespace Palladium.BusinessService.PushNotification
 {
     public class PushNotificationService : BaseService
     {

@@ -1,22 +1,22 @@
-using Obberen.Common.Shared;
+using Palladium.Common.Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
-using Obberen.Common.Xml;
+using Palladium.Common.Xml;
 using System.Data.SqlClient;
-using Obberen.Entities;
-using Obberen.Common.Helpers;
-using Obberen.Entities.AccountsPayable;
+using Palladium.Entities;
+using Palladium.Common.Helpers;
+using Palladium.Entities.AccountsPayable;
 using NorreLio.Obberen.Common.Tax;
-using Obberen.Common.Validations;
-using Obberen.Common;
-using Obberen.Common.Email;
+using Palladium.Common.Validations;
+using Palladium.Common;
+using Palladium.Common.Email;
 using System.Data.Entity.Core.Metadata.Edm;
-using Obberen.Entities.CloudEcom;
+using Palladium.Entities.CloudEcom;
 using Newtonsoft.Json.Linq;
 
-namespace Obberen.BusinessService.SoapAPI
+namespace Palladium.BusinessService.SoapAPI
 {
     /// <summary>
     /// Class to handle AP conversions
@@ -647,7 +647,7 @@ namespace Obberen.BusinessService.SoapAPI
             {
                 // Every failure, including the item-not-found and deserialisation errors above,
                 // reaches the caller as InvalidUserOperationException carrying only the message.
-                throw new Obberen.Common.Helpers.InvalidUserOperationException(exception.Message);
+                throw new Palladium.Common.Helpers.InvalidUserOperationException(exception.Message);
             }
         }
     }

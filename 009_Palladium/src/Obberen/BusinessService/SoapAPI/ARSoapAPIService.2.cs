@@ -1,12 +1,12 @@
 using Newtonsoft.Json.Linq;
-using Obberen.BusinessService.ControlPanel;
-using Obberen.Common.Enums;
-using Obberen.Common.Helpers;
-using Obberen.Common.Properties;
-using Obberen.Common.Shared;
+using Palladium.BusinessService.ControlPanel;
+using Palladium.Common.Enums;
+using Palladium.Common.Helpers;
+using Palladium.Common.Properties;
+using Palladium.Common.Shared;
 using GalsaVik;
-using Obberen.Entities;
-using Obberen.Entities.SoapAPI.AR;
+using Palladium.Entities;
+using Palladium.Entities.SoapAPI.AR;
 using PallComLibTx.Functions.ProjectFunctions;
 using System;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web.UI;
 
-namespace Obberen.BusinessService.SoapAPI
+namespace Palladium.BusinessService.SoapAPI
 {
     public partial class ARSoapAPIService : BaseService
     {

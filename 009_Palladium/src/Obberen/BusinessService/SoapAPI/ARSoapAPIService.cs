@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obberen.Entities;
-using Obberen.Entities.SoapAPI.AR;
-using Obberen.Common;
-using Obberen.Model;
+using Palladium.Entities;
+using Palladium.Entities.SoapAPI.AR;
+using Palladium.Common;
+using Palladium.Model;
 using Newtonsoft.Json.Linq;
 using IMCTransactions;
 using System.Data.Common;
 
-namespace Obberen.BusinessService.SoapAPI
+namespace Palladium.BusinessService.SoapAPI
 {
     public partial class ARSoapAPIService : BaseService
     {

@@ -4,22 +4,22 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.Entity;
 using System.Linq;
-using Obberen.BusinessService.Enums;
-using Obberen.CustomControls;
-using Obberen.Common.Enums;
+using Palladium.BusinessService.Enums;
+using Palladium.CustomControls;
+using Palladium.Common.Enums;
 using NorreLio.Obberen.Common.Tax;
-using Obberen.Model;
-using Obberen.Model.DBContext;
-using Obberen.Entities;
-using Obberen.BusinessService.HelperService;
-using Obberen.Common.Shared;
-using Obberen.Entities.Device.FP9500;
+using Palladium.Model;
+using Palladium.Model.DBContext;
+using Palladium.Entities;
+using Palladium.BusinessService.HelperService;
+using Palladium.Common.Shared;
+using Palladium.Entities.Device.FP9500;
 using Excel;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Obberen.Entities.Workshop.ClockingHours;
-namespace Obberen.BusinessService.Workshop
+using Palladium.Entities.Workshop.ClockingHours;
+namespace Palladium.BusinessService.Workshop
 {
     public partial class CreateQuotationService : BaseService
     {
@@ -170,7 +170,7 @@ namespace Obberen.BusinessService.Workshop
                 }
                 if (irList != null && irList.Count > 0)
                 {
-                    var requisitionHelperEntity = new Obberen.Entities.RequisitionHelperEntity
+                    var requisitionHelperEntity = new Palladium.Entities.RequisitionHelperEntity
                     {
                         SelectedProcessJobNumber = workshopHelper.RequisitionHelperEntityFromIR.SelectedProcessJobNumber,
                         TechnicianName = workshopHelper.ProcessDocEntity.Technician,

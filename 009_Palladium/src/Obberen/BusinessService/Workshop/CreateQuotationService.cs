@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obberen.Model.DBContext;
-using Obberen.Model;
-using Obberen.BusinessService.HelperService;
-using Obberen.Entities;
+using Palladium.Model.DBContext;
+using Palladium.Model;
+using Palladium.BusinessService.HelperService;
+using Palladium.Entities;
 using System.Data.SqlClient;
 using System.Data;
 using System.Web.UI.WebControls;
@@ -13,9 +13,9 @@ using Constants = NorreLio.Obberen.Common.Settings.Constants;
 using System.Transactions;
 using NorreLio.Obberen.Common.Tax;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Common;
+using Palladium.Common;
 
-namespace Obberen.BusinessService.Workshop
+namespace Palladium.BusinessService.Workshop
 {
     public partial class CreateQuotationService : BaseService
     {

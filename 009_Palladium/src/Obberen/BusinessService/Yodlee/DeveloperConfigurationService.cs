@@ -1,13 +1,13 @@
-using Obberen.Entities.Yodlee;
-using Obberen.Entities.YodleeEntities;
+using Palladium.Entities.Yodlee;
+using Palladium.Entities.YodleeEntities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
-using Obberen.Model;
+using Palladium.Model;
 using System.Data.SqlClient;
-using Obberen.Common.Shared;
-namespace Obberen.BusinessService.Yodlee
+using Palladium.Common.Shared;
+namespace Palladium.BusinessService.Yodlee
 {
     /// <summary>
     /// Reads and writes the bank-feed aggregator settings and user through the shared data context.

@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace Obberen.BusinessService.Zaltetro
+namespace Palladium.BusinessService.Zaltetro
 {
     public class GuidCreation
     {

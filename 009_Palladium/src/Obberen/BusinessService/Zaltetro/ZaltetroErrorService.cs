@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using Obberen.Model;
-using Obberen.Model.Zaltetro.Errors;
-using Obberen.BusinessService.Zaltetro.Helper;
+using Palladium.Model;
+using Palladium.Model.Zaltetro.Errors;
+using Palladium.BusinessService.Zaltetro.Helper;
 
-namespace Obberen.BusinessService.Zaltetro
+namespace Palladium.BusinessService.Zaltetro
 {
     public class ZaltetroErrorService : BaseService
     {

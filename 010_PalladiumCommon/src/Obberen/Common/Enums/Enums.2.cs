@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
-using Obberen.Common.Helpers;
-using Obberen.Common.Properties.languages;
+using Palladium.Common.Helpers;
+using Palladium.Common.Properties.languages;
 
-namespace Obberen.Common.Enums
+namespace Palladium.Common.Enums
 {
     /// <summary>
     /// Each member holds the code of a character, not an ordinal: 'A' is 65, 'F' is 70, 'S' is 83.

@@ -1,4 +1,4 @@
-namespace Obberen.Common.Enums
+namespace Palladium.Common.Enums
 {
     /// <summary>
     /// Success is 0, which is also the value of default(RetCode), so an unassigned result reads as

@@ -1,4 +1,4 @@
-using Obberen.Entities.Retail;
+using Palladium.Entities.Retail;
 using NorreLio.Obberen.BL.Users;
 using NorreLio.Obberen.Common.Documents;
 using NorreLio.Obberen.Common.Settings;
@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using NorreLio.Obberen.Common.Tax;
 
-namespace Obberen.Entities.Business
+namespace Palladium.Entities.Business
 {
     /// <summary>
     /// Shared state passed between bank manager steps, including totals, tax codes and numbering.

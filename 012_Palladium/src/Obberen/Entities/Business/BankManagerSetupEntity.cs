@@ -1,5 +1,5 @@
-using Obberen.Entities.Common;
-using Obberen.Entities.Retail;
+using Palladium.Entities.Common;
+using Palladium.Entities.Retail;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
 using System;
@@ -7,7 +7,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 
-namespace Obberen.Entities.Business
+namespace Palladium.Entities.Business
 {
     /// <summary>
     /// One bank statement line together with its allocation, tax and posting state.

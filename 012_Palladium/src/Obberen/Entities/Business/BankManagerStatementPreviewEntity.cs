@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.Business
+namespace Palladium.Entities.Business
 {
     /// <summary>
     /// A lightweight preview row for a statement line.

@@ -1,7 +1,7 @@
 using NorreLio.Obberen.Common.Tax;
 using System.Collections.Generic;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Bundles every input a delivery cost calculation needs into one object, so the calculation

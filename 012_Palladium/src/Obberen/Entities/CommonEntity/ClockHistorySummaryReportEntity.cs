@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
    /// <summary>
    /// TotalHour and TotalBreak are held as text, so callers cannot sum them without parsing them

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
    /// <summary>
    /// One price band for a part, running from ValueFrom to ValueTo, where SpecialValue applies.

@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Gathers every lookup list that the customer form needs into one object. No list is created

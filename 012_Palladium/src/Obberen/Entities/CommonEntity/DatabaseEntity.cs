@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Names one database together with the user's access level for it.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Holds a counter and a formatted number for each document type. The long fields hold the next
@@ -38,6 +38,6 @@ namespace Obberen.Entities.CommonEntity
         public string Title { get; set; }
         public string DocumentNumber { get; set; }
         public string CreditRequest { get; set; }
-        public Obberen.Entities.AccountsPayable.PurchasesHelperEntity purchasesHelper { get; set; }
+        public Palladium.Entities.AccountsPayable.PurchasesHelperEntity purchasesHelper { get; set; }
     }
 }

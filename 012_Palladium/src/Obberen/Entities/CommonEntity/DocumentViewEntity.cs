@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Holds one row of a document listing. The text amount is kept apart from the numeric Amount,

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Stores what the tax service sent and returned for one invoice, including the QR code and

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Maps a user to a device serial number under one setting.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Lines is created in the constructor and the string fields start as empty strings. A new

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Null means the alert setting has not been chosen.

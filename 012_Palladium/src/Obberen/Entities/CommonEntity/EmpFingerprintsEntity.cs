@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Holds one fingerprint image for an employee, along with two template byte arrays.

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// A card reversal reply whose JSON keys are mapped to readable names. Every value stays text,

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Holds a failed tax authority request that is kept for retry. The properties that raise

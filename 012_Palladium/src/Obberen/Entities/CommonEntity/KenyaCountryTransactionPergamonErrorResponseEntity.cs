@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// The property name matches the JSON key in the error reply.

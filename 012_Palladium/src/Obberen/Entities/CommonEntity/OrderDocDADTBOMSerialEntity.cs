@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity
+namespace Palladium.Entities.CommonEntity
 {
     /// <summary>
     /// Holds a serial or lot number picked for one BOM component line on a document.

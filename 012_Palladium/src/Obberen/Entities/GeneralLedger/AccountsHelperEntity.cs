@@ -4,7 +4,7 @@ using System.Security;
 using System.Security.Permissions;
 
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Holds the state of the account maintenance form between the view and the save logic;

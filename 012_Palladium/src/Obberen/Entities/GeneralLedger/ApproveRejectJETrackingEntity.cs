@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Approval or rejection record linking the requested document to the newly created document.

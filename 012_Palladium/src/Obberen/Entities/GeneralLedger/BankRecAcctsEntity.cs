@@ -1,7 +1,7 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// RowUpdated defaults to DateTime.MinValue when never set.

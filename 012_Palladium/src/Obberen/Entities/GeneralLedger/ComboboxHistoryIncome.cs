@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Only intFiscalYr notifies bound controls; YearID, YearStart and YearEnd are plain

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using System.Collections.ObjectModel;
-using Obberen.Entities.GeneralLedger.Processing;
+using Palladium.Entities.GeneralLedger.Processing;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// State passed through deposit slip processing; totals and grid data differ by selected tab,

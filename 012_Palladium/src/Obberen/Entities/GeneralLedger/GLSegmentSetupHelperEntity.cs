@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Carries the chosen segment id between setup screens.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Despite its name, intGLNumber is an int here, while most report rows hold GL numbers as

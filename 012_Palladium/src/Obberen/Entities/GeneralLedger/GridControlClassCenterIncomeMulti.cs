@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
    /// <summary>
    /// Raises change notification so a grid bound to strLevel refreshes as it changes.

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Helper Member Variables
@@ -195,7 +195,7 @@ namespace Obberen.Entities.GeneralLedger
         /// <summary>
         /// Combo entity for grid control 
         /// </summary>
-        public ObservableCollection<Obberen.Entities.Inventory.JournalEntryEntity> EntriesList;
+        public ObservableCollection<Palladium.Entities.Inventory.JournalEntryEntity> EntriesList;
         /// <summary>
         /// used for calling serach methods which have to rollback journal entries
         /// </summary>

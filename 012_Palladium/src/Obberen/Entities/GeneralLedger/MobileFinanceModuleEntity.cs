@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Dashboard totals; the derived profit figures are stored values and are not recomputed from

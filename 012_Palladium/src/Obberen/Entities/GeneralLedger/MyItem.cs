@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Id and name pair backed by explicit fields, with no change notification.

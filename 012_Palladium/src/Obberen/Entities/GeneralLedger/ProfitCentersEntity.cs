@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Profit centre with up to five level names and twelve period budgets each for revenue (R) and

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Balance Sheet Entity 

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// decOpenRevenue and decOpenExpense are nullable; treat null as absent rather than zero when

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// GroupSeq is nullable, so ordering by it must handle rows without a sequence.

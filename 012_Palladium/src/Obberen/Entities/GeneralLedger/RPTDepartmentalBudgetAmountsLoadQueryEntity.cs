@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// Twelve-period departmental budgets; intDept2 and strDesc2 describe the department.

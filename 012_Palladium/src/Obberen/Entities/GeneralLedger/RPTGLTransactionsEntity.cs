@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
    /// <summary>
    /// GLNumbers is a decimal while GLNumber is a string; the two are separate fields.

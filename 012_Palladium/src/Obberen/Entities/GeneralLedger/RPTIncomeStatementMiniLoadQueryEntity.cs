@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
    /// <summary>
    /// GL number kept as a string despite its int prefix.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.GeneralLedger
+namespace Palladium.Entities.GeneralLedger
 {
     /// <summary>
     /// strintglnumber1 is an int and strintglnumber2 a string, despite their shared prefix.

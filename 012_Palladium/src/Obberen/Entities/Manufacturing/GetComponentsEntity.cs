@@ -1,4 +1,4 @@
-namespace Obberen.Entities.Manufacturing
+namespace Palladium.Entities.Manufacturing
 {
     /// <summary>
     /// A manufacturing bill-of-materials component line with part, work centre, quantities, costs,

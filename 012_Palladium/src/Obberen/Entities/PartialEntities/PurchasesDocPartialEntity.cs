@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.PartialEntities
+namespace Palladium.Entities.PartialEntities
 {
     /// <summary>
     /// Purchase document row for selection lists; IsSelected sends change notices for checkbox

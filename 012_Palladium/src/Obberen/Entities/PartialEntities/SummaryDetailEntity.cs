@@ -1,4 +1,4 @@
-namespace Obberen.Entities.PartialEntities
+namespace Palladium.Entities.PartialEntities
 {
     /// <summary>
     /// Monthly profit and expense for one year and month pair.

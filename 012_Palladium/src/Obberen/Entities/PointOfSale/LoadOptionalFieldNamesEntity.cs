@@ -1,4 +1,4 @@
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Holds fourteen optional document field names, each paired by number with an IsRecDocN flag;

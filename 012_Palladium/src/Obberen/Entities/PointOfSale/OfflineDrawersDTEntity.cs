@@ -1,4 +1,4 @@
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Offline drawer action queued for sync, with its payload kept as a string.

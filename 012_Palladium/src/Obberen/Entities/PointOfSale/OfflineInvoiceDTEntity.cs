@@ -1,4 +1,4 @@
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Offline invoice queued for sync, tracking retry count and the last error.

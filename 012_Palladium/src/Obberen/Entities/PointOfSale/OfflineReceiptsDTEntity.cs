@@ -1,4 +1,4 @@
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Offline receipt queued for sync, with its payload held as a string.

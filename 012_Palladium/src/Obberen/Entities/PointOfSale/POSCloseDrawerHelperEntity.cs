@@ -1,7 +1,7 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Gathers what the close-drawer step needs: tender totals, cash deposit rows, reason notes and

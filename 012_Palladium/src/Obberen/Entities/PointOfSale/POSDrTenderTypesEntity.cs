@@ -1,5 +1,5 @@
-using Obberen.Entities;
-namespace Obberen.Entities.PointOfSale
+using Palladium.Entities;
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Links a tender type to a drawer, with IsUsed marking whether it is on for that drawer.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Carries the values passed when a drawer is assigned to a user.

@@ -1,7 +1,7 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Drawer session row for lists and status screens; it raises change notices only for

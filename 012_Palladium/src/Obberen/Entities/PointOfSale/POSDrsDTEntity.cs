@@ -1,6 +1,6 @@
-using Obberen.Entities;
+using Palladium.Entities;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// One drawer transaction detail row: source, payer, amount and its document and payment type.

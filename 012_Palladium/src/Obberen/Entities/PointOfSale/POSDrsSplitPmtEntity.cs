@@ -1,7 +1,7 @@
 using System;
-using Obberen.Entities;
+using Palladium.Entities;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// One tender type's expected total for a drawer session next to the counted Actual and its

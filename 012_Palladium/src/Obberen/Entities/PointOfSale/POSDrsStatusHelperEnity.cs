@@ -1,5 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Drawer status lookup result. The session id is a string here, not a Guid as on

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Terminal-wide POS option set: allowed actions, cash drop limits, embedded barcode layout,

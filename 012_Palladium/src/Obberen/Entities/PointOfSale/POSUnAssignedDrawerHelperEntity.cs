@@ -1,5 +1,5 @@
-using Obberen.Entities;
-namespace Obberen.Entities.PointOfSale
+using Palladium.Entities;
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Names the drawer and the user it is taken from when unassigned.

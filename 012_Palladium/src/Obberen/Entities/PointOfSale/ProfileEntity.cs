@@ -1,7 +1,7 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System.Collections.Generic;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// POS screen or shortcut bar layout: grid size, font, tiles and images.

@@ -1,7 +1,7 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Image belonging to a POS profile, joined by ProfileID.

@@ -1,8 +1,8 @@
 using System;
-using Obberen.Entities;
-using Obberen.Entities.CommonEntity;
+using Palladium.Entities;
+using Palladium.Entities.CommonEntity;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// One tile placed on a profile grid, with position, span, look and an optional link to another

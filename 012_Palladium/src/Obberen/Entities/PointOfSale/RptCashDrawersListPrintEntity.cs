@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Print row for the cash drawer list; each int-prefixed field is a string paired with a text

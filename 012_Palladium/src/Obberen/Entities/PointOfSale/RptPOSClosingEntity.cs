@@ -1,7 +1,7 @@
-using Obberen.Entities;
+using Palladium.Entities;
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Flat row for the POS closing report, mixing drawer transaction detail fields with drawer

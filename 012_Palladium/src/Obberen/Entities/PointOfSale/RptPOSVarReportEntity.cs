@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Per-session variance report row: one variance for each tender group plus the total.

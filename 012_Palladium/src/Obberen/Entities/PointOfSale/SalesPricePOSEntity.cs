@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// One price line for an item: price list, unit with conversion, and a valid date range.

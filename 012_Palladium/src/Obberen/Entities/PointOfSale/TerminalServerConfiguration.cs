@@ -1,6 +1,6 @@
-using Obberen.Entities;
+using Palladium.Entities;
 
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// Connection details for a terminal server, with the password as plain text.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.PointOfSale
+namespace Palladium.Entities.PointOfSale
 {
     /// <summary>
     /// A vendor's currency and withholding tax setting.

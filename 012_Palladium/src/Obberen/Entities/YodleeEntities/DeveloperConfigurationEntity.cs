@@ -1,4 +1,4 @@
-namespace Obberen.Entities.YodleeEntities
+namespace Palladium.Entities.YodleeEntities
 {
     /// <summary>
     /// Connection settings for the bank feed, including credentials, held as plain strings.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.YodleeModel
+namespace Palladium.Entities.YodleeModel
 {
     /// <summary>
     /// Wrapper around the single token member.

@@ -1,9 +1,9 @@
-using Obberen.Entities.Business;
+using Palladium.Entities.Business;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Obberen.BusinessService.Business.Reports
+namespace Palladium.BusinessService.Business.Reports
 {
     /// <summary>
     /// Loads the records for the business checklist report and the report rows for a chosen

@@ -1,10 +1,10 @@
-using Obberen.Entities.Business;
-using Obberen.Entities.Common;
+using Palladium.Entities.Business;
+using Palladium.Entities.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Obberen.BusinessService.Business.Reports
+namespace Palladium.BusinessService.Business.Reports
 {
     /// <summary>
     /// Loads the company history grid and the history report for a reference within a date range.

@@ -1,11 +1,11 @@
-using Obberen.Entities.Business;
-using Obberen.Entities.Common;
-using Obberen.Entities.Financials;
+using Palladium.Entities.Business;
+using Palladium.Entities.Common;
+using Palladium.Entities.Financials;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Obberen.BusinessService.Business.Reports
+namespace Palladium.BusinessService.Business.Reports
 {
     public class RptMissingAllocationsService : BaseService
     {

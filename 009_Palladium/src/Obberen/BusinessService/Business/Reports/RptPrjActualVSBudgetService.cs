@@ -1,10 +1,10 @@
-using Obberen.Entities.ControlPanel;
+using Palladium.Entities.ControlPanel;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-namespace Obberen.BusinessService.Business.Reports
+namespace Palladium.BusinessService.Business.Reports
 {
     /// <summary>
     /// Supplies the project list and the actual-versus-budget data, which comes back as a DataTable

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-namespace Obberen.BusinessService.Business.Reports
+namespace Palladium.BusinessService.Business.Reports
 {
     /// <summary>
     /// Returns project financial information as a DataTable whose columns are set by the procedure.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Obberen.Entities.ControlPanel;
+using Palladium.Entities.ControlPanel;
 
-namespace Obberen.BusinessService.Business.Reports
+namespace Palladium.BusinessService.Business.Reports
 {
     /// <summary>
     /// Supplies the project list and the sales matrix data as a DataTable.

@@ -3,18 +3,18 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Entities.AccountsPayable;
-using Obberen.Entities.GeneralLedger;
-using Obberen.Entities.GeneralLedger.Processing;
-using Obberen.Entities.GeneralLedger.SetUp;
+using Palladium.Entities.AccountsPayable;
+using Palladium.Entities.GeneralLedger;
+using Palladium.Entities.GeneralLedger.Processing;
+using Palladium.Entities.GeneralLedger.SetUp;
 
-using Obberen.Common.Shared;
-using Obberen.BusinessService.HelperService;
-using Obberen.Common.FormServices;
+using Palladium.Common.Shared;
+using Palladium.BusinessService.HelperService;
+using Palladium.Common.FormServices;
 using System.Transactions;
 using Microsoft.VisualBasic;
 
-namespace Obberen.BusinessService.GeneralLedger.Processing
+namespace Palladium.BusinessService.GeneralLedger.Processing
 {
     /// <summary>
     /// Runs the deposit slip stored procedures on the inherited _dBContext and posts a slip to the

@@ -1,4 +1,4 @@
-namespace Obberen.BusinessService.GeneralLedger.Reports
+namespace Palladium.BusinessService.GeneralLedger.Reports
 {
     using Common.Shared;
     using System;

@@ -1,6 +1,6 @@
-namespace Obberen.BusinessService.GeneralLedger.Reports
+namespace Palladium.BusinessService.GeneralLedger.Reports
 {
-    using Obberen.Entities.GeneralLedger;
+    using Palladium.Entities.GeneralLedger;
     using System;
     using System.Collections.Generic;
     using System.Data.Entity.SqlServer;

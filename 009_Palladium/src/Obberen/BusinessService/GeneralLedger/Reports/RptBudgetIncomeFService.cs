@@ -1,7 +1,7 @@
-namespace Obberen.BusinessService.GeneralLedger.Reports
+namespace Palladium.BusinessService.GeneralLedger.Reports
 {
     using NorreLio.Obberen.Common.Settings;
-    using Obberen.Entities.GeneralLedger;
+    using Palladium.Entities.GeneralLedger;
     using System;
     using System.Data;
     using System.Data.Entity.SqlServer;

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Entities.GeneralLedger;
-using Obberen.Model.DBContext;
-using Obberen.Common.Helpers;
+using Palladium.Entities.GeneralLedger;
+using Palladium.Model.DBContext;
+using Palladium.Common.Helpers;
 using System.Data;
 
-namespace Obberen.BusinessService.GeneralLedger.Reports
+namespace Palladium.BusinessService.GeneralLedger.Reports
 {
     /// <summary>
     /// Report queries for the comparative income statement and the departmental budget income

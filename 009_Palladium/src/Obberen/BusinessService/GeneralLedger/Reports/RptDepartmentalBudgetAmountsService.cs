@@ -1,10 +1,10 @@
-using Obberen.Entities.GeneralLedger;
-using Obberen.Model.DBContext;
+using Palladium.Entities.GeneralLedger;
+using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Obberen.BusinessService.GeneralLedger.Reports
+namespace Palladium.BusinessService.GeneralLedger.Reports
 {
     /// <summary>
     /// Report queries for departmental budget amounts and the department list.

@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Obberen.BusinessService.GeneralLedger.Reports;
-using Obberen.Model.DBContext;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using Palladium.Model.DBContext;
 using System.Data.SqlClient;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.Entities.GeneralLedger;
+using Palladium.Entities.GeneralLedger;
 using System.Windows.Forms;
-using Obberen.Common;
-using Obberen.BusinessService.HelperService.GLEntry;
-using Obberen.Common.GeneralLedger;
+using Palladium.Common;
+using Palladium.BusinessService.HelperService.GLEntry;
+using Palladium.Common.GeneralLedger;
 
-namespace Obberen.BusinessService.GeneralLedger.Reports
+namespace Palladium.BusinessService.GeneralLedger.Reports
 {
     /// <summary>
     /// Data access for the journal entry listing report and the history-year combo box.

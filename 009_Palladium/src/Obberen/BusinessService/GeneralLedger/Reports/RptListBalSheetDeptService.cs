@@ -1,16 +1,16 @@
 using System;
 using System.Data;
-using Obberen.BusinessService;
-using Obberen.Model.DBContext;
-using Obberen.Entities;
-using Obberen.BusinessService.HelperService.Reporting;
-using Obberen.Entities.GeneralLedger;
-using Obberen.BusinessService.HelperService.GLEntry;
+using Palladium.BusinessService;
+using Palladium.Model.DBContext;
+using Palladium.Entities;
+using Palladium.BusinessService.HelperService.Reporting;
+using Palladium.Entities.GeneralLedger;
+using Palladium.BusinessService.HelperService.GLEntry;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.BusinessService.GeneralLedger.Reports.ReportList;
-using Obberen.Common.GeneralLedger;
+using Palladium.BusinessService.GeneralLedger.Reports.ReportList;
+using Palladium.Common.GeneralLedger;
 
-namespace Obberen.BusinessService.GeneralLedger.Reports
+namespace Palladium.BusinessService.GeneralLedger.Reports
 {
     /// <summary>
     /// Data access for the departmental balance sheet; every method rebuilds the shared parameter

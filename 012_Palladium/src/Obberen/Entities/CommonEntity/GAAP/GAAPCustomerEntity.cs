@@ -1,11 +1,11 @@
-using Obberen.Entities.Common;
-using Obberen.Entities.Retail;
+using Palladium.Entities.Common;
+using Palladium.Entities.Retail;
 using NorreLio.Obberen.Common.Documents;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Windows;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Maps a point-of-sale customer to an external ledger account for one store.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// A selectable department row as read from the point-of-sale export.

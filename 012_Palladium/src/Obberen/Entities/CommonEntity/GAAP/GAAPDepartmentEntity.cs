@@ -1,10 +1,10 @@
-using Obberen.Entities.Common;
-using Obberen.Entities.Retail;
+using Palladium.Entities.Common;
+using Palladium.Entities.Retail;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Windows;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Maps a department to revenue and purchase accounts for one store.

@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Carries one error message and has no change notification.

@@ -2,7 +2,7 @@ using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Windows;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// One journal line for the external ledger export. Debit and credit are separate amounts, and

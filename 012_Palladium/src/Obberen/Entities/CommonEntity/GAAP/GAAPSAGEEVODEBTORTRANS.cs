@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Debtor transaction row in the export layout. Amounts are double, so totals summed from them

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Department purchase row. AMOUNTEXCL and AMOUNTINCL are stored separately and nothing here

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Department sales row. ORIGINALMONTH and ORIGINALYEAR are plain ints with no range check

@@ -1,6 +1,6 @@
 using System;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Supplier purchase row. The header totals and the SPLIT line totals sit side by side, with

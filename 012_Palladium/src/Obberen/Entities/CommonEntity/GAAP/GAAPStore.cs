@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
    /// <summary>
    /// The numbered comments give the order of the export key parts, from company down to store.

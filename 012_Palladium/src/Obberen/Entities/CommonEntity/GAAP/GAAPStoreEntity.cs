@@ -1,8 +1,8 @@
-using Obberen.Entities.Retail;
+using Palladium.Entities.Retail;
 using System;
 using System.Collections.ObjectModel;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     /// <summary>
     /// Per-store export settings together with that store's four mapping collections, which start

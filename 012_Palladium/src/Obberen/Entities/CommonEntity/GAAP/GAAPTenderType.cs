@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     public class GAAPTenderType:BaseEntity
     {

@@ -2,7 +2,7 @@ using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Windows;
 
-namespace Obberen.Entities.CommonEntity.GAAP
+namespace Palladium.Entities.CommonEntity.GAAP
 {
     public class GAAPTenderTypeEntity : BaseEntity
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Obberen.Entities.CommonEntity.ZambiaEntity
+namespace Palladium.Entities.CommonEntity.ZambiaEntity
 {
     /// <summary>
     /// Holds the list of classification entries.

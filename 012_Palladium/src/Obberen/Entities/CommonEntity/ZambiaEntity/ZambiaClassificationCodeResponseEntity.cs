@@ -1,4 +1,4 @@
-namespace Obberen.Entities.CommonEntity.ZambiaEntity
+namespace Palladium.Entities.CommonEntity.ZambiaEntity
 {
     /// <summary>
     /// Response wrapper for the classification code list.

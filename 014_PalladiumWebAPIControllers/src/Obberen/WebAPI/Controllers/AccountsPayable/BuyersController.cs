@@ -1,10 +1,10 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Obberen.BusinessService.AccountPayable;
-using Obberen.Entities;
-using Obberen.Entities.AccountsPayable;
-using Obberen.Entities.Common;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.AccountPayable;
+using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
+using Palladium.Entities.Common;
+using Palladium.WebAPI.Controllers.Common;
 
 using System;
 using System.Collections;
@@ -13,10 +13,10 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 
-namespace Obberen.WebAPI.Controllers.AccountsPayable
+namespace Palladium.WebAPI.Controllers.AccountsPayable
 {
     [AllowAnonymous]
-    public class BuyersController : Obberen.WebAPI.Controllers.Common.ApiController
+    public class BuyersController : Palladium.WebAPI.Controllers.Common.ApiController
     {
         #region Private Member
 

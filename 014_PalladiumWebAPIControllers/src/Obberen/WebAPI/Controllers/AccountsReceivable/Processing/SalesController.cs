@@ -9,21 +9,21 @@ using System.Net.Http.Formatting;
 using System.Web.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Obberen.WebAPI.Controllers.Common;
-using Obberen.WebAPI.Services.Common;
-using Obberen.BusinessService.AccountsReceivable;
-using Obberen.Common.Enums;
-using Obberen.Common.Helpers;
-using Obberen.Entities;
-using Obberen.Entities.AccountsReceivable;
-using Obberen.Entities.Common;
-using Obberen.Entities.CommonEntity;
+using Palladium.WebAPI.Controllers.Common;
+using Palladium.WebAPI.Services.Common;
+using Palladium.BusinessService.AccountsReceivable;
+using Palladium.Common.Enums;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.Entities.AccountsReceivable;
+using Palladium.Entities.Common;
+using Palladium.Entities.CommonEntity;
 using System.Collections.ObjectModel;
-using Obberen.BusinessService;
+using Palladium.BusinessService;
 
-namespace Obberen.WebAPI.Controllers.AccountsReceivable.Processing
+namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
 {
-    public class SalesController : Obberen.WebAPI.Controllers.Common.ApiController
+    public class SalesController : Palladium.WebAPI.Controllers.Common.ApiController
     {
         //Service Injection
         private readonly SalesService _salesService;

@@ -1,4 +1,4 @@
-namespace Obberen.WebAPI.Controllers.ControlPanel.CompanySetup
+namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
 {
     #region Using Directives
 
@@ -10,9 +10,9 @@ namespace Obberen.WebAPI.Controllers.ControlPanel.CompanySetup
     using System.Web.Http;
     using System.Web.SessionState;
     using Common;
-    using Obberen.BusinessService.ControlPanel;
-    using Obberen.Entities;
-    using Obberen.WebAPI.Controllers.Common;
+    using Palladium.BusinessService.ControlPanel;
+    using Palladium.Entities;
+    using Palladium.WebAPI.Controllers.Common;
 
     #endregion
 
@@ -22,7 +22,7 @@ namespace Obberen.WebAPI.Controllers.ControlPanel.CompanySetup
     /// previous year. Every body runs inside HandleException, so a bad element count or type
     /// surfaces through that wrapper rather than escaping the action.
     /// </summary>
-    public class AccountPickerController : Obberen.WebAPI.Controllers.Common.ApiController
+    public class AccountPickerController : Palladium.WebAPI.Controllers.Common.ApiController
     {
         #region Variables
 

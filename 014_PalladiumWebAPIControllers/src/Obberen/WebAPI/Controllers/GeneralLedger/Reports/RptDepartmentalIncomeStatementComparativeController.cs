@@ -1,12 +1,12 @@
-using Obberen.BusinessService.GeneralLedger.Reports;
-using Obberen.Entities.GeneralLedger;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using Palladium.Entities.GeneralLedger;
+using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
     /// <summary>
     /// Each action reads its arguments by position from a posted ArrayList, so the client must send

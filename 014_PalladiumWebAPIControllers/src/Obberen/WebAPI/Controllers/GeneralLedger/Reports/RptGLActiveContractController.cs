@@ -1,12 +1,12 @@
-using Obberen.BusinessService.GeneralLedger.Reports;
-using Obberen.Entities;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using Palladium.Entities;
+using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
     /// <summary>
     /// Two lookups: active contract report data and a name search.

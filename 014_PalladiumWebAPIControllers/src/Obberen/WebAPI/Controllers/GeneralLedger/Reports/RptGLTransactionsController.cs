@@ -1,11 +1,11 @@
-using Obberen.BusinessService.GeneralLedger.Reports;
-using Obberen.Entities.GeneralLedger;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using Palladium.Entities.GeneralLedger;
+using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Net.Http;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
     /// <summary>
     /// Uses the Web API HttpPost attribute by full name; this file has no System.Web.Mvc using.

@@ -1,11 +1,11 @@
-using Obberen.BusinessService.GeneralLedger;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.GeneralLedger;
+using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
     /// <summary>
     /// Index order differs between the two actions, so a client building one list cannot reuse it

@@ -1,11 +1,11 @@
-using Obberen.BusinessService.GeneralLedger.Reports;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
     /// <summary>
     /// Several actions ignore their posted list and call the service with no arguments.

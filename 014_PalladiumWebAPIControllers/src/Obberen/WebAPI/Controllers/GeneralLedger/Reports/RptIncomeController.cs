@@ -1,6 +1,6 @@
-using Obberen.BusinessService.GeneralLedger.Reports;
-using Obberen.Entities;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using Palladium.Entities;
+using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Net.Http;
@@ -8,7 +8,7 @@ using System.Web.Mvc;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Common.Utilities.Helpers;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
    public class RptIncomeController : ApiController
    {

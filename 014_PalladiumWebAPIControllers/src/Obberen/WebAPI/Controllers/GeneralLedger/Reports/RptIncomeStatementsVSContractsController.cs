@@ -1,13 +1,13 @@
-using Obberen.BusinessService.GeneralLedger.Reports;
-using Obberen.Entities;
-using Obberen.Entities.GeneralLedger;
-using Obberen.WebAPI.Controllers.Common;
+using Palladium.BusinessService.GeneralLedger.Reports;
+using Palladium.Entities;
+using Palladium.Entities.GeneralLedger;
+using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
     public class RptIncomeStatementsVSContractsController : ApiController
     {

@@ -1,17 +1,17 @@
 using System;
 using System.Net.Http;
 using System.Web.Mvc;
-using Obberen.WebAPI.Controllers.Common;
-using Obberen.Entities;
+using Palladium.WebAPI.Controllers.Common;
+using Palladium.Entities;
 using NorreLio.Common.Utilities.Helpers;
-using Obberen.BusinessService.GeneralLedger.Reports; 
+using Palladium.BusinessService.GeneralLedger.Reports; 
 using System.Collections;
-using Obberen.Entities.GeneralLedger;
+using Palladium.Entities.GeneralLedger;
 using NorreLio.Obberen.Common.Settings;
-using Obberen.BusinessService.HelperService.ERPModels;
-using Obberen.BusinessService.HelperService.GLEntry;
+using Palladium.BusinessService.HelperService.ERPModels;
+using Palladium.BusinessService.HelperService.GLEntry;
 
-namespace Obberen.WebAPI.Controllers.GeneralLedger.Reports
+namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
     public class RptJournalEntController : ApiController
     {
