@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data.Common;
-using NorreLio.Obberen.Common.Columns;
 
 namespace Palladium.Entities
 {

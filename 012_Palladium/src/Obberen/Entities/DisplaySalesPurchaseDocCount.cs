@@ -1,5 +1,4 @@
 using System.Data.Common;
-using NorreLio.Obberen.Common.Columns;
 
 namespace Palladium.Entities
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NorreLio.Obberen.Common.Columns;
 using Palladium.Entities.Inventory;
 
 namespace Palladium.Entities

@@ -1,5 +1,4 @@
 using System;
-using NorreLio.Obberen.Common.Columns;
 
 namespace Palladium.Entities
 {

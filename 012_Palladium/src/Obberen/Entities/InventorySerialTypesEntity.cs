@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using NorreLio.Obberen.Common.Columns;
 
 namespace Palladium.Entities
 {

@@ -1,4 +1,3 @@
-using NorreLio.SystemProject.Common;
 
 namespace Palladium.Entities
 {

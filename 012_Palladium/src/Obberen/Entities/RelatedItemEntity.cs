@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NorreLio.Obberen.Common.Columns;
 
 namespace Palladium.Entities
 {

@@ -1,5 +1,4 @@
 using Palladium.Entities.Workshop;
-using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.ObjectModel;
 

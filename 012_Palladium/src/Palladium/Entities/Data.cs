@@ -5,7 +5,7 @@ namespace Palladium.Entities
     /// <summary>
     /// Wraps the device info block.
     /// </summary>
-    public class Data
+    public partial class Data
     {
         public Info info { get; set; }
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Palladium.Entities.CommonEntity;
 namespace Palladium.Entities
 {
     /// <summary>

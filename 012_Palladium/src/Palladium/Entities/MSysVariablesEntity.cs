@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using NorreLio;
 using NorreLio.Obberen.Common.Settings;
 
     namespace Palladium.Entities

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using NorreLio.Obberen.Main.Helper;
 
 namespace Palladium.Entities
 {

@@ -1,6 +1,3 @@
-using Palladium.Const;
-using Palladium.Props;
-using Palladium.Utils;
 using System;
 namespace Palladium.Entities
 {

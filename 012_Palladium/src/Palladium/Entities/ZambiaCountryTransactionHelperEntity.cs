@@ -1,4 +1,5 @@
 using Palladium.Entities.AccountsPayable;
+using Palladium.Entities.CommonEntity;
 using System;
 using System.Collections.ObjectModel;
 

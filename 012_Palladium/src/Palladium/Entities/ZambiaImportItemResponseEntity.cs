@@ -7,7 +7,7 @@ namespace Palladium.Entities
     /// </summary>
     public class GetImportItemData
     {
-        public List<itemList> itemList { get; set; }
+        public List<Kenya.ItemList> itemList { get; set; }
     }
     public class ZambiaImportItemResponseEntity
     {

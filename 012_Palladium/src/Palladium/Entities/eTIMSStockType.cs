@@ -1,4 +1,3 @@
-using PallComLibSt;
 using System;
 
 namespace Palladium.Entities

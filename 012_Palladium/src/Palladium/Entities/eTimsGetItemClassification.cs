@@ -6,7 +6,7 @@ namespace Palladium.Entities
     /// Payload of the item classification reply; the constructor fills the list so callers can add
     /// to or loop over it without a null check.
     /// </summary>
-    public class Data
+    public partial class Data
     {
         public Data()
         {

@@ -1,6 +1,3 @@
-using Palladium.Entities.Retail;
-using NorreLio.Obberen.BL.Users;
-using NorreLio.Obberen.Common.Documents;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;

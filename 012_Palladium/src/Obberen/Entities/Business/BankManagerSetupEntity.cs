@@ -1,7 +1,3 @@
-using Palladium.Entities.Common;
-using Palladium.Entities.Retail;
-using NorreLio.Obberen.Common.Settings;
-using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

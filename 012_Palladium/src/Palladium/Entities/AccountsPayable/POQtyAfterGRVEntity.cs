@@ -1,4 +1,3 @@
-using NorreLio.Obberen.Common.Entities;
 
 namespace Palladium.Entities.AccountsPayable
 {

@@ -1,5 +1,3 @@
-using NorreLio.Obberen.Common.Entities;
-using NorreLio.Obberen.Common.Tax;
 using System;
 
 namespace Palladium.Entities.AccountsPayable

@@ -1,4 +1,3 @@
-using NorreLio.Obberen.Common.Entities;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using System;
-using NorreLio.Obberen.Common.Entities;
-using NorreLio.Obberen.Common.Tax;
 namespace Palladium.Entities.AccountsPayable
 {
     /// <summary>

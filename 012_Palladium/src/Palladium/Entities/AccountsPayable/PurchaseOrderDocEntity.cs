@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using NorreLio.Obberen.Common.Entities;
-using NorreLio.Obberen.Common.Tax;
 
 namespace Palladium.Entities.AccountsPayable
 {

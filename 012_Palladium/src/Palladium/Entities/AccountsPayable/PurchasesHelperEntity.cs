@@ -1,11 +1,9 @@
 #region Using
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.CommonEntity.Sewa;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using NorreLio.Obberen.Common;
 #endregion
 
 namespace Palladium.Entities.AccountsPayable

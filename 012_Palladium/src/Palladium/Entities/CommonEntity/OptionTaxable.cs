@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using PallComLibSt;
 using System;
 using System.Runtime.Serialization.Json;
 

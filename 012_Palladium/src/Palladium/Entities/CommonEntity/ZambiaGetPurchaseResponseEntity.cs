@@ -45,6 +45,6 @@ namespace Palladium.Entities.CommonEntity
         public decimal totTaxAmt { get; set; }
         public decimal totAmt { get; set; }
         public string remark { get; set; }
-        public List<ItemList> itemList { get; set; }
+        public List<PurchasesItemList> itemList { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Palladium.Entities.System;
 
 namespace Palladium.Entities.Inventory
 {

@@ -1,4 +1,3 @@
-using Palladium.Entities.System;
 
 namespace Palladium.Entities.Inventory
 {

@@ -1,5 +1,4 @@
 using System;
-using Palladium.Entities.System;
 
 namespace Palladium.Entities.Inventory
 {

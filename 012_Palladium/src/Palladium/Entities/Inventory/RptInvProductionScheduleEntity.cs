@@ -1,6 +1,4 @@
 using System;
-using Palladium.Entities.Production;
-using Palladium.Entities.System;
 
 namespace Palladium.Entities.Inventory
 {

@@ -1,5 +1,3 @@
-using Palladium.Entities.Accounting;
-using Palladium.Entities.System;
 
 namespace Palladium.Entities.Inventory
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using PallCOM.Lib;
-using PallComLib.Transaction;
-using PallCOM.Lib.Transaction;
-using PallCOM.Lib.StoredProcedure;
 using System.Collections.ObjectModel;
 
 namespace Palladium.Entities.Warehouse

@@ -1,4 +1,3 @@
-using NorreLio.Obberen.Common.Settings;
 
 namespace Palladium.Entities.Yodlee
 {

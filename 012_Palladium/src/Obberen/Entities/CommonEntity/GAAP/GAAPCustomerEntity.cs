@@ -1,7 +1,3 @@
-using Palladium.Entities.Common;
-using Palladium.Entities.Retail;
-using NorreLio.Obberen.Common.Documents;
-using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Windows;
 

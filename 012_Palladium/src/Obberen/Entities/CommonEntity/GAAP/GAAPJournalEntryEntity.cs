@@ -1,4 +1,3 @@
-using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Windows;
 

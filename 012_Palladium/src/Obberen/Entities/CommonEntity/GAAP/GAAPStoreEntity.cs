@@ -1,4 +1,3 @@
-using Palladium.Entities.Retail;
 using System;
 using System.Collections.ObjectModel;
 

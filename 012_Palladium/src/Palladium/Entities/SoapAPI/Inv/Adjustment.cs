@@ -925,7 +925,7 @@ namespace Palladium.Entities.SoapAPI.Inv
         /// Locations is an auto-property with no initialiser, so it is null until set, unlike
         /// ItemLocations.
         /// </summary>
-        public List<InvLoc> Locations { get; set; }
+        public List<InvLocEntity> Locations { get; set; }
     }
 
     /// <summary>
