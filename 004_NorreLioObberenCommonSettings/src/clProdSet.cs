@@ -1580,7 +1580,9 @@ namespace NorreLio.Obberen.Common.Settings
         public enum PalladiumApplication : int
         {
             MobiSales2017 = 7,
+            MobiSales = 7,
             Premium2022 = 8,
+            MobiSales_ANDROIDV2 = 9,
         }
 
     }

@@ -18,7 +18,9 @@ public class clDBOpts
 		Enterprise = 2,
 		Premium = 3,
 		Server = 4,
-        PremiumPlus = 5
+        PremiumPlus = 5,
+        Control60 = 6,
+        OfflinePOS = 7
 	}
 	private PalladiumApplication CurrentPalladiumApplication;
 	public const int DatabaseVersion = 83;

@@ -25,7 +25,7 @@ namespace NorreLio.Obberen.Common.Database.My.Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("NorreLio.Palladium.Common.Database.Upgrade2014", typeof(Upgrade2014).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("NorreLio.Obberen.Common.Database.Upgrade2014", typeof(Upgrade2014).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -29,7 +29,7 @@ namespace NorreLio.Obberen.Common.Database.My.Resources
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("NorreLio.Palladium.Common.Database.Upgrade2020", typeof(Upgrade2020).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("NorreLio.Obberen.Common.Database.Upgrade2020", typeof(Upgrade2020).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -102,7 +102,7 @@ namespace MELRONIX.Infrastructure.Repository.Login.CompanyList
         private static object CreateLegacyProduct()
         {
             // throwOnError makes a missing assembly or type fail here instead of returning null.
-            var productType = System.Type.GetType("NorreLio.Palladium.Common.Settings.clProdSet, PallComLibSt", throwOnError: true)!;
+            var productType = System.Type.GetType("NorreLio.Obberen.Common.Settings.clProdSet, NorreLio.Obberen.Common.Settings", throwOnError: true)!;
             var applicationType = productType.GetNestedType("PalladiumApplication", System.Reflection.BindingFlags.Public)!;
             // Enum.Parse throws if the nested enum has no member with this name.
             var application = System.Enum.Parse(applicationType, "Premium2024");

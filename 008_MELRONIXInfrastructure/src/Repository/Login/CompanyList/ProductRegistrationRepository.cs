@@ -124,7 +124,7 @@ namespace MELRONIX.Infrastructure.Repository.Login.CompanyList
 
         private static object CreateLegacyProduct()
         {
-            var productType = Resolve("NorreLio.Palladium.Common.Settings.clProdSet, PallComLibSt");
+            var productType = Resolve("NorreLio.Obberen.Common.Settings.clProdSet, NorreLio.Obberen.Common.Settings");
             var applicationType = productType.GetNestedType("PalladiumApplication", System.Reflection.BindingFlags.Public)!;
             var application = System.Enum.Parse(applicationType, "Premium2024");
             return System.Activator.CreateInstance(productType, application)!;
