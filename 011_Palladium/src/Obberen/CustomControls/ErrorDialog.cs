@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Web.Services.Protocols;
 using Palladium.Common.Shared;
 using Palladium.Common.Enums;
-using Palladium.Entities.PurchasingEntities;
 using System.Net;
 using System.ComponentModel;
 

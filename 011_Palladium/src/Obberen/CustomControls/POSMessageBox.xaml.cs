@@ -54,7 +54,7 @@ public partial class POSMessageBox : ViewBase
                                 btnOk.Focus();
                                 // Preset answer for a close without a click: OK here, and Cancel
                                 // for each set that contains a Cancel button.
-                                _result = DialogResult.OK;
+                                _result = System.Windows.Forms.DialogResult.OK;
                                 break;
                         case MessageBoxButtons.OKCancel:
                                 btnNo.Visibility = Visibility.Collapsed;
@@ -63,7 +63,7 @@ public partial class POSMessageBox : ViewBase
                                 btnRetry.Visibility = Visibility.Collapsed;
                                 btnIgnore.Visibility = Visibility.Collapsed;
                                 btnCancel.Focus();
-                                _result = DialogResult.Cancel;
+                                _result = System.Windows.Forms.DialogResult.Cancel;
                                 break;
                         case MessageBoxButtons.YesNo:
                                 btnOk.Visibility = Visibility.Collapsed;
@@ -82,7 +82,7 @@ public partial class POSMessageBox : ViewBase
                                 btnRetry.Visibility = Visibility.Collapsed;
                                 btnIgnore.Visibility = Visibility.Collapsed;
                                 btnCancel.Focus();
-                                _result = DialogResult.Cancel;
+                                _result = System.Windows.Forms.DialogResult.Cancel;
                                 break;
                         case MessageBoxButtons.AbortRetryIgnore:
                                 btnCancel.Visibility = Visibility.Collapsed;
@@ -99,7 +99,7 @@ public partial class POSMessageBox : ViewBase
                                 btnAbort.Visibility = Visibility.Collapsed;
                                 btnIgnore.Visibility = Visibility.Collapsed;
                                 btnCancel.Focus();
-                                _result = DialogResult.Cancel;
+                                _result = System.Windows.Forms.DialogResult.Cancel;
                                 break;
                 }
         }
@@ -138,28 +138,28 @@ public partial class POSMessageBox : ViewBase
                 switch (dialog.Content.ToString())
                 {
                         case "Yes":
-                                _result = DialogResult.Yes;
+                                _result = System.Windows.Forms.DialogResult.Yes;
                                 break;
                         case "No":
-                                _result = DialogResult.No;
+                                _result = System.Windows.Forms.DialogResult.No;
                                 break;
                         case "Cancel":
-                                _result = DialogResult.Cancel;
+                                _result = System.Windows.Forms.DialogResult.Cancel;
                                 break;
                         case "OK":
-                                _result = DialogResult.OK;
+                                _result = System.Windows.Forms.DialogResult.OK;
                                 break;
                         case "Abort":
-                                _result = DialogResult.Abort;
+                                _result = System.Windows.Forms.DialogResult.Abort;
                                 break;
                         case "Retry":
-                                _result = DialogResult.Retry;
+                                _result = System.Windows.Forms.DialogResult.Retry;
                                 break;
                         case "Ignore":
-                                _result = DialogResult.Ignore;
+                                _result = System.Windows.Forms.DialogResult.Ignore;
                                 break;
                         default:
-                                _result = DialogResult.None;
+                                _result = System.Windows.Forms.DialogResult.None;
                                 break;
                 }
                 // Close runs only after _result is set, so the caller can read the answer as soon

@@ -2,7 +2,6 @@ using System.Windows;
 using Palladium.Common.Shared;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Palladium.CustomControls.ProgressBar;
 
 namespace Palladium.CustomControls
 {
