@@ -228,7 +228,7 @@ namespace Palladium.CustomControls
                 ErrorDescription = e.Resolve;
                 messageType = MessageType.Warning;
             }
-            else if (ex.GetBaseException() is FileNotFoundException)
+            else if (ex.GetBaseException() is System.IO.FileNotFoundException)
             {
                 ErrorTitle = ExceptionTitle.FileNotFoundExceptionTitle;
                 ErrorMessage = ex.Message;
