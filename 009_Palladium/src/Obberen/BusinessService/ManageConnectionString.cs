@@ -100,7 +100,7 @@ namespace Palladium.BusinessService
                 {
                     if (!SystemVariables.IsHybridApplication)
                     {
-                        return @"data source=192.168.1.133;initial catalog=mivezaSampleEnterprise;persist security info=True;user id=sa;password=YOUR_PASSWORD;App=Obberen";
+                        return @"data source=" + ConfigurationManager.AppSettings["FallbackDBServer"] + @";initial catalog=mivezaSampleEnterprise;persist security info=True;user id=sa;password=YOUR_PASSWORD;App=Obberen";
                     }
                     else
                     {
@@ -112,7 +112,7 @@ namespace Palladium.BusinessService
             }
             catch (Exception)
             {
-                return @"data source=192.168.1.133;initial catalog=mivezaSampleEnterprise;persist security info=True;user id=sa;password=YOUR_PASSWORD;MultipleActiveResultSets=True;App=EntityFramework";
+                return @"data source=" + ConfigurationManager.AppSettings["FallbackDBServer"] + @";initial catalog=mivezaSampleEnterprise;persist security info=True;user id=sa;password=YOUR_PASSWORD;MultipleActiveResultSets=True;App=EntityFramework";
             }
         }
 
