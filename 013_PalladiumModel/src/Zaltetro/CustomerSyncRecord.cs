@@ -1,4 +1,3 @@
-using Palladium.Model.Customers;
 using System;
 
 namespace Palladium.Model.Zaltetro

@@ -1,5 +1,3 @@
-using Palladium.Model.Quote;
-using Palladium.Model.Schedule;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Palladium.Model.Quote.DTO;
 using System;
 using System.Collections.Generic;
 
