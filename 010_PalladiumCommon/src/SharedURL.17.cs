@@ -101,7 +101,7 @@ namespace Palladium.Common
             get { return SharedConstants.WebAPIHostURL + "/InvTransfer/GetTransferID"; }
         }
 
-        public static string GetInvLocations
+        public static string GetInvTransferLocations
         {
             get { return SharedConstants.WebAPIHostURL + "/InvTransfer/GetInvLocations"; }
         }

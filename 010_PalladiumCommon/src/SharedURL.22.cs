@@ -1,4 +1,3 @@
-using Palladium.Shared;
 
 namespace Palladium.Common
 {

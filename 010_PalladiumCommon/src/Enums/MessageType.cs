@@ -9,6 +9,8 @@ namespace Palladium.Common.Enums
 
         Warning = 2,
 
-        Information = 3
+        Information = 3,
+
+        Severe = 4
     }
 }

@@ -1,4 +1,3 @@
-using Palladium.Common.Helpers.Models;
 using Palladium.Common.Properties.languages;
 using System;
 using System.Collections.Generic;

@@ -94,7 +94,7 @@ namespace Palladium.Common.Helpers
                 if (string.IsNullOrEmpty(vstrStringToBeDecrypted) || string.IsNullOrWhiteSpace(vstrStringToBeDecrypted))
                     return vstrStringToBeDecrypted;
 
-                bool blnUseCipher = false;
+                bool blnUseCipher = true;
                 byte[] bytDataToBeDecrypted = null;
                 byte[] bytTemp = null;
                 byte[] bytIV = new byte[16] { 121, 241, 10, 1, 132, 74, 11, 39, 255, 91, 45, 78, 14, 211, 22, 62 };
@@ -109,9 +109,9 @@ namespace Palladium.Common.Helpers
                 }
                 catch (CryptographicException)
                 {
-                    if (blnUseCipher == false)
+                    if (blnUseCipher)
                     {
-                        blnUseCipher = true;
+                        blnUseCipher = false;
                         return funDecrypt(vstrStringToBeDecrypted, vstrDecryptionKey, blnUseCipher, bytDataToBeDecrypted, bytTemp, bytIV, objRijndaelManaged, objMemoryStream, objCryptoStream, bytDecryptionKey, intLength);
                     }
                 }
@@ -152,8 +152,7 @@ namespace Palladium.Common.Helpers
 
             using (objMemoryStream = new MemoryStream(bytDataToBeDecrypted))
             {
-                if (blnUseCipher)
-                    objRijndaelManaged.Mode = CipherMode.CFB;
+                objRijndaelManaged.Mode = blnUseCipher ? CipherMode.CFB : CipherMode.CBC;
 
                 //CryptoStream object for decryption
                 using (objCryptoStream = new CryptoStream(objMemoryStream, objRijndaelManaged.CreateDecryptor(bytDecryptionKey, bytIV), CryptoStreamMode.Read))

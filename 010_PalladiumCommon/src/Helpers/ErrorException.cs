@@ -376,7 +376,7 @@ namespace Palladium.Common.Helpers
             errorMessage.Title = title;
             errorMessage.Message = message;
             errorMessage.ResolveMessage = resolve;
-            errorMessage.IsReportToPalladium = isReportToPalladium;
+            errorMessage.IsReportToObberen = isReportToPalladium;
             return errorMessage;
         }
 

@@ -6,7 +6,6 @@ using System.Net;
 using System.Text;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using Palladium.Dto.Reports;
 using System.Net.Http;
 
 namespace Palladium.Common.Services

@@ -6,7 +6,7 @@ using System.Data;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using static Palladium.Common.Helpers.SharedConstants;
+using static Palladium.Common.SharedConstants;
 
 namespace Palladium.Common.Services
 {

@@ -3,8 +3,6 @@ using System.IO;
 using System.Net.NetworkInformation;
 using System.Data.SqlClient;
 using System.Data.Common;
-using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Printing;
 using System.Security.Permissions;
 using System.Windows.Controls;
 using System.Windows;

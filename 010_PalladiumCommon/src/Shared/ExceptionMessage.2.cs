@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Palladium.Common.Properties.languages;
-using SyraRixLibSt;
 
 namespace Palladium.Common.Shared
 {

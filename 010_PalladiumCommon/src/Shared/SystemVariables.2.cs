@@ -1,5 +1,3 @@
-using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Printing;
 using Newtonsoft.Json;
 using Palladium.Common.Properties.languages;
 using System;

@@ -932,7 +932,11 @@ namespace Palladium.Common.Enums
         [System.ComponentModel.Description("Non-Taxable")]
         NonTaxable,
         [System.ComponentModel.Description("Exempt")]
-        Exempt
+        Exempt,
+        // Names other callers use for the same statuses.
+        Vatable = Taxable,
+        Active = Taxable,
+        NotApplicable = NonTaxable
     }
 
     /// <summary>
