@@ -5,8 +5,8 @@ namespace MELRONIX.Domain.Models.Login.DataUpgrade;
 /// </summary>
 public enum DatabaseUpgradeState
 {
-    Current,
-    Pending,
-    Adoptable,
+    Applied,
+    MigrationRequired,
+    SchemaPresentMigrationRequired,
     Invalid
 }

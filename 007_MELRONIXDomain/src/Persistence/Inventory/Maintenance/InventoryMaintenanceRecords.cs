@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MELRONIX.Domain.Models.Inventory.Maintenance;
-using MELRONIX.Domain.Models.Process.Accounts;
-using MELRONIX.Domain.Models.Process.Purchasing;
-using MELRONIX.Domain.Models.Process.Sales;
 
 namespace MELRONIX.Domain.Persistence.Inventory.Maintenance
 {

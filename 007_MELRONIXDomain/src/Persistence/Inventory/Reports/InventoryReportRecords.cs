@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MELRONIX.Domain.Models.Inventory.Reports;
-using MELRONIX.Domain.Models.Master;
-using MELRONIX.Domain.Models.Process.Accounts;
-using MELRONIX.Domain.Models.Process.Purchasing;
-using MELRONIX.Domain.Models.Process.Sales;
 
 namespace MELRONIX.Domain.Persistence.Inventory.Reports
 {

@@ -1,4 +1,3 @@
-using MELRONIX.Domain.Models.Login.Authentication;
 
 namespace MELRONIX.Domain.Persistence.Login.CompanyList
 {
