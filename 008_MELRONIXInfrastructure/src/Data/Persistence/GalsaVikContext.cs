@@ -140,7 +140,7 @@ namespace MELRONIX.Infrastructure.Data.Persistence
         public DbSet<DocumentAttachmentRecord> DocumentAttachments { get; set; }
 
         // Misc
-        public DbQuery<OptionalFieldNamesRecord> OptionalFieldNames { get; set; }
+        public DbSet<OptionalFieldNamesRecord> OptionalFieldNames { get; set; }
         /// <summary>
         /// Every property here must have its entity type mapped exactly once across the Configure
         /// calls; registering the same record type from two areas with conflicting settings makes
@@ -168,12 +168,12 @@ namespace MELRONIX.Infrastructure.Data.Persistence
         /// </summary>
         public DbSet<SalesInvoiceRecord> SalesInvoices { get; set; }
         /// <summary>
-        /// Like OptionalFieldNames, this is a DbQuery rather than a DbSet, so EF Core treats it as
+        /// Like OptionalFieldNames, this set is mapped keyless (HasNoKey), so EF Core treats it as
         /// a keyless read-only query type: results are not change-tracked and SaveChanges never
         /// writes them back. Its shape must still be mapped by CompanyOptionsConfiguration in
         /// OnModelCreating.
         /// </summary>
-        public DbQuery<CompanyOptionsRecord> CompanyOptions { get; set; }
+        public DbSet<CompanyOptionsRecord> CompanyOptions { get; set; }
 
         // Versions
         public DbSet<VersionRecord> Versions { get; set; }

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using MELRONIX.Infrastructure.Data.Persistence;
-using PallComLibDB;
 using System.Data.Common;
 
 namespace MELRONIX.Infrastructure.Data.Persistence

@@ -8,9 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using MELRONIX.Domain.Persistence.Inventory.Reports;
-using MELRONIX.Domain.Persistence.Inventory.PickBox;
 using MELRONIX.Domain.Persistence.Inventory.Maintenance;
-using MELRONIX.Domain.Persistence.Inventory.Checkouts;
 
 
 namespace MELRONIX.Infrastructure.Data.Persistence

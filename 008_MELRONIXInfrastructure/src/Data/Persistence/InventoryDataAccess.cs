@@ -7,18 +7,11 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
-using PallComLib.C__NET.Common.DB_Functions;
-using MELRONIX.Domain.Models.Configuration;
 using MELRONIX.Domain.Models.Inventory;
 using MELRONIX.Domain.Models.Inventory.Reports;
-using MELRONIX.Domain.Models.Transactions;
 using MELRONIX.Domain.Persistence.Inventory;
-using MELRONIX.Domain.Persistence.Inventory.History;
-using MELRONIX.Domain.Persistence.Inventory.Locations;
 using MELRONIX.Domain.Persistence.Inventory.Maintenance;
 using MELRONIX.Domain.Persistence.Inventory.Reports;
-using MELRONIX.Domain.Persistence.Inventory.Tracking.PartSerials;
-using MELRONIX.Domain.Persistence.Transactions;
 
 namespace MELRONIX.Infrastructure.Data.Persistence
 {

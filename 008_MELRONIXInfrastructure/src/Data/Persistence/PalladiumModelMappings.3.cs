@@ -146,7 +146,7 @@ internal static partial class PalladiumModelMappings
 
         // Historical headers are configured by a separate method, so their table and key are set
         // there.
-        modelBuilder.Entity<HistoricalJournalHeaderRecord>(ConfigureHistoricalJournalHeader);
+        modelBuilder.Entity<HistoricalJournalHeaderRecord>(Map);
 
         modelBuilder.Entity<HistoricalJournalLineRecord>(entity =>
         {

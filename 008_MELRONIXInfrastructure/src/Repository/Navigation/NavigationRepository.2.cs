@@ -13,7 +13,7 @@ namespace MELRONIX.Infrastructure.Repository.Navigation
     /// the report entries. Some SubDescription values are the empty string, so callers that show
     /// the text as a subtitle get a blank line rather than null.
     /// </summary>
-    public class NavigationRepository : INavigationRepository
+    public partial class NavigationRepository : INavigationRepository
     {
         /// <summary>
         /// Builds a new list on every call and returns it wrapped in an already completed task, so

@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
-using MELRONIX.Application.DTOs.Common;
 using MELRONIX.Application.DTOs.Requests.Navigation.Navigation;
 using MELRONIX.Application.DTOs.Responses.Common;
-using MELRONIX.Application.DTOs.Responses.Core.Systems;
 using MELRONIX.Application.DTOs.Responses.Navigation.Navigation;
 using MELRONIX.Application.IServices.Common;
-using MELRONIX.Application.IServices.Core.Systems;
-using MELRONIX.Application.IServices.Company;
 using MELRONIX.Application.IServices.Navigation;
 using MELRONIX.Application.IServices.Users;
-using MELRONIX.Domain.Entities.Navigation.Navigation;
 using Microsoft.Extensions.Configuration;
 
 namespace MELRONIX.Infrastructure.Service.Navigation

@@ -1,8 +1,5 @@
-using MELRONIX.Domain.Models.Line.Work_Order;
-using MELRONIX.Domain.Models.Line.Manufacturing;
 using MELRONIX.Domain.Repositories.Manufacturing.Processing;
 using Microsoft.EntityFrameworkCore;
-using PallComLibTx;
 using System.Transactions;
 namespace MELRONIX.Infrastructure.Repository.Manufacturing.Processing
 {

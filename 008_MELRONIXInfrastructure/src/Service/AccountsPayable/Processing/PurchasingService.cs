@@ -20,6 +20,12 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRONIX.Domain.Models.Common.TrackUserLocation;
+using PurchasePricingRequest = MELRONIX.Application.DTOs.Requests.AccountsPayable.Processing.PurchasePricingRequest;
+using PurchasePricingResult = MELRONIX.Application.DTOs.Responses.AccountsPayable.Processing.PurchasePricingResult;
+using PurchaseReturnLineQuantityRequest = MELRONIX.Application.DTOs.Requests.AccountsPayable.Processing.PurchaseReturnLineQuantityRequest;
+using PurchaseReturnLineQuantityValidation = MELRONIX.Application.DTOs.Responses.AccountsPayable.Processing.PurchaseReturnLineQuantityValidation;
+using GrvInvoiceLinePostingRequest = MELRONIX.Application.DTOs.Requests.AccountsPayable.Processing.GrvInvoiceLinePostingRequest;
+using GrvInvoiceLinePostingResult = MELRONIX.Application.DTOs.Responses.AccountsPayable.Processing.GrvInvoiceLinePostingResult;
 
 namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
 {

@@ -23,8 +23,9 @@ namespace MELRONIX.Infrastructure.Data.Persistence.Configurations.Common.Optiona
             // Any code that needs to change these labels has to write to the database some other
             // way. Because there is no key, two identical rows come back as two separate objects
             // and are never merged.
-            modelBuilder.Query<OptionalFieldNamesRecord>(entity =>
+            modelBuilder.Entity<OptionalFieldNamesRecord>(entity =>
             {
+                entity.HasNoKey();
                 // ToView binds the query type to an existing database object by name, and
                 // migrations do not create or alter it. Adding a property here without a matching
                 // column in tblOptFields makes every query against this type fail at run time, not

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using MELRONIX.Domain.Common.ProjectsAllocations;
 
 namespace MELRONIX.Infrastructure.Data.Persistence.Configurations.Common.ProjectsAllocations
 {

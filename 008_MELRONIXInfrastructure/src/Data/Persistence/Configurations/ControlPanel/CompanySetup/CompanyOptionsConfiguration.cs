@@ -9,8 +9,9 @@ namespace MELRONIX.Infrastructure.Data.Persistence.Configurations.ControlPanel.C
         {
             // Mapped as a keyless query type, so rows can be read but are not tracked and cannot
             // be saved through this model.
-            modelBuilder.Query<CompanyOptionsRecord>(entity =>
+            modelBuilder.Entity<CompanyOptionsRecord>(entity =>
             {
+                entity.HasNoKey();
                 // The options are read through ToView, so no table is expected to be created for
                 // them when the model builds a schema.
                 entity.ToView("tblCoOpts");

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using MELRONIX.Domain.GeneralLedger.Maintenance;
 
 namespace MELRONIX.Infrastructure.Data.Persistence.Configurations.GeneralLedger.Maintenance
 {

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using MELRONIX.Domain.GeneralLedger.Reports;
 
 namespace MELRONIX.Infrastructure.Data.Persistence.Configurations.GeneralLedger.Reports
 {

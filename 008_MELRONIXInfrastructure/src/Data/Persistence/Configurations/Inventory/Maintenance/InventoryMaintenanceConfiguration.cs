@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using MELRONIX.Domain.Inventory.Maintenance;
 
 namespace MELRONIX.Infrastructure.Data.Persistence.Configurations.Inventory.Maintenance
 {
