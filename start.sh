@@ -29,6 +29,8 @@ http {
       fastcgi_param SCRIPT_FILENAME $SITE\$fastcgi_script_name;
       fastcgi_param PATH_INFO "";
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
+      # A service call waits up to its connection string's Timeout=100 for SQL Server.
+      fastcgi_read_timeout 300s;
     }
   }
 }

@@ -2,7 +2,6 @@ using Palladium.BusinessService.Login;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Models;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,7 +17,7 @@ using Palladium.Common.Helpers;
 /// </summary>
 namespace Palladium.WebAPI.Controllers.Login
 {
-    public class LoginController : ApiController
+    public class LoginController : Common.ApiController
     {
         #region Private Declarations
 

@@ -1,0 +1,49 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.WebAPI;
+using Xunit;
+
+namespace Palladium.Tests
+{
+    public class WebApiStartTests
+    {
+        private static HttpClient Client()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            return new HttpClient(new HttpServer(config));
+        }
+
+        [Fact]
+        public void GetAPIVersion_AnswersTheResultEnvelope_ThroughTheProgramsRoutes()
+        {
+            using (var client = Client())
+            {
+                var body = JObject.Parse(client.GetStringAsync("http://localhost/api/Login/GetAPIVersion").Result);
+
+                Assert.True((bool)body["IsSuccess"]);
+                Assert.Equal(2022, (int)body["Data"]);
+            }
+        }
+
+        [Fact]
+        public void AnActionNotMarkedAnonymous_IsRefused_WithoutAToken_OrWithAnExpiredOne()
+        {
+            string expired = TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddMinutes(-1) }));
+            using (var client = Client())
+            {
+                Assert.Equal(HttpStatusCode.Unauthorized, client.GetAsync("http://localhost/api/Login/GetUserDataByUserName?userName=a").Result.StatusCode);
+
+                var request = new HttpRequestMessage(HttpMethod.Get, "http://localhost/api/Login/GetUserDataByUserName?userName=a");
+                request.Headers.Add("UserToken", expired);
+                Assert.Equal(HttpStatusCode.Unauthorized, client.SendAsync(request).Result.StatusCode);
+            }
+        }
+    }
+}
