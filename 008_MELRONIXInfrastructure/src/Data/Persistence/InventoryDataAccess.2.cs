@@ -44,7 +44,7 @@ internal sealed partial class InventoryDataAccess
             // A group counts as an item total only when every finding in it is an item kind. Any
             // location kind in the group sends it down the location path.
             bool isItemTotal = group.All(x =>
-                x.Kind == InventoryRepairKind.ItemOnHand ||
+                x.Kind == InventoryRepairKind.ItemQuantity ||
                 x.Kind == InventoryRepairKind.ItemValue);
 
             InventoryBalanceSnapshot? snapshot = currentSnapshots.FirstOrDefault(x =>
@@ -92,7 +92,7 @@ internal sealed partial class InventoryDataAccess
                         location!.Value = f.ExpectedValue;
                         applied.Add(f.FindingId);
                         break;
-                    case InventoryRepairKind.ItemOnHand:
+                    case InventoryRepairKind.ItemQuantity:
                         item!.OnHand = f.ExpectedValue;
                         applied.Add(f.FindingId);
                         break;

@@ -15,21 +15,6 @@ namespace MELRONIX.Infrastructure.Data.Persistence
 {
     internal sealed partial class InventoryDataAccess
     {
-        /// <summary>
-        /// Returns true only when the part has no non-zero location balance and no non-zero
-        /// tracking line quantity.
-        /// </summary>
-        private async Task<bool> HasLocationAsync(string partNumber, CancellationToken cancellationToken)
-        {
-            using (var context = _connectionProvider.CreateContext())
-            {
-                // Any location with on-hand or allocated stock makes the answer false before
-                // tracking lines are checked.
-                if (await context.InventoryLocationBalances.AsNoTracking().AnyAsync(x => x.PartNumber == partNumber && (x.OnHand != 0m || x.Allocated != 0m), cancellationToken).ConfigureAwait(false)) return false;
-                return !await context.InventoryTrackingLines.AsNoTracking().AnyAsync(x => x.PartNumber == partNumber && x.Quantity != 0m, cancellationToken).ConfigureAwait(false);
-            }
-        }
-
         private async Task<IReadOnlyDictionary<string, decimal>> ReadClosedLocationQuantitiesAsync(string location, IReadOnlyCollection<string> partNumbers, CancellationToken cancellationToken)
         {
             var rows = await _executor.ExecuteAsync(
@@ -40,84 +25,6 @@ namespace MELRONIX.Infrastructure.Data.Persistence
             // Keys ignore case; ToDictionary throws if the query returns the same part twice,
             // including two parts differing only in case.
             return rows.ToDictionary(x => x.PartNumber, x => x.Quantity, StringComparer.OrdinalIgnoreCase);
-        }
-
-        private static InventoryBalanceSnapshot CreateBalanceSnapshot(InventoryLocationBalanceRecord location, IReadOnlyList<LedgerLocationRecord> ledger, IReadOnlyList<BinLocationRecord> bins, IReadOnlyList<InventoryItemRecord> items, IReadOnlyDictionary<string, decimal> serialLots)
-        {
-            var ledgerRow = ledger.FirstOrDefault(x => x.PartNumber == location.PartNumber && x.Location == location.Location);
-            var binRow = bins.FirstOrDefault(x => x.PartNumber == location.PartNumber && x.Location == location.Location);
-            var item = items.FirstOrDefault(x => x.PartNumber == location.PartNumber);
-            var snapshot = new InventoryBalanceSnapshot { PartNumber = location.PartNumber, Location = location.Location, CurrentQuantity = location.OnHand, CurrentValue = location.Value };
-            snapshot.LedgerQuantity = ledgerRow == null ? 0m : ledgerRow.Quantity;
-            snapshot.LedgerValue = ledgerRow == null ? 0m : ledgerRow.Value;
-            // With no bin row the bin quantity falls back to the location's on-hand, so an
-            // unbinned location shows no bin difference.
-            snapshot.BinQuantity = binRow == null ? location.OnHand : binRow.Quantity;
-            snapshot.IsSerialLotTracked = item != null && item.HasSerialLotTracking;
-            // Serial/lot totals are keyed as "part|location"; a missing key counts as zero rather
-            // than failing.
-            snapshot.SerialLotQuantity = serialLots.TryGetValue(location.PartNumber + "|" + location.Location, out var value) ? value : 0m;
-            snapshot.ConcurrencyToken = CreateToken(snapshot, location.RowUpdated);
-            return snapshot;
-        }
-
-        private static InventoryBalanceSnapshot CreateItemSnapshot(
-
-            InventoryItemRecord item,
-
-            IReadOnlyList<InventoryLocationBalanceRecord> locations,
-
-            IReadOnlyList<LedgerLocationRecord> ledger,
-
-            IReadOnlyList<BinLocationRecord> bins,
-
-            IReadOnlyDictionary<string, decimal> serialLots)
-
-        {
-
-            // The item-total row sums every location, ledger and bin row for the part, using exact
-            // part-number matches.
-            var itemLocations = locations.Where(x => x.PartNumber == item.PartNumber).ToArray();
-
-            var itemLedger = ledger.Where(x => x.PartNumber == item.PartNumber).ToArray();
-
-            var snapshot = new InventoryBalanceSnapshot
-
-            {
-
-                IsItemTotal = true,
-
-                PartNumber = item.PartNumber,
-
-                Location = string.Empty,
-
-                CurrentQuantity = item.OnHand,
-
-                CurrentValue = item.Value
-
-            };
-
-            snapshot.LocationQuantity = itemLocations.Sum(x => x.OnHand);
-
-            snapshot.LocationValue = itemLocations.Sum(x => x.Value);
-
-            snapshot.LedgerQuantity = itemLedger.Sum(x => x.Quantity);
-
-            snapshot.LedgerValue = itemLedger.Sum(x => x.Value);
-
-            snapshot.BinQuantity = bins.Where(x => x.PartNumber == item.PartNumber).Sum(x => x.Quantity);
-
-            snapshot.IsSerialLotTracked = item.HasSerialLotTracking;
-
-            // Matching on the "part|" prefix keeps part "AB" from picking up keys of part "ABC";
-            // the match ignores case, unlike the exact comparisons used for locations and ledger
-            // rows.
-            snapshot.SerialLotQuantity = serialLots.Where(x => x.Key.StartsWith(item.PartNumber + "|", StringComparison.OrdinalIgnoreCase)).Sum(x => x.Value);
-
-            snapshot.ConcurrencyToken = CreateToken(snapshot, item.RowUpdated);
-
-            return snapshot;
-
         }
 
         private async Task<IReadOnlyList<InventoryBinWorkingRow>> ReadBinWorkingRowsAsync(InventoryBinQuery query, CancellationToken cancellationToken)

@@ -54,10 +54,10 @@ namespace MELRONIX.Infrastructure.Data.Persistence
             // sort the same way as the full report: part then bin in part-to-bin mode, otherwise
             // bin then part, then serial or lot number.
             return rows
-                .OrderBy(x => query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin
+                .OrderBy(x => query.SelectionMode == InventoryBinSelectionMode.Item
                     ? GetSerialLotPartNumber(x)
                     : x.BinCode)
-                .ThenBy(x => query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin
+                .ThenBy(x => query.SelectionMode == InventoryBinSelectionMode.Item
                     ? x.BinCode
                     : GetSerialLotPartNumber(x))
                 .ThenBy(GetSerialLotNumber)
@@ -143,7 +143,7 @@ namespace MELRONIX.Infrastructure.Data.Persistence
             // Only the list that matches the selection mode drives the query; the other list is
             // ignored. Large selections are split into batches so each query's IN list stays
             // bounded.
-            if (query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin)
+            if (query.SelectionMode == InventoryBinSelectionMode.Item)
             {
                 foreach (var batch in Batch(partNumbers))
                 {
@@ -194,7 +194,7 @@ namespace MELRONIX.Infrastructure.Data.Persistence
                 return results;
             }
 
-            if (query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin)
+            if (query.SelectionMode == InventoryBinSelectionMode.Item)
             {
                 foreach (var batch in Batch(partNumbers))
                 {
@@ -243,7 +243,7 @@ namespace MELRONIX.Infrastructure.Data.Persistence
                     partNumbers: null,
                     binIds: null).ToListAsync(cancellationToken).ConfigureAwait(false));
             }
-            else if (query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin)
+            else if (query.SelectionMode == InventoryBinSelectionMode.Item)
             {
                 foreach (var batch in Batch(partNumbers))
                 {
@@ -279,10 +279,10 @@ namespace MELRONIX.Infrastructure.Data.Persistence
             }
 
             return results
-                .OrderBy(x => query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin
+                .OrderBy(x => query.SelectionMode == InventoryBinSelectionMode.Item
                     ? GetSerialLotPartNumber(x)
                     : x.BinCode)
-                .ThenBy(x => query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin
+                .ThenBy(x => query.SelectionMode == InventoryBinSelectionMode.Item
                     ? x.BinCode
                     : GetSerialLotPartNumber(x))
                 .ThenBy(GetSerialLotNumber)
@@ -297,7 +297,7 @@ namespace MELRONIX.Infrastructure.Data.Persistence
             // Returns false whenever SelectAll is off, even if both lists are empty, in which case
             // the batch loops run zero times and the result is empty.
             if (!query.SelectAll) return false;
-            return query.SelectionMode == InventoryBinSelectionMode.PartNumberToBin
+            return query.SelectionMode == InventoryBinSelectionMode.Item
                 ? partNumbers.Length == 0
                 : binIds.Length == 0;
         }

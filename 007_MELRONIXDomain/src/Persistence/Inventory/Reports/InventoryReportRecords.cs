@@ -141,6 +141,7 @@ namespace MELRONIX.Domain.Persistence.Inventory.Reports
 		public decimal ValueIn { get; set; }
 		public decimal ValueOut { get; set; }
 		public decimal Revenue { get; set; }
+		public int TranType { get; set; }
 	}
 
 	public sealed class InventoryTrackingBinRecord

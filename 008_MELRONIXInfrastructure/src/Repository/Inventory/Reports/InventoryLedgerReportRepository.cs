@@ -195,7 +195,7 @@ internal sealed class InventoryLedgerReportRepository
         {
             eligibleItems = items.Where(x => selected.Contains(x.Category));
         }
-        else if (query.Filter == InventoryLedgerFilter.Item || query.Filter == InventoryLedgerFilter.Location || query.Filter == InventoryLedgerFilter.AllItems || query.Filter == InventoryLedgerFilter.SingleLocation || query.Filter == InventoryLedgerFilter.SearchList)
+        else if (query.Filter == InventoryLedgerFilter.Items || query.Filter == InventoryLedgerFilter.Services || query.Filter == InventoryLedgerFilter.Buyouts || query.Filter == InventoryLedgerFilter.All || query.Filter == InventoryLedgerFilter.ManufactureItems)
         {
             eligibleItems = items.Where(x => selected.Contains(x.PartNumber));
         }
@@ -204,7 +204,7 @@ internal sealed class InventoryLedgerReportRepository
             // This covers AccountSet and GeneralLedgerAccount. For the GL case, service and buyout
             // sets are excluded and selected holds asset account numbers rather than set codes.
             var acceptedAccountSetCodes = new HashSet<string>(
-                accountSets.Where(x => query.Filter == InventoryLedgerFilter.AccountSet ? selected.Contains(x.AccountSet) : selected.Contains(x.AssetAccount) && !x.IsService && !x.IsBuyout).Select(x => x.AccountSet),
+                accountSets.Where(x => query.Filter == InventoryLedgerFilter.AccountSets ? selected.Contains(x.AccountSet) : selected.Contains(x.AssetAccount) && !x.IsService && !x.IsBuyout).Select(x => x.AccountSet),
                 StringComparer.OrdinalIgnoreCase);
             var acceptedParts = new HashSet<string>(
                 locations.Where(x => acceptedAccountSetCodes.Contains(x.AccountSet)).Select(x => x.PartNumber),
@@ -217,7 +217,7 @@ internal sealed class InventoryLedgerReportRepository
         List<LedgerSegment> segments;
         // Segments without Locations match an item's lines at every location. Only the account-set
         // and GL paths restrict matching to specific locations.
-        if (query.Filter != InventoryLedgerFilter.GeneralLedgerAccount && query.Filter != InventoryLedgerFilter.AccountSet)
+        if (query.Filter != InventoryLedgerFilter.Assets && query.Filter != InventoryLedgerFilter.AccountSets)
         {
             segments = itemByPart.Values.Select(item => new LedgerSegment
             {
@@ -233,8 +233,8 @@ internal sealed class InventoryLedgerReportRepository
             // skipped. That also makes the indexer lookups on accountSetByCode and itemByPart
             // below succeed.
             segments = locations.Where(x => x.PartNumber != null && x.AccountSet != null && itemByPart.ContainsKey(x.PartNumber) && accountSetByCode.ContainsKey(x.AccountSet))
-                .Select(x => new { Location = x, Set = accountSetByCode[x.AccountSet], Grouping = query.Filter == InventoryLedgerFilter.GeneralLedgerAccount ? accountSetByCode[x.AccountSet].AssetAccount : x.AccountSet })
-                .Where(x => query.Filter == InventoryLedgerFilter.AccountSet ? selected.Contains(x.Set.AccountSet) : selected.Contains(x.Set.AssetAccount) && !x.Set.IsService && !x.Set.IsBuyout)
+                .Select(x => new { Location = x, Set = accountSetByCode[x.AccountSet], Grouping = query.Filter == InventoryLedgerFilter.Assets ? accountSetByCode[x.AccountSet].AssetAccount : x.AccountSet })
+                .Where(x => query.Filter == InventoryLedgerFilter.AccountSets ? selected.Contains(x.Set.AccountSet) : selected.Contains(x.Set.AssetAccount) && !x.Set.IsService && !x.Set.IsBuyout)
                 .GroupBy(x => new { x.Location.PartNumber, x.Grouping })
                 .Select(x =>
                 {
@@ -242,7 +242,7 @@ internal sealed class InventoryLedgerReportRepository
                     // member gives the same code. For a GL account, the first set supplies the
                     // asset account that the grouping text is built from.
                     var key = x.First().Set;
-                    var grouping = query.Filter == InventoryLedgerFilter.GeneralLedgerAccount
+                    var grouping = query.Filter == InventoryLedgerFilter.Assets
                         ? key.AssetAccount + " " + (accountDescriptions.TryGetValue(key.AssetAccount, out var description) ? description : string.Empty)
                         : key.AccountSet;
                     return new LedgerSegment
@@ -316,7 +316,7 @@ internal sealed class InventoryLedgerReportRepository
     /// them is collapsed. Everything else groups by Source alone, and a null Source and a null
     /// Comment both become the empty string.
     /// </summary>
-    private static string GetTrackingGroupKey(InventoryTrackingHeaderRecord header)
+    internal static string GetTrackingGroupKey(InventoryTrackingHeaderRecord header)
     {
         var comment = header.Comment ?? string.Empty;
         var source = header.Source ?? string.Empty;

@@ -30,7 +30,7 @@ public sealed class InventoryReportingRepository : IInventoryReportingRepository
     }
 
     public Task<IReadOnlyList<InventoryLedgerRow>> GetLedgerAsync(InventoryLedgerQuery query, CancellationToken cancellationToken)
-        => _data.GetLedgerAsync(query, cancellationToken);
+        => _data.GetLedgerRowsAsync(query, cancellationToken);
 
     /// <summary>
     /// Summary and details take InventoryLedgerReportQuery, not the InventoryLedgerQuery used by
@@ -47,7 +47,7 @@ public sealed class InventoryReportingRepository : IInventoryReportingRepository
         => _ledgerReports.GetDetailsAsync(query, cancellationToken);
 
     public Task<IReadOnlyList<InventoryBinResult>> SearchBinsAsync(InventoryBinQuery query, CancellationToken cancellationToken)
-        => _data.SearchBinsAsync(query, cancellationToken);
+        => _data.GetInventoryBinsAsync(query, cancellationToken);
     public Task<IReadOnlyList<InventoryBinSelection>> GetBinReportSelectionsAsync(InventoryBinSelectionQuery query, CancellationToken cancellationToken)
         => _data.GetBinReportSelectionsAsync(query, cancellationToken);
     public Task<InventoryBinReportResult> GetBinReportAsync(InventoryBinReportQuery query, CancellationToken cancellationToken)

@@ -29,6 +29,6 @@ namespace MELRONIX.Infrastructure.Repository.Workshop.Processing
             IReadOnlyCollection<string> partNumbers,
             string location,
             CancellationToken cancellationToken)
-            => _data.GetAvailableBinQuantitiesAsync(partNumbers, location, cancellationToken);
+            => _data.GetAvailableQtyForPartsAsync(location, partNumbers, cancellationToken);
     }
 }

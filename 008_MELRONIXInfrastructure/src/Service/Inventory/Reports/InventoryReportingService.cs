@@ -212,11 +212,11 @@ namespace MELRONIX.Infrastructure.Service.Inventory.Reports
             if (!query.SelectAll)
             {
                 // In Items mode an empty part list would select nothing, so it is rejected.
-                if (query.SelectionMode == MELRONIX.Domain.Models.Inventory.Reports.InventoryBinSelectionMode.Items &&
+                if (query.SelectionMode == MELRONIX.Domain.Models.Inventory.Reports.InventoryBinSelectionMode.Item &&
                     (query.PartNumbers == null || query.PartNumbers.Count == 0))
                     throw new ArgumentException("At least one item is required.", nameof(query));
                 // In Bins mode an empty bin id list is rejected for the same reason.
-                if (query.SelectionMode == MELRONIX.Domain.Models.Inventory.Reports.InventoryBinSelectionMode.Bins &&
+                if (query.SelectionMode == MELRONIX.Domain.Models.Inventory.Reports.InventoryBinSelectionMode.Bin &&
                     (query.BinIds == null || query.BinIds.Count == 0))
                     throw new ArgumentException("At least one bin is required.", nameof(query));
             }

@@ -3,13 +3,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
-using M_A.Application.Abstractions.Persistence.Inventory;
-using M_A.Domain.Persistence.Inventory;
-using M_A.Domain.Persistence.Inventory.Reports;
+using MELRONIX.Domain.Persistence.Inventory.Reports;
 using Microsoft.EntityFrameworkCore;
-using BrameMex.Library.Database;
 
-namespace M_A.Infrastructure.Data.Persistence;
+namespace MELRONIX.Infrastructure.Data.Persistence;
 
 internal sealed partial class InventoryDataAccess
 {

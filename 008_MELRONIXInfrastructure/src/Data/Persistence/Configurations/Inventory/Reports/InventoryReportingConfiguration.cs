@@ -174,6 +174,7 @@ namespace MELRONIX.Infrastructure.Data.Persistence.Configurations.Inventory.Repo
                 entity.Property(x => x.ValueIn).HasColumnName("decValueIn");
                 entity.Property(x => x.ValueOut).HasColumnName("decValueOut");
                 entity.Property(x => x.Revenue).HasColumnName("decRevenue");
+                entity.Property(x => x.TranType).HasColumnName("intTranType");
             });
 
             // --- InventoryLocationRecord (tblInvLoc) ---
