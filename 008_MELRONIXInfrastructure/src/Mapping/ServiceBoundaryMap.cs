@@ -13,9 +13,9 @@ internal static class ServiceBoundaryMap
     /// Both directions use the same name-matching copy; the separate names only mark which boundary
     /// a call crosses.
     /// </summary>
-    public static TTo ToDto<TTo>(object source) => ShapeMap.To<TTo>(source);
+    public static TTo ToDto<TTo>(this object source) => ShapeMap.To<TTo>(source);
 
-    public static TTo ToPersist<TTo>(object source) => ShapeMap.To<TTo>(source);
+    public static TTo ToPersist<TTo>(this object source) => ShapeMap.To<TTo>(source);
 
     /// <summary>
     /// A null source gives an empty list rather than null, so callers can enumerate without a

@@ -12,7 +12,7 @@ public static class NavigationMapper
     /// <summary>
     /// A null item throws NullReferenceException; there is no null check here.
     /// </summary>
-    public static NavigationItemDto ToDto(NavigationItem item)
+    public static NavigationItemDto ToDto(this NavigationItem item)
     {
         return new NavigationItemDto
         {
@@ -31,7 +31,7 @@ public static class NavigationMapper
         };
     }
 
-    public static NavigationGroupDto ToDto(NavigationGroup group)
+    public static NavigationGroupDto ToDto(this NavigationGroup group)
     {
         return new NavigationGroupDto
         {
@@ -41,7 +41,7 @@ public static class NavigationMapper
         };
     }
 
-    public static NavigationTabDto ToDto(NavigationTab tab)
+    public static NavigationTabDto ToDto(this NavigationTab tab)
     {
         // SPName and TabTypeId are passed through unchanged; this mapper never validates them.
         return new NavigationTabDto

@@ -46,7 +46,7 @@ internal sealed class FinancialDataAccess
         var rows = new List<CashBookRow>();
         decimal runningBalance;
 
-        if (query.Period == CashBookPeriod.CurrentMonth)
+        if (query.Period == CashBookPeriod.Current)
         {
             // FirstAsync throws InvalidOperationException when the account number is not found in
             // this year's accounts.
@@ -92,7 +92,7 @@ internal sealed class FinancialDataAccess
                 EntryType = x.EntryType
             }));
         }
-        else if (query.Period == CashBookPeriod.PreviousMonth)
+        else if (query.Period == CashBookPeriod.Previous)
         {
             // Same steps as the current-month branch, but read from the last-year account and
             // journal tables.

@@ -52,9 +52,9 @@ namespace MELRONIX.Infrastructure.Repository.AccountsReceivable.Processing
             CancellationToken cancellationToken)
         {
             using var context = _connectionProvider.CreateContext();
-            // Cash and Shop sales are checked against invoices. Reference and customer name must
-            // both match exactly.
-            if (transactionType == ARSalesTypeEnum.Cash || transactionType == ARSalesTypeEnum.Shop)
+            // Invoices are checked against invoices. Reference and customer name must both match
+            // exactly.
+            if (transactionType == ARSalesTypeEnum.Invoice)
             {
                 // Sorting by JournalDate before Take(10) keeps the ten newest matches, not ten
                 // arbitrary ones.
@@ -68,11 +68,8 @@ namespace MELRONIX.Infrastructure.Repository.AccountsReceivable.Processing
                     .ConfigureAwait(false);
             }
 
-            // Regular, Export and Import sales are checked against orders, counting only rows with
-            // DocType 1.
-            if (transactionType == ARSalesTypeEnum.Regular
-                || transactionType == ARSalesTypeEnum.Export
-                || transactionType == ARSalesTypeEnum.Import)
+            // Sales orders are checked against orders, counting only rows with DocType 1.
+            if (transactionType == ARSalesTypeEnum.SalesOrder)
             {
                 return await context.SalesOrders
                     .AsNoTracking()

@@ -307,7 +307,7 @@ END;";
                 {
                     ConfigureMigrationContext(context);
                     await context.Database
-                        .ExecuteSqlCommandAsync(InventoryBinReportIndexSql, cancellationToken)
+                        .ExecuteSqlRawAsync(InventoryBinReportIndexSql, cancellationToken)
                         .ConfigureAwait(false);
                 }
             }
@@ -657,7 +657,7 @@ SELECT
             {
                 // Each insert is guarded by NOT EXISTS so rerunning adoption adds no duplicate
                 // primary keys.
-                await context.Database.ExecuteSqlCommandAsync(
+                await context.Database.ExecuteSqlRawAsync(
                         @"
 IF OBJECT_ID(N'[dbo].[__EFMigrationsHistory]', N'U') IS NULL
 BEGIN

@@ -144,9 +144,9 @@ public sealed class BankTransactionService : IBankTransactionService
         // and are case-sensitive. && binds tighter than ||, so this reads as (Payment and
         // "Payment") or (Receipt and "Receipt").
         var isSupportedDocument =
-            context.AccountType == BankWithholdingTaxAccountType.Payment
+            context.AccountType == BankWithholdingTaxAccountType.Vendor
             && string.Equals(context.DocumentType, "Payment", StringComparison.Ordinal)
-            || context.AccountType == BankWithholdingTaxAccountType.Receipt
+            || context.AccountType == BankWithholdingTaxAccountType.Customer
             && string.Equals(context.DocumentType, "Receipt", StringComparison.Ordinal);
 
         // Editing needs every condition at once: an account, the feature, a row flag and a

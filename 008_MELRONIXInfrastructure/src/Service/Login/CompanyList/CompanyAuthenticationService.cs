@@ -47,7 +47,7 @@ namespace MELRONIX.Infrastructure.Service.Login.CompanyList
                 .ConfigureAwait(false);
             if (user == null)
                 return Outcome(
-                    CompanyAuthenticationOutcomeType.UnknownUser,
+                    CompanyAuthenticationOutcomeType.UserNotFound,
                     null,
                     0);
             if (user.IsLockedOut)
@@ -61,7 +61,7 @@ namespace MELRONIX.Infrastructure.Service.Login.CompanyList
                 currentPasswordHash);
             return Outcome(
                 matches
-                    ? CompanyAuthenticationOutcomeType.Success
+                    ? CompanyAuthenticationOutcomeType.Authenticated
                     : CompanyAuthenticationOutcomeType.PasswordRequired,
                 user,
                 0);
@@ -74,7 +74,7 @@ namespace MELRONIX.Infrastructure.Service.Login.CompanyList
         {
             if (user == null)
                 return Outcome(
-                    CompanyAuthenticationOutcomeType.UnknownUser,
+                    CompanyAuthenticationOutcomeType.UserNotFound,
                     null,
                     previousAttempts);
             if (user.IsLockedOut)
@@ -86,14 +86,14 @@ namespace MELRONIX.Infrastructure.Service.Login.CompanyList
             string suppliedHash = Hash(password);
             if (FixedEquals(user.PasswordHash, suppliedHash))
                 return Outcome(
-                    CompanyAuthenticationOutcomeType.Success,
+                    CompanyAuthenticationOutcomeType.Authenticated,
                     user,
                     previousAttempts);
 
             int attempts = previousAttempts + 1;
             var type = attempts > MaximumPasswordAttempts
-                ? CompanyAuthenticationOutcomeType.TooManyAttempts
-                : CompanyAuthenticationOutcomeType.InvalidPassword;
+                ? CompanyAuthenticationOutcomeType.AttemptsExceeded
+                : CompanyAuthenticationOutcomeType.IncorrectPassword;
             return Outcome(type, user, attempts);
         }
 

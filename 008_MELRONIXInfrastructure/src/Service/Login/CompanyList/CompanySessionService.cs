@@ -41,7 +41,7 @@ namespace MELRONIX.Infrastructure.Service.Login.CompanyList
             {
                 return new CompanySessionAssessment
                 {
-                    BlockReason = CompanySessionBlockReason.DuplicateUser,
+                    BlockReason = CompanySessionBlockReason.ExistingUserSession,
                     InstallKey = product.InstallKey,
                     IsOfflinePosOnly = product.IsOfflinePosOnly,
                     LicensedUserCount = product.LicensedUserCount
@@ -67,7 +67,7 @@ namespace MELRONIX.Infrastructure.Service.Login.CompanyList
             if (product.LicensedUserCount.HasValue &&
                 product.LicensedUserCount.Value <= result.ActiveUserCount)
                 result.BlockReason =
-                    CompanySessionBlockReason.LicensedUserLimitReached;
+                    CompanySessionBlockReason.LicensedUserLimit;
             return result;
         }
 

@@ -59,7 +59,7 @@ namespace MELRONIX.Infrastructure.Service.Login.DataUpgrade
             var status = await _repository
                 .GetStatusAsync(persistTarget, cancellationToken)
                 .ConfigureAwait(false);
-            if (status.State == DatabaseUpgradeState.Unsupported)
+            if (status.State == DatabaseUpgradeState.Invalid)
             {
                 throw new InvalidOperationException(
                     "The restored company database is invalid. " +
@@ -70,11 +70,11 @@ namespace MELRONIX.Infrastructure.Service.Login.DataUpgrade
             {
                 return new PostRestoreDatabaseUpgradeResult
                 {
-                    State = PostRestoreDatabaseUpgradeState.Unavailable,
+                    State = PostRestoreDatabaseUpgradeState.DeferredLegacyUpgrade,
                     DatabaseVersion = status.CurrentVersion
                 };
             }
-            if (status.State == DatabaseUpgradeState.Current)
+            if (status.State == DatabaseUpgradeState.Applied)
             {
                 return new PostRestoreDatabaseUpgradeResult
                 {

@@ -1,4 +1,4 @@
-namespace MELRONIX.Domain.Models.GeneralLedger.Maintenance;
+namespace MELRONIX.Domain.Persistence.GeneralLedger.Maintenance;
 
 /// <summary>
 /// Progress of a maintenance save: Completed of Total steps of Operation.
