@@ -276,11 +276,10 @@ namespace MELRONIX.Infrastructure.Repository.AccountsPayable.Processing
             {
                 switch (transactionType)
                 {
-                    case APTransactionTypeEnum.CreditNote:
-                    case APTransactionTypeEnum.DebitAdjustNote:
+                    case APTransactionTypeEnum.PurchaseReturns:
                         return null;
 
-                    case APTransactionTypeEnum.Invoice:
+                    case APTransactionTypeEnum.PurchaseInvoice:
                         return await context.PurchaseOrders
                             .AsNoTracking()
                             .Where(i => i.Reference == referenceNumber &&
@@ -461,7 +460,7 @@ namespace MELRONIX.Infrastructure.Repository.AccountsPayable.Processing
                                 await UpdateLastIdForPurchaseOrderAsync(context, transaction, purchaseOrderSaveRequest.NextPONumber.Value, cancellationToken).ConfigureAwait(false);
                             }
 
-                            if (purchaseOrderType == APPurchaseTypeEnum.PurchaseRequisition &&
+                            if (purchaseOrderType == APPurchaseTypeEnum.Requisition &&
                                 purchaseOrderSaveRequest.NextRQNumber.HasValue)
                             {
                                 await UpdateLastIdForPurchaseRequisitionAsync(context, transaction, purchaseOrderSaveRequest.NextRQNumber.Value, cancellationToken)
@@ -505,7 +504,7 @@ namespace MELRONIX.Infrastructure.Repository.AccountsPayable.Processing
                                 await UpdateLastIdForPurchaseOrderAsync(context, transaction, purchaseOrderSaveRequest.NextPONumber.Value, cancellationToken).ConfigureAwait(false);
                             }
 
-                            if (purchaseOrderType == APPurchaseTypeEnum.PurchaseRequisition  &&
+                            if (purchaseOrderType == APPurchaseTypeEnum.Requisition  &&
                                 purchaseOrderSaveRequest.NextRQNumber.HasValue)
                             {
                                 await UpdateLastIdForPurchaseRequisitionAsync(context, transaction, purchaseOrderSaveRequest.NextRQNumber.Value, cancellationToken).ConfigureAwait(false);

@@ -592,9 +592,8 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
             {
                 var transactionType = addPurchaseOrderRequest.DocType switch
                 {
-                    0 => APTransactionTypeEnum.Invoice,
-                    1 => APTransactionTypeEnum.Credit,
-                    _ => APTransactionTypeEnum.Return
+                    0 => APTransactionTypeEnum.PurchaseInvoice,
+                    _ => APTransactionTypeEnum.PurchaseReturns
                 };
 
                 var documentsUsed = await _repository.GetDocumentsUsingReferenceAsync(
