@@ -1,0 +1,56 @@
+using System;
+using Newtonsoft.Json;
+using Palladium.Common.Helpers;
+using Palladium.Common.Shared;
+using Palladium.Entities;
+using Xunit;
+
+namespace Palladium.Tests
+{
+    public class CommonTests
+    {
+        [Fact]
+        public void Token_CarriesItsUserAndExpiryThroughTokenSecurity()
+        {
+            var expires = new DateTime(2030, 1, 2, 3, 4, 5);
+            string token = TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { UserName = "admin", DatabaseName = "Demo", ExpireDate = expires }));
+
+            Assert.DoesNotContain("admin", token);
+            var read = JsonConvert.DeserializeObject<UserToken>(TokenSecurity.Decrypt(token));
+            Assert.Equal(expires, read.ExpireDate);
+            Assert.Equal("Demo", read.DatabaseName);
+        }
+
+        [Fact]
+        public void DecryptString_ReturnsAnAddressThatEncryptStringHid()
+        {
+            // Decrypting this value in the legacy mode first passed its padding check and gave garbage.
+            string cipher = EncryptionHelper.EncryptString("127.0.0.1", "short key");
+
+            Assert.Equal("127.0.0.1", EncryptionHelper.DecryptString(cipher, "short key"));
+        }
+
+        [Fact]
+        public void ErrorMessages_ShowTheUsersMistakeAndHideInnerDetail()
+        {
+            var wrapped = new Exception("outer", new InvalidUserOperationException("Quantity exceeds stock"));
+
+            var details = ErrorException.ErrorDetails(wrapped);
+            Assert.Equal(ExceptionTitle.InvalidUserOperationExceptionTitle, details.Title);
+            Assert.Equal("Quantity exceeds stock", details.Message);
+            Assert.False(details.IsReportToObberen);
+            Assert.True(ErrorException.ErrorDetails(new InvalidOperationException("state")).IsReportToObberen);
+
+            Assert.Equal("outer", UserPrivilegeException.GetErrorMessage(wrapped));
+        }
+
+        [Fact]
+        public void Reinitialize_BuildsTheMessagesFromTheShippedLanguageResources()
+        {
+            SystemVariables.Reinitialize();
+
+            Assert.False(string.IsNullOrEmpty(SystemVariables.PL_MessageDisplay));
+            Assert.EndsWith(Environment.NewLine + SystemVariables.PL_MessageDisplay, SystemVariables.ExclusiveModeWarning);
+        }
+    }
+}
