@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.SqlServer.Server;
 using Newtonsoft.Json;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
@@ -42,6 +45,28 @@ namespace Palladium.Tests
             Assert.True(ErrorException.ErrorDetails(new InvalidOperationException("state")).IsReportToObberen);
 
             Assert.Equal("outer", UserPrivilegeException.GetErrorMessage(wrapped));
+        }
+
+        public class TableRow
+        {
+            public string Code { get; set; }
+            public decimal Price { get; set; }
+            public DateTime Posted { get; set; }
+            public byte[] Image { get; set; }
+        }
+
+        [Fact]
+        public void TableParameter_PutsTextInColumnsInOrderAndImagesAfterThem()
+        {
+            var row = new TableRow { Code = "A1", Price = 12.5m, Posted = new DateTime(2030, 1, 2, 15, 4, 5), Image = new byte[] { 7 } };
+
+            var parameter = CommonGeneric<TableRow>.CreateSqlTableTypePara(new List<TableRow> { row }, row, "@tbl");
+            var record = ((IEnumerable<SqlDataRecord>)parameter.Value).Single();
+
+            Assert.Equal("CommonTableType", parameter.TypeName);
+            Assert.Equal(new[] { "A1", "12.5", "01-02-2030 03:04:05 PM", "" }, Enumerable.Range(0, 4).Select(record.GetString));
+            Assert.Equal(new byte[] { 7 }, record.GetSqlBinary(40).Value);
+            Assert.True(record.IsDBNull(41));
         }
 
         [Fact]
