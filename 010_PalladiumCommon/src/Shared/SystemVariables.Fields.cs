@@ -189,10 +189,10 @@ namespace Palladium.Common.Shared
 		public static string BookMarkAllTitle;
 		public static string BookMarkPurchaseTitle;
 		public static string BookMarkSalesTitle;
-		public static string BrowsExcelHeading;
 		public static string BrowsExcelHeading2;
 		public static string BrowsExcelHeading3;
 		public static string BrowsExcelHeading4;
+		public static string BrowsExcelHeading;
 		public static string BuyersInfo;
 		public static string CBCustomerName;
 		public static string CBTipCustomer;
@@ -407,8 +407,8 @@ namespace Palladium.Common.Shared
 		public static string ImportStatusStatic;
 		public static string ImportStatusZRA;
 		public static string ImportSuccessful;
-		public static string ImportUpdateCount;
 		public static string ImportUpdateCount2;
+		public static string ImportUpdateCount;
 		public static string ImportVendError547;
 		public static string ImportedSimplyAcct;
 		public static string ImportedSimplyCustomer;
@@ -484,10 +484,10 @@ namespace Palladium.Common.Shared
 		public static string LoadingPODDocs;
 		public static string LocalWindowTitle;
 		public static string LocationNotChangeInvRepackMessage;
-		public static string LookupPurchaseImagePath;
 		public static string LookupPurchaseImagePath32;
-		public static string LookupSalesImagePath;
+		public static string LookupPurchaseImagePath;
 		public static string LookupSalesImagePath32;
+		public static string LookupSalesImagePath;
 		public static string LotNotBelongPartAndScreenClosed;
 		public static string LotNumberNotAvailable;
 		public static string LotNumberNotBelongToPartNo;
@@ -699,6 +699,7 @@ namespace Palladium.Common.Shared
 		public static string SetDefTaxCodeConfirmation;
 		public static string SetDocumentPrintedConfirmation;
 		public static string ShipmentCubeMismatchConfirmation;
+		public static string Single;
 		public static string SmsDebtCustomerSelectionValidation;
 		public static string SmsDebtMessageValidation;
 		public static string SpecifyIncreaseAmount;
@@ -777,8 +778,6 @@ namespace Palladium.Common.Shared
 		public static string invBalOnHand;
 		public static string invBalOnHandPeriodic;
 		public static string invBalPeriodic;
-
-		public static string Single;
 
 		#endregion Messages
 	}
