@@ -1,4 +1,5 @@
 using Palladium.Entities.Workshop;
+using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.ObjectModel;
 

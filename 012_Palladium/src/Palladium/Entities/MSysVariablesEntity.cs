@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using NorreLio;
 using NorreLio.Obberen.Common.Settings;
 
     namespace Palladium.Entities

@@ -1,3 +1,5 @@
+using NorreLio.Obberen.Common.Settings;
+using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

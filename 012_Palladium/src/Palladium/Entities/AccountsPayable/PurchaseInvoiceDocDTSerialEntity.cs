@@ -1,4 +1,5 @@
 using System;
+using NorreLio.Obberen.Common.Tax;
 namespace Palladium.Entities.AccountsPayable
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using NorreLio.Obberen.Common.Tax;
 using System;
 
 namespace Palladium.Entities.AccountsPayable

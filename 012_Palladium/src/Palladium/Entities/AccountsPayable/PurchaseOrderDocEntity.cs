@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using NorreLio.Obberen.Common.Tax;
 
 namespace Palladium.Entities.AccountsPayable
 {

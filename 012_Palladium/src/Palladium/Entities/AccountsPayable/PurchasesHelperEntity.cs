@@ -4,6 +4,7 @@ using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using NorreLio.Obberen.Common;
 #endregion
 
 namespace Palladium.Entities.AccountsPayable

@@ -1,3 +1,4 @@
+using NorreLio.Obberen.Common.Settings;
 using System;
 
 namespace Palladium.Entities.Business

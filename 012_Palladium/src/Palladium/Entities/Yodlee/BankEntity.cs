@@ -1,3 +1,4 @@
+using NorreLio.Obberen.Common.Settings;
 
 namespace Palladium.Entities.Yodlee
 {
