@@ -174,7 +174,7 @@ namespace GrapeCity.ActiveReports.Document
 
         public Parameter this[string name]
         {
-            get { return All.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)); }
+            get { return All.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.Ordinal)); }
         }
 
         public bool Contains(string name)
