@@ -17,6 +17,9 @@ using MELRONIX.Domain.Models.Login.CompanyList;
 using MELRONIX.Domain.Models.Login.DataUpgrade;
 using MELRONIX.Domain.Repositories.ControlPanel.DataConversion;
 using MELRONIX.Domain.Repositories.Login.DataUpgrade;
+using MELRONIX.Domain.Models.Inventory.Maintenance;
+using MELRONIX.Domain.Repositories.Inventory.Maintenance;
+using MELRONIX.Infrastructure.Service.Inventory.Maintenance;
 using MELRONIX.Infrastructure;
 using MELRONIX.Infrastructure.Service.ControlPanel.DataConversion;
 using MELRONIX.Infrastructure.Service.Login.DataUpgrade;
@@ -182,6 +185,23 @@ public class RulesTests
         Assert.Equal(45d, order.GetRow(5).GetCell(3).NumericCellValue);
     }
 
+    [Fact]
+    public async Task IntegrityPreviewFindsLocationAndItemDifferencesAndSendsOnlyAutomaticRepairs()
+    {
+        var repository = new FakeIntegrityRepository();
+        repository.Snapshots.Add(new Persist.Inventory.Maintenance.InventoryBalanceSnapshot { PartNumber = "A1", Location = "MAIN", CurrentQuantity = 5, LedgerQuantity = 7, BinQuantity = 5, IsSerialLotTracked = true, SerialLotQuantity = 4 });
+        repository.Snapshots.Add(new Persist.Inventory.Maintenance.InventoryBalanceSnapshot { PartNumber = "A1", IsItemTotal = true, CurrentQuantity = 5, LocationQuantity = 5, CurrentValue = 10, LocationValue = 12 });
+        var service = new InventoryIntegrityService(repository);
+
+        var preview = await service.PreviewAsync();
+        await service.ApplyAsync(preview.Findings);
+
+        Assert.Equal(new[] { InventoryRepairKind.LocationQuantity, InventoryRepairKind.SerialLotQuantity, InventoryRepairKind.ItemValue },
+            preview.Findings.Select(x => x.Kind));
+        Assert.Equal(7m, preview.Findings[0].ExpectedValue);
+        Assert.Equal(new[] { "A1|MAIN|LocationQuantity", "A1||ItemValue" }, repository.Applied.Select(x => x.FindingId));
+    }
+
     private sealed class CapturingLedgerRepository : ILedgerConversionRepository
     {
         public IReadOnlyList<Persist.ControlPanel.DataConversion.LedgerConversionRow> Rows { get; private set; } = [];
@@ -206,6 +226,22 @@ public class RulesTests
         {
             Applied++;
             return Task.FromResult(new Persist.Login.DataUpgrade.DatabaseUpgradeResult { DatabaseVersion = 1546, MigrationApplied = true });
+        }
+    }
+
+    private sealed class FakeIntegrityRepository : IInventoryIntegrityRepository
+    {
+        public List<Persist.Inventory.Maintenance.InventoryBalanceSnapshot> Snapshots { get; } = new();
+
+        public IReadOnlyList<Persist.Inventory.Maintenance.InventoryRepairFinding> Applied { get; private set; } = [];
+
+        public Task<IReadOnlyList<Persist.Inventory.Maintenance.InventoryBalanceSnapshot>> GetBalanceSnapshotsAsync(CancellationToken cancellationToken)
+            => Task.FromResult<IReadOnlyList<Persist.Inventory.Maintenance.InventoryBalanceSnapshot>>(Snapshots);
+
+        public Task<Persist.Inventory.Maintenance.InventoryRepairApplyResult> ApplyRepairsAsync(IReadOnlyList<Persist.Inventory.Maintenance.InventoryRepairFinding> findings, CancellationToken cancellationToken)
+        {
+            Applied = findings;
+            return Task.FromResult(new Persist.Inventory.Maintenance.InventoryRepairApplyResult());
         }
     }
 }
