@@ -12,6 +12,9 @@ using MELRONIX.Application.IServices.AccountsReceivable.BatchSending;
 using MELRONIX.Application.IServices.Inventory.Reports;
 using MELRONIX.Application.IServices.Login.CompanyList;
 using MELRONIX.Application.IServices.Manufacturing.Processing;
+using MELRONIX.Application.IServices.Navigation;
+using MELRONIX.Application.DTOs.Requests.Navigation.Navigation;
+using MELRONIX.Application.DTOs.Responses.Users.Users;
 using MELRONIX.Domain.Models.Inventory.Reports;
 using MELRONIX.Domain.Models.Login.CompanyList;
 using MELRONIX.Domain.Models.Login.DataUpgrade;
@@ -200,6 +203,23 @@ public class RulesTests
             preview.Findings.Select(x => x.Kind));
         Assert.Equal(7m, preview.Findings[0].ExpectedValue);
         Assert.Equal(new[] { "A1|MAIN|LocationQuantity", "A1||ItemValue" }, repository.Applied.Select(x => x.FindingId));
+    }
+
+    [Fact]
+    public async Task NavigationGrantsMenuItemsByRightAndHidesCountryItems()
+    {
+        var service = Resolve<INavigationService>();
+
+        var clerk = await service.GetNavigationAsync(new GetNavigationRequest { UserPermissions = new UserDto { blnJournal = true } });
+        var admin = await service.GetNavigationAsync(new GetNavigationRequest { UserPermissions = new UserDto { blnIsAdmin = true } });
+
+        bool Access(MELRONIX.Application.DTOs.Responses.Navigation.Navigation.NavigationResponse r, int id)
+            => r.Items.Single(x => x.ModuleId == 1 && x.TabId == 1 && x.Id == id).IsAccessed;
+        Assert.True(Access(clerk, 1));
+        Assert.False(Access(clerk, 2));
+        Assert.True(Access(admin, 2));
+        Assert.DoesNotContain(admin.Items, x => x.Name == "ZRAManagement");
+        Assert.NotEmpty(admin.Tabs);
     }
 
     private sealed class CapturingLedgerRepository : ILedgerConversionRepository
