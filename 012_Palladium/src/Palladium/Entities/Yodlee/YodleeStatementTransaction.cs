@@ -3,8 +3,8 @@ using System;
 namespace Palladium.Entities.Yodlee
 {
     /// <summary>
-    /// One fetched statement line of a YodleeStatementImportRequest; the text fields are bounded by
-    /// the request's Maximum constants.
+    /// One fetched statement line of a YodleeStatementImportRequest: the fields its Maximum
+    /// constants bound, and the date that an import result's InvalidDateSkippedCount refers to.
     /// </summary>
     public sealed class YodleeStatementTransaction
     {
@@ -13,6 +13,5 @@ namespace Palladium.Entities.Yodlee
         public string TransactionType { get; set; }
         public string Description { get; set; }
         public DateTime TransactionDate { get; set; }
-        public decimal Amount { get; set; }
     }
 }
