@@ -468,7 +468,7 @@ namespace Palladium.Entities.SoapAPI.AP
 
         public bool IsApproved
         {
-            get { return false; }
+            get { return isApproved; }
             set { isApproved = value; }
         }
 
