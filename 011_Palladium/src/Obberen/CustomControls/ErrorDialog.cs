@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Web.Services.Protocols;
 using Palladium.Common.Shared;
 using Palladium.Common.Enums;
-using Palladium.Entities.PurchasingEntities;
 using System.Net;
 using System.ComponentModel;
 
@@ -229,7 +228,7 @@ namespace Palladium.CustomControls
                 ErrorDescription = e.Resolve;
                 messageType = MessageType.Warning;
             }
-            else if (ex.GetBaseException() is FileNotFoundException)
+            else if (ex.GetBaseException() is System.IO.FileNotFoundException)
             {
                 ErrorTitle = ExceptionTitle.FileNotFoundExceptionTitle;
                 ErrorMessage = ex.Message;
