@@ -1,4 +1,4 @@
-// Stand-in for the maker's mail web service client (not rebuilt): the service cannot be reached.
+// Stand-in for the maker's mail and error-report web service clients (not rebuilt): the service cannot be reached.
 using System.Net;
 
 namespace NorreLio.Obberen.Common.Settings.ObberenWeb
@@ -10,6 +10,17 @@ namespace NorreLio.Obberen.Common.Settings.ObberenWeb
         public int SendMail(string strMailId, string strMessageBody, string strSubject)
         {
             throw new WebException("The mail service is not available.");
+        }
+    }
+}
+
+namespace NorreLio.Obberen.Common.Settings
+{
+    public class clObberenWeb
+    {
+        public void uReportError(string Email, string Message, string StackTrace)
+        {
+            throw new WebException("The error report service is not available.");
         }
     }
 }

@@ -67,4 +67,12 @@ namespace NorreLio.Obberen.Common.Tax
             }
         }
     }
+
+    /// <summary>
+    /// The tax module under its other name (the values of modTxFunctions.PL_TaxModule).
+    /// </summary>
+    public enum clTaxModule
+    {
+        Payment = 3,
+    }
 }
