@@ -1,0 +1,77 @@
+using System;
+using System.Data;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+using System.Data.SqlClient;
+using System.Linq;
+using Palladium.Model;
+using Xunit;
+using Wrapper = Palladium.Model.DBContext.DbContext;
+
+namespace Palladium.Tests
+{
+    public class ModelTests
+    {
+        private static Wrapper NewWrapper(string procedure)
+        {
+            var db = new Wrapper("Data Source=127.0.0.1;Initial Catalog=Test;User ID=test;Password=test");
+            db.ProcedureName = procedure;
+            db.CreateParameters();
+            return db;
+        }
+
+        [Fact]
+        public void GetExecuteSqlCommand_NamesEveryParameterItBinds()
+        {
+            var db = NewWrapper("CustomerSave");
+            db.AddParameters("CustName", "Acme");
+            db.AddParameters("Total", 12.5m);
+
+            Assert.Equal("CustomerSave @CustName = @CustName,@Total = @Total", db.GetExecuteSqlCommand());
+            Assert.Equal(new object[] { "CustName", "Acme", "Total", 12.5m },
+                db.Parameters.SelectMany(p => new[] { p.ParameterName, p.Value }).ToArray());
+        }
+
+        [Fact]
+        public void GetExecuteSqlCommand_WithoutParameters_ExecsTheProcedure()
+        {
+            var db = NewWrapper("CustomerList");
+            Assert.Equal("Exec CustomerList", db.GetExecuteSqlCommand());
+
+            db.AddParameters("Id", 1);
+            db.ClearParameters();
+            Assert.Equal("Exec CustomerList", db.GetExecuteSqlCommand());
+        }
+
+        [Fact]
+        public void AddParameters_EmptyBinary_SendsNullImage()
+        {
+            var db = NewWrapper("DocumentSave");
+            db.AddParameters("File", DBNull.Value, DbType.Binary);
+
+            var file = (SqlParameter)db.Parameters.Single();
+            Assert.Equal(SqlDbType.Image, file.SqlDbType);
+            Assert.Equal(DBNull.Value, file.Value);
+        }
+
+        private class ModelProbe : MivezaSampleEnterprise
+        {
+            public ModelProbe() : base("Data Source=127.0.0.1") { }
+            public void Configure(DbModelBuilder builder) { OnModelCreating(builder); }
+        }
+
+        [Fact]
+        public void TheContextModel_BuildsForSqlServer()
+        {
+            // Every procedure call through Database.SqlQuery builds this model first.
+            var builder = new DbModelBuilder();
+            foreach (var set in typeof(MivezaSampleEnterprise).GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+            {
+                builder.RegisterEntityType(set.PropertyType.GetGenericArguments()[0]);
+            }
+            new ModelProbe().Configure(builder);
+
+            builder.Build(new DbProviderInfo("System.Data.SqlClient", "2008")).Compile();
+        }
+    }
+}
