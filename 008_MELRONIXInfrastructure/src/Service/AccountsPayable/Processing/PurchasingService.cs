@@ -20,6 +20,12 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRONIX.Domain.Models.Common.TrackUserLocation;
+using PurchasePricingRequest = MELRONIX.Application.DTOs.Requests.AccountsPayable.Processing.PurchasePricingRequest;
+using PurchasePricingResult = MELRONIX.Application.DTOs.Responses.AccountsPayable.Processing.PurchasePricingResult;
+using PurchaseReturnLineQuantityRequest = MELRONIX.Application.DTOs.Requests.AccountsPayable.Processing.PurchaseReturnLineQuantityRequest;
+using PurchaseReturnLineQuantityValidation = MELRONIX.Application.DTOs.Responses.AccountsPayable.Processing.PurchaseReturnLineQuantityValidation;
+using GrvInvoiceLinePostingRequest = MELRONIX.Application.DTOs.Requests.AccountsPayable.Processing.GrvInvoiceLinePostingRequest;
+using GrvInvoiceLinePostingResult = MELRONIX.Application.DTOs.Responses.AccountsPayable.Processing.GrvInvoiceLinePostingResult;
 
 namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
 {
@@ -586,9 +592,8 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
             {
                 var transactionType = addPurchaseOrderRequest.DocType switch
                 {
-                    0 => APTransactionTypeEnum.Invoice,
-                    1 => APTransactionTypeEnum.Credit,
-                    _ => APTransactionTypeEnum.Return
+                    0 => APTransactionTypeEnum.PurchaseInvoice,
+                    _ => APTransactionTypeEnum.PurchaseReturns
                 };
 
                 var documentsUsed = await _repository.GetDocumentsUsingReferenceAsync(

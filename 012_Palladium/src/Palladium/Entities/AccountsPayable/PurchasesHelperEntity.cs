@@ -1,6 +1,5 @@
 #region Using
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.CommonEntity.Sewa;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;
