@@ -73,6 +73,10 @@ namespace NorreLio.Obberen.Common.Settings
             this.GetPRODLease();
         }
 
+        public clProdSet(ObberenApplication ObberenApp) : this((PalladiumApplication)ObberenApp)
+        {
+        }
+
         private bool IsLeaseLicenseType()
         {
             //used to determine whether product is a lease
@@ -1577,12 +1581,28 @@ namespace NorreLio.Obberen.Common.Settings
             return this.InstallKey;
         }
 
+        public System.Data.DataTable GetUserCount(string InstallKey)
+        {
+            //the number of users the licence allows (LicensedUserCount), from the server
+            PalladWebPremium PalladSoft = new PalladWebPremium();
+            WebProxy PalladSoftProxy = new WebProxy();
+            PalladSoftProxy.Credentials = CredentialCache.DefaultCredentials;
+            PalladSoft.Proxy = PalladSoftProxy;
+            return PalladSoft.GetUserCount(InstallKey, mPalladWeb.PalladVal(), mPalladWeb.PalladVal2());
+        }
+
         public enum PalladiumApplication : int
         {
             MobiSales2017 = 7,
             MobiSales = 7,
             Premium2022 = 8,
+            Premium2024 = 8,
             MobiSales_ANDROIDV2 = 9,
+        }
+
+        public enum ObberenApplication : int
+        {
+            SoftwareActivationProductID_32bit = 8,
         }
 
     }

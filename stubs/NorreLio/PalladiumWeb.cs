@@ -35,6 +35,8 @@ namespace NorreLio.Obberen.Common.Settings.PalladiumWeb
 
         public void FindAccountants() { Refused(); }
 
+        public System.Data.DataTable GetUserCount(string InstallKey, string Val, string Val2) { Refused(); return null; }
+
         public bool ReturnProductActiveFlag(string InstallKey) { Refused(); return false; }
     }
 
