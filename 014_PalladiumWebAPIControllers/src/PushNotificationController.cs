@@ -7,7 +7,6 @@ using Palladium.BusinessService.PushNotification;
 using Palladium.Common;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Filters;
 
 namespace Palladium.WebAPI.Controllers
 {

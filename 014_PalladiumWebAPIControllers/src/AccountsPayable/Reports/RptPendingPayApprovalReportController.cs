@@ -4,7 +4,6 @@ using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model;
 using Palladium.WebAPI.Common;
-using Palladium.WebAPI.Filters;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using Palladium.Common.ConnectionManager;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model;
-using Palladium.WebAPI.Filters;
 using System;
 using System.Collections;
 using System.Collections.Generic;
