@@ -3,6 +3,11 @@ using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using System.Xml.Linq;
 using System.Linq;
 using Palladium.Model;
 using Xunit;
@@ -61,17 +66,26 @@ namespace Palladium.Tests
         }
 
         [Fact]
-        public void TheContextModel_BuildsForSqlServer()
+        public void TheContextModel_Builds_AndQueriesOnlyColumnsItsClassesHold()
         {
             // Every procedure call through Database.SqlQuery builds this model first.
             var builder = new DbModelBuilder();
-            foreach (var set in typeof(MivezaSampleEnterprise).GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-            {
-                builder.RegisterEntityType(set.PropertyType.GetGenericArguments()[0]);
-            }
+            var types = typeof(MivezaSampleEnterprise).GetProperties()
+                .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
+                .Select(p => p.PropertyType.GetGenericArguments()[0]).ToList();
+            types.ForEach(t => builder.RegisterEntityType(t));
             new ModelProbe().Configure(builder);
+            var model = builder.Build(new DbProviderInfo("System.Data.SqlClient", "2008"));
+            model.Compile();
 
-            builder.Build(new DbProviderInfo("System.Data.SqlClient", "2008")).Compile();
+            var edmx = new StringWriter();
+            using (var writer = XmlWriter.Create(edmx)) EdmxWriter.WriteEdmx(model, writer);
+            var store = XDocument.Parse(edmx.ToString()).Descendants().First(e => e.Name.LocalName == "StorageModels");
+            var invented = store.Descendants().Where(e => e.Name.LocalName == "EntityType")
+                .SelectMany(e => e.Elements().Where(p => p.Name.LocalName == "Property")
+                    .Select(p => new { Table = e.Attribute("Name").Value, Column = p.Attribute("Name").Value }))
+                .Where(c => types.Any(t => t.Name == c.Table && !t.GetProperties().Any(p => (p.GetCustomAttribute<ColumnAttribute>()?.Name ?? p.Name) == c.Column)));
+            Assert.Empty(invented);
         }
     }
 }
