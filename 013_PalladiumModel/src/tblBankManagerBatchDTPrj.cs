@@ -13,12 +13,6 @@ namespace Palladium.Model
         [StringLength(50)]
         public string strBMDocID { get; set; }
 
-        public long intLineNo { get; set; }
-
-        [Required]
-        [StringLength(50)]
-        public string strProjNumber { get; set; }
-
         [Key]
         public long lngID { get; set; }
     }

@@ -24,18 +24,6 @@ namespace Palladium.Model
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int intLineNum { get; set; }
 
-        [Column(TypeName = "money")]
-        public decimal decAmount { get; set; }
-
-        [Column(TypeName = "money")]
-        public decimal decDebits { get; set; }
-
-        [Column(TypeName = "money")]
-        public decimal decCredits { get; set; }
-
-        [StringLength(200)]
-        public string strComment { get; set; }
-
         public virtual tblCenter tblCenter { get; set; }
         public virtual tblJournalEnt tblJournalEnt { get; set; }
     }

@@ -33,9 +33,6 @@ namespace Palladium.Model
         public Nullable<int> intDept { get; set; }
         public Nullable<System.Guid> uidCenterID { get; set; }
 
-        [Column(TypeName = "money")]
-        public decimal decAmount { get; set; }
-
         public virtual tblAccount tblAccount { get; set; }
         public virtual tblCenter tblCenter { get; set; }
         public virtual tblDepartment tblDepartment { get; set; }

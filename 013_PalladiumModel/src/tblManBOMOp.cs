@@ -29,9 +29,6 @@ namespace Palladium.Model
         [StringLength(20)]
         public string strWCCode { get; set; }
     
-        [Required]
-        public string strNotes { get; set; }
-    
         public virtual tblManBOM tblManBOM { get; set; }
         public virtual ICollection<tblManBOMCompInv> tblManBOMCompInvs { get; set; }
         public virtual ICollection<tblManBOMCompLab> tblManBOMCompLabs { get; set; }

@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
@@ -13,26 +12,6 @@ namespace Palladium.Model
         [Key]
         public int intID { get; set; }
 
-        [StringLength(100)]
-        public string strName { get; set; }
-
-        [StringLength(50)]
-        public string strType { get; set; }
-
-        [StringLength(100)]
-        public string strUser { get; set; }
-
-        [StringLength(100)]
-        public string strPassword { get; set; }
-
-        [StringLength(100)]
-        public string strCompany { get; set; }
-
-        [StringLength(100)]
-        public string strServerName { get; set; }
-
         public bool bitEvo { get; set; }
-
-        public int intPort { get; set; }
     }
 }

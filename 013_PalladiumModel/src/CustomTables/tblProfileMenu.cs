@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
@@ -12,25 +11,5 @@ namespace Palladium.Model.CustomTables
     {
         [Key]
         public int ProfileId { get; set; }
-
-        [StringLength(100)]
-        public string ScreenName { get; set; }
-
-        [StringLength(200)]
-        public string ScreenDescription { get; set; }
-
-        public int ScreenGridRow { get; set; }
-
-        public int ScreenGridCol { get; set; }
-
-        public int? FontSize { get; set; }
-
-        public bool? IsShortcutsbar { get; set; }
-
-        [StringLength(50)]
-        public string FontColor { get; set; }
-
-        [StringLength(100)]
-        public string FontFamily { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
@@ -12,20 +11,5 @@ namespace Palladium.Model.CustomTables
     {
         [Key]
         public int intTerminalId { get; set; }
-
-        [StringLength(50)]
-        public string strTerminalCode { get; set; }
-
-        [StringLength(100)]
-        public string strDescription { get; set; }
-
-        [StringLength(500)]
-        public string strServerName { get; set; }
-
-        [StringLength(500)]
-        public string strUserName { get; set; }
-
-        [StringLength(500)]
-        public string strPassword { get; set; }
     }
 }
