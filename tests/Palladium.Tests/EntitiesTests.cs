@@ -8,15 +8,15 @@ namespace Palladium.Tests
         [Fact]
         public void Clone_IsOfTheSameTypeAndKeepsItsValues_WhenTheOriginalIsChangedAfterwards()
         {
-            // The POS split-tender save refills one entity per tender and keeps a Clone of each.
-            var tender = new TenderTypesEntity { Name = "Cash", MethodAmount = 50m };
+            // The POS split-tender save refills one receipts helper per tender and keeps a Clone of each.
+            var receipt = new ReceiptsHelper { SourceDoc = "RC0001", Total = 50m };
 
-            var copy = (TenderTypesEntity)tender.Clone();
-            tender.Name = "Card";
-            tender.MethodAmount = 20m;
+            var copy = (ReceiptsHelper)receipt.Clone();
+            receipt.SourceDoc = "RC0002";
+            receipt.Total = 20m;
 
-            Assert.Equal("Cash", copy.Name);
-            Assert.Equal(50m, copy.MethodAmount);
+            Assert.Equal("RC0001", copy.SourceDoc);
+            Assert.Equal(50m, copy.Total);
         }
 
         [Fact]
