@@ -11,7 +11,6 @@ namespace NorreLio.Obberen.Common.Tax
     [Serializable]
     public class clTaxCodes
     {
-        private modTxFunctions.PL_TaxType TaxType;
         private List<clTaxDetailLine> Taxes = new List<clTaxDetailLine>();
 
         public clTaxCodes(modTxFunctions.PL_TaxType TaxType, ref SqlConnection Connection)
@@ -33,7 +32,6 @@ namespace NorreLio.Obberen.Common.Tax
 
         private void Load(modTxFunctions.PL_TaxType TaxType, DataTable Codes)
         {
-            this.TaxType = TaxType;
             foreach (DataRow row in Codes.Rows)
             {
                 clTaxDetailLine tax = new clTaxDetailLine();
