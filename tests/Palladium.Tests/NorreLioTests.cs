@@ -86,7 +86,7 @@ namespace Palladium.Tests
         [Fact]
         public void Activation_RefusedOrWrongCode_LeavesTheEvaluationVersion()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "norrelio-tests"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             var prod = new clProdSet(clProdSet.PalladiumApplication.Premium2022);
 
             Assert.Throws<SoftwareActivationException>(() => prod.uPerformRegistration(false, "802212345123451234512345", "DISK1", "1.0"));
