@@ -1,9 +1,11 @@
 using System;
+using System.Data.SqlClient;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Palladium.BusinessService;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.WebAPI;
@@ -44,6 +46,16 @@ namespace Palladium.Tests
                 request.Headers.Add("UserToken", expired);
                 Assert.Equal(HttpStatusCode.Unauthorized, client.SendAsync(request).Result.StatusCode);
             }
+        }
+
+        [Fact]
+        public void TheServicesConnection_IsBuiltFromTheEncryptedSettings_ForThisMachine()
+        {
+            var connection = new SqlConnectionStringBuilder(new ManageConnectionString().GetConnection());
+
+            Assert.Equal("127.0.0.1", connection.DataSource);
+            Assert.Equal("mivezaSampleEnterprise", connection.InitialCatalog);
+            Assert.Equal("Local-Only-Pass1", connection.Password);
         }
     }
 }
