@@ -4,11 +4,8 @@ using System;
 using System.Linq;
 using System.Transactions;
 using Palladium.Entities.InventoryEntity;
-using Palladium.Entities.PurchaseOrderEntity;
 using Palladium.Common.Helpers;
 using Palladium.Model.DBContext;
-using Palladium.Entities.SalesOrdersEntity;
-using Palladium.Common.Objects;
 
 namespace Palladium.BusinessService
 {

@@ -3,13 +3,11 @@ using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Linq;
 using Palladium.Entities;
-using Palladium.Common.Objects;
 using Palladium.Common.Shared;
 using Palladium.Model.DBContext;
 using System.Data.SqlClient;
 using System.Data;
 using System.Transactions;
-using Palladium.Entities.ProductionEntity;
 
 namespace Palladium.BusinessService
 {

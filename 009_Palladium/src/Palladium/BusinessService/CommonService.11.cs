@@ -1,5 +1,4 @@
 #region using
-using Palladium.DataLibrary;
 using Palladium.Model;
 using System;
 using System.Collections.Generic;

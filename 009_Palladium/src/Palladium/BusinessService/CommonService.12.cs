@@ -17,26 +17,17 @@ using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Logging;
 using Palladium.Model;
 using Palladium.Model.DBContext;
-using NorreLio.Obberen.Common.Extensions;
 using NorreLio.Obberen.Common.Tax;
-using NorreLio.Obberen.Common.Tax.ArtisanTax;
-using NorreLio.Obberen.Services;
 using System.Web.Configuration;
 using MailKit.Net.Imap;
 using Palladium.Entities.CommonEntity;
+using CommonEntity = Palladium.Entities.CommonEntity;
+using InvBinExtEntity = Palladium.Entities.AccountsReceivable.InvBinExtEntity;
+using OptBagSizeEntity = Palladium.Entities.CommonEntity.OptBagSizeEntity;
 using Palladium.Entities.Inventory;
 using NorreLio.Obberen.Common;
-using Palladium.Model.Inventory;
-using Palladium.Model.Entry;
-using NorreLio.Obberen.Common.AP;
-using Palladium.Model.AccountPayable;
-using AttrActHeader = Palladium.Model.AccountsPayable.AttrActHeader;
-using AttrActHeaderBT = Palladium.Model.AccountsPayable.AttrActHeaderBT;
-using Palladium.Model.Common;
-using ContractCallType = Palladium.Model.AccountsReceivable.ContractCallType;
 
 namespace Palladium.BusinessService
 {

@@ -2,7 +2,6 @@ namespace Palladium.BusinessService
 {
     #region Using Directives
 
-    using Palladium.Common.Crypto;
     using Palladium.Entities;
     using Palladium.Entities.CommonEntity;
     using Palladium.Model;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using PallUtils;
 using System.Data.Entity;
 using System.Data.Entity.Validation;
 using System.Transactions;
@@ -9,7 +8,6 @@ using Newtonsoft.Json;
 using Palladium.Model;
 using Palladium.Model.Zaltetro;
 using Palladium.Model.Zaltetro.Quotes;
-using UJT = Palladium.Model.UJT;
 using System.Text.RegularExpressions;
 using System.Data.Entity.Infrastructure;
 using ExcelLibrary;

@@ -389,12 +389,12 @@ namespace Palladium.BusinessService
         /// To obtaian List of chart of accounts 
         /// </summary>
         /// <returns>Fetches Records from Database</returns>
-        public IEnumerable<GeneralLedger.AccountClassEntity> LoadListData()
+        public IEnumerable<Entities.GeneralLedger.AccountClassEntity> LoadListData()
         {
             try
             {
                 // The stored procedure is called by name with no parameters.
-                return _dBContext.ExecWithStoreProcedure<GeneralLedger.AccountClassEntity>("LoadListData");
+                return _dBContext.ExecWithStoreProcedure<Entities.GeneralLedger.AccountClassEntity>("LoadListData");
             }
             catch (Exception ex)
             {

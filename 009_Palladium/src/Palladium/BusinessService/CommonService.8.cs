@@ -1,4 +1,3 @@
-using Palladium.BusinessService.CommonBusiness;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Properties.languages;
 using Palladium.Entities;

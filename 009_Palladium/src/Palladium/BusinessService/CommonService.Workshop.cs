@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Model.DTO;
 using Palladium.Model.Zaltetro;
 using NorreLio.Obberen.Common.Tax;
 using System;

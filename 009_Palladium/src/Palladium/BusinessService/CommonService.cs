@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Entity;
 using System.Linq;
-using Palladium.Entities.Common;
 using Palladium.Model;
 using Palladium.Model.Zaltetro.Quotes;
 using Palladium.Model.Zaltetro;
-using PallComLibSt;
 using Palladium.Entities;
-using Palladium.Model.Zaltetro.Jobs;
 
 namespace Palladium.BusinessService
 {

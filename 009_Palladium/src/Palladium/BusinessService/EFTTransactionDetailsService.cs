@@ -3,13 +3,10 @@ using System.Linq;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using System.Transactions;
-using Palladium.Common.Enums.POSEnum;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Entities.POSEntity;
 using Palladium.Model.DBContext;
-using Palladium.Entities.ReportEntity;
 using Palladium.Entities.CommonEntity;
 
 namespace Palladium.BusinessService

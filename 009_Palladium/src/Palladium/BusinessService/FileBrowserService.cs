@@ -1,4 +1,3 @@
-using NorreLio.Obberen.Administration.Models;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using System;

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Interface;
 using Palladium.Entities;
 using System;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System;
 using System.Transactions;
-using Palladium.BusinessService.Interface;
 using Palladium.Entities;
 
 

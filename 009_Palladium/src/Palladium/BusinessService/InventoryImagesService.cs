@@ -1,7 +1,6 @@
 using Palladium.BusinessService;
 using Palladium.Common.Enums;
 using Palladium.Entities;
-using NorreLio.Obberen.Common.Language.ResourceHelper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Palladium.Common.Shared;
 using Palladium.Entities;
-using Palladium.Entities.POSEntity.Enums;
 using Palladium.Model.DBContext;
-using Palladium.Model.POSTransactions;
 using Palladium.Common.Helpers;
-using Palladium.Common.Enums.POSEnum;
 using Palladium.Common.Enums;
-using Palladium.Entities.ReportEntity;
 using System.Transactions;
 
 namespace Palladium.BusinessService

@@ -6,7 +6,6 @@ using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.Default;
 using Palladium.Entities.PointOfSale;
 using Palladium.Model;
 using Palladium.Model.DBContext;

@@ -1,4 +1,3 @@
-using Palladium.Cache;
 using Palladium.Entities;
 using Palladium.Model;
 using System;

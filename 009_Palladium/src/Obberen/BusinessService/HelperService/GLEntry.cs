@@ -7,16 +7,12 @@ using System.Data;
 using System.Linq;
 using NorreLio.Obberen.Common.Settings;
 using Palladium.BusinessService.ControlPanel;
-using Palladium.Common.Enums.Enums;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Common;
 using Palladium.Model.DBContext;
-using NorreLio.Obberen.Common.SoftwareActivationProdID;
 using Palladium.Entities;
-using Palladium.Entities.Common;
-using Palladium.Model.Common;
 using ArgumentException = Palladium.Common.Helpers.ArgumentException;
 
 #endregion

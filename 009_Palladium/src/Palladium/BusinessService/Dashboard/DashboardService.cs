@@ -1,11 +1,9 @@
 using Palladium.BusinessService.Home;
-using Palladium.BusinessService.Reports;
 using Palladium.Common;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.Ecommerce;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

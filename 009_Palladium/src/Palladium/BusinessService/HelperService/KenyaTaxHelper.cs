@@ -11,7 +11,6 @@ using Palladium.Entities;
 using Palladium.Common.Enums;
 using Palladium.Entities.Kenya;
 using System.Collections.ObjectModel;
-using Palladium.Common.Services.Common;
 using System.ComponentModel;
 
 namespace Palladium.BusinessService.HelperService

@@ -1,10 +1,5 @@
-using Palladium.BusinessService.Services;
 using Palladium.Common.Helpers;
 using Palladium.Model.DBContext;
-using Palladium.Model.Models;
-using Palladium.Model.Resources.Ado_Model;
-using Palladium.Model.ViewModels;
-using PalladiumEntities;
 using System;
 using System.Linq;
 

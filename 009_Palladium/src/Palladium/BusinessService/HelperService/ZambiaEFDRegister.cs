@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Palladium.Service.Common.Base;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;

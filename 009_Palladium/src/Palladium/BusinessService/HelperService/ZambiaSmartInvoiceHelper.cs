@@ -17,23 +17,15 @@ using Palladium.Common.Services;
 using System.Security.AccessControl;
 using System.Security.Cryptography;
 using System.Security.Principal;
-using Palladium.Common.Helpers.Mock;
-using Palladium.Common.Common;
-using ESD.ITS.Client;
 using System.ServiceModel;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using NorreLio.Obberen.Common.Tax;
 using System.Net.Http;
-using Palladium.CustomControls.APProcessing;
 using Newtonsoft.Json.Linq;
 using Palladium.Common.Shared;
 using NorreLio.Obberen.Common;
-using NorreLio.Obberen.Common.Struct;
-using NorreLio.Obberen.Common.Tax.Structs;
-using Palladium.CustomControls.Setup;
 using System.Windows;
-using NorreLio.Obberen.Common.Structs;
 using CommonResponse = Palladium.Common.Services.APIHelper.CommonResponse;
 
 namespace Palladium.BusinessService.HelperService

@@ -5,14 +5,12 @@ using Palladium.Common.Enums;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.CommonEntity.EFDEntities;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using InvoiceEntity = Palladium.Entities.CommonEntity.InvoiceEntity;
 using Items = Palladium.Entities.CommonEntity.Items;
 
 namespace Palladium.BusinessService.HelperService

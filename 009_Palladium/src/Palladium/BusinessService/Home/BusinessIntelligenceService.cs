@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Linq;
 using System.Transactions;
-using Palladium.Woodpecker.Helpers;
 using Palladium.Model;
 
 namespace Palladium.BusinessService.Home

@@ -8,7 +8,6 @@ using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Palladium.Model;
-using Palladium.Woodpecker.Helpers;
 
 namespace Palladium.BusinessService.Home
 {

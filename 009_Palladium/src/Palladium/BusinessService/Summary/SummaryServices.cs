@@ -8,10 +8,6 @@ using System.Linq.Expressions;
 using Palladium.Common;
 using Palladium.Entities.PartialEntities;
 using System.Transactions;
-using Palladium.BusinessService.Repository;
-using Palladium.BusinessService.Log;
-using PallComLibSt.Logger.NLogger;
-using PallComLibSt.Logger.ILogger;
 
 namespace Palladium.BusinessService.Summary
 {
