@@ -24,7 +24,7 @@ using System.Web.Configuration;
 using MailKit.Net.Imap;
 using Palladium.Entities.CommonEntity;
 using CommonEntity = Palladium.Entities.CommonEntity;
-using InvBinExtEntity = Palladium.Entities.AccountsReceivable.InvBinExtEntity;
+using InvBinExtEntity = Palladium.Entities.InvBinExtEntity;
 using OptBagSizeEntity = Palladium.Entities.CommonEntity.OptBagSizeEntity;
 using Palladium.Entities.Inventory;
 using NorreLio.Obberen.Common;

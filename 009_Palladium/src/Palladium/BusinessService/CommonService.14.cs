@@ -222,7 +222,7 @@ namespace Palladium.BusinessService
                 // For SQL Server all documents go to the database in one call as a table-valued
                 // parameter. Other providers take the loop below instead, with one procedure call
                 // and one Save for each document.
-                if (_dBContext.ProviderType == DataProvider.SqlServer)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     SqlParameter documentDocTData = new SqlParameter();
                     documentDocTData.ParameterName = "@DocumentDocDTData";

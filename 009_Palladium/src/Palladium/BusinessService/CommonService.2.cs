@@ -73,7 +73,7 @@ namespace Palladium.BusinessService
                 .Table()
                 .AsNoTracking()
                 .Where(x => productIds.Contains(x.ZaltetroProductId))
-                .ToDictionary(x => x.ZaltetroProductId, x => x.PalladiumPartNumberId);
+                .ToDictionary(x => x.ZaltetroProductId, x => x.ObberenPartNumberId);
 
             processDocId = EnsureWorkshopJobForFsm(job);
             currentStage = "Initialize sync";

@@ -93,7 +93,7 @@ namespace Palladium.BusinessService
                     .Table()
                     .AsNoTracking()
                     .Where(x => zaltetroProductIds.Contains(x.ZaltetroProductId))
-                    .ToDictionary(x => x.ZaltetroProductId, x => x.PalladiumPartNumberId);
+                    .ToDictionary(x => x.ZaltetroProductId, x => x.ObberenPartNumberId);
 
                 Dictionary<int, string> taxCodeLookup = BuildPalladiumTaxCodeLookup(meaningfulItems);
 

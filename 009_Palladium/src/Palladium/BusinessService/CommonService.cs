@@ -113,8 +113,8 @@ namespace Palladium.BusinessService
             // Single database query: fetch all matching products in one go
             var zaltetroProductLookup = _dBContext.Repository<tblZaltetroProducts>().Table()
                 .AsNoTracking()
-                .Where(p => productPartNumbers.Contains(p.PalladiumPartNumberId))
-                .ToDictionary(p => p.PalladiumPartNumberId, p => p.ZaltetroProductId);
+                .Where(p => productPartNumbers.Contains(p.ObberenPartNumberId))
+                .ToDictionary(p => p.ObberenPartNumberId, p => p.ZaltetroProductId);
 
             // Map part numbers to product IDs, defaulting to 0 if not found
             return productPartNumbers
@@ -233,7 +233,7 @@ namespace Palladium.BusinessService
             return new HashSet<string>(
                 _dBContext.Repository<tblWSProcessDoc>().Table()
                 .AsNoTracking()
-                .Where(x => processDocIDs.Contains(x.ProcessDocID) && x.JobStatusType == (int)MAWorkshop.JobStatusType.Closed)
+                .Where(x => processDocIDs.Contains(x.ProcessDocID) && x.JobStatusType == (int)Palladium.Common.Enums.WSJobStatus.Closed)
                 .Select(x => x.ProcessDocID)
                 .Distinct()
                 .ToList(),
