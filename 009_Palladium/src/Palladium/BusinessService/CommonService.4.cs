@@ -1,4 +1,5 @@
 using NorreLio.Obberen.Common;
+using Settings = NorreLio.Obberen.Common.Settings;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Palladium.Model;
@@ -519,7 +520,7 @@ namespace Palladium.BusinessService
                 // The two enum values are sent along with the request so the procedure can tell
                 // pricing rows from inclusion rows.
                 _dBContext.AddParameters("TypePricing", ValueBasedEnum.Pricing);
-                _dBContext.AddParameters("TypeInclusion", ValueBasedEnum.Inclusion);
+                _dBContext.AddParameters("TypeInclusion", ValueBasedEnum.Inclusions);
                 return _dBContext.ExecWithStoreProcedure<ContractPriceEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
             }
             catch (Exception ex)

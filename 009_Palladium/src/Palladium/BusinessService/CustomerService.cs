@@ -1127,11 +1127,11 @@ namespace Palladium.BusinessService
                     // Send Customer details to KRA
                     var helper = new KenyaTaxHelper();
                     // The customer is sent to the tax authority only when ESD is enabled, the ESD
-                    // country is KEN, and the loaded settings have KenyaConfigurationType 2. In
+                    // country is Kenya, and the loaded settings have KenyaConfigurationType 2. In
                     // every other case the call is skipped without error.
                     if (customerDetailEntity.IsESDEnabled)
                     {
-                        if (customerDetailEntity.ESDCountry == CountryTeleCodesEnum.KEN.ToString() && helper != null && helper.kenyaESDSettings != null && helper.kenyaESDSettings.KenyaConfigurationType == 2)
+                        if (customerDetailEntity.ESDCountry == CountryTeleCodesEnum.Kenya.ToString() && helper != null && helper.kenyaESDSettings != null && helper.kenyaESDSettings.KenyaConfigurationType == 2)
                         {
                             var request = new KenyaSendCustomerRequestEntity();
                             request.custNo = customerDetailEntity.CustomerName;
@@ -1931,6 +1931,16 @@ namespace Palladium.BusinessService
             {
                 throw ex;
             }
+        }
+        /// <summary>
+        /// Get Customer Contacts
+        /// </summary>
+        public IEnumerable<CustomerContactsEntity> GetCustomerContacts(string customerName)
+        {
+            _dBContext.ProcedureName = "GetCustomerContacts";
+            _dBContext.CreateParameters();
+            _dBContext.AddParameters("CustomerNumber", customerName);
+            return _dBContext.ExecWithStoreProcedure<CustomerContactsEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
         }
         /// <summary>
         /// Get Customer Shipping Locations

@@ -5,6 +5,8 @@ using Palladium.Common;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.CommonEntity;
+using InvBinExtEntity = Palladium.Entities.AccountsReceivable.InvBinExtEntity;
+using InvBinLocationPickerEntity = Palladium.Entities.InvBinLocationPickerEntity;
 using Palladium.Model;
 using System.Transactions;
 

@@ -61,13 +61,13 @@ namespace Palladium.BusinessService
                     this._dBContext.ProcedureName = "GetCustomersData";
                     this._dBContext.CreateParameters();
                     // A null filter value is sent as DBNull rather than an empty string.
-                    this._dBContext.AddParameters("IsActive", getCustomerPickerFormDataSetEntity.IsActive ?? (object)DBNull.Value);
-                    this._dBContext.AddParameters("IsInvoice", getCustomerPickerFormDataSetEntity.IsInvoice ?? (object)DBNull.Value);
+                    this._dBContext.AddParameters("IsActive", (object)getCustomerPickerFormDataSetEntity.IsActive ?? DBNull.Value);
+                    this._dBContext.AddParameters("IsInvoice", (object)getCustomerPickerFormDataSetEntity.IsInvoice ?? DBNull.Value);
                     this._dBContext.AddParameters("HomeCurrencyCode", getCustomerPickerFormDataSetEntity.HomeCurrencyCode ?? (object)DBNull.Value);
                     this._dBContext.AddParameters("SQCurrency", getCustomerPickerFormDataSetEntity.SQCurrency ?? (object)DBNull.Value);
-                    this._dBContext.AddParameters("Option", getCustomerPickerFormDataSetEntity.Option ?? (object)DBNull.Value);
+                    this._dBContext.AddParameters("Option", (object)getCustomerPickerFormDataSetEntity.Option ?? DBNull.Value);
                     this._dBContext.AddParameters("SQUserName", getCustomerPickerFormDataSetEntity.SQUserName ?? (object)DBNull.Value);
-                    this._dBContext.AddParameters("Consolidated", getCustomerPickerFormDataSetEntity.Consolidated ?? (object)DBNull.Value);
+                    this._dBContext.AddParameters("Consolidated", (object)getCustomerPickerFormDataSetEntity.Consolidated ?? DBNull.Value);
 
                     var result = this._dBContext.ExecWithStoreProcedure<CustomerPickEntity>(this._dBContext.GetExecuteSqlCommand(), this._dBContext.Parameters.ToArray()).ToList();
 
@@ -91,8 +91,8 @@ namespace Palladium.BusinessService
                 {
                     this._dBContext.ProcedureName = "GetVendorsGridData";
                     this._dBContext.CreateParameters();
-                    this._dBContext.AddParameters("InActive", getVendorDataSetEntity.InActive ?? (object)DBNull.Value);
-                    this._dBContext.AddParameters("BPToolsMode", getVendorDataSetEntity.BPToolsMode ?? (object)DBNull.Value);
+                    this._dBContext.AddParameters("InActive", (object)getVendorDataSetEntity.InActive ?? DBNull.Value);
+                    this._dBContext.AddParameters("BPToolsMode", (object)getVendorDataSetEntity.BPToolsMode ?? DBNull.Value);
                     this._dBContext.AddParameters("UserName", getVendorDataSetEntity.UserName ?? (object)DBNull.Value);
                     this._dBContext.AddParameters("Search", SearchText ?? (object)DBNull.Value);
                     // Execute the stored procedure
@@ -317,10 +317,10 @@ namespace Palladium.BusinessService
                     this._dBContext.CreateParameters();
                     // A null ID is sent as DBNull, while null text fields become empty strings and
                     // a null Picture becomes a zero-length byte array.
-                    this._dBContext.AddParameters("ID", VendorContactsEntity.ID ?? (object)DBNull.Value);
+                    this._dBContext.AddParameters("ID", (object)VendorContactsEntity.ID ?? DBNull.Value);
                     this._dBContext.AddParameters("Name", VendorContactsEntity.Name ?? "");
                     this._dBContext.AddParameters("VendorName", VendorContactsEntity.VendorName ?? "");
-                    this._dBContext.AddParameters("JobTitle", VendorContactsEntity.JobTitle ?? "");
+                    this._dBContext.AddParameters("JobTitle", (object)VendorContactsEntity.JobTitle ?? "");
                     this._dBContext.AddParameters("Email", VendorContactsEntity.Email ?? "");
                     this._dBContext.AddParameters("Telephone", VendorContactsEntity.Telephone ?? "");
                     this._dBContext.AddParameters("Fax", VendorContactsEntity.Fax ?? "");
@@ -336,7 +336,7 @@ namespace Palladium.BusinessService
                     this._dBContext.AddParameters("Skype", VendorContactsEntity.Skype ?? "");
                     this._dBContext.AddParameters("Picture", (VendorContactsEntity.Picture == null ? new byte[0] : VendorContactsEntity.Picture));
                     // A null IsEdit is sent as DBNull.
-                    this._dBContext.AddParameters("IsEdit", VendorContactsEntity.IsEdit ?? (object)DBNull.Value);
+                    this._dBContext.AddParameters("IsEdit", (object)VendorContactsEntity.IsEdit ?? DBNull.Value);
                     this._dBContext.ExecuteWithStoreProcedure(this._dBContext.GetExecuteSqlCommand(), this._dBContext.Parameters.ToArray());
                     this._dBContext.Save();
                     ts.Complete();
@@ -992,7 +992,7 @@ namespace Palladium.BusinessService
                         {
                             ParameterName = "PL_HistoryOn",
                             SqlDbType = SqlDbType.Bit,
-                            Value = vendorDetailEntity.PL_HistoryOn ?? (object)DBNull.Value
+                            Value = (object)vendorDetailEntity.PL_HistoryOn ?? DBNull.Value
                         },
                         new SqlParameter
                         {

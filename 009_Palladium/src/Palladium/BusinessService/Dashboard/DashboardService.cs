@@ -4,6 +4,7 @@ using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
+using CompanyBulletinsEntity = Palladium.Entities.CompanyBulletinsEntity;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

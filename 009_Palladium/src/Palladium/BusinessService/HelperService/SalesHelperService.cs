@@ -41,12 +41,11 @@ namespace Palladium.BusinessService.HelperService
         #endregion 
 
         /// <summary>
-        /// Company settings are loaded once at construction through a CommonService that skips its
-        /// own company-setting load.
+        /// Company settings are loaded once at construction through a CommonService.
         /// </summary>
         public SalesHelperService():base(false)
         {
-            _commonService = new CommonService(string.Empty, isCompSettingRequired: false);
+            _commonService = new CommonService(string.Empty);
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
         }
 

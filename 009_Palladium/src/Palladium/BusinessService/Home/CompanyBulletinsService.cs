@@ -7,6 +7,7 @@ using System.Transactions;
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
+using CompanyBulletinsEntity = Palladium.Entities.CompanyBulletinsEntity;
 using Palladium.Model;
 
 namespace Palladium.BusinessService.Home

@@ -16,10 +16,10 @@ namespace Palladium.BusinessService.Home
         #region Constructors...
 
         /// <summary>
-        /// The base is told not to create a context and _dBContext is cleared, so each query here
+        /// The base context is cleared, so each query here
         /// opens and disposes its own DbContext.
         /// </summary>
-        public MainHomeService() : base(blnIsNewContext: false) { _dBContext = null; }
+        public MainHomeService() : base(isFromAdoNet: false) { _dBContext = null; }
         #endregion Constructors...
 
         #region SalesPurchaseDoc...

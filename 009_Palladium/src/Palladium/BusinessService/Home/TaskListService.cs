@@ -15,7 +15,7 @@ namespace Palladium.BusinessService.Home
         /// Unlike MainHomeService, this class uses the shared _dBContext from BaseService for every
         /// call.
         /// </summary>
-        public TaskListService() : base(blnIsNewContext: false) { }
+        public TaskListService() : base(isFromAdoNet: false) { }
         #endregion Constructors...
 
         #region Tasklist
