@@ -2,12 +2,10 @@ using System.Collections;
 using System.Net.Http;
 using System.Web;
 using System.Web.Http;
-using Palladium.BusinessService.CommonService;
 using Palladium.BusinessService.PushNotification;
 using Palladium.Common;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Filters;
 
 namespace Palladium.WebAPI.Controllers
 {

@@ -1,11 +1,9 @@
 using Newtonsoft.Json;
 using Palladium.BusinessService;
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.Common;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.CommonEntity;
-using Palladium.WebAPI.App_Start;
 using System;
 using System.Collections;
 using System.Net.Http;

@@ -11,20 +11,13 @@ using DevExpress.Web.Mvc;
 using Palladium.BusinessService;
 using Palladium.BusinessService.Dashboard;
 using Palladium.BusinessService.Home;
-using Palladium.BusinessService.Scheduler;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
-using Palladium.Entities.AdminTools;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.Customers;
 using Palladium.Entities.Home;
-using Palladium.Entities.Sales;
-using Palladium.WebAPI.Helpers;
 using Palladium.WebAPI.Infrastructure;
-using Palladium.WebAPI.Models;
-using Palladium.WebAPI.Models.Grid;
 
 namespace Palladium.WebAPI.Controllers.DashBoard
 {

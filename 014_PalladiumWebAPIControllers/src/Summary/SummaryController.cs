@@ -1,6 +1,5 @@
 using Palladium.BusinessService.Summary;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Helpers;
 using System.Net.Http;
 using System.Web.Mvc;
 

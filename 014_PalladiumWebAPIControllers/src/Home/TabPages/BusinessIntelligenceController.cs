@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Http;
-using Palladium.BusinessService.BusinessIntelligenceTool;
 using Palladium.BusinessService.Home;
 using Palladium.Entities;
 using Palladium.Entities.BusinessIntelligenceTool;
