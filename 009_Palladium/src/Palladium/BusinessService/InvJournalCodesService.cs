@@ -267,7 +267,7 @@ namespace Palladium.BusinessService
             {
                 using (var transaction = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         var par1 = new SqlParameter();
                         par1.ParameterName = "@InventoryData";

@@ -73,7 +73,7 @@ namespace Palladium.BusinessService
             {
                 using (var transaction = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         for (int i = 0; i < vendorEntities.Count; i++)
                         {

@@ -31,7 +31,7 @@ namespace Palladium.BusinessService.HelperService
         {
             try
             {
-                if (_dBContext.ProviderType == Model.DBContext.DataProvider.MsSql)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     // ToList throws ArgumentNullException on a null list, so the null check below
                     // never sees null.

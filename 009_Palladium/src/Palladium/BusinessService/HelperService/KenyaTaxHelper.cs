@@ -64,13 +64,13 @@ namespace Palladium.BusinessService.HelperService
             // line throws NullReferenceException rather than the message below.
             switch ((KenyaEFDType)kenyaESDSettings.KenyaConfigurationType)
             {
-                case KenyaEFDType.CentralizedAPITSL:
+                case KenyaEFDType.TSLG03ZFP:
                     // Only this path copies the document into the centralized-API model first. The
                     // copy, not the caller's entity, is what gets sanitized and mutated later.
                     return processKenyaCountryTransactionCentralizedAPITSL(GetCentralizedAPIModelHelper(kenyaCountryTransactionHelperEntity), IsFromVB);
-                case KenyaEFDType.PergamonDevice:
+                case KenyaEFDType.PERGAMON:
                     return processKenyaCountryTransactionPergamonDevice(kenyaCountryTransactionHelperEntity, IsFromVB);
-                case KenyaEFDType.ETIMS:
+                case KenyaEFDType.eTIMS:
                     return processKenyaCountryTransactionETIMS(kenyaCountryTransactionHelperEntity, _eTIMSDocType, IsFromVB, _conn, _trans);
                 default:
                     throw new Exception("Invalid Kenya Transaction Type, Please check ESD Configurations.");

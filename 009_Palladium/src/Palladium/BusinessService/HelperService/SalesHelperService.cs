@@ -140,7 +140,7 @@ namespace Palladium.BusinessService.HelperService
 
                 // Only the SQL Server provider writes anything. For any other provider the numbers
                 // are still assigned to the inputs and true is returned.
-                if (_dBContext.ProviderType == DBContext.DataProvider.MsSql)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     SqlParameter parameter = new SqlParameter();
                     parameter.ParameterName = "@tblCustomerPayTableType";
@@ -315,7 +315,7 @@ namespace Palladium.BusinessService.HelperService
                 }
 
 
-                if (_dBContext.ProviderType == DBContext.DataProvider.MsSql)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     SqlParameter parameter = new SqlParameter();
                     parameter.ParameterName = "@tblCustomerPayTableType";
