@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
-using Palladium.DataContext;
 using System.Windows;
 using Palladium.Entities.ControlPanel;
 using System.Collections.ObjectModel;
-using static Palladium.Common.Helpers.Global_Helper;
 using Microsoft.SqlServer.Server;
 using System.Transactions;
 using System;

@@ -6,14 +6,8 @@ using Palladium.Common;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using bsSettings = NorreLio.Obberen.Common.Settings.mSysFunctions;
-using Palladium.BusinessService.ProductionManagement;
-using Palladium.BusinessService.SourceForgeService;
 using Palladium.BusinessService.ControlPanel;
-using Palladium.BusinessService.Common;
 using Palladium.BusinessService.HelperService;
-using Palladium.BusinessService.WorkFlow;
-using Palladium.BusinessService.HelperServices;
-using CommonFunc = NorreLio.Obberen.Common.Common.mCommon;
 namespace Palladium.BusinessService.ControlPanel
 {
     /// <summary>

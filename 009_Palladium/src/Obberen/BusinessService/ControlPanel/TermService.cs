@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model;
-using PallComLib_BL;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -1,5 +1,4 @@
 using Palladium.Entities.ControlPanel;
-using PallCommLibDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Model;
-using PallCommLibDB;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

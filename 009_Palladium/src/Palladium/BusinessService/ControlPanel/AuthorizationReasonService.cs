@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Transactions;
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Model.Repository;
 using System.Linq;
 
 namespace Palladium.BusinessService.ControlPanel

@@ -3,7 +3,6 @@ namespace Palladium.BusinessService.ControlPanel
     #region NameSpaces
     using Palladium.Entities;
     using Palladium.Model;
-    using Palladium.Model.Extensions;
     using System;
 
     using System.Collections.Generic;

@@ -1,12 +1,10 @@
 using Palladium.Entities;
-using Palladium.Entities.CustomerServices;
 using Palladium.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Transactions;
-using Palladium.Entities.OrderMgmt.OrderServices;
 using System.Data.SqlClient;
 using System.Data;
 

@@ -3,16 +3,14 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using Palladium.Model.DBContext;
-using Palladium.Model.Entities;
 using System.Resources;
 using System.Text.RegularExpressions;
-using PallComLibDB;
 using System.Transactions;
 
 
 namespace Palladium.BusinessService.ControlPanel
 {
-    public class DataImporterPastelConvWizardService : BaseService
+    public partial class DataImporterPastelConvWizardService : BaseService
     {       
 
         #region Methods

@@ -1,27 +1,16 @@
-using PallCom.Common;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
-using System.Data.Objects;
 using System.Linq;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.Common;
-using Palladium.Common.ControlPanel;
-using Palladium.Common.Utility.Security;
 using Palladium.Entities.ControlPanel;
-using Palladium.Entities.DispatchManager;
-using Palladium.Entities.MarketingManager;
-using Palladium.Entities.SecurityManager;
 using System.Collections;
-using Palladium.Entities.Reporting;
 using Microsoft.SqlServer.Server;
 using System.Data;
-using Palladium.Entities.BatchManager;
 using System.Transactions;
-using Palladium.Entities.InventoryManager.Jobs;
 using System.Linq.Expressions;
 using System.Security.Cryptography.X509Certificates;
-using Palladium.Entities.Common;
 
 namespace Palladium.BusinessService.ControlPanel
 {

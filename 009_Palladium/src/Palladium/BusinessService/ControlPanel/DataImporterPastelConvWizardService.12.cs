@@ -9,7 +9,6 @@ namespace Palladium.BusinessService.ControlPanel
     using Palladium.Entities;
     using Palladium.Model;
     using System.Web;
-    using PallComLibDB;
     using System.Data.Entity;
     using System.Web.UI.WebControls;
     using Microsoft.SqlServer.Server;

@@ -4,14 +4,11 @@ using Palladium.BusinessService;
 using Palladium.Entities;
 using Palladium.Common;
 using Palladium.Model;
-using Palladium.Model.ControlPanel;
-using PallComLibSt;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 using System.Data;
 using System.Collections;
-using Palladium.BusinessService.Import;
 
 namespace Palladium.BusinessService.ControlPanel
 {

@@ -8,7 +8,7 @@ namespace Palladium.BusinessService.ControlPanel
     /// <summary>
     /// This is the class that contains the Business Layer logic
     /// </summary>    
-    public class DataImporterPastelConvWizardService : BaseService
+    public partial class DataImporterPastelConvWizardService : BaseService
     {
         #region Private Methods... 
         /// <summary>

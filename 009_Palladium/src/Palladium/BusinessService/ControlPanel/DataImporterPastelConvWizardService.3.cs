@@ -1,10 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using Palladium.Entities.Model.ControlPanel;
-using Palladium.Entities.Model.ControlPanel.Expert;
-using Palladium.Model.ControlPanel;
-using PallComLibSt.Utility;
 
 namespace Palladium.BusinessService.ControlPanel
 {

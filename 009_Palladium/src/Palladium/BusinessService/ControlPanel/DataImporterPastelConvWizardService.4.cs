@@ -15,7 +15,7 @@ namespace Palladium.BusinessService.ControlPanel
     /// This class is used to perform the database related operations.
     /// </summary>
     /// <remarks>Date Created : (29-Aug-2015)</remarks>
-    public class DataImporterPastelConvWizardService : BaseService
+    public partial class DataImporterPastelConvWizardService : BaseService
     {
         /// <summary>
         /// Stages one import category into its utility table. intChkNo selects the category from 0

@@ -4,12 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlTypes;
 using Microsoft.SqlServer.Server;
-using Palladium.BusinessObjects;
-using Palladium.BusinessObjects.ControlPanel;
-using Palladium.BusinessObjects.Util;
-using Palladium.Constants;
-using Palladium.DataAccess.ControlPanel;
-using Palladium.Logging;
 using Palladium.Model;
 #endregion
 

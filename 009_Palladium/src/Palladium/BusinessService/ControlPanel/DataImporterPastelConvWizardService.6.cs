@@ -5,7 +5,7 @@ using Microsoft.SqlServer.Server;
 
 namespace Palladium.BusinessService.ControlPanel
 {
-    public partial class DataImporterPastelConvWizardService : Palladium.BusinessService.ControlPanel.BaseService
+    public partial class DataImporterPastelConvWizardService : BaseService
     {
         
         /// <summary>

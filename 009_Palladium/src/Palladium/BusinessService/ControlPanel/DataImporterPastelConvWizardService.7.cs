@@ -7,7 +7,6 @@ using System.Data.SqlTypes;
 using System.Transactions;
 using System.Windows;
 using Microsoft.SqlServer.Server;
-using Palladium.BusinessService.Emailers;
 using Palladium.Common;
 using Palladium.Entities;
 using Palladium.Model;

@@ -1,19 +1,10 @@
 using Microsoft.SqlServer.Server;
 using MimeKit;
-using Palladium.BusinessService.BackgroundProcessing;
-using Palladium.BusinessService.ControlPanel.PastelDataDoneEvents;
-using Palladium.BusinessService.ControlPanel.Interfaces;
-using Palladium.BusinessService.DataSync.Pastel;
-using Palladium.Entities.Services.Common;
-using Palladium.Model.ControlPanel;
-using Palladium.Model.DataSync;
-using Palladium.Model.Shared;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using static Palladium.BusinessService.ControlPanel.Interfaces.IDataImporterPastelConvWizardService;
 
 namespace Palladium.BusinessService.ControlPanel
 {

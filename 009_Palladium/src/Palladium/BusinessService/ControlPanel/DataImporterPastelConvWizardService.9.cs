@@ -5,14 +5,11 @@ using System.ComponentModel.DataAnnotations;
 using Palladium.BusinessService;
 using Palladium.Common;
 
-using Palladium.Shared;
 using Palladium.Entities;
-using Palladium.BusinessService.Common;
 using System.Data;
 using System.Data.SqlClient;
 
 using Microsoft.SqlServer.Server;
-using Microsoft.SqlServer.Types;
 
 using System.Data.Entity;
 

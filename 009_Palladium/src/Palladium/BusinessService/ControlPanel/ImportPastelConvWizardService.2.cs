@@ -1,8 +1,5 @@
-using Palladium.Common.Utility;
 using Palladium.CustomControls;
 using Palladium.Entities;
-using Palladium.Entities.Common;
-using Palladium.Entities.Masters;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using System;

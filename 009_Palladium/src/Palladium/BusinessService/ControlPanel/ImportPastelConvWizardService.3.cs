@@ -15,7 +15,7 @@ namespace Palladium.BusinessService.ControlPanel
     /// its own. A failure rolls back only the current record, and rows imported earlier stay in
     /// place.
     /// </summary>
-    public class ImportPastelConvWizardService : BaseService
+    public partial class ImportPastelConvWizardService : BaseService
     {
         public string ImportCustomersCat(string custCategory, string desc)
         {

@@ -1,5 +1,3 @@
-using GrapeCity.ActiveReports.Data;
-using GrapeCity.ActiveReports.Toc;
 using Microsoft.SqlServer.Server;
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
@@ -7,9 +5,6 @@ using Palladium.Entities.ControlPanel;
 using Palladium.Model;
 using Palladium.Model.CustomTables;
 using Palladium.Model.DBContext;
-using PallComLibDB.DbLib;
-using PallComLibSt.DbLib.Sql;
-using PallComLibSt.StLib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,16 +1,11 @@
 using Microsoft.SqlServer.Server;
-using Palladium.BusinessService.BaseService;
-using Palladium.BusinessService.Helpers;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
 using Palladium.CustomControls;
-using Palladium.CustomControls.Controls.SFDatePicker;
 using Palladium.Entities;
 using Palladium.Entities.ControlPanel;
-using Palladium.Entities.Operator;
 using Palladium.Model;
 using Palladium.Model.CustomTables;
-using Palladium.Model.Repository;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -8,16 +8,14 @@ namespace Palladium.BusinessService.ControlPanel
     using System.Linq;
     using System.Transactions;
     using Palladium.Model.DBContext;
-    using Palladium.Model.Model.CommonModel;
     using Palladium.Common;
     using System.Data.SqlClient;
 
+    using Palladium.Entities;
     using Palladium.Entities.ControlPanel;
     using Palladium.Entities.CommonEntity;
-    using Palladium.BusinessService.ServiceWizard;
     using Palladium.BusinessService.HelperService;
     using Palladium.BusinessService;
-    using Palladium.Common.Model.TaxesAccounts;
 
     #endregion
 
@@ -26,7 +24,7 @@ namespace Palladium.BusinessService.ControlPanel
     /// inherited _dBContext. The steps share that context's procedure name and parameter state, so
     /// two steps must not run at the same time on one instance.
     /// </summary>
-    public class ImportPastelConvWizardService : BaseService
+    public partial class ImportPastelConvWizardService : BaseService
     {
         /// <summary>
         /// These are column positions for the ledger account mapping grid. Each member's underlying

@@ -1,5 +1,3 @@
-using Palladium.BusinessService.Classes;
-using Palladium.BusinessService.Interfaces;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using Palladium.Model.DBContext;

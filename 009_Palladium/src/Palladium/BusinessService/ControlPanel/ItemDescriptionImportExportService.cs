@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Palladium.Entities;
-using PallCommLibDB;
 using Palladium.Model;
 using Palladium.Entities.ControlPanel;
 using Palladium.BusinessService.HelperService;
@@ -10,7 +9,6 @@ using System.Transactions;
 using System.Data.SqlClient;
 using System.Data.Entity;
 using System.Data.Entity.Validation;
-using static Palladium.Common.PalladiumEnumList;
 
 namespace Palladium.BusinessService.ControlPanel
 {

@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model;
-using PallCommLibDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,13 +1,8 @@
-using Palladium.Common.Constants;
 using Palladium.Common.Helpers;
-using Palladium.Common.Logger.Helpers;
-using Palladium.Common.Model;
 using Palladium.Common.Shared;
-using Palladium.Common.Shared.Helpers;
 using Palladium.Entities;
 using Palladium.BusinessService.HelperService;
 using Palladium.Model;
-using Palladium.Model.GMDBDbContext;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

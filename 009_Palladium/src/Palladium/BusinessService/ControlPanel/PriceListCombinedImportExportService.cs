@@ -14,12 +14,9 @@ using Palladium.Model;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.Entity.Core;
-using Palladium.Common.Resources;
 using System.Data.Entity;
 using System.Transactions;
-using Palladium.Common.CommonService;
 using System.Diagnostics.Contracts;
-using ExcelLibrary.CompoundDocumentFormat;
 using System.Data.OleDb;
 using ExcelLibrary.SpreadSheet;
 

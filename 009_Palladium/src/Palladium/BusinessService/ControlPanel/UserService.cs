@@ -13,9 +13,6 @@ using Microsoft.SqlServer.Server;
 using System.Web.Configuration;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Shared;
-using Palladium.BusinessService.InventoryCategories.Repository;
-using Palladium.BusinessService.Inventoryholding.Repository;
-using Palladium.BusinessService.InventoryLocation.Repository;
 
 namespace Palladium.BusinessService.ControlPanel
 {

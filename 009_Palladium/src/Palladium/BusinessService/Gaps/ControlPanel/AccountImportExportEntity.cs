@@ -1,0 +1,6 @@
+namespace Palladium.Entities
+{
+    public class AccountImportExportEntity
+    {
+    }
+}
