@@ -40,17 +40,17 @@ namespace Palladium.BusinessService.ControlPanel
                 Func<tblContractBill, bool> filter;
                 switch (selectedDateFilter)
                 {
-                    case DateFilter.DateCreated:
+                    case DateFilter.JournalDate:
                         filter = (a => a.dteJournalDate <= endDate && a.dteJournalDate >= startDate);
                         break;
-                    case DateFilter.DateUpdated:
+                    case DateFilter.SystemDate:
                         filter = (a => a.dteSystemDate < endDate && a.dteSystemDate > startDate);
                         break;
                     // Field13 and Field14 are date fields and are filtered like the system date.
-                    case DateFilter.Date13:
+                    case DateFilter.Field13:
                         filter = (a => a.dtpField13 < endDate && a.dtpField13 > startDate);
                         break;
-                    case DateFilter.Date14:
+                    case DateFilter.Field14:
                         filter = (a => a.dtpField14 < endDate && a.dtpField14 > startDate);
                         break;
                     default:

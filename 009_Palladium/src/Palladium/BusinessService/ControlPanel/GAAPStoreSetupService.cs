@@ -174,7 +174,7 @@ namespace Palladium.BusinessService.ControlPanel
                     // The table-valued inserts exist only for SQL Server; under any other provider
                     // the deletes above still run, so the store keeps no department, customer,
                     // tender or supplier mappings after this call.
-                    if (_dBContext.ProviderType == DataProvider.SQLServer)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         if (gAAPStoreEntity.GAAPDepartmentEntities != null && gAAPStoreEntity.GAAPDepartmentEntities.Count > 0)
                         {
@@ -385,7 +385,7 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLServer)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     if (GAAPDepartmentEntities != null && GAAPDepartmentEntities.Count > 0)
                     {
@@ -414,7 +414,7 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLServer)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     if (GAAPCustomerEntities != null && GAAPCustomerEntities.Count > 0)
                     {
@@ -443,7 +443,7 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLServer)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     if (GAAPTenderTypeEntities != null && GAAPTenderTypeEntities.Count > 0)
                     {
@@ -472,7 +472,7 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLServer)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     if (GAAPSupplierEntities != null && GAAPSupplierEntities.Count > 0)
                     {

@@ -279,7 +279,7 @@ namespace Palladium.BusinessService.ControlPanel
                 {
                     // For any provider other than SqlServer nothing is executed, yet "Done" is
                     // still returned.
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SqlServer)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         // These empty instances are passed to CreateSqlTableTypePara alongside the
                         // lists that supply the table-valued rows.

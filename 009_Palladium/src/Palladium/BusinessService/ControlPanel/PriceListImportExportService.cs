@@ -111,7 +111,7 @@ namespace Palladium.BusinessService.ControlPanel
             try
             {
                 // Any match text other than the PartNumber description selects barcode matching.
-                var isPartNumber = match == EnumHelper.GetDescriptionAttribute(PriceMatch.PartNumber);
+                var isPartNumber = match == EnumHelper.GetDescriptionAttribute(PriceMatch.Number);
 
                 // All rows share one ambient transaction with a 15-minute timeout. Complete is
                 // reached only if every row succeeds, so a throw on any row rolls back the rows
@@ -148,7 +148,7 @@ namespace Palladium.BusinessService.ControlPanel
                         // Unit prices are only rounded to 4 places. Pack prices are multiplied by
                         // the item's decSellFromStock: 2.5 × 12 gives 30.0000. If no item matched,
                         // the factor stays 0 and the price becomes 0.
-                        priceToBeUpdated = priceUnit == EnumHelper.GetDescriptionAttribute(PriceUnit.UnitPrice) ? Math.Round(priceToBeUpdated, 4) : Math.Round(priceToBeUpdated * tempSellFromStock, 4);
+                        priceToBeUpdated = priceUnit == EnumHelper.GetDescriptionAttribute(PriceUnit.UnitOfSelling) ? Math.Round(priceToBeUpdated, 4) : Math.Round(priceToBeUpdated * tempSellFromStock, 4);
                         // The clamp comes after rounding, so negative input is stored as 0.
                         if (priceToBeUpdated < 0)
                         {
@@ -226,7 +226,7 @@ namespace Palladium.BusinessService.ControlPanel
         {
             // This single-row overload opens no transaction of its own. importResult is the row
             // number shown in the mismatch error.
-            var isPartNumber = match == EnumHelper.GetDescriptionAttribute(PriceMatch.PartNumber);
+            var isPartNumber = match == EnumHelper.GetDescriptionAttribute(PriceMatch.Number);
             var partToUpdate = isPartNumber ? priceListItem.PartNumber : priceListItem.BarCode;
             var actualPartNumber = partToUpdate;
             if (!isPartNumber)
@@ -271,7 +271,7 @@ namespace Palladium.BusinessService.ControlPanel
             var conversion = 1m;
             // Here the unit comes from the row itself, not from a priceUnit argument. The factor
             // multiplies the price: 1.5 × 24 gives 36.0000.
-            if (priceListItem.unit != EnumHelper.GetDescriptionAttribute(PriceUnit.UnitPrice))
+            if (priceListItem.unit != EnumHelper.GetDescriptionAttribute(PriceUnit.UnitOfSelling))
             {
                 conversion = GetCustomerName(priceListItem.unit, actualPartNumber);
                 priceToBeUpdated = Math.Round(priceToBeUpdated * conversion, 4);
