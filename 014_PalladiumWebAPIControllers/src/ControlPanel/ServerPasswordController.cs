@@ -1,4 +1,3 @@
-using PallComLibSt;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;

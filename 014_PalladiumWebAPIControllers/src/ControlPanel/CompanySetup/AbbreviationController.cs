@@ -3,6 +3,7 @@ using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
 using System.Net.Http;
 using System.Web.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
 {

@@ -1,7 +1,6 @@
 namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
 {
     #region using...
-    using Model.Common;
     using Newtonsoft.Json.Linq;
     using Palladium.BusinessService.ControlPanel;
     using Palladium.Entities;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Palladium.BusinessService;
 using Palladium.BusinessService.ControlPanel;
-using Palladium.BusinessService.DashBoard;
 using Palladium.Entities;
 using Palladium.Model;
 using Palladium.WebAPI.Controllers.Common;

@@ -1,7 +1,6 @@
 namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
 {
     #region using...
-    using Model.Common;
     using Palladium.BusinessService.ControlPanel;
     using Palladium.Entities;
     using Palladium.WebAPI.Controllers.Common;

@@ -6,7 +6,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
 	using System.Net.Http;
 	using System.Web.Http;
 
-    using Model.Common;
 	using Palladium.BusinessService.ControlPanel;
 	using Palladium.Entities;
 	using Palladium.WebAPI.Controllers.Common;

@@ -8,7 +8,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
     using System.Net.Http;
     using System.Collections.Generic;
     using System.Web.Http;
-    using Model.Common;
 
     #endregion ...
     /// <summary>

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using Palladium.WebAPI.HttpExceptionHelper;
 using System.Web.Http;
 using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 

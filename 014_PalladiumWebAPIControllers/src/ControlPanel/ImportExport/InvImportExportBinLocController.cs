@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using PallComLibSt;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;

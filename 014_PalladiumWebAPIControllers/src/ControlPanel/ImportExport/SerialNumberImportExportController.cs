@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Web.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
 {

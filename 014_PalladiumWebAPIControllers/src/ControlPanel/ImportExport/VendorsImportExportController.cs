@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Web.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
 {
