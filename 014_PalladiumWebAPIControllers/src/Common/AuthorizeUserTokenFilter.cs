@@ -13,7 +13,7 @@ namespace Palladium.WebAPI.Infrastructure
         {
             if (BaseWebApiFilter.ReadToken(filterContext.HttpContext.Request.Headers[BaseWebApiFilter.TokenHeader]) == null)
             {
-                filterContext.Result = new HttpStatusCodeResult(HttpStatusCode.Unauthorized);
+                filterContext.Result = new HttpStatusCodeResult((int)HttpStatusCode.Unauthorized);
             }
         }
     }
