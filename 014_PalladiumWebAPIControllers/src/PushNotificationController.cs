@@ -2,7 +2,6 @@ using System.Collections;
 using System.Net.Http;
 using System.Web;
 using System.Web.Http;
-using Palladium.BusinessService.CommonService;
 using Palladium.BusinessService.PushNotification;
 using Palladium.Common;
 using Palladium.Entities.CommonEntity;

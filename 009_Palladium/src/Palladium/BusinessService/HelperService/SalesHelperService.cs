@@ -41,12 +41,11 @@ namespace Palladium.BusinessService.HelperService
         #endregion 
 
         /// <summary>
-        /// Company settings are loaded once at construction through a CommonService that skips its
-        /// own company-setting load.
+        /// Company settings are loaded once at construction through a CommonService.
         /// </summary>
         public SalesHelperService():base(false)
         {
-            _commonService = new CommonService(string.Empty, isCompSettingRequired: false);
+            _commonService = new CommonService(string.Empty);
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
         }
 
@@ -141,7 +140,7 @@ namespace Palladium.BusinessService.HelperService
 
                 // Only the SQL Server provider writes anything. For any other provider the numbers
                 // are still assigned to the inputs and true is returned.
-                if (_dBContext.ProviderType == DBContext.DataProvider.MsSql)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     SqlParameter parameter = new SqlParameter();
                     parameter.ParameterName = "@tblCustomerPayTableType";
@@ -316,7 +315,7 @@ namespace Palladium.BusinessService.HelperService
                 }
 
 
-                if (_dBContext.ProviderType == DBContext.DataProvider.MsSql)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     SqlParameter parameter = new SqlParameter();
                     parameter.ParameterName = "@tblCustomerPayTableType";
