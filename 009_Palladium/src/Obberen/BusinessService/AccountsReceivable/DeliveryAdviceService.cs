@@ -6,11 +6,8 @@ using System.Linq;
 using Palladium.Entities;
 using Palladium.Model;
 using ObberenModel = Palladium.Model;
-using NorreLio.Obberen.Common.Security;
 using Palladium.BusinessService.HelperService;
-using NorreLio.Spire.Common.Tax.modTaxCalculations.uTax.Dto.Args;
 using System.Data.SqlClient;
-using NorreLio.Obberen.Common.Helpers;
 using Palladium.Common.Helpers;
 using Palladium.Common;
 

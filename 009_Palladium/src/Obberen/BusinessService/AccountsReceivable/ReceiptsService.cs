@@ -1,15 +1,8 @@
 using Palladium.BusinessService.HelperService;
-using Palladium.Common.CommonSettings;
-using Palladium.Common.MasterData;
-using Palladium.Common.Security;
 using Palladium.Common.Settings;
-using Palladium.Common.Settings.Licensing;
-using Palladium.Common.Settings.VersioningReport;
 using Palladium.Common.Shared;
-using Palladium.Common.Tax;
 using Palladium.Entities;
 using Palladium.Entities.Business;
-using Palladium.Entities.ExchangeRates;
 using Palladium.Model;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;

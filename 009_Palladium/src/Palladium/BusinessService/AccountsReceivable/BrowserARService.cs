@@ -5,7 +5,6 @@ using Palladium.BusinessService;
 using Palladium.Entities;
 using System.Linq.Expressions;
 using Palladium.Model;
-using Palladium.ViewModels;
 using System.Transactions;
 
 namespace Palladium.BusinessService.AccountsReceivable

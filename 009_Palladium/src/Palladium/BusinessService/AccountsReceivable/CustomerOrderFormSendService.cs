@@ -6,7 +6,6 @@ using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Model.SystemSetup;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

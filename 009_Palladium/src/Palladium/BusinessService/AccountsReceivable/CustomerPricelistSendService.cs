@@ -5,7 +5,6 @@ using System.Linq;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Model.SystemSetup;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

@@ -8,7 +8,6 @@ using Microsoft.SqlServer.Server;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
-using Palladium.Common.DBFieldConstants;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;

@@ -4,7 +4,6 @@ using Palladium.Model;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using System.Transactions;
-using Palladium.BusinessService.Common;
 using System.Data;
 using System.Data.Entity;
 using Microsoft.SqlServer.Server;

@@ -1,5 +1,4 @@
 using Palladium.Entities;
-using Palladium.Entities.CustomEntities;
 using Palladium.Model.DBContext;
 using System;
 using System.Collections;

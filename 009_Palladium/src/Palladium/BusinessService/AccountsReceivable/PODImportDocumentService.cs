@@ -8,7 +8,6 @@ using System.Linq;
 using Palladium.Common;
 using Palladium.Model;
 using System.Transactions;
-using System.Data.Objects;
 using Microsoft.SqlServer.Server;
 
 namespace Palladium.BusinessService.AccountsReceivable

@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.BusinessService.DTCustTrans;
 using Palladium.Common.Enums;
 using Palladium.BusinessService.HelperService;
 using System;
@@ -8,12 +7,8 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using Palladium.Model.DBContext;
-using Palladium.BaseModel;
 using System.Collections.ObjectModel;
 using System.Transactions;
-using Palladium.BusinessService.RegisterService;
-using Palladium.Entities.Business.Bankmanager;
-using Palladium.Entities.Core;
 using Palladium.Entities.Business;
 
 namespace Palladium.BusinessService.AccountsReceivable

@@ -2,14 +2,9 @@
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
-using Palladium.CustomControls.ViewModels.ApplicationLayer.HelperClasses;
-using Palladium.CustomControls.ViewModels.DataLayer.CoreModels.AccountsReceivable;
-using Palladium.CustomControls.ViewModels.DataLayer.FrameworkModels;
 using Palladium.Entities;
 using Palladium.Model;
 using NorreLio.Obberen.Common;
-using NorreLio.PallComLib;
-using NorreLio.PallComLibTx;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

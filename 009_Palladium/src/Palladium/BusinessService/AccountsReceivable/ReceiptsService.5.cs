@@ -1,4 +1,3 @@
-using Palladium.Common.HelperClass;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.Business;

@@ -2,7 +2,6 @@ using Microsoft.SqlServer.Server;
 using Palladium.CustomControls;
 using Palladium.Entities;
 using Palladium.Entities.Business;
-using Palladium.Entities.ReportsHelper;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using Palladium.Common.Shared;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using Palladium.Model;
-using Palladium.Model.Inventory;
 using Palladium.Entities;
 using Palladium.Model.DBContext;
 using Palladium.Entities.Inventory;
-using Palladium.Model.Configuration;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

@@ -3,7 +3,6 @@ using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Model;
 using Palladium.Model.DBContext;
-using Palladium.Model.Repository;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

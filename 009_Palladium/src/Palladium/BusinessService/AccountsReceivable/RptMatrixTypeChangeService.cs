@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Entities.CustomDataException;
 using Palladium.Entities.Inventory;
 using Palladium.Model.DBContext;
 using System;

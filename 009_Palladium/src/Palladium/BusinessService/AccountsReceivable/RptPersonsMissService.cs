@@ -5,11 +5,8 @@ using Palladium.Model.DBContext;
 using System.Linq.Expressions;
 using System;
 using Palladium.Model;
-using PalApplicationServices.Common;
 using System.Transactions;
 using System.Data.SqlClient;
-using Palladium.Common.Controls;
-using PalMaster.Utilities.DateTimeUtilities;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

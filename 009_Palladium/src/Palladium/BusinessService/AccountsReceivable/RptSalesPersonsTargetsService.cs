@@ -5,7 +5,6 @@ using Palladium.Model.DBContext;
 using System.Linq.Expressions;
 using System;
 using Palladium.Model;
-using PalApplicationServices.Common;
 using Palladium.Entities.AccountsReceivable;
 
 namespace Palladium.BusinessService.AccountsReceivable

@@ -1,7 +1,5 @@
 using Microsoft.SqlServer.Server;
 using Palladium.Common.Helpers;
-using Palladium.Common.Helpers.Common;
-using Palladium.Common.Helpers.Tables.Account;
 using Palladium.Entities;
 using Palladium.Model;
 using System;

@@ -1,12 +1,5 @@
-using Palladium.BusinessService.AccountsPayable;
-using Palladium.BusinessService.BusinessRules.Sales.OrderReturn;
-using Palladium.BusinessService.DataComm;
 using Palladium.Common;
-using Palladium.CustomControls.Common;
 using Palladium.Entities;
-using Palladium.Entities.Template;
-using Palladium.Entities.Template.GenericProductReport;
-using Palladium.Entities.Template.SalesReport;
 using Palladium.Model;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
 using Palladium.Common.Enums;
-using Palladium.DataAccess.Database.AccountPayable;
 using Palladium.Entities;
-using NorreLio.Obberen.COMLib;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;

@@ -1,13 +1,9 @@
 using ExcelLibrary.SpreadSheet;
 using Palladium.BusinessService.HelperService;
-using Palladium.BusinessService.Parts;
 using Palladium.BusinessService.PointOfSale;
 using Palladium.Common;
 using Palladium.Common.Enums;
-using Palladium.Common.Exceptions;
 using Palladium.Common.Shared;
-using CustomControl.Validation;
-using Palladium.IBusinessService;
 using NorreLio.Obberen.Common.Settings;
 using Palladium.Model;
 using Palladium.Model.DBContext;
@@ -20,13 +16,9 @@ using System.Transactions;
 using Palladium.Entities.CommonEntity;
 using Palladium.Entities;
 using System.Data.Entity.Core.Objects;
-using Palladium.BusinessService.Tax;
-using Palladium.CustomControls.UserControls.TransactionDetails;
-using Palladium.Entities.MauritiusCountryTransactionHelperEntity;
 using System.Data.SqlClient;
 using Palladium.Common.Helpers;
 using static Palladium.BusinessService.HelperService.ECObject;
-using Palladium.Entities.TransactionHistory;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using ExcelLibrary.SpreadSheet;
-using Palladium.BusinessService.Currency;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;

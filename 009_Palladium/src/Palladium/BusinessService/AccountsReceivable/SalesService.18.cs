@@ -11,33 +11,24 @@ using System.Transactions;
 using System.Web;
 using System.Web.UI.WebControls;
 
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.BusinessService.HelperService;
 using Palladium.BusinessService.Inventory;
-using Palladium.BusinessService.Logging;
-using Palladium.BusinessService.Scheduler;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.Inventory;
-using Palladium.Entities.Graph;
 using Palladium.Model;
 using Palladium.Model.DBContext;
-using Palladium.Model.Extensions;
 
 using GrapeCity.ActiveReports.Export.Pdf;
-using GrapeCity.ActiveReports.Extensibility.Document;
 using ExcelLibrary.SpreadSheet;
 
 using GrapeCity.ActiveReports;
 
-using Microsoft.SqlServer.Types;
 using System.Data.Entity;
-using Palladium.Entities.Banking;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Common;
-using Palladium.Entities.ManufacturingProdTrack;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

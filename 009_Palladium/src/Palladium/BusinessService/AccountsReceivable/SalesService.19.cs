@@ -1,19 +1,11 @@
-using Palladium.BusinessService.Administration;
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.BusinessService.GeneralLedger;
 using Palladium.BusinessService.Inventory;
-using Palladium.BusinessService.MarketAnalytics;
-using Palladium.BusinessService.Sales;
 using Palladium.Common;
-using Palladium.Common.AccountsPayable;
-using Palladium.Common.ARAP;
-using Palladium.Common.FieldConstants;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.Administration;
 using Palladium.Entities.GeneralLedger;
 using Palladium.Model;
 using System;
@@ -25,13 +17,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Enums;
-using Palladium.Entities.AccountsPayable.ReturnEntities;
-using Palladium.Entities.AccountsReceivable.ReturnEntities;
-using Palladium.Entities.Administration.ReturnEntities;
-using Palladium.Entities.CommonEntities;
-using Palladium.Entities.GeneralLedger.ReturnEntities;
 using Palladium.Model.DBContext;
-using Palladium.Common.Constants;
 using ArgumentException = Palladium.Common.Helpers.ArgumentException;
 
 namespace Palladium.BusinessService.AccountsReceivable

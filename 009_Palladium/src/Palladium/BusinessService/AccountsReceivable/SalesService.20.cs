@@ -1,17 +1,9 @@
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
-using Palladium.Common.Access;
 using Palladium.Common.Helpers;
 using Palladium.Common.Settings;
-using Palladium.DAO;
 using Palladium.Entities;
-using Palladium.Entities.Common;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.ProcessingService;
-using Palladium.Entities.ServiceLogistics;
-using Palladium.Entities.WebService;
-using Palladium.Entities.WSEntity;
-using Palladium.ExcelImport.DAO;
 using Palladium.Model;
 using NorreLio.Obberen.Common.Settings;
 using System;
@@ -24,7 +16,6 @@ using System.Transactions;
 using static Palladium.BusinessService.WarehouseService;
 using IsolationLevel = System.Data.IsolationLevel;
 using mEntEnums = Palladium.Common.Settings.mEntEnums;
-using Palladium.ExcelImport.Model;
 using ArInvItemPriceAdj = NorreLio.Obberen.Common.Settings.ArInvItemPriceAdj;
 using static Palladium.Common.Shared.ExceptionMessage;
 namespace Palladium.BusinessService.AccountsReceivable

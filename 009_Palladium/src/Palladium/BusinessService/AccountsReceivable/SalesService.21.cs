@@ -5,7 +5,6 @@ using NorreLio.Obberen.Common;
 using Entity = Palladium.Common.EntityExtensions;
 using Builder = Palladium.Common.Containers.Implementation.ContainerBuilder;
 using Palladium.Common.Settings;
-using Palladium.Common.ReportNames;
 using Palladium.Entities;
 using Newtonsoft.Json;
 using NorreLio.Obberen.Common.Tax;
@@ -18,12 +17,9 @@ using Palladium.Model;
 using System.Transactions;
 using Palladium.Common.Enums;
 using System.Data.Entity;
-using Palladium.BusinessService.ValidationService;
 using System.Data.Entity.SqlServer;
 using Palladium.Common.Shared;
-using Palladium.Common.Tax;
 using BadOperationException=Palladium.Common.Helpers.BadOperationException;
-using Palladium.Common.SharedResources;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

@@ -6,7 +6,6 @@ using Palladium.Common;
 using System.Data;
 using System.Data.Entity;
 using System.Data.SqlTypes;
-using PallComLib;
 using Palladium.Model;
 using ExcelLibrary;
 using System.Linq;

@@ -9,7 +9,6 @@ namespace Palladium.BusinessService.AccountsReceivable
     using Palladium.Common.Enums;
     using Palladium.Entities;
     using Palladium.Entities.AccountsReceivable;
-    using Palladium.Entities.CoEntity;
     using Palladium.Entities.CommonEntity;
     using Palladium.Entities.Inventory;
     using Palladium.Model;

@@ -1,8 +1,6 @@
 using Microsoft.SqlServer.Server;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.CustomerBook;
-using Palladium.Interfaces;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using NorreLio.Obberen.Common;

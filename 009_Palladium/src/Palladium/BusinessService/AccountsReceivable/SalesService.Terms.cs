@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Model.SYS;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Common.Settings;

@@ -10,10 +10,8 @@ namespace Palladium.BusinessService.AccountsReceivable
     using Common.Shared;
     using Common.Enums;
     using Common.Helpers;
-    using BusinessService.ControlPanel;
     using System.Collections.Generic;
     using BusinessService.HelperService;
-    using BusinessService.CRM;
 
     public partial class SalesService : BaseService
     {
