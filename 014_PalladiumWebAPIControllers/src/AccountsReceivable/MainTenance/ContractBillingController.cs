@@ -1,11 +1,11 @@
 using Palladium.BusinessService;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.WebAPI.Controllers.Common;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Http;
-using Common;
 using Palladium.Entities;
 using Newtonsoft.Json;
 

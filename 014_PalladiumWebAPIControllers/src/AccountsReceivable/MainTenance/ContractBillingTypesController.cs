@@ -1,5 +1,6 @@
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.WebAPI.Controllers.Common;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 using System;
 using System.Collections;
 using System.Net.Http;

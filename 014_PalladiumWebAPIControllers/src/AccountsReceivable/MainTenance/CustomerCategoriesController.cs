@@ -9,6 +9,7 @@ using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.WebAPI.Controllers.Common;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 
 

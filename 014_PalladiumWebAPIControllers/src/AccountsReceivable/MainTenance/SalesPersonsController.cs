@@ -7,6 +7,7 @@ using System.Web.Http;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 using Newtonsoft.Json;
 
 

@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Web.Http;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.WebAPI.Controllers.Common;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
 {

@@ -5,7 +5,6 @@ using System.Collections;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.Common.Exceptions;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.BusinessService.AccountsReceivable;
 using Newtonsoft.Json.Linq;

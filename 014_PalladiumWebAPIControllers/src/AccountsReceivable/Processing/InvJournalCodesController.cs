@@ -7,6 +7,7 @@ using System.Web.Http;
 using Palladium.Entities;
 using Newtonsoft.Json.Linq;
 using Palladium.WebAPI.Controllers.Common;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
 {

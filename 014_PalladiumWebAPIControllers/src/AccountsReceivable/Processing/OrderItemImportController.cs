@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.Common.Exceptions;
 using Palladium.Entities.AccountsReceivable;
 using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.AccountsReceivable;

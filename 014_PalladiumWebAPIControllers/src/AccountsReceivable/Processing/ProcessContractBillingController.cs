@@ -4,8 +4,6 @@ using System.Web.Http;
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Entities;
-using Palladium.Common.Exceptions;
-using Palladium.Entities.ReportsModels;
 using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Web.Http;
 using System.Net.Http;
 using Palladium.Entities;
-using Palladium.Entities.Common;
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.BusinessService.AccountsReceivable;
 using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;

@@ -6,7 +6,6 @@ using System.Web.Http;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.Entities.Common;
 using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 #endregion
 

@@ -1,7 +1,6 @@
 #region NameSpace
 
 using Palladium.BusinessService.AccountsReceivable;
-using Palladium.BusinessService.Common;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;

@@ -1,5 +1,4 @@
 using Palladium.BusinessService.AccountsReceivable;
-using Palladium.BusinessService.Common;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;

@@ -1,7 +1,6 @@
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Models.Helpers;
 using System;
 using System.Collections;
 using System.Collections.Generic;

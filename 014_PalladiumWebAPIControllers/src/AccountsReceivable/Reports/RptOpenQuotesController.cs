@@ -11,8 +11,6 @@ using PB = Palladium.Model;
 using Palladium.Entities.Inventory;
 using DevExpress.XtraReports.UI;
 using System.Web.UI;
-using DevExpress.XtraReports.Parameters;
-using DevExpress.DataAccess.Sql;
 using Palladium.Common;
 
 namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports

@@ -16,9 +16,7 @@ using System.Windows.Forms;
 using System.Web.UI;
 using DevExpress.Web;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.Parameters;
 using System.Dynamic;
-using DevExpress.DataAccess.Sql;
 using Palladium.Common;
 
 namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports

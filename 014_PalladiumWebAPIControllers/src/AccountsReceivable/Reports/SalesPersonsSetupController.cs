@@ -3,7 +3,6 @@ using System.Collections;
 using System.Net.Http;
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.BusinessService.AccountsReceivable;
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.Entities.AccountsReceivable;
 using System.Web.Mvc;
 
