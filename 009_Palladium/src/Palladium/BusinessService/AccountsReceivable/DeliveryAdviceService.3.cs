@@ -21,7 +21,7 @@ namespace Palladium.BusinessService.AccountsReceivable
     /// <summary>
     /// Builds and stores the lines of a delivery advice.
     /// </summary>
-    public class DeliveryAdviceService : BaseService
+    public partial class DeliveryAdviceService : BaseService
     {
 
         /// <summary>

@@ -13,7 +13,6 @@ namespace Palladium.BusinessService.AccountsReceivable
 {
     public partial class SalesService : BaseService
     {
-        readonly CommonService _objCommonService;
 
         /// <summary>
         /// Builds the detail, project and serial rows for every line of the document and inserts

@@ -11,11 +11,8 @@ using System.Web;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
-        List<InvTrackingDTEntity> InvTrackingDTList;
-        readonly CommonService _objCommonService;    //R3.6
-        string dADocNumber;
         private void InvenoryEntries(SalesHelperEntity salesHelper, bool isLineSalesPerson = false)
         {
             try

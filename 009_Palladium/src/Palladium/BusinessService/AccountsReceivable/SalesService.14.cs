@@ -26,7 +26,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                var customerName = GetCustomerName(salesHelper.CustName);
+                var customerName = GetCustomerDesc(salesHelper.CustName);
                 var department = GetDepartment(salesHelper);
                 var customerDepartment = GetCustomerDepartment(salesHelper.CustName);
                 // For cash sales or IS terms, a department of 0 falls back to the customer's
@@ -65,7 +65,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                var customerName = GetCustomerName(salesHelper.CustName);
+                var customerName = GetCustomerDesc(salesHelper.CustName);
                 var department = GetDepartment(salesHelper);
                 var customerDepartment = GetCustomerDepartment(salesHelper.CustName);
                 department = !salesHelper.IsOnAccount || salesHelper.IsISTerm ? (department == 0 ? customerDepartment : department) : department;
@@ -377,7 +377,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             return _dBContext.ExecWithStoreProcedure<VarianceAccountEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
         }
 
-        private string GetCustomerName(string custName)
+        private string GetCustomerDesc(string custName)
         {
             // The customer must exist. FirstOrDefault returns null otherwise, and reading
             // strCustDesc throws.

@@ -32,19 +32,8 @@ using Palladium.Common;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
-        MSysVariablesEntity _mSysVariablesEntity;
-
-        string originalConvertingDocumentNumber;
-
-        int daCount;
-
-        List<InvTrackingDTEntity> InvTrackingDTList;
-
-        List<string> _docNumbers;
-
-        GLEntryHelperEntity _glHelper;
         /// <summary>
         /// ProcessInvoiceConvertReq
         /// </summary>

@@ -15,8 +15,6 @@ using System.Linq;
 using System.Transactions;
 using static Palladium.BusinessService.WarehouseService;
 using IsolationLevel = System.Data.IsolationLevel;
-using mEntEnums = Palladium.Common.Settings.mEntEnums;
-using ArInvItemPriceAdj = NorreLio.Obberen.Common.Settings.ArInvItemPriceAdj;
 using static Palladium.Common.Shared.ExceptionMessage;
 namespace Palladium.BusinessService.AccountsReceivable
 {

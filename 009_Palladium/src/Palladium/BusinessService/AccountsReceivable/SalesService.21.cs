@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorreLio.Obberen.Common;
-using Entity = Palladium.Common.EntityExtensions;
-using Builder = Palladium.Common.Containers.Implementation.ContainerBuilder;
 using Palladium.Common.Settings;
 using Palladium.Entities;
 using Newtonsoft.Json;
 using NorreLio.Obberen.Common.Tax;
 using System.Collections.ObjectModel;
 using NorreLio.Obberen.Common.Settings.NashuaWS;
-using Validate = Palladium.Common.Validate;
 using Palladium.Common.Helpers;
 using System.Net;
 using Palladium.Model;
@@ -19,7 +16,6 @@ using Palladium.Common.Enums;
 using System.Data.Entity;
 using System.Data.Entity.SqlServer;
 using Palladium.Common.Shared;
-using BadOperationException=Palladium.Common.Helpers.BadOperationException;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

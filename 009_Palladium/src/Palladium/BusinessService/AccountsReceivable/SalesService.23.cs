@@ -14,7 +14,7 @@ using Microsoft.SqlServer.Server;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
-   public class SalesService:BaseService
+   public partial class SalesService:BaseService
     {
         
 

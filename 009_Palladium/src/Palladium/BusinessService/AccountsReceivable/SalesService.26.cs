@@ -19,14 +19,10 @@ namespace Palladium.BusinessService.AccountsReceivable
     /// <summary>
     /// Sales service
     /// </summary>
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
         #region Private Fields
 
-        /// <summary>
-        /// The common service
-        /// </summary>
-        private readonly CommonService _commonService;
 
         #endregion
 

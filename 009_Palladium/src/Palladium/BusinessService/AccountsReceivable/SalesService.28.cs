@@ -24,10 +24,8 @@ using Palladium.Common.Shared;
 using Palladium.Common;
 namespace Palladium.BusinessService.AccountsReceivable
 {
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
-
-        private readonly ContractBillingService _contractBillingService;
 
         /// <summary>
         /// Builds the tax invoice PDF for a captured proof of delivery. The file is written to the

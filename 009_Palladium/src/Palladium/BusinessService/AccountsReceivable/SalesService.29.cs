@@ -8,21 +8,12 @@ using System.Transactions;
 using Palladium.Common;
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities.AccountsReceivable;
-using ExceptionMessages = Palladium.Common.ExceptionMessages;
 using AccountsPayable = Palladium.Entities.AccountsPayable;
-using Application = Palladium.Entities.SYS.Application;
-using Location = Palladium.Entities.InventoryEntity.Location;
-using Inventory = Palladium.Entities.InvEntity;
-using InventoryLot = Palladium.Entities.InvLotEntity;
-using PQApprovalsLevel = Palladium.Entities.AccountsPayable.PQApprovalsLevel;
 using PQApprovalsUserTracking = Palladium.Entities.AccountsPayable.PQApprovalsUserTracking;
-using PQNotificationData = Palladium.Entities.Common.PQNotificationData;
-using ProductType = Palladium.Entities.InventoryEntity.ProductType;
-using PropertyHelper = Palladium.Entities.Common.PropertyHelper;
-using Setup = Palladium.Entities.Setup;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
+    using Inventory = Palladium.Entities.InvEntity;
     public partial class SalesService : BaseService
     {
 

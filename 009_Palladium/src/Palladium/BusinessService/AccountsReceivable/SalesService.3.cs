@@ -22,10 +22,8 @@ namespace Palladium.BusinessService.AccountsReceivable
     /// Each method fills template parameters by name, so every name used must exist in the loaded
     /// template. Only the Original* parameters are tested for null first.
     /// </summary>
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
-        private readonly ContractBillingService _contractBillingService;
-        private readonly FormsSetsService _FormsSetsService;
 
         /// <summary>
         /// Resolves fileName inside folderPath and refuses any result outside it. Path.GetFullPath

@@ -10,7 +10,7 @@ using Palladium.Model.GenericRepository;
 using System.Transactions;
 using Microsoft.SqlServer.Server;
 using System.Diagnostics.Eventing.Reader;
-using static Palladium.Common.Enums;
+using Palladium.Common.Enums;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

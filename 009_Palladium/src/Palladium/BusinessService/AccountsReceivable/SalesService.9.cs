@@ -29,7 +29,7 @@ using static NorreLio.Obberen.Common.Settings.mEnums;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
         public SalesHelperEntity SalesDocument(SalesHelperEntity salesHelperEntity)
         {
