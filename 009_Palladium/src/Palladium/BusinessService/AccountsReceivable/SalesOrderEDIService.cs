@@ -210,10 +210,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                         paramSalesOrderEDITable.Value = (files.Count() > 0) ? CreateSqlDataRecordsFiles(files) : null;
                         paramSalesOrderEDITable.TypeName = "SalesOrderEDITableType";
 
-                        // The command text names @ID, but the supplied scalar parameter is named
-                        // EDI. The two names differ.
                         _dBContext.ExecuteWithStoreProcedure("SaveFilesSalesOrderEDI @ID, @SalesOrderEDITable",
-                            new SqlParameter("EDI", SqlDbType.NVarChar) { Value = EDI },
+                            new SqlParameter("ID", SqlDbType.NVarChar) { Value = EDI },
                             paramSalesOrderEDITable);
 
                         _dBContext.Save();
