@@ -540,15 +540,15 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 // subtotal divided by the quantity, rounded to cents: 100.00 over
                                 // 3 units gives 33.33. Math.Round on decimal rounds half to even
                                 // by default.
-                                decimal subTotalEach = Math.Round(contractHelper.ContractBillingEntities[row].TaxObject.ReturnSubTotal() / quantity, 2);
+                                decimal subTotalEach = Math.Round(((clTaxLine)contractHelper.ContractBillingEntities[row].TaxObject).ReturnSubTotal() / quantity, 2);
 
                                 // For a home-currency contract, the home columns take the amounts
                                 // unchanged and every foreign (F) column is zero.
                                 if (!contractHelper.IsForeign)
                                 {
                                     priceEaExc = subTotalEach;
-                                    lineTotExc = contractHelper.ContractBillingEntities[row].TaxObject.ReturnSubTotal();
-                                    lineTaxAmount = contractHelper.ContractBillingEntities[row].TaxObject.ReturnTotalTax();
+                                    lineTotExc = ((clTaxLine)contractHelper.ContractBillingEntities[row].TaxObject).ReturnSubTotal();
+                                    lineTaxAmount = ((clTaxLine)contractHelper.ContractBillingEntities[row].TaxObject).ReturnTotalTax();
                                     priceEaExcF = 0;
                                     lineTotExcF = 0;
                                     lineTaxAmountF = 0;
@@ -561,11 +561,11 @@ namespace Palladium.BusinessService.AccountsReceivable
                                     // subtotal of 50.00 at ExchangeValue 1.25 gives a home line
                                     // total of 62.50.
                                     priceEaExc = Math.Round(subTotalEach * contractHelper.ExchangeValue, 2);
-                                    lineTotExc = Math.Round(contractHelper.ContractBillingEntities[row].TaxObject.ReturnSubTotal() * contractHelper.ExchangeValue, 2);
-                                    lineTaxAmount = Math.Round(contractHelper.ContractBillingEntities[row].TaxObject.ReturnTotalTax() * contractHelper.ExchangeValue, 2);
+                                    lineTotExc = Math.Round(((clTaxLine)contractHelper.ContractBillingEntities[row].TaxObject).ReturnSubTotal() * contractHelper.ExchangeValue, 2);
+                                    lineTaxAmount = Math.Round(((clTaxLine)contractHelper.ContractBillingEntities[row].TaxObject).ReturnTotalTax() * contractHelper.ExchangeValue, 2);
                                     priceEaExcF = contractHelper.ContractBillingEntities[row].Amount;
-                                    lineTotExcF = contractHelper.ContractBillingEntities[row].TaxObject.ReturnSubTotal();
-                                    lineTaxAmountF = contractHelper.ContractBillingEntities[row].TaxObject.ReturnTotalTax();
+                                    lineTotExcF = ((clTaxLine)contractHelper.ContractBillingEntities[row].TaxObject).ReturnSubTotal();
+                                    lineTaxAmountF = ((clTaxLine)contractHelper.ContractBillingEntities[row].TaxObject).ReturnTotalTax();
                                 }
 
                                 taxCode = contractHelper.ContractBillingEntities[row].TaxCode;

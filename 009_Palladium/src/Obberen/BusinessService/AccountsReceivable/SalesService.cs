@@ -105,7 +105,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
 
                         //For optimisation
-                        if (_dBContext.ProviderType == DBContext.DataProvider.SqlServer)
+                        if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                         {
                             // One table-valued parameter carries every line, so SQL Server updates
                             // all lines in a single call instead of one call per line.

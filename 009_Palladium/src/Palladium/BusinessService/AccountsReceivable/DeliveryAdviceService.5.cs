@@ -228,7 +228,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
             try
             {
-                if (_dBContext.ProviderType == DBContext.DataProvider.MSSQL)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     SqlParameter invoiceDocDimension = new SqlParameter();
                     invoiceDocDimension.ParameterName = "@InvoiceDocDimensionsData";

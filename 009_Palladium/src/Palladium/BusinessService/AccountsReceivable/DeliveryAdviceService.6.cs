@@ -71,7 +71,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                 // SQL Server gets every line in one table-valued call. Other providers call
                 // UpdateOrderDocDT once per line.
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     var tblTypeForUpdate = new SqlParameter
                     {
@@ -332,7 +332,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
 
                 // On other providers the files are moved but no document rows are changed here.
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     var documentsEntity = new DocumentEntity();
 

@@ -67,7 +67,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQL)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     // A null list skips the update entirely on the SQL provider and still reports
                     // "Done".

@@ -280,7 +280,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 using (TransactionScope transaction = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == DataProvider.MsSql)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         IntBillTrackingDTEntity sqlEntity = new IntBillTrackingDTEntity();
 

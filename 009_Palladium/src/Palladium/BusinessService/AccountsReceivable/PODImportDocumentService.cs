@@ -71,7 +71,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 using (TransactionScope scope = new TransactionScope())
                 {
                     //Use TVP in Save PODs..
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SqlProvider)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         IEnumerable<DocumentEntity> tblDocumentsList = invPODList;
 

@@ -46,7 +46,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == Model.DBContext.DataProvider.MsSql)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     // A null list skips the update on SQL Server but throws in the per-ID loop on
                     // other providers.

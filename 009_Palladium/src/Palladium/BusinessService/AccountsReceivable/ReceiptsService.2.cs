@@ -86,7 +86,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // The reversal procedure and the POS drawer update run only on the SqlClient
                     // provider. On any other provider a reversal only does the GL reversal, the
                     // CustTransDT updates and the document deletion.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         // The amount, payment type and bank account are read into memory before
                         // OperationsOnReversal runs, so the POS drawer update below uses the

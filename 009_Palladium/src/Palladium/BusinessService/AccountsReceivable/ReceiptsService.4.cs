@@ -136,7 +136,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                     // Rows are only written for the SqlClient provider. The allocations have
                     // already been given their CustTransID values either way.
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         var paramcoldata = new SqlParameter
                         {
@@ -292,7 +292,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                             }
                         }
                     }
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         var paramcoldata = new SqlParameter
                         {

@@ -312,7 +312,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // Table-valued parameters exist only for SQL Server; under any other provider
                     // the lists are built but nothing is saved.
-                    if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.MSSql)
+                    if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.SqlServer)
                     {
                         SqlParameter sqlCustomerTransList = new SqlParameter();
                         sqlCustomerTransList.ParameterName = "@CustomerTransactionData";
@@ -457,7 +457,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // Only SQL Server supports the structured parameters; under other providers
                     // this method saves nothing.
-                    if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.MSSql)
+                    if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.SqlServer)
                     {
                         SqlParameter sqlCustomerTransList = new SqlParameter();
                         sqlCustomerTransList.ParameterName = "@CustomerTransactionData";
@@ -493,7 +493,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.MSSql)
+                if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.SqlServer)
                 {
                     _dBContext.CreateParameters();
                     _dBContext.ExecuteWithStoreProcedure("UpdateCustTransForWrongDiscount @IsForeign",
@@ -517,7 +517,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.MSSql)
+                if (_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.SqlServer)
                 {
                     _dBContext.CreateParameters();
                     _dBContext.ExecuteWithStoreProcedure("UpdateCustTransForWrongDiscount @IsForeign",

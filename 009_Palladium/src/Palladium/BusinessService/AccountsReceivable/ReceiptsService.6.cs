@@ -46,7 +46,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                 }
                
-                if (_dBContext.ProviderType == DBContext.DataProvider.SQLDatabase)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {                  
                     SqlParameter parCustUpdateForReceiptEntityData = new SqlParameter();
                     parCustUpdateForReceiptEntityData.ParameterName = "@CustUpdateForReceiptEntityData";

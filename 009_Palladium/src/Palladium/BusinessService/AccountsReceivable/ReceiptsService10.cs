@@ -101,7 +101,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // The tax records are written only for the SqlClient provider. For any other
                     // provider this method records nothing.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         var parameter = new SqlParameter();
                         parameter.ParameterName = "@TaxDTData";
@@ -236,7 +236,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // The tax records are written only for the SqlClient provider. For any other
                     // provider this method records nothing.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         var parameter = new SqlParameter();
                         parameter.ParameterName = "@TaxDTData";
@@ -344,7 +344,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // the helper is returned unchanged.
                 if (receiptsHelper.FromPOS)
                 {
-                    if (this._dBContext.ProviderType == DataProvider.SqlClient)
+                    if (this._dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         this._dBContext.CreateParameters();
 
@@ -388,7 +388,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // the helper is returned unchanged.
                 if (receiptsHelper.FromPOS)
                 {
-                    if (this._dBContext.ProviderType == DataProvider.SqlClient)
+                    if (this._dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         this._dBContext.CreateParameters();
 
@@ -451,7 +451,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                 }
 
-                if (_dBContext.ProviderType == DataProvider.SqlClient)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     var parameter = new SqlParameter();
                     parameter.ParameterName = "@CustUpdateForReceiptEntityData";

@@ -265,10 +265,10 @@ namespace Palladium.BusinessService.AccountsReceivable
             { 
                 using (var transaction = new TransactionScope())
                 {
-                    // The stored procedure is called only for the MSAccess provider. For any other
+                    // The stored procedure is called only for the SqlServer provider. For any other
                     // provider, the scope completes and "Done" is returned without writing
                     // anything.
-                    if (_dBContext.ProviderType == DataProvider.MSAccess)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         var cycusttable = userPickerSalesCyclesEntities.ToList();
                         IEnumerable<InventoryPickerSalesCyclesEntity> CycItemtable = inventoryPickerSalesCyclesEntities.ToList();

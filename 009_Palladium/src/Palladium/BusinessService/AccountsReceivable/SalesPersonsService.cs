@@ -291,9 +291,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                     _dBContext.AddParameters("SQstrCellPhone", salesPersonEntity.CellPhone ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrFax", salesPersonEntity.Fax ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrEmail", salesPersonEntity.Email ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQdecYTDSales", salesPersonEntity.YTDSales ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQbitInactive", salesPersonEntity.Inactive ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQdteSince", salesPersonEntity.Since ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("SQdecYTDSales", salesPersonEntity.YTDSales);
+                    _dBContext.AddParameters("SQbitInactive", salesPersonEntity.Inactive);
+                    _dBContext.AddParameters("SQdteSince", salesPersonEntity.Since);
                     _dBContext.AddParameters("SQstrNotes", salesPersonEntity.Notes ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrCountry", salesPersonEntity.Country ?? (object)DBNull.Value);
                     // An empty country code is stored as NULL, unlike the other strings, where
@@ -305,10 +305,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // A missing picture is sent as an empty byte array, not DBNull, so the column
                     // receives zero bytes instead of NULL.
                     _dBContext.AddParameters("SQimgPicture", salesPersonEntity.Picture == null ? new byte[0] : (object)salesPersonEntity.Picture);
-                    _dBContext.AddParameters("SQbitGrossProfit", salesPersonEntity.IsGrossProfit ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQbitPaidInvoices", salesPersonEntity.IsPaidInvoices ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQIsWorkshopTechnician", salesPersonEntity.IsWorkshopTechnician ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQUID", salesPersonEntity.ID ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("SQbitGrossProfit", salesPersonEntity.IsGrossProfit);
+                    _dBContext.AddParameters("SQbitPaidInvoices", salesPersonEntity.IsPaidInvoices);
+                    _dBContext.AddParameters("SQIsWorkshopTechnician", salesPersonEntity.IsWorkshopTechnician);
+                    _dBContext.AddParameters("SQUID", salesPersonEntity.ID);
 
                     string SQLCommandText = _dBContext.GetExecuteSqlCommand();
                     object[] parameters = _dBContext.Parameters.ToArray();
@@ -360,9 +360,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                     _dBContext.AddParameters("SQstrCellPhone", salesPersonEntity.CellPhone ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrFax", salesPersonEntity.Fax ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrEmail", salesPersonEntity.Email ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQdecYTDSales", salesPersonEntity.YTDSales ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQbitInactive", salesPersonEntity.Inactive ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQdteSince", salesPersonEntity.Since ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("SQdecYTDSales", salesPersonEntity.YTDSales);
+                    _dBContext.AddParameters("SQbitInactive", salesPersonEntity.Inactive);
+                    _dBContext.AddParameters("SQdteSince", salesPersonEntity.Since);
                     _dBContext.AddParameters("SQstrNotes", salesPersonEntity.Notes ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrCountry", salesPersonEntity.Country ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrCountryCode", string.IsNullOrEmpty(salesPersonEntity.CountryCode) ? DBNull.Value : (object)salesPersonEntity.CountryCode);
@@ -370,10 +370,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                     _dBContext.AddParameters("SQstrLinkedIn", salesPersonEntity.LinkedIn ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQstrSkype", salesPersonEntity.Skype ?? (object)DBNull.Value);
                     _dBContext.AddParameters("SQimgPicture", salesPersonEntity.Picture == null ? new byte[0] : (object)salesPersonEntity.Picture);
-                    _dBContext.AddParameters("SQbitGrossProfit", salesPersonEntity.IsGrossProfit ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQbitPaidInvoices", salesPersonEntity.IsPaidInvoices ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQIsWorkshopTechnician", salesPersonEntity.IsWorkshopTechnician ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("SQUID", salesPersonEntity.ID ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("SQbitGrossProfit", salesPersonEntity.IsGrossProfit);
+                    _dBContext.AddParameters("SQbitPaidInvoices", salesPersonEntity.IsPaidInvoices);
+                    _dBContext.AddParameters("SQIsWorkshopTechnician", salesPersonEntity.IsWorkshopTechnician);
+                    _dBContext.AddParameters("SQUID", salesPersonEntity.ID);
 
                     string SQLCommandText = _dBContext.GetExecuteSqlCommand();
                     object[] parameters = _dBContext.Parameters.ToArray();
@@ -408,18 +408,18 @@ namespace Palladium.BusinessService.AccountsReceivable
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("SQstrSalesName", salesPersonsTEntity.SalesName ?? (object)DBNull.Value);
 
-                _dBContext.AddParameters("SQPer1 ", salesPersonsTEntity.Period1 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer2 ", salesPersonsTEntity.Period2 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer3 ", salesPersonsTEntity.Period3 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer4 ", salesPersonsTEntity.Period4 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer5 ", salesPersonsTEntity.Period5 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer6 ", salesPersonsTEntity.Period6 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer7 ", salesPersonsTEntity.Period7 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer8 ", salesPersonsTEntity.Period8 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer9 ", salesPersonsTEntity.Period9 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer10", salesPersonsTEntity.Period10 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer11", salesPersonsTEntity.Period11 ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SQPer12", salesPersonsTEntity.Period12 ?? (object)DBNull.Value);
+                _dBContext.AddParameters("SQPer1 ", salesPersonsTEntity.Period1);
+                _dBContext.AddParameters("SQPer2 ", salesPersonsTEntity.Period2);
+                _dBContext.AddParameters("SQPer3 ", salesPersonsTEntity.Period3);
+                _dBContext.AddParameters("SQPer4 ", salesPersonsTEntity.Period4);
+                _dBContext.AddParameters("SQPer5 ", salesPersonsTEntity.Period5);
+                _dBContext.AddParameters("SQPer6 ", salesPersonsTEntity.Period6);
+                _dBContext.AddParameters("SQPer7 ", salesPersonsTEntity.Period7);
+                _dBContext.AddParameters("SQPer8 ", salesPersonsTEntity.Period8);
+                _dBContext.AddParameters("SQPer9 ", salesPersonsTEntity.Period9);
+                _dBContext.AddParameters("SQPer10", salesPersonsTEntity.Period10);
+                _dBContext.AddParameters("SQPer11", salesPersonsTEntity.Period11);
+                _dBContext.AddParameters("SQPer12", salesPersonsTEntity.Period12);
 
                 var SQLCommandText = _dBContext.GetExecuteSqlCommand();
                 var parameters = _dBContext.Parameters.ToArray();
@@ -470,7 +470,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 try
                 {
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SQLServer)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         IEnumerable<CustomSalesPersonFEntity> salesPerosnFUpdateList = customSalesPersonFEntity.ToList();
                         SqlParameter tableTypePar = new SqlParameter();
@@ -663,7 +663,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 // Commission tiers go through a table-valued parameter, so they are only saved on
                 // SQL Server; other providers silently skip them.
-                if (_dBContext.ProviderType == DBContext.DataProvider.SQLServer)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     var tblCommissions = new SalesPersonsCommissionEntity();
                     _dBContext.CreateParameters();
@@ -749,7 +749,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
                 // Included items are only saved on SQL Server; on any other provider this method
                 // does nothing and still returns "Done".
-                if (_dBContext.ProviderType == DBContext.DataProvider.SQLServer)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     _dBContext.CreateParameters();
                     _dBContext.ExecuteWithStoreProcedure("SaveIncludedInv @IncludedInvs", tableTypePara);
@@ -796,7 +796,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
                 // As with items, customers are only saved on SQL Server; other providers get
                 // "Done" with nothing written.
-                if (_dBContext.ProviderType == DBContext.DataProvider.SQLServer)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     _dBContext.CreateParameters();
                     _dBContext.ExecuteWithStoreProcedure("SaveIncludedCustomers @IncludedCustomers", tableTypePara);

@@ -383,7 +383,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@OrderDocDTData";
@@ -481,7 +481,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@OrderDocDTPrjData";
@@ -524,7 +524,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@OrderDocDTSerialData";
@@ -576,7 +576,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@InvoiceDocDimensionsData";

@@ -502,7 +502,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // On SQL Server all detail lines go in one call through a table-valued
                     // parameter. Other providers insert them one row at a time.
-                    if (_dBContext.ProviderType == DataProvider.T_SQL)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
 
                         SqlParameter sqlParam = new SqlParameter();

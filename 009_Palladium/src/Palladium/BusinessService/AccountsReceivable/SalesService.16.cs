@@ -18,7 +18,6 @@ using Palladium.Entities;
 using System.Data.Entity.Core.Objects;
 using System.Data.SqlClient;
 using Palladium.Common.Helpers;
-using static Palladium.BusinessService.HelperService.ECObject;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

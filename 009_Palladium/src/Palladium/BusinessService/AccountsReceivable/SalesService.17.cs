@@ -451,7 +451,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // The remaining quantities are written back as one table-valued parameter. This is
                 // only done for the SQL Server provider, because SqlDbType.Structured is specific
                 // to SqlClient.
-                if (_dBContext.ProviderType == DataProvider.SqlClient)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
 
                     var listOdredDocDT = new SqlParameter

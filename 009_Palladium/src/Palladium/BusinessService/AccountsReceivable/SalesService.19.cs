@@ -206,7 +206,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // The table-valued update of remaining quantities runs only for the SqlClient
                     // provider. The other providers skip this step.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         SqlParameter PartcountParam = new SqlParameter()
                         {
@@ -468,7 +468,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         }
                     }
 
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         SqlParameter centersdataparam = new SqlParameter()
                         {

@@ -13,7 +13,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
-using static Palladium.BusinessService.WarehouseService;
 using IsolationLevel = System.Data.IsolationLevel;
 using static Palladium.Common.Shared.ExceptionMessage;
 namespace Palladium.BusinessService.AccountsReceivable

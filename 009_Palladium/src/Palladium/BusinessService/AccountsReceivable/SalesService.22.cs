@@ -104,7 +104,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 {
                     // SQL Server takes all dimension rows in a single table-valued parameter.
                     // Other providers insert one row per call.
-                    if (_dBContext.ProviderType == DBContext.DataProvider.MsSql)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         SqlParameter innerDataTable = new SqlParameter();
                         innerDataTable.ParameterName = "OrderDocParcelsDimensionsData";
@@ -152,7 +152,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 using (TransactionScope scope = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == DBContext.DataProvider.MsSql)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         SqlParameter innerDataTable = new SqlParameter();
                         innerDataTable.ParameterName = "InvoiceDocParcelsDimensionsData";

@@ -250,7 +250,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.MsSql) //for Ms Sql
+                if (_dBContext.ProviderType == DataProvider.SqlServer) //for Ms Sql
                 {
                     SqlParameter sqlParameter = new SqlParameter();
                     sqlParameter.ParameterName = "@DocumentDocDTData";

@@ -16,9 +16,6 @@ using System.Web;
 using Palladium.Common.Services;
 using Newtonsoft.Json;
 using Palladium.Model;
-using static Palladium.BusinessService.HelperService.EFDKenya;
-using static Palladium.BusinessService.HelperService.KwanzaCountryTransaction;
-using static Palladium.BusinessService.HelperService.ZambiaEinvoice;
 using Newtonsoft.Json.Linq;
 using System.Net;
 

@@ -12,6 +12,7 @@ namespace Palladium.BusinessService.AccountsReceivable
     using Common.Helpers;
     using System.Collections.Generic;
     using BusinessService.HelperService;
+    using BusinessService.ControlPanel;
 
     public partial class SalesService : BaseService
     {

@@ -246,7 +246,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 // Table-valued parameters are SQL Server only. For any other provider nothing is
                 // written and an empty string is returned instead of "Done".
-                if (_dBContext.ProviderType == DataProvider.MSSQLServer)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     TradeDiscountMatrixTypeDTEntity tradeDiscountMatrixTypeDTEntity = new TradeDiscountMatrixTypeDTEntity();
                     // Tracking must not be null, because Count() is called on it.
