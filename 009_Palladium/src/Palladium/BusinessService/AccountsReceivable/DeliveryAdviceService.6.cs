@@ -114,7 +114,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
 
                 // Sales Service Sync Allocated
-                new InvAllocated().SyncAllocated(false, Common.Enums.AllocationSourceEnum.SalesOrder,
+                new InvAllocated().SyncAllocated(false, Common.Enums.AllocationSourceEnum.OpenOrder,
                     daHelper.SONumber, null, "", false);
 
                 // 2) Update SO(tblCustTran) and  PT (tblORARPickTicketDT) for DA

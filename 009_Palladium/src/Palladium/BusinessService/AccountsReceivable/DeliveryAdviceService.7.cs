@@ -61,7 +61,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         _dBContext.AddParameters("Location", item.LocName);
                         _dBContext.AddParameters("Qty", item.Qty);
                         _dBContext.AddParameters("BinId", item.BinIdLong);
-                        _dBContext.AddParameters("TransactionType", ARSalesType.DA);
+                        _dBContext.AddParameters("TransactionType", ARSalesType.DeliveryAdvice);
                         _dBContext.AddParameters("BOMQty", item.BOMQty);
                         _dBContext.AddParameters("GLCalc", item.Selling);
 
@@ -106,7 +106,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                     // below sets the same values again.
                                     status = item.Qty < 0 ? 1 : 2;
 
-                                    if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.Serial))
+                                    if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.SerialNumber))
                                     {
                                         if (invSerialExtDataList != null && invSerialExtDataList.Count > 0)
                                         {
@@ -139,7 +139,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                     {
                                         status = 2;
                                         //if lot type and quantity is other then in quantity must be (-1) multiply 
-                                        serialQty = serialUserData[i].SerialLotType == (int)SerialLotTypeEnum.Lot ? serialUserData[i].Quantity * (-1) : 0;
+                                        serialQty = serialUserData[i].SerialLotType == (int)SerialLotTypeEnum.LotControl ? serialUserData[i].Quantity * (-1) : 0;
                                     }
 
                                     // DocID comes from daHelper.DocNumber, while the extension
@@ -164,7 +164,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                     // so the block runs for every entry that reaches it.
                                     if (string.IsNullOrEmpty(serialUserData[i].LastDoc))
                                     {
-                                        if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.Serial) && invSerialExtDataList != null && invSerialExtDataList.Count > 0)
+                                        if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.SerialNumber) && invSerialExtDataList != null && invSerialExtDataList.Count > 0)
                                         {
                                             #region Serial InvSerialExt
                                             var serailStatus = new ObservableCollection<InvSerialExtEntity>(invSerialExtDataList.Where(x => x.PartNumber == item.PartItemNumber && x.SerialNumber == serialUserData[i].SerialNumber));
@@ -193,7 +193,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                                         // A lot records the negated quantity in SerialLotQty, e.g.
                                         // 5 becomes -5. A serial leaves SerialLotQty unset.
-                                        if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.Lot))
+                                        if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.LotControl))
                                         {
                                             sQty = serialUserData[i].Quantity * (-1);
                                         }
@@ -205,7 +205,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                         // Lots are always flagged as having a dimension, with an
                                         // empty Dimension. Serials copy the flag and the value
                                         // from the user entry.
-                                        if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.Lot))
+                                        if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.LotControl))
                                         {
                                             serialNoData.SerialLotQty = sQty;
                                             serialNoData.IsDimensionExists = true;
@@ -404,7 +404,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // otherwise; a null lineNo becomes 0.
                 _dBContext.AddParameters("LineNo", Convert.ToInt32(lineNo));
                 // Bin data is requested for the lot type only.
-                _dBContext.AddParameters("SerialLotType", Convert.ToInt32(SerialLotTypeEnum.Lot));
+                _dBContext.AddParameters("SerialLotType", Convert.ToInt32(SerialLotTypeEnum.LotControl));
                 _dBContext.AddParameters("PartNumber", partNumber);
                 _dBContext.AddParameters("location", location);
                 return _dBContext.ExecWithStoreProcedure<PickTicketsDTEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());

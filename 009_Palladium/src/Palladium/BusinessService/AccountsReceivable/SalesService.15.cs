@@ -573,7 +573,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 _dBContext.AddParameters("Status", tx.get_DetailLine(i).Status);
                                 _dBContext.AddParameters("Rate", tx.get_DetailLine(i).Rate);
                                 _dBContext.AddParameters("Refundable", tx.get_DetailLine(i).Refundable);
-                                _dBContext.AddParameters("Type", TaxTypeEnum.SalesTax);
+                                _dBContext.AddParameters("Type", TaxTypeEnum.Sales);
                                 // Both the base and the F columns receive the same values,
                                 // converted at ExchangeValue for foreign sales.
                                 _dBContext.AddParameters("SubTax", salesHelper.IsForeign ?
@@ -673,7 +673,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     linerecord.SetSqlString(4, tx.get_DetailLine(i).Status);
                     linerecord.SetSqlDecimal(5, tx.get_DetailLine(i).Rate);
                     linerecord.SetSqlBoolean(6, tx.get_DetailLine(i).Refundable);
-                    linerecord.SetSqlByte(7, (byte)TaxTypeEnum.SalesTax);
+                    linerecord.SetSqlByte(7, (byte)TaxTypeEnum.Sales);
 
 
                     linerecord.SetSqlMoney(8, salesHelper.IsForeign ? subTaxAmount * salesHelper.ExchangeValue : subTaxAmount);

@@ -356,7 +356,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                                         .Count();
                         break;
                     case ARSalesType.Quote:
-                    case ARSalesType.Order:
+                    case ARSalesType.SalesOrder:
                     case ARSalesType.Subscription:
                     case ARSalesType.REP:
                         recordExist = this._dBContext.Repository<tblOrderDoc>()

@@ -516,7 +516,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
                 else if (termType == TermTypeEnum.StandardTerms)
                 {
-                    if (netCalcBy == TermsNetCalculatedFromEnum.JournalDate)
+                    if (netCalcBy == TermsNetCalculatedFromEnum.InvoiceDate)
                     {
                         // Net days are counted from the journal date. With 30 days, the 5th of one
                         // month becomes the 4th or 5th of the next.

@@ -469,7 +469,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         case ARSalesType.CreditNote:
                             Numbers = _dBContext.Repository<tblInvoiceDoc>().Table().Where(a => a.strInvDocID == docNumber).Select(a => a.strInvDocID).Count();
                             break;
-                        case ARSalesType.Order:
+                        case ARSalesType.SalesOrder:
                             Numbers = _dBContext.Repository<tblOrderDoc>().Table().Where(a => a.strOrdDocID == docNumber).Select(a => a.strOrdDocID).Count();
                             break;
                         case ARSalesType.Quote:

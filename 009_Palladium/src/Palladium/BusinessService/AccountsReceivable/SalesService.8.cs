@@ -251,7 +251,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                         .Select(i => i.strInvDocID)
                                         .Take(10);
                 }
-                else if (transactionType == ARSalesType.Lay_Bye || transactionType == ARSalesType.Quote || transactionType == ARSalesType.SalesOrder)
+                else if (transactionType == ARSalesType.Layby || transactionType == ARSalesType.Quote || transactionType == ARSalesType.SalesOrder)
                 {
                     return _dBContext.Repository<tblOrderDoc>().Table()
                                         .Where(i => i.strReference == referenceNumber && i.intDocType == 1 && i.strCustName == customerName)
@@ -465,7 +465,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     sales = SalesDocument(salesHelperEntity);
                     // Receipts are written only for new lay-bys. Adjustments to an existing lay-by
                     // write none.
-                    if (!salesHelperEntity.IsAdjusting && salesHelperEntity.TransactionType == (int)ARSalesType.Lay_Bye)
+                    if (!salesHelperEntity.IsAdjusting && salesHelperEntity.TransactionType == (int)ARSalesType.Layby)
                     {
                         var receiptsService = new ReceiptsService();
                         // The receipt number is read once as the last number plus one. It is

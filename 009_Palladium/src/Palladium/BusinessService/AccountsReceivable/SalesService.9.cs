@@ -269,12 +269,12 @@ namespace Palladium.BusinessService.AccountsReceivable
                             row1[1] = item.Location;
                             dt.Rows.Add(row1);
                         }
-                        invAllocated.SyncAllocated(true, Palladium.Common.Enums.AllocationSourceEnum.SalesHeader, "", dt, "", false);
+                        invAllocated.SyncAllocated(true, Palladium.Common.Enums.AllocationSourceEnum.OpenOrder, "", dt, "", false);
                     }
                     else
                     {
                         InvAllocated invAllocated = new InvAllocated();
-                        invAllocated.SyncAllocated(false, Palladium.Common.Enums.AllocationSourceEnum.SalesHeader, salesHelperEntity.DocumentNumber, null, string.Empty, false);
+                        invAllocated.SyncAllocated(false, Palladium.Common.Enums.AllocationSourceEnum.OpenOrder, salesHelperEntity.DocumentNumber, null, string.Empty, false);
                     }
                     // Also runs when the customer is unchanged; OldCustomerName and the
                     // IsCustomerChanged flag are passed as they are.

@@ -225,7 +225,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         }
                         else if (TermIsType == (int)TermTypeEnum.Standard)
                         {
-                            if (NetCalcBy == (byte)TermsNetCalculatedFromEnum.JournalDate)
+                            if (NetCalcBy == (byte)TermsNetCalculatedFromEnum.InvoiceDate)
                             {
                                 _dBContext.AddParameters("DueDate", (salesHelperEntity.JournalDate.AddDays(NetDue)));
                             }
