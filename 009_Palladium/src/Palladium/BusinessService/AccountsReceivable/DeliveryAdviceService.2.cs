@@ -551,7 +551,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             string fullPath = Path.GetFullPath(Path.Combine(fullBase, fileName));
             if (!fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase))
             {
-                throw new ArgumentException("Invalid document file name.", nameof(fileName));
+                throw new System.ArgumentException("Invalid document file name.", nameof(fileName));
             }
             return fullPath;
         }

@@ -422,7 +422,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // type returns an empty set.
                 switch (transactionType)
                 {
-                    case ARSalesType.InvoiceEntry:
+                    case ARSalesType.Invoice:
                         // The query is returned unexecuted, so it runs only when enumerated,
                         // outside this try block.
                         return this._dBContext.Repository<tblInvoiceDocDT>().Table()
@@ -436,7 +436,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 BillingMethod = inv.intBillingMethod
                             });
                     case ARSalesType.SalesOrder:
-                    case ARSalesType.Quotation:
+                    case ARSalesType.Quote:
                     case ARSalesType.DeliveryAdvice:
                         return this._dBContext.Repository<tblOrderDocDT>().Table()
                             .Where(x => x.bitDelCost == true && x.strOrdDocID == docNumber)

@@ -43,7 +43,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             // in the MapPath result does not reject a file that is inside the folder.
             if (!fullPath.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase))
             {
-                throw new ArgumentException("Document file name must stay within the output folder.", nameof(fileName));
+                throw new System.ArgumentException("Document file name must stay within the output folder.", nameof(fileName));
             }
             return fullPath;
         }

@@ -697,7 +697,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     case ARSalesType.Layby:
                         IsSalesLayby = true;
                         break;
-                    case ARSalesType.SalesQuotation:
+                    case ARSalesType.Quote:
                         IsSaleQuote = true;
                         break;
                     // Debit notes, and any type not listed, send all four flags as false.
