@@ -51,7 +51,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     
                     // An invoice conversion reloads the order so that line checks use current
                     // database quantities rather than the copy held in the helper.
-                    var soClear = isInvoiceConvert ? GetSoConvertObject(salesHelperEntity.ExistingSoNumber) : salesHelperEntity.SOClear;
+                    var soClear = isInvoiceConvert ? new PointOfSale.POSDashboardService().GetSoConvertObject(salesHelperEntity.ExistingSoNumber) : salesHelperEntity.SOClear;
 
                     if (soClear.SoLinesList != null && soClear.SoLinesList.Count > 0)
                     {
