@@ -71,7 +71,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                 // SQL Server gets every line in one table-valued call. Other providers call
                 // UpdateOrderDocDT once per line.
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     var tblTypeForUpdate = new SqlParameter
                     {
@@ -114,7 +114,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
 
                 // Sales Service Sync Allocated
-                new InvAllocated().SyncAllocated(false, Common.Enums.AllocationSourceEnum.SalesOrder,
+                new InvAllocated().SyncAllocated(false, Common.Enums.AllocationSourceEnum.OpenOrder,
                     daHelper.SONumber, null, "", false);
 
                 // 2) Update SO(tblCustTran) and  PT (tblORARPickTicketDT) for DA
@@ -332,7 +332,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
 
                 // On other providers the files are moved but no document rows are changed here.
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     var documentsEntity = new DocumentEntity();
 

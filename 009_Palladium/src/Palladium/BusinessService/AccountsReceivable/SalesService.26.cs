@@ -9,7 +9,6 @@ namespace Palladium.BusinessService.AccountsReceivable
     using Palladium.Common.Enums;
     using Palladium.Entities;
     using Palladium.Entities.AccountsReceivable;
-    using Palladium.Entities.CoEntity;
     using Palladium.Entities.CommonEntity;
     using Palladium.Entities.Inventory;
     using Palladium.Model;
@@ -20,14 +19,10 @@ namespace Palladium.BusinessService.AccountsReceivable
     /// <summary>
     /// Sales service
     /// </summary>
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
         #region Private Fields
 
-        /// <summary>
-        /// The common service
-        /// </summary>
-        private readonly CommonService _commonService;
 
         #endregion
 
@@ -427,7 +422,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // type returns an empty set.
                 switch (transactionType)
                 {
-                    case ARSalesType.InvoiceEntry:
+                    case ARSalesType.Invoice:
                         // The query is returned unexecuted, so it runs only when enumerated,
                         // outside this try block.
                         return this._dBContext.Repository<tblInvoiceDocDT>().Table()
@@ -441,7 +436,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 BillingMethod = inv.intBillingMethod
                             });
                     case ARSalesType.SalesOrder:
-                    case ARSalesType.Quotation:
+                    case ARSalesType.Quote:
                     case ARSalesType.DeliveryAdvice:
                         return this._dBContext.Repository<tblOrderDocDT>().Table()
                             .Where(x => x.bitDelCost == true && x.strOrdDocID == docNumber)

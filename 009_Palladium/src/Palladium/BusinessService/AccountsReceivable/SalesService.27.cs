@@ -1,8 +1,6 @@
 using Microsoft.SqlServer.Server;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.CustomerBook;
-using Palladium.Interfaces;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using NorreLio.Obberen.Common;
@@ -252,7 +250,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.MsSql) //for Ms Sql
+                if (_dBContext.ProviderType == DataProvider.SqlServer) //for Ms Sql
                 {
                     SqlParameter sqlParameter = new SqlParameter();
                     sqlParameter.ParameterName = "@DocumentDocDTData";

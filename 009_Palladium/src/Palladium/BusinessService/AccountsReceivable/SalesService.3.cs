@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.DAL.AccountsReceivable;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
-using Palladium.BusinessService.Contract;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using System.IO;
@@ -24,10 +22,8 @@ namespace Palladium.BusinessService.AccountsReceivable
     /// Each method fills template parameters by name, so every name used must exist in the loaded
     /// template. Only the Original* parameters are tested for null first.
     /// </summary>
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
-        private readonly ContractBillingService _contractBillingService;
-        private readonly FormsSetsService _FormsSetsService;
 
         /// <summary>
         /// Resolves fileName inside folderPath and refuses any result outside it. Path.GetFullPath
@@ -47,7 +43,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             // in the MapPath result does not reject a file that is inside the folder.
             if (!fullPath.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase))
             {
-                throw new ArgumentException("Document file name must stay within the output folder.", nameof(fileName));
+                throw new System.ArgumentException("Document file name must stay within the output folder.", nameof(fileName));
             }
             return fullPath;
         }

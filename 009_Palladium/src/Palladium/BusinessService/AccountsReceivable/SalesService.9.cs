@@ -6,26 +6,16 @@ using Palladium.Model.DBContext;
 using System.Data.Common;
 using NorreLio.Obberen.Common.Settings;
 using Palladium.BusinessService.HelperService;
-using Palladium.Common.Services.Extension;
-using Palladium.Common.Entities;
 using System.Data;
 using Palladium.Common.Shared;
-using NorreLio.EventManager.Common;
-using NorreLio.EventManager.Common.Enums;
-using static Palladium.Common.Constants.Constants;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
-using Palladium.Common.Statics;
 using System.Collections.ObjectModel;
 using System.Reflection;
-using Palladium.Model.DatabaseContext;
 using System.Web;
 using Palladium.Common.Services;
 using Newtonsoft.Json;
 using Palladium.Model;
-using static Palladium.BusinessService.HelperService.EFDKenya;
-using static Palladium.BusinessService.HelperService.KwanzaCountryTransaction;
-using static Palladium.BusinessService.HelperService.ZambiaEinvoice;
 using Newtonsoft.Json.Linq;
 using System.Net;
 
@@ -36,7 +26,7 @@ using static NorreLio.Obberen.Common.Settings.mEnums;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
         public SalesHelperEntity SalesDocument(SalesHelperEntity salesHelperEntity)
         {
@@ -279,12 +269,12 @@ namespace Palladium.BusinessService.AccountsReceivable
                             row1[1] = item.Location;
                             dt.Rows.Add(row1);
                         }
-                        invAllocated.SyncAllocated(true, Palladium.Common.Enums.AllocationSourceEnum.SalesHeader, "", dt, "", false);
+                        invAllocated.SyncAllocated(true, Palladium.Common.Enums.AllocationSourceEnum.OpenOrder, "", dt, "", false);
                     }
                     else
                     {
                         InvAllocated invAllocated = new InvAllocated();
-                        invAllocated.SyncAllocated(false, Palladium.Common.Enums.AllocationSourceEnum.SalesHeader, salesHelperEntity.DocumentNumber, null, string.Empty, false);
+                        invAllocated.SyncAllocated(false, Palladium.Common.Enums.AllocationSourceEnum.OpenOrder, salesHelperEntity.DocumentNumber, null, string.Empty, false);
                     }
                     // Also runs when the customer is unchanged; OldCustomerName and the
                     // IsCustomerChanged flag are passed as they are.

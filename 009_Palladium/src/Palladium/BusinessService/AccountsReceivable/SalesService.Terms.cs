@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Model.SYS;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Common.Settings;
@@ -226,7 +225,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         }
                         else if (TermIsType == (int)TermTypeEnum.Standard)
                         {
-                            if (NetCalcBy == (byte)TermsNetCalculatedFromEnum.JournalDate)
+                            if (NetCalcBy == (byte)TermsNetCalculatedFromEnum.InvoiceDate)
                             {
                                 _dBContext.AddParameters("DueDate", (salesHelperEntity.JournalDate.AddDays(NetDue)));
                             }
