@@ -7,27 +7,19 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Transactions;
 using NorreLio.Obberen.Common.Settings;
-using NorreLio.PSP.PubCompLibSt;
 using Palladium.Common;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Entities.Administration;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.DTOs.Inventory;
-using Palladium.Entities.Reporting;
-using Palladium.Entities.VoidInvoice;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Settings;
 using Palladium.Entities.Inventory;
 using Palladium.BusinessService.HelperService;
-using Palladium.Entities.POS;
-using NorreLio.PSP.PubBusService;
 using System.Collections;
 using Microsoft.SqlServer.Server;
-using Palladium.BusinessService.Administration;
 
 namespace Palladium.BusinessService.Inventory
 {

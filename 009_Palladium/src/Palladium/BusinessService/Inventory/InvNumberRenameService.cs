@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
-using Palladium.Common.Models.Labour;
 using Palladium.Common.Shared;
 using Palladium.Entities.Inventory;
 using Palladium.Entities;

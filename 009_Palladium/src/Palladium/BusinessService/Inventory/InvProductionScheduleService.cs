@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
 using Palladium.Entities.Inventory;
-using Palladium.Entities.Reports;
 using Palladium.Model;
 
 namespace Palladium.BusinessService.Inventory

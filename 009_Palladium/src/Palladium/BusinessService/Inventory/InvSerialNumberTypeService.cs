@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
 using Palladium.Entities;
-using Palladium.BusinessService.Common;
 
 namespace Palladium.BusinessService.Inventory
 {

@@ -15,6 +15,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using SalesPreLoadEntity = Palladium.Entities.SalesPreLoadEntity;
 
 namespace Palladium.BusinessService.Inventory
 {

@@ -3,7 +3,6 @@ using Palladium.Common.Enums;
 using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;
-using PallComLibDB;
 using MimeKit;
 using System.Linq;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Transactions;
 using Palladium.Entities;
-using Palladium.BusinessService.Common;
 
 namespace Palladium.BusinessService.Inventory.Reports
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Transactions;
 using Palladium.Entities;
-using Palladium.BusinessService.Common;
 
 namespace Palladium.BusinessService.Inventory.Reports
 {

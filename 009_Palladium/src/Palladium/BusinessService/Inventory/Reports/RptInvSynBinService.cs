@@ -8,7 +8,6 @@ using Palladium.Model.DBContext;
 using Palladium.BusinessService;
 using Palladium.BusinessService.Inventory;
 using Palladium.Entities;
-using Palladium.Entities.Transaction;
 using Palladium.Entities.PointOfSale;
 
 namespace Palladium.BusinessService.Inventory.Reports

@@ -6,7 +6,6 @@ using Palladium.Entities;
 using Palladium.Model.DBContext;
 using System.Collections.ObjectModel;
 using System.Data.SqlClient;
-using Palladium.Woodpecker.Helpers;
 using Palladium.BusinessService.HelperService;
 
 namespace Palladium.BusinessService.Inventory.Reports
