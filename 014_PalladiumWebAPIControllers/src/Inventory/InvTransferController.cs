@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Web.Http;
+using InvTransferDocEntity = Palladium.Entities.Inventory.InvTransferDocEntity;
 
 namespace Palladium.WebAPI.Controllers.Inventory
 {

@@ -5,7 +5,6 @@ using Palladium.Common;
 using Palladium.Entities.Inventory;
 using Palladium.BusinessService.Inventory;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Filters;
 
 
 namespace Palladium.WebAPI.Controllers.Inventory

@@ -2,7 +2,6 @@ using Palladium.BusinessService.Inventory;
 using Palladium.Entities;
 using Palladium.Entities.Inventory;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Controllers.DropDownListController;
 using System;
 using System.Collections;
 using System.Net.Http;

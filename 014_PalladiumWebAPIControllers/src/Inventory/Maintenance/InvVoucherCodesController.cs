@@ -8,7 +8,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
 using System.Web.Mvc;
-using System.Web.Http.Cors;
 using Palladium.WebAPI.Controllers.Common;
 using Newtonsoft.Json.Linq;
 

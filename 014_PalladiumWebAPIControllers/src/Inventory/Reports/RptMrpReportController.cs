@@ -1,5 +1,3 @@
-using Palladium.BusinessService.Administration;
-using Palladium.BusinessService.Distribution;
 using Palladium.BusinessService.Inventory;
 using Palladium.Common;
 using Palladium.Entities;
@@ -10,7 +8,6 @@ using System.Net.Http;
 using System.Web;
 using Test = Palladium.WebAPI.Controllers;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Controllers.Administration;
 using Palladium.Entities.Inventory;
 using Palladium.WebAPI.Controllers.Inventory.Reports;
 using System.Web.Mvc;

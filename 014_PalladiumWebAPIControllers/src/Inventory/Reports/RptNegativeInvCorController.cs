@@ -4,15 +4,12 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Web;
 
-using Palladium.BusinessService.Administration;
-using Palladium.BusinessService.Distribution;
 using Palladium.BusinessService.Inventory;
 using Palladium.Common;
 using Palladium.Entities;
 
 using Test = Palladium.WebAPI.Controllers;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Controllers.Administration;
 using Palladium.Entities.Inventory;
 using Palladium.WebAPI.Controllers.Inventory.Reports;
 using System.Web.Mvc;
