@@ -47,7 +47,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
         {
             return HandleException(() =>
             {
-                return this._invCountPDTService.GetStockCountPDTInvData(barcode: barcode, strLoc: selectedLocation);
+                return this._invCountPDTService.GetStockCountPDTInvData(barcode: barcode, selectedLocation: selectedLocation);
             });
         }
 
@@ -65,7 +65,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
         {
             return HandleException(() =>
             {
-                return this._invCountPDTService.GetInvStockCountPDTBinLoc(partNumber: partNumber, selectedLocation: selectedLocation);
+                return this._invCountPDTService.GetInvStockCountPDTBinLoc(Bin: partNumber, selectedLocation: selectedLocation);
             });
         }
 
