@@ -4,6 +4,7 @@ using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using InvBinLocationPickerEntity = Palladium.Entities.InvBinLocationPickerEntity;
 
 namespace Palladium.BusinessService.Inventory
 {

@@ -308,7 +308,7 @@ namespace Palladium.BusinessService.Inventory
                     // Throwing inside the scope leaves it uncompleted.
                     int type = _dBContext.Repository<tblInvLoc>().Table().Where(a => a.strLocName == invLocationName).Select(m => m.intType).First();
 
-                    if (type != (int)InventoryLocationType.Warehouse)
+                    if (type != (int)Palladium.Common.Enums.InvLocationTypesEnum.Warehouse)
                     {
                         throw new InvalidUserOperationException("Only Warehouses can be set as default.");
                     }

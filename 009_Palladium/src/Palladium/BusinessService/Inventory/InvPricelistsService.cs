@@ -2171,20 +2171,20 @@ namespace Palladium.BusinessService.Inventory
             // when it equals the trimmed text under the database's collation.
             var zaltetroProducts = _dBContext.Repository<tblZaltetroProducts>()
                                               .Table()
-                                              .Where(x => partNumbers.Contains(x.PalladiumPartNumberId));
+                                              .Where(x => partNumbers.Contains(x.ObberenPartNumberId));
 
             // ToDictionary throws on duplicate keys. The mapping table must therefore hold at most
             // one row per part number, ignoring case.
             var klipLookup =
                 zaltetroProducts.Select(x => new
                 {
-                    x.PalladiumPartNumberId,
+                    x.ObberenPartNumberId,
                     x.SellingPrice,
                     x.CostPrice,
                     x.ZaltetroProductId
                 })
                 .ToDictionary(
-                    x => x.PalladiumPartNumberId,
+                    x => x.ObberenPartNumberId,
                     x => x,
                     StringComparer.OrdinalIgnoreCase
                 );
@@ -2280,7 +2280,7 @@ namespace Palladium.BusinessService.Inventory
                 {
                     Id = Guid.NewGuid(),
                     ZaltetroProductId = item.FsmId,
-                    PalladiumPartNumberId = item.PartNumber,
+                    ObberenPartNumberId = item.PartNumber,
                     SellingPrice = item.SellingPrice,
                     CostPrice = item.CostPrice
                 };

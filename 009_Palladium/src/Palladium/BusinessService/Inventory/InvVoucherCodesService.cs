@@ -122,7 +122,7 @@ namespace Palladium.BusinessService.Inventory
             {
                 using (TransactionScope TxScope = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.MSSQL)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         SqlParameter dtParameter = new SqlParameter();
                         dtParameter.ParameterName = "@tblVoucherCodes";

@@ -40,7 +40,7 @@ namespace Palladium.BusinessService.Inventory
                     // Null part numbers and null flags are sent as DBNull rather than being
                     // skipped.
                     _dBContext.AddParameters("PartNumber", invEntity.PartNumber ?? (object)System.DBNull.Value);
-                    _dBContext.AddParameters("WebstoreItem", invEntity.IsWebstoreItem ?? (object)System.DBNull.Value);
+                    _dBContext.AddParameters("WebstoreItem", (object)invEntity.IsWebstoreItem ?? System.DBNull.Value);
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 }
                 return "Done";
