@@ -2,12 +2,10 @@ using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Data;
 using System.Linq;
-using Palladium.BusinessService.Common;
 using Palladium.Common.Shared;
 using Palladium.Model.DBContext;
 using Palladium.Entities.Inventory;
 using Palladium.Entities.GeneralLedger;
-using Palladium.Entities.Common;
 using Palladium.Model;
 using System.Data.Entity;
 

@@ -1,10 +1,5 @@
-using Palladium.Common.Data;
-using Palladium.Common.Domain;
-using NorreLio.Obberen.HRData;
 using Palladium.Entities.GeneralLedger;
 using Palladium.Entities.Inventory;
-using NorreLio.Obberen.Data.Entities;
-using Palladium.Model.Inventory;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -12,22 +7,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.Entity;
 using System.Transactions;
-using Palladium.Entities.Setup;
-using NorreLio.Obberen.HRDomain;
 using Palladium.Common.Shared;
-using NorreLio.Obberen.Model.Shared;
-using Palladium.BusinessService.Common;
-using Palladium.Common.DataManagment.Repository;
 using Palladium.Common;
 using NorreLio.Obberen.Common;
-using Palladium.Common.DataManagment;
-using NorreLio.Obberen.Data;
-using lb = NorreLio.Obberen.Common.SoftwareDataFunctions;
-using NorreLio.Obberen.Common.Shared;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
-using NorreLio.Obberen.Model;
-using NorreLio.Obberen.Common.Error;
 namespace Palladium.BusinessService.GeneralLedger
 {
     public partial class JournalEntryService : BaseService

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Palladium.Model;
-using Palladium.BusinessService.Common;
 using Palladium.BusinessService.GeneralLedger;
 using System.Transactions;
 

@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
-using Palladium.Entities.General;
 using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Transactions;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
-using Palladium.BusinessService.Interface;
 using Palladium.Common.Enums;
 
 //Add references

@@ -6,12 +6,9 @@ using Palladium.Entities.Inventory;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Newtonsoft.Json;
-using Palladium.Entities.MessagingEntity;
 using Palladium.Entities.GeneralLedger;
 using System.Data.SqlClient;
 using Palladium.Common;
-using Palladium.Common.Config;
-using Palladium.Common.Enum.Inventory;
 
 namespace Palladium.BusinessService.GeneralLedger
 {

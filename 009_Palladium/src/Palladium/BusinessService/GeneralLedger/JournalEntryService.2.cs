@@ -3,27 +3,11 @@
 using Palladium.Common;
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
-using Palladium.Model.GeneralLedger;
-using PallComLib;
 using System;
 using System.Data.Common;
 using System.Linq;
 using Palladium.Model;
-using Palladium.BusinessModel.AccountReceivable;
-using Palladium.BusinessModel.AccountPayable;
-using PallComLibSt;
-using Palladium.BusinessModel;
-using Palladium.CustomControls.TreeViewLibrary;
-using PallComLib.AccountReceivable;
-using Palladium.BusinessModel.Inventory;
-using Palladium.BusinessModel.Accounting;
-using Palladium.Model.Employees;
 using System.Net.Mime;
-using static Palladium.Common.FATransaction;
-using Palladium.Entities.AccountPayable;
-using Palladium.Entities.CashManagement;
-using Palladium.Entities.Employees;
-using Palladium.Entities.Billings;
 
 #endregion Using Directives
 

@@ -4,11 +4,8 @@ using System.Data.SqlClient;
 
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
-using Palladium.Entities.GeneralLedger.Inquiry;
 using Palladium.Entities.GeneralLedger.Maintenance;
 using Palladium.Entities.GeneralLedger.Processing;
-using Palladium.Entities.GeneralLedger.Reporting;
-using Palladium.Entities.GeneralLedger.Utilities;
 using Palladium.Entities.Inventory;
 
 using Palladium.Model;
@@ -16,24 +13,7 @@ using Palladium.Model.DBContext;
 using Palladium.BusinessService;
 
 using System.Data.Entity.Infrastructure;
-using Palladium.Common.Exception;
-using Palladium.Entities.Inventory.Reports;
-using Palladium.Entities.PayRoll;
-using Palladium.Entities.Pos;
-using Palladium.Entities.Purchases.Maintenance;
-using Palladium.Entities.Sales.Maintenance;
-using Palladium.Entities.Sales.Processing;
-using Palladium.Entities.Sales.Reporting;
-using Palladium.Entities.Inventory.Maintenance;
-using Palladium.Entities.Manufacturer;
-using Palladium.Entities.Inventory.Inquiries;
-using Palladium.Entities.Bank;
-using Palladium.Entities.Bank.Transaction;
-using Palladium.Entities.Shared;
-using Palladium.Entities.Purchases.Processing;
-using Palladium.Entities.Purchases.Reporting;
 using Palladium.Common;
-using Palladium.Common.Constants;
 
 namespace Palladium.BusinessService.GeneralLedger
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using Palladium.Entities.Inventory;
-using Palladium.Entities.ReportModels;
 
 using Palladium.Model;
 using Palladium.Model.DBContext;

@@ -1,7 +1,6 @@
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
 using Palladium.Entities.GeneralLedger.Processing;
-using Palladium.Entities.GeneralLedger.Utilities;
 using Palladium.Entities.Inventory;
 using Palladium.Model;
 using Palladium.Model.DBContext;

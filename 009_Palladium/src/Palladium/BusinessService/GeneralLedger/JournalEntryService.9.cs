@@ -1,15 +1,12 @@
 using Palladium.Common.Settings;
 using Palladium.Entities;
 using Palladium.Entities.Inventory;
-using Palladium.Core;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Transactions;
-using Palladium.Model.Inventory;
 using Palladium.Common.Shared;
-using SageTr.Global_Objects;
 using NorreLio.Obberen.Common.Tax;
 using NorreLio.Obberen.Common.Settings;
 
@@ -20,7 +17,7 @@ namespace Palladium.BusinessService.GeneralLedger
 	/// one row per line, written through stored procedures on a shared context. It also reads the
 	/// tax definitions and tax codes used by those lines.
 	/// </summary>
-	public class JournalEntryService:BaseService
+	public partial class JournalEntryService:BaseService
     {
         #region Tax definitions
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Palladium.BusinessService.Common;
 using System.Transactions;
 using Palladium.Model;
 using System.Collections.ObjectModel;

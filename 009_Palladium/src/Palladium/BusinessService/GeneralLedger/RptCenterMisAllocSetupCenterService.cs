@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Common;
 using Palladium.BusinessService.GeneralLedger;
 using Palladium.Entities.GeneralLedger;
 using Palladium.Model;

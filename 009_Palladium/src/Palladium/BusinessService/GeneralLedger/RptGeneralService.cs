@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Common;
 using System;
 using System.Data;
 

@@ -6,11 +6,9 @@ using NorreLio.Obberen.Common.Settings;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.GeneralLedger;
 using Palladium.Entities.GeneralLedger.Processing;
-using Palladium.Entities.GeneralLedger.SetUp;
 
 using Palladium.Common.Shared;
 using Palladium.BusinessService.HelperService;
-using Palladium.Common.FormServices;
 using System.Transactions;
 using Microsoft.VisualBasic;
 

@@ -6,12 +6,8 @@ using Palladium.BusinessService;
 using Palladium.Model.DBContext;
 using Palladium.Entities;
 using System.Collections;
-using Palladium.BusinessService.HelperService.Reporting;
 using Palladium.Entities.GeneralLedger;
-using Palladium.BusinessService.HelperService.GLEntry;
 using NorreLio.Obberen.Common.Settings;
-using Palladium.BusinessService.GeneralLedger.Reports.ReportList;
-using Palladium.Common.GeneralLedger;
 
 namespace Palladium.BusinessService.GeneralLedger.Reports
 {

@@ -9,8 +9,7 @@ using NorreLio.Obberen.Common.Settings;
 using Palladium.Entities.GeneralLedger;
 using System.Windows.Forms;
 using Palladium.Common;
-using Palladium.BusinessService.HelperService.GLEntry;
-using Palladium.Common.GeneralLedger;
+using static Palladium.BusinessService.HelperService.GLEntry;
 
 namespace Palladium.BusinessService.GeneralLedger.Reports
 {

@@ -3,12 +3,8 @@ using System.Data;
 using Palladium.BusinessService;
 using Palladium.Model.DBContext;
 using Palladium.Entities;
-using Palladium.BusinessService.HelperService.Reporting;
 using Palladium.Entities.GeneralLedger;
-using Palladium.BusinessService.HelperService.GLEntry;
 using NorreLio.Obberen.Common.Settings;
-using Palladium.BusinessService.GeneralLedger.Reports.ReportList;
-using Palladium.Common.GeneralLedger;
 
 namespace Palladium.BusinessService.GeneralLedger.Reports
 {

@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model.DBContext;
-using Palladium.Model.Repository;
 using System;
 using System.Data;
 using System.Linq;

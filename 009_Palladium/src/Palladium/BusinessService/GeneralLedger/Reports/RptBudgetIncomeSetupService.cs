@@ -1,5 +1,4 @@
 using System;
-using Palladium.Entities.DistributionService.Rpt_Entities;
 using System.Data;
 
 namespace Palladium.BusinessService.GeneralLedger.Reports

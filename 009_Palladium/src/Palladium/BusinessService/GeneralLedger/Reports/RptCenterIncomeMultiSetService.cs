@@ -1,6 +1,5 @@
 using System;
 using Palladium.BusinessService.GeneralLedger.Reports;
-using Palladium.Entities.DistributionService.Rpt_Entities.GeneralLedger;
 using System.Data;
 
 namespace Palladium.BusinessService.GeneralLedger.Reports

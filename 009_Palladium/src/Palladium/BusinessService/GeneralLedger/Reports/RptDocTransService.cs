@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Palladium.Model.DBContext;
-using Palladium.Entities.DistributionModule;
 
 namespace Palladium.BusinessService.GeneralLedger.Reports
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Palladium.Entities.DistributionService.Rpt_Entities;
 
 namespace Palladium.BusinessService.GeneralLedger.Reports
 {

@@ -1,4 +1,3 @@
-using Palladium.Entities.DistributionService.Rpt_Entities;
 using System;
 using System.Data;
 
