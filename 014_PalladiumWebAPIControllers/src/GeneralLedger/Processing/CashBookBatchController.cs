@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Palladium.BusinessService.GeneralLedger;
 using Palladium.Common;
-using Palladium.Common.ExceptionHelper;
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
@@ -10,7 +9,6 @@ using System.Collections;
 using System.Data.SqlClient;
 using System.Net.Http;
 using System.Web.Http;
-using System.Web.Http.Cors;
 
 namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
 {

@@ -1,7 +1,5 @@
 using Palladium.BusinessService.GeneralLedger.Processing;
-using Palladium.Common.ExceptionHelper;
 using Palladium.Entities.GeneralLedger;
-using Palladium.Model.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;

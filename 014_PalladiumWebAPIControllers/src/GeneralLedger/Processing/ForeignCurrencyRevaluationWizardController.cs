@@ -1,5 +1,4 @@
 using Palladium.BusinessService.GeneralLedger.Processing;
-using Palladium.Common.ExceptionHelper;
 using Palladium.Entities.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
 using System;

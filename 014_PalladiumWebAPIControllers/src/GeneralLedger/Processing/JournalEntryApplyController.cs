@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Palladium.BusinessService.GeneralLedger.Processing;
-using Palladium.Entities.AccountsPayable.Processing;
 using Palladium.Entities.GeneralLedger.Processing;
 using Palladium.WebAPI.Controllers.Common;
 using System;

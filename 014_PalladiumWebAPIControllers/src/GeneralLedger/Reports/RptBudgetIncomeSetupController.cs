@@ -2,10 +2,9 @@ using System;
 using Palladium.BusinessService.GeneralLedger.Reports;
 using System.Data.SqlClient;
 using System.Collections;
-using Palladium.Common.Library.Manage;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;
-using NorreLio.Obberen.Common.Settings.mEnums;
+using static NorreLio.Obberen.Common.Settings.mEnums;
 
 namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {

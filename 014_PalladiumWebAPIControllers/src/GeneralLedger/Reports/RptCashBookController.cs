@@ -1,8 +1,7 @@
 using Palladium.BusinessService.GeneralLedger.Reports;
 using System;
-using NorreLio.Obberen.Common.Settings.mEnums;
+using static NorreLio.Obberen.Common.Settings.mEnums;
 using System.Collections;
-using NorreLio.Common.Library;
 using System.Data.SqlClient;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;

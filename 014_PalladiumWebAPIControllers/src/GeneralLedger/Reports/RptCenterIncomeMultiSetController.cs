@@ -2,8 +2,7 @@ using System;
 using Palladium.BusinessService.GeneralLedger.Reports;
 using System.Data.SqlClient;
 using System.Collections;
-using NorreLio.Obberen.Common.Settings.mEnums;
-using NorreLio.Common.Library;
+using static NorreLio.Obberen.Common.Settings.mEnums;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;
 

@@ -2,8 +2,7 @@ using System;
 using Palladium.BusinessService.GeneralLedger.Reports;
 using System.Data.SqlClient;
 using System.Collections;
-using Palladium.Common.Library.Manage;
-using NorreLio.Obberen.Common.Settings.mEnums;
+using static NorreLio.Obberen.Common.Settings.mEnums;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;
 

@@ -1,7 +1,6 @@
 using Palladium.BusinessService.GeneralLedger.Reports;
 using System;
-using NorreLio.Obberen.Common.Settings.mEnums;
-using NorreLio.Common.Library;
+using static NorreLio.Obberen.Common.Settings.mEnums;
 using System.Collections;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;

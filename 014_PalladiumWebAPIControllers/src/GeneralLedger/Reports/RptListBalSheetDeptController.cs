@@ -1,6 +1,4 @@
 using Palladium.BusinessService.GeneralLedger.Reports;
-using Palladium.Common.Exceptions;
-using Palladium.Entities.GeneralLedger.Reports;
 using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;

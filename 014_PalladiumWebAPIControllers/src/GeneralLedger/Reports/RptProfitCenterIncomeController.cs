@@ -1,5 +1,4 @@
 using Palladium.BusinessService.GeneralLedger.Reports;
-using Palladium.Common.Exceptions;
 using Palladium.Entities.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
 using System;

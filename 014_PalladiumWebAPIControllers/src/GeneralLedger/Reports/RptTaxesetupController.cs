@@ -1,5 +1,4 @@
 using Palladium.BusinessService.GeneralLedger;
-using Palladium.Common.Exceptions;
 using Palladium.Entities.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
 using System;

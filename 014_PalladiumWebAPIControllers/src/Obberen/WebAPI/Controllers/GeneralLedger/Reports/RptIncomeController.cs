@@ -6,7 +6,6 @@ using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
 using NorreLio.Obberen.Common.Settings;
-using NorreLio.Common.Utilities.Helpers;
 
 namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {

@@ -3,13 +3,11 @@ using System.Net.Http;
 using System.Web.Mvc;
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.Entities;
-using NorreLio.Common.Utilities.Helpers;
 using Palladium.BusinessService.GeneralLedger.Reports; 
 using System.Collections;
 using Palladium.Entities.GeneralLedger;
 using NorreLio.Obberen.Common.Settings;
-using Palladium.BusinessService.HelperService.ERPModels;
-using Palladium.BusinessService.HelperService.GLEntry;
+using static Palladium.BusinessService.HelperService.GLEntry;
 
 namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 {
