@@ -91,6 +91,15 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
             });
         }
 
+        [HttpPost]
+        public HttpResponseMessage GetJournalDate(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                return this._accountItemAllocService.GetJournalDate();
+            });
+        }
+
         #endregion
         #endregion
     }

@@ -30,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Maintenance
         /// <param name="searchText">string</param>
         /// <returns>object</returns>
         [System.Web.Mvc.HttpGet]
-        public HttpResponseMessage GetAccountSetList(bool isActive, int pageNumber,
+        public HttpResponseMessage GetAccountSetsList(bool isActive, int pageNumber,
             int pageSize, string searchText)
         {
             return this.HandleException(() =>
@@ -61,7 +61,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Maintenance
         /// <param name="accountSet">AccountSetEntity</param>
         /// <returns>object</returns>
         [System.Web.Mvc.HttpGet]
-        public HttpResponseMessage DeletAccountSet(Palladium.Entities.GeneralLedger.AccountSetEntity accountSet)
+        public HttpResponseMessage DeleteAccountSet(Palladium.Entities.GeneralLedger.AccountSetEntity accountSet)
         {
             return this.HandleException(() =>
             {

@@ -431,6 +431,30 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Maintenance
                 return this._accountsService.LoadOptionalFieldNameData();
             });
         }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetAccountTypeList()
+        {
+            return this.HandleException(() => this._accountsService.GetAccountTypeList());
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage SaveSegmentData(Palladium.Entities.GeneralLedger.GLSegmentSetupHelperEntity helperEntity)
+        {
+            return this.HandleException(() => this._accountsService.SaveSegmentData(helperEntity));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage UpdateGlSegmentSetupData(ArrayList paramList)
+        {
+            return this.HandleException(() => this._accountsService.UpdateGlSegmentSetupData());
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage DeleteGlSegmentSetupData(ArrayList paramList)
+        {
+            return this.HandleException(() => this._accountsService.DeleteGlSegmentSetupData());
+        }
         #endregion
     }
 }

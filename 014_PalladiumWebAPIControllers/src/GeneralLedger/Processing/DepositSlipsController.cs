@@ -56,7 +56,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         /// Index 0 is the current slip number; index 1 gives the navigation direction.
         /// </summary>
         [HttpPost]
-        public HttpResponseMessage DepositeSlipNavigateNumber(ArrayList paramList)
+        public HttpResponseMessage NavigateDocumentNumberByNumber2(ArrayList paramList)
         {
             return HandleException(() => _depositSlipsService.DepositeSlipNavigateNumber(Convert.ToString(paramList[0]), Convert.ToBoolean(paramList[1])));
         }

@@ -23,7 +23,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         }
 
         [HttpPost]
-        public HttpResponseMessage GetJournalEntryVendorApplyData(ArrayList paramList)
+        public HttpResponseMessage GetJournalEntryApplyVendorData(ArrayList paramList)
         {
             // paramList is positional and needs at least five elements: two integer options, then
             // posting date, party and document type filters as strings.
@@ -42,7 +42,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         }
 
         [HttpPost]
-        public HttpResponseMessage GetJournalEntryCustomerApplyData(ArrayList paramList)
+        public HttpResponseMessage GetJournalEntryApplyCustomerData(ArrayList paramList)
         {
             return HandleException(() =>
             {

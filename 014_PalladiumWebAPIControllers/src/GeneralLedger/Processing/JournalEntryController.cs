@@ -127,6 +127,24 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
             });
         }
 
+        [HttpGet]
+        public HttpResponseMessage GetApproverUserName(string docNumber)
+        {
+            return HandleException(() => _journalEntryService.GetApproverUserName(docNumber));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetDataForNotificationForJE(string docNumber)
+        {
+            return HandleException(() => _journalEntryService.GetDataForNotificationForJE(docNumber));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage GetDataJournalEntryDocApprovalPendingDTApplied(ArrayList paramList)
+        {
+            return HandleException(() => _journalEntryService.GetDataJournalEntryDocApprovalPendingDTApplied(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToInt32(paramList[2])));
+        }
+
         //GetJourIDByDocNumber
         [HttpGet]
         public HttpResponseMessage GetJourIDByDocNumber(string documentId)
@@ -783,7 +801,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
 
         //GetDataForPL_JournalEntryModules_AR
         [HttpPost]
-        public HttpResponseMessage GetDataForPL_JournalEntryModules_AR(ArrayList paramList)
+        public HttpResponseMessage GetDataForPLJournalEntryModulesAR(ArrayList paramList)
         {
             return HandleException(() =>
             {
@@ -794,7 +812,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         }
         //GetDataForPL_JournalEntryModules_AP
         [HttpPost]
-        public HttpResponseMessage GetDataForPL_JournalEntryModules_AP(ArrayList paramList)
+        public HttpResponseMessage GetDataForPLJournalEntryModulesAP(ArrayList paramList)
         {
             return HandleException(() =>
             {

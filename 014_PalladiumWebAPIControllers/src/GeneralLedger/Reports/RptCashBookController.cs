@@ -30,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         /// </summary>
         /// <param name="paramList">Listado de los parámetros de  entrada</param>
          [HttpPost]
-         public System.Net.Http.HttpResponseMessage SPRptCashBookLoadQuery_Final(ArrayList paramList)
+         public System.Net.Http.HttpResponseMessage SPRptCashBookLoadQuery_FinalSPRptCashBookLoadQuery_Final(ArrayList paramList)
         {
             return HandleException(
                 () => 

@@ -69,7 +69,7 @@ bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBo
         /// </summary>
         /// <param name="paramList">Listado de los parámetros de  entrada</param>
          [HttpPost]
-         public System.Net.Http.HttpResponseMessage SPRptBalSheetLoadQuery_1_1(ArrayList paramList)
+         public System.Net.Http.HttpResponseMessage SPRptBalSheetLoadQuery_1_12(ArrayList paramList)
         {
             return HandleException(
                 () => 

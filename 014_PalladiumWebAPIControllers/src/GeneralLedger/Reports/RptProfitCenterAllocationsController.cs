@@ -49,7 +49,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         /// query.
         /// </summary>
         [System.Web.Mvc.HttpPost]
-        public System.Net.Http.HttpResponseMessage SPRptCenterIncomeSetupLoadQuery_2(ArrayList paramList)
+        public System.Net.Http.HttpResponseMessage SPRptCenterAllocSetupLoadQuery_2(ArrayList paramList)
         {
             return HandleException(() =>
             {

@@ -19,6 +19,12 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         }
 
         #region
+        [System.Web.Mvc.HttpPost]
+        public System.Net.Http.HttpResponseMessage GetTaxesLoaded(ArrayList paramList)
+        {
+            return HandleException(() => _rptTaxesetupService.GetTaxesLoaded());
+        }
+
         /// <summary>
         /// Takes two entries. A null string entry becomes an empty string.
         /// </summary>
