@@ -170,5 +170,53 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() => _depositSlipsService.DepositeSlipsSubmit2());
         }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord1(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord1(Convert.ToString(paramList[0])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord2(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord2(Convert.ToInt64(paramList[0])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord3(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord3(Convert.ToInt64(paramList[0])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord4(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord4(Convert.ToString(paramList[0]), Convert.ToDateTime(paramList[1]), Convert.ToString(paramList[2]), Convert.ToInt64(paramList[3]), Convert.ToString(paramList[4]), Convert.ToString(paramList[5]), Convert.ToDecimal(paramList[6]), Convert.ToString(paramList[7]), Convert.ToBoolean(paramList[8]), Convert.ToDecimal(paramList[9]), Convert.ToDecimal(paramList[10]), Convert.ToDecimal(paramList[11]), Convert.ToDecimal(paramList[12]), Convert.ToInt32(paramList[13])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord5(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord5(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToDecimal(paramList[2]), Convert.ToInt32(paramList[3]), Convert.ToString(paramList[4]), Convert.ToBoolean(paramList[5]), Convert.ToDecimal(paramList[6]), Convert.ToDecimal(paramList[7])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord6(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord6(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToString(paramList[2]), Convert.ToDecimal(paramList[3]), Convert.ToString(paramList[4]), Convert.ToBoolean(paramList[5]), Convert.ToDecimal(paramList[6]), Convert.ToDecimal(paramList[7])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord7(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord7(Convert.ToString(paramList[0]), Convert.ToInt64(paramList[1]), Convert.ToString(paramList[2]), Convert.ToDecimal(paramList[3]), Convert.ToDecimal(paramList[4]), Convert.ToString(paramList[5]), Convert.ToBoolean(paramList[6]), Convert.ToDecimal(paramList[7]), Convert.ToDecimal(paramList[8])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage DepositeSlipsFileRecord8(ArrayList paramList)
+        {
+            return HandleException(() => _depositSlipsService.DepositeSlipsFileRecord8(Convert.ToInt64(paramList[0])));
+        }
     }
 }

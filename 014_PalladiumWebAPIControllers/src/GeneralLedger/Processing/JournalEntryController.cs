@@ -145,6 +145,14 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
             return HandleException(() => _journalEntryService.GetDataJournalEntryDocApprovalPendingDTApplied(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToInt32(paramList[2])));
         }
 
+        [HttpPost]
+        public HttpResponseMessage SaveRecordApproval(ArrayList paramList)
+        {
+            return HandleException(() => _journalEntryService.SaveRecordApproval(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToString(paramList[2]), Convert.ToBoolean(paramList[3]),
+                JsonConvert.DeserializeObject<ObservableCollection<JournalEntryEntity>>(Convert.ToString(paramList[4])), Convert.ToBoolean(paramList[5]), Convert.ToDecimal(paramList[6]), Convert.ToString(paramList[7]),
+                Convert.ToInt64(paramList[8]), Convert.ToBoolean(paramList[9]), Convert.ToDateTime(paramList[10]), Convert.ToString(paramList[11])));
+        }
+
         //GetJourIDByDocNumber
         [HttpGet]
         public HttpResponseMessage GetJourIDByDocNumber(string documentId)
