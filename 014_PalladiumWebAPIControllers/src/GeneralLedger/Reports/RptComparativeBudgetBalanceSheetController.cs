@@ -1,7 +1,6 @@
 using Palladium.BusinessService.GeneralLedger.Reports;
 using System;
-using NorreLio.Obberen.Common.Settings.mEnums;
-using NorreLio.Common.Library;
+using static NorreLio.Obberen.Common.Settings.mEnums;
 using System.Collections;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;
@@ -70,7 +69,7 @@ bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBo
         /// </summary>
         /// <param name="paramList">Listado de los parámetros de  entrada</param>
          [HttpPost]
-         public System.Net.Http.HttpResponseMessage SPRptBalSheetLoadQuery_1_1(ArrayList paramList)
+         public System.Net.Http.HttpResponseMessage SPRptBalSheetLoadQuery_1_12(ArrayList paramList)
         {
             return HandleException(
                 () => 

@@ -1,5 +1,4 @@
 using Palladium.BusinessService.GeneralLedger.Reports;
-using Palladium.Common.Exceptions;
 using Palladium.Entities.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
 using System;
@@ -50,7 +49,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         /// query.
         /// </summary>
         [System.Web.Mvc.HttpPost]
-        public System.Net.Http.HttpResponseMessage SPRptCenterIncomeSetupLoadQuery_2(ArrayList paramList)
+        public System.Net.Http.HttpResponseMessage SPRptCenterAllocSetupLoadQuery_2(ArrayList paramList)
         {
             return HandleException(() =>
             {

@@ -1,5 +1,4 @@
 using Palladium.BusinessService.GeneralLedger;
-using Palladium.Common.Exceptions;
 using Palladium.Entities.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
 using System;
@@ -20,6 +19,12 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         }
 
         #region
+        [System.Web.Mvc.HttpPost]
+        public System.Net.Http.HttpResponseMessage GetTaxesLoaded(ArrayList paramList)
+        {
+            return HandleException(() => _rptTaxesetupService.GetTaxesLoaded());
+        }
+
         /// <summary>
         /// Takes two entries. A null string entry becomes an empty string.
         /// </summary>
