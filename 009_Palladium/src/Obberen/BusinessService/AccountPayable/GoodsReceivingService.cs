@@ -2,7 +2,6 @@ namespace Palladium.BusinessService.AccountPayable
 {
     #region Using Directives
     using Palladium.BusinessService.AccountsReceivable;
-    using Palladium.BusinessService.CommonService;
     using Palladium.BusinessService.HelperService;
     using Palladium.Common.Shared;
     using NorreLio.Obberen.Common;

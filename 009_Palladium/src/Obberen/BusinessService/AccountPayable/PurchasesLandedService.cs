@@ -1,10 +1,7 @@
-using Palladium.BusinessService.Shared;
-using Palladium.BusinessService.WhseSetus;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model;
 using Palladium.Model.DBContext;
-using Palladium.Model.Repository;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model.DBContext;
-using Palladium.Model.Repository;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;

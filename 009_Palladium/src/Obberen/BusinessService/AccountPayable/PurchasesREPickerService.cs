@@ -1,7 +1,6 @@
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model.DBContext;
-using Palladium.Model.Repository;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using Palladium.Cache;
 using Palladium.Entities;
 using Palladium.Model;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using Palladium.BusinessService.HelperService;
-using Palladium.Cache;
 using Palladium.Entities;
 using Palladium.Model;
 

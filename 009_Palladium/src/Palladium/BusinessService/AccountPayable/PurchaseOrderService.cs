@@ -1,7 +1,5 @@
-using NorreLio.Obberen.Common.Function;
 using Palladium.BusinessService.CrystalReports;
 using Palladium.BusinessService.HelperService;
-using Palladium.CustomControls.ucAutoComplete;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.CommonEntity;
@@ -17,7 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Transactions;
 using System.Web;
-using static Palladium.Common.Enums;
+using Palladium.Common.Enums;
 using ARE = GrapeCity.ActiveReports.Export.Pdf.Section;
 using EXL = GrapeCity.ActiveReports.Export;
 

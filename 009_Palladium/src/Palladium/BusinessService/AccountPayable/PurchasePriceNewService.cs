@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Model.DataValidationsEntities;
 using Palladium.BusinessService.AccountPayable;
 
 namespace Palladium.BusinessService.AccountPayable

@@ -1,7 +1,6 @@
 using Microsoft.SqlServer.Server;
 using Palladium.Common;
 using Palladium.Common.Enums;
-using Palladium.Common.Mappers;
 using Palladium.CustomControls;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;

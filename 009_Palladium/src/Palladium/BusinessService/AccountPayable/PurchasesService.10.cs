@@ -2,7 +2,6 @@
 
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
-using Palladium.Common.CurrencyExchange;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Settings;

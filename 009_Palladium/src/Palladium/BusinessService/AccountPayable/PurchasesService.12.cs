@@ -1,7 +1,6 @@
 using Microsoft.SqlServer.Server;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Common;
-using Palladium.Common.constants;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.AccountsReceivable;

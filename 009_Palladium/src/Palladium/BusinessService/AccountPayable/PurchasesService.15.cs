@@ -7,14 +7,12 @@ using System.Transactions;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
 using Palladium.Common.Enums;
-using Palladium.Common.Helper;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model;
 using System.Data;
 
 using GrapeCity.ActiveReports;
-using Palladium.CustomControls.Report;
 using System.Data.Entity;
 using Palladium.Model.DBContext;
 

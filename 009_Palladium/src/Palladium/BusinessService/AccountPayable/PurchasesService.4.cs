@@ -10,16 +10,10 @@ using Palladium.Common.Helpers;
 using Palladium.Common.Settings;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.APAlloMaint;
 using Palladium.Model;
-using NorreLio.Obberen.Common.Helpers;
 using NorreLio.Obberen.Common.Settings;
-using Palladium.BusinessService.DecisionSupport;
-using Palladium.Common.Logging;
 using Palladium.Common.Shared;
-using Palladium.Entities.SalesInvoiceMaintenance;
 using DataTable = System.Data.DataTable;
-using Palladium.Entities.APCheqRun;
 
 namespace Palladium.BusinessService.AccountPayable
 {

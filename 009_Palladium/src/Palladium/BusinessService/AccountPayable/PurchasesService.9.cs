@@ -2,47 +2,31 @@ using System.Transactions;
 using Palladium.Entities.CommonEntity;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
-using NorreLio.Obberen.Common.VAT;
-using NorreLio.PalladiumSys.Reporting;
-using Palladium.BusinessService.Setup;
-using NorreLio.Obberen.Common.Sales;
 using System.Linq;
 using Palladium.Common;
 using Palladium.Model;
-using Palladium.Common.GalsaVikContext;
 using System;
 using System.Data;
-using PDF = Palladium.Common.PDF;
 using Palladium.Entities.AccountsPayable;
-using Palladium.BusinessService.Contracts;
 using System.Data.Entity;
 using NorreLio.Obberen.Common;
 using Palladium.Common.Enums;
-using NorreLio.Obberen.Common.Autonumber;
 using Palladium.Entities;
 using System.Reflection;
-using Palladium.Entities.AccountsReceivable.History;
-using Palladium.BusinessService.Procedures;
-using NorreLio.PalladiumSys.Reporting.Sales;
 using GrapeCity.ActiveReports;
 using System.Data.SqlClient;
-using Palladium.Common.Enums.ModuleEnum;
 using Palladium.BusinessService.HelperService;
 using MimeKit;
 using System.Windows.Forms;
-using Palladium.Model.CommonEntity.Forms;
-using NorreLio.Obberen.Common.StockControl;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 using MailMessage= MimeKit.MimeMessage;
 
-using Palladium.Entities.CustomEntity;
 
 namespace Palladium.BusinessService.AccountPayable
 {
-    public class PurchasesService : BaseService
+    public partial class PurchasesService : BaseService
     {
-        String gRVDocNumber;
         /// <summary>
         /// A function to process make Tax Entry for History
         /// </summary>

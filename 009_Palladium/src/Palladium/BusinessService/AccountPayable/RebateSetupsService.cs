@@ -3,15 +3,12 @@ namespace Palladium.BusinessService.AccountPayable
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Palladium.Entities.Common;
     using Common;
     using Palladium.Entities;
     using Palladium.Entities.AccountsPayable;
     using Palladium.BusinessService.Inventory;
-    using Palladium.BusinessService.Sales;
     using System.Transactions;
     using System.Data.SqlTypes;
-    using Palladium.BusinessService.CustomerSetup;
     using Palladium.Entities.Inventory;
 
     /// <summary>

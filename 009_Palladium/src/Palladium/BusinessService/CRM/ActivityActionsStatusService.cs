@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Palladium.Entities;
 using Palladium.Model.DBContext;
-using Palladium.Utility;
 using System.Transactions;
 
 namespace Palladium.BusinessService.CRM

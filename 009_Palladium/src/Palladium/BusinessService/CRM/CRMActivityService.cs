@@ -1,4 +1,3 @@
-using Microsoft.SqlServer.Types;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities;

@@ -1,5 +1,4 @@
 using Palladium.Entities.Business;
-using Palladium.Entities.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

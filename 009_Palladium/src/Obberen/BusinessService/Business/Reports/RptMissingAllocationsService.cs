@@ -1,6 +1,4 @@
 using Palladium.Entities.Business;
-using Palladium.Entities.Common;
-using Palladium.Entities.Financials;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.InitData;
-using Palladium.Entities.Resultview;
 using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,6 @@
 using Palladium.Common;
-using Palladium.Constant;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.Bank;
-using Palladium.Entities.Resultview;
 using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;

@@ -8,13 +8,10 @@ using System.Data.Entity;
 using System.ComponentModel.DataAnnotations;
 using Palladium.Model.DBContext;
 using Palladium.Entities;
-using Palladium.Entities.CCA;
 using Palladium.Entities.AccountsPayable;
 using System.Data;
 using System.Reflection.Emit;
-using Palladium.Entities.JournalEntryWorkbook;
 using Palladium.BusinessService.Properties;
-using ExcelLibrary.BinaryDrawingFormat;
 
 namespace Palladium.BusinessService.AccountPayable.Processing
 {

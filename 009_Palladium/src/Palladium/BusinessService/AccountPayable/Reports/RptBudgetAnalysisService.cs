@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Linq;
 using Palladium.Common.Enums;
-using Palladium.Common.Exceptions;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Model.Repository;
 
 namespace Palladium.BusinessService.AccountPayable.Reports
 {

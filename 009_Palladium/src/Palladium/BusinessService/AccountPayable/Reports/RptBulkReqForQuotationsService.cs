@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Linq;
-using Palladium.Common.Exceptions;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Model.Repository;
 
 namespace Palladium.BusinessService.AccountPayable.Reports
 {

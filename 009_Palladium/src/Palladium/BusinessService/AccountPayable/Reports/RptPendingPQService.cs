@@ -1,8 +1,6 @@
-using Palladium.Common.Exceptions;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Model.Repository;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

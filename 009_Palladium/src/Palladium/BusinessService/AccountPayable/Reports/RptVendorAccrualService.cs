@@ -1,7 +1,5 @@
-using Palladium.Common.Exceptions;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Model.Repository;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Utilities;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.Business;

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Utilities;
 using Palladium.Entities.Yodlee;
 using Palladium.Model;
 using System;

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Utilities;
 using Palladium.Common;
 using Palladium.Entities.Business;
 using Palladium.Model;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Palladium.BusinessService.Base;
 using Palladium.Entities;
 using Palladium.Entities.Business.Projects;
 using Palladium.Entities.Business;

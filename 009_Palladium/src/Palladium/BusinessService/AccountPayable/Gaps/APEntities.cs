@@ -1,0 +1,5 @@
+namespace Palladium.Entities
+{
+    public class RptVendContactsEntity { }
+    public class RebateProcessEntity { }
+}
