@@ -477,7 +477,7 @@ namespace Palladium.BusinessService.CRM
                     // Table-valued parameters exist only on SQL Server. Other providers call the
                     // same procedure once per user with scalar parameters. Those calls share the
                     // surrounding scope, so a failure on any row discards the rows already sent.
-                    if (_dBContext.ProviderType == DataProvider.SQLServer)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
 
                         // Materialised once so the source sequence is enumerated a single time,

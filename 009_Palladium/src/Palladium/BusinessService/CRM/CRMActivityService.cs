@@ -1,3 +1,4 @@
+using Microsoft.SqlServer.Types;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities;

@@ -19,7 +19,7 @@ namespace Palladium.BusinessService.Business.BankManager
     {
 
         public BankManagerStatementPreviewService()
-            : base(enableLogging: false)
+            : base(false)
         {
 
         }

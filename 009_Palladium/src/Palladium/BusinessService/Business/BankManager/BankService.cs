@@ -14,7 +14,7 @@ namespace Palladium.BusinessService.Business.BankManager
     public class BankService : BaseService
     {
         public BankService()
-            : base(enableLogging: false)
+            : base(false)
         {
 
         }

@@ -14,7 +14,7 @@ namespace Palladium.BusinessService.Business.BankManager
     public class CustomLayoutService : BaseService
     {
         public CustomLayoutService()
-            : base(enableLogging: false)
+            : base(false)
         {
 
         }
