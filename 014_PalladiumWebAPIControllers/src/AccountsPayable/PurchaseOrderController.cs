@@ -1,7 +1,6 @@
 using System.Net.Http;
 using System.Web;
 using Palladium.BusinessService.AccountPayable;
-using Palladium.BusinessService.CommonService;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
-using System.Web.Http.Cors;
 using Palladium.Entities.Business;
 using Palladium.BusinessService.Business.Reports;
 using System;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using Palladium.BusinessService.Common;
 using System.Net.Http;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;

@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json.Linq;
-using Palladium.BusinessService.Common;
 using System.Net.Http;
 using System.Web.Http;
 using Palladium.WebAPI.Controllers.Common;

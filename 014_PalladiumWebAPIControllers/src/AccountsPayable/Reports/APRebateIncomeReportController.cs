@@ -1,9 +1,6 @@
 using Palladium.BusinessService.AccountPayable;
-using Palladium.Common.ConnectionManager;
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.WebAPI.Common;
-using Palladium.WebAPI.Filters;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,10 +1,7 @@
 using Palladium.BusinessService.AccountPayable.Reports;
-using Palladium.Common.ConnectionManager;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model;
-using Palladium.WebAPI.Common;
-using Palladium.WebAPI.Filters;
 using System;
 using System.Collections;
 using System.Collections.Generic;

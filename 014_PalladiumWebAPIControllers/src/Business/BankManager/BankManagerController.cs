@@ -4,25 +4,10 @@ using System.Collections;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.AccountsPayable;
-using Palladium.BusinessService.Business.AccountsPayable;
-using Palladium.Entities.AccountsPayable.OrdersEntities;
-using Palladium.Model.Procurement.Transactions;
-using Palladium.Entities.AccountsReceivable.OrdersDocumentEntities;
-using PalladiumWebAPI.Models.AccountsPayable.Builders;
-using Palladium.BusinessService.Business.AccountsReceivable;
 using System;
-using Palladium.Entities.Administration;
 using Palladium.Entities.Business;
 using static System.DateTimeOffset;
-using Palladium.Model.Inventory;
-using Palladium.Model.AccountsPayable;
-using Palladium.Model.Financials.GeneralLedger;
-using Palladium.BusinessService.Procurement;
-using Palladium.Model.AccountsReceivable;
-using Palladium.Model.Administration;
-using Palladium.Model.Financials.Cashbook;
 using System.Web.Mvc;
-using Palladium.Model.BankStatement.Extended;
 
 namespace Palladium.WebAPI.Controllers.Business.BankManager
 {

@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Data;
 using Palladium.Entities;
 using Palladium.Entities.Business;
-using Palladium.Entities.Post;
 using Palladium.BusinessService.Business.BankManager;
 
 namespace Palladium.WebAPI.Controllers.Business.BankManager

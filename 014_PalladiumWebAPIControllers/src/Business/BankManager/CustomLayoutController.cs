@@ -2,7 +2,6 @@ using System.Web.Mvc;
 using System.Net.Http;
 using Palladium.Entities;
 using Palladium.Entities.Business;
-using Palladium.Entities.Post;
 using Palladium.BusinessService.Business.BankManager;
 
 namespace Palladium.WebAPI.Controllers.Business.BankManager

@@ -5,7 +5,6 @@ using Palladium.Entities;
 using Palladium.Entities.YodleeEntities;
 using Palladium.Entities.Yodlee;
 using Palladium.Entities.Business;
-using Palladium.Entities.Post;
 using Palladium.BusinessService.Yodlee;
 
 namespace Palladium.WebAPI.Controllers.Business.BankManager

@@ -4,7 +4,6 @@ using System.Net.Http;
 using Palladium.Entities;
 using Palladium.Entities.Yodlee;
 using Palladium.Entities.Business;
-using Palladium.Entities.Post;
 using Palladium.BusinessService.Business.BankManager;
 using System.Collections;
 

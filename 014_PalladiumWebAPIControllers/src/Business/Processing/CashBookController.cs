@@ -4,7 +4,6 @@ using System;
 using System.Net.Http;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
-using WebAPIHelperMethods;
 
 namespace Palladium.WebAPI.Controllers.Business.Processing
 {

@@ -1,15 +1,12 @@
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
-using System.Web.Http.Cors;
 using Palladium.Entities.Business;
 using Palladium.BusinessService.Business.Reports;
 using System;
 
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.Common.Services;
-using Palladium.Entities.Business.Reports;
-using Palladium.Entities.Business.Deployment;
 using Palladium.Common.Enums;
 
 namespace Palladium.WebAPI.Controllers.Business.Reports

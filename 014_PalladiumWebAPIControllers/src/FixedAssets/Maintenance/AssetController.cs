@@ -8,7 +8,6 @@ using System.Web.Http;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Palladium.Model.FixedAssets;
 
 namespace Palladium.WebAPI.Controllers.FixedAssets.Maintenance
 {

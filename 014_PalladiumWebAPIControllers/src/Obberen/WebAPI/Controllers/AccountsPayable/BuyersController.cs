@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.AccountPayable;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.Common;
 using Palladium.WebAPI.Controllers.Common;
 
 using System;
