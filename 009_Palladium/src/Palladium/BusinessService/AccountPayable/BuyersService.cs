@@ -26,7 +26,7 @@ namespace Palladium.BusinessService.AccountPayable
         /// <param name="pageNumber"></param>
         /// <param name="pageSize"></param>
         /// <param name="searchText"></param>
-        public IEnumerable<BuyersEntity> GetBuyersList(bool IsActive, int pageNumber, int pageSize, string searchText)
+        public IEnumerable<BuyersEntity> GetBuyersList(bool IsActive, int pageNumber = 0, int pageSize = 0, string searchText = null)
         {
             _dBContext.ProcedureName = "SelectBuyers";
             _dBContext.CreateParameters();
