@@ -291,42 +291,42 @@ namespace Palladium.BusinessService.AccountPayable
                 // Each null property is sent as DBNull.Value, so the parameter is still passed
                 // with an explicit database NULL rather than left out.
                 _dBContext.AddParameters("OrdDocID", purchasesReorderSaveDocSetEntity.OrdDocID ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SystemDate", purchasesReorderSaveDocSetEntity.SystemDate ?? (object)DBNull.Value);
-                _dBContext.AddParameters("JournalDate", purchasesReorderSaveDocSetEntity.JournalDate ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Required", purchasesReorderSaveDocSetEntity.Required ?? (object)DBNull.Value);
+                _dBContext.AddParameters("SystemDate", (object)purchasesReorderSaveDocSetEntity.SystemDate ?? DBNull.Value);
+                _dBContext.AddParameters("JournalDate", (object)purchasesReorderSaveDocSetEntity.JournalDate ?? DBNull.Value);
+                _dBContext.AddParameters("Required", (object)purchasesReorderSaveDocSetEntity.Required ?? DBNull.Value);
                 _dBContext.AddParameters("UserName", purchasesReorderSaveDocSetEntity.UserName ?? (object)DBNull.Value);
                 _dBContext.AddParameters("ShipTo", purchasesReorderSaveDocSetEntity.ShipTo ?? (object)DBNull.Value);
                 _dBContext.AddParameters("Reference", purchasesReorderSaveDocSetEntity.Reference ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SubTotal", purchasesReorderSaveDocSetEntity.SubTotal ?? (object)DBNull.Value);
-                _dBContext.AddParameters("VAT", purchasesReorderSaveDocSetEntity.VAT ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Total", purchasesReorderSaveDocSetEntity.Total ?? (object)DBNull.Value);
+                _dBContext.AddParameters("SubTotal", (object)purchasesReorderSaveDocSetEntity.SubTotal ?? DBNull.Value);
+                _dBContext.AddParameters("VAT", (object)purchasesReorderSaveDocSetEntity.VAT ?? DBNull.Value);
+                _dBContext.AddParameters("Total", (object)purchasesReorderSaveDocSetEntity.Total ?? DBNull.Value);
                 // Notes is the only field with a non-null fallback. A missing note is stored as a
                 // single space, not NULL.
                 _dBContext.AddParameters("Notes", purchasesReorderSaveDocSetEntity.Notes ?? " ");
-                _dBContext.AddParameters("IsPrinted", purchasesReorderSaveDocSetEntity.IsPrinted ?? (object)DBNull.Value);
-                _dBContext.AddParameters("IsEmailed", purchasesReorderSaveDocSetEntity.IsEmailed ?? (object)DBNull.Value);
-                _dBContext.AddParameters("IsCleared", purchasesReorderSaveDocSetEntity.IsCleared ?? (object)DBNull.Value);
+                _dBContext.AddParameters("IsPrinted", (object)purchasesReorderSaveDocSetEntity.IsPrinted ?? DBNull.Value);
+                _dBContext.AddParameters("IsEmailed", (object)purchasesReorderSaveDocSetEntity.IsEmailed ?? DBNull.Value);
+                _dBContext.AddParameters("IsCleared", (object)purchasesReorderSaveDocSetEntity.IsCleared ?? DBNull.Value);
                 _dBContext.AddParameters("AddInfo", purchasesReorderSaveDocSetEntity.AddInfo ?? (object)DBNull.Value);
                 _dBContext.AddParameters("Currency", purchasesReorderSaveDocSetEntity.Currency ?? (object)DBNull.Value);
-                _dBContext.AddParameters("IsForeign", purchasesReorderSaveDocSetEntity.IsForeign ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SubTotalF", purchasesReorderSaveDocSetEntity.SubTotalF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("VATF", purchasesReorderSaveDocSetEntity.VATF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TotalF", purchasesReorderSaveDocSetEntity.TotalF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Exchange", purchasesReorderSaveDocSetEntity.Exchange ?? (object)DBNull.Value);
+                _dBContext.AddParameters("IsForeign", (object)purchasesReorderSaveDocSetEntity.IsForeign ?? DBNull.Value);
+                _dBContext.AddParameters("SubTotalF", (object)purchasesReorderSaveDocSetEntity.SubTotalF ?? DBNull.Value);
+                _dBContext.AddParameters("VATF", (object)purchasesReorderSaveDocSetEntity.VATF ?? DBNull.Value);
+                _dBContext.AddParameters("TotalF", (object)purchasesReorderSaveDocSetEntity.TotalF ?? DBNull.Value);
+                _dBContext.AddParameters("Exchange", (object)purchasesReorderSaveDocSetEntity.Exchange ?? DBNull.Value);
                 _dBContext.AddParameters("Dept", purchasesReorderSaveDocSetEntity.Dept ?? (object)DBNull.Value);
                 _dBContext.AddParameters("SubFormated", purchasesReorderSaveDocSetEntity.SubFormated ?? (object)DBNull.Value);
                 _dBContext.AddParameters("VATFormatted", purchasesReorderSaveDocSetEntity.VATFormatted ?? (object)DBNull.Value);
                 _dBContext.AddParameters("TotFormatted", purchasesReorderSaveDocSetEntity.TotFormatted ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TotalCost", purchasesReorderSaveDocSetEntity.TotalCost ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TotalMarkup", purchasesReorderSaveDocSetEntity.TotalMarkup ?? (object)DBNull.Value);
-                _dBContext.AddParameters("DiscPerc", purchasesReorderSaveDocSetEntity.DiscPerc ?? (object)DBNull.Value);
-                _dBContext.AddParameters("DiscAmt", purchasesReorderSaveDocSetEntity.DiscAmt ?? (object)DBNull.Value);
-                _dBContext.AddParameters("DiscAmtF", purchasesReorderSaveDocSetEntity.DiscAmtF ?? (object)DBNull.Value);
+                _dBContext.AddParameters("TotalCost", (object)purchasesReorderSaveDocSetEntity.TotalCost ?? DBNull.Value);
+                _dBContext.AddParameters("TotalMarkup", (object)purchasesReorderSaveDocSetEntity.TotalMarkup ?? DBNull.Value);
+                _dBContext.AddParameters("DiscPerc", (object)purchasesReorderSaveDocSetEntity.DiscPerc ?? DBNull.Value);
+                _dBContext.AddParameters("DiscAmt", (object)purchasesReorderSaveDocSetEntity.DiscAmt ?? DBNull.Value);
+                _dBContext.AddParameters("DiscAmtF", (object)purchasesReorderSaveDocSetEntity.DiscAmtF ?? DBNull.Value);
                 _dBContext.AddParameters("DiscFormatted", purchasesReorderSaveDocSetEntity.DiscFormatted ?? (object)DBNull.Value);
                 _dBContext.AddParameters("StatusTypeCode", purchasesReorderSaveDocSetEntity.StatusTypeCode ?? (object)DBNull.Value);
                 // The process job flag and document ID link a reorder raised from a process job
                 // back to that job.
-                _dBContext.AddParameters("IsFromProcessJob", purchasesReorderSaveDocSetEntity.IsFromProcessJob ?? (object)DBNull.Value);
+                _dBContext.AddParameters("IsFromProcessJob", (object)purchasesReorderSaveDocSetEntity.IsFromProcessJob ?? DBNull.Value);
                 _dBContext.AddParameters("ProcessJobDocID", purchasesReorderSaveDocSetEntity.ProcessJobDocID ?? (object)DBNull.Value);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
@@ -351,26 +351,26 @@ namespace Palladium.BusinessService.AccountPayable
                 // DiscountPer and DiscountAmount both receive VendDisc, and LineTaxAmount receives
                 // TaxRate. Keep this mapping in step with the procedure's parameter list.
                 _dBContext.AddParameters("OrdDocID", purchaseReorderEntity.OrdDocID ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineNo", purchaseReorderEntity.LineNo ?? (object)DBNull.Value);
+                _dBContext.AddParameters("LineNo", (object)purchaseReorderEntity.LineNo ?? DBNull.Value);
                 _dBContext.AddParameters("PartNumber", purchaseReorderEntity.PartNumber ?? (object)DBNull.Value);
                 _dBContext.AddParameters("Location", purchaseReorderEntity.Location ?? (object)DBNull.Value);
                 _dBContext.AddParameters("PartDesc", purchaseReorderEntity.Description ?? (object)DBNull.Value);
                 _dBContext.AddParameters("Unit", purchaseReorderEntity.StockUnit ?? (object)DBNull.Value);
-                _dBContext.AddParameters("OnHand", purchaseReorderEntity.OnHand ?? (object)DBNull.Value);
-                _dBContext.AddParameters("OnSO", purchaseReorderEntity.SalesOrder ?? (object)DBNull.Value);
-                _dBContext.AddParameters("OnPO", purchaseReorderEntity.PurchaseOrder ?? (object)DBNull.Value);
-                _dBContext.AddParameters("ToOrderStockUnit", purchaseReorderEntity.PurchaseQty ?? (object)DBNull.Value);
-                _dBContext.AddParameters("BuyToStock", purchaseReorderEntity.ToOrder ?? (object)DBNull.Value);
-                _dBContext.AddParameters("PurchaseQty", purchaseReorderEntity.PurchaseQty ?? (object)DBNull.Value);
-                _dBContext.AddParameters("ToOrderBuyUnit", purchaseReorderEntity.ToOrderBuy ?? (object)DBNull.Value);
+                _dBContext.AddParameters("OnHand", (object)purchaseReorderEntity.OnHand ?? DBNull.Value);
+                _dBContext.AddParameters("OnSO", (object)purchaseReorderEntity.SalesOrder ?? DBNull.Value);
+                _dBContext.AddParameters("OnPO", (object)purchaseReorderEntity.PurchaseOrder ?? DBNull.Value);
+                _dBContext.AddParameters("ToOrderStockUnit", (object)purchaseReorderEntity.PurchaseQty ?? DBNull.Value);
+                _dBContext.AddParameters("BuyToStock", (object)purchaseReorderEntity.ToOrder ?? DBNull.Value);
+                _dBContext.AddParameters("PurchaseQty", (object)purchaseReorderEntity.PurchaseQty ?? DBNull.Value);
+                _dBContext.AddParameters("ToOrderBuyUnit", (object)purchaseReorderEntity.ToOrderBuy ?? DBNull.Value);
                 _dBContext.AddParameters("VendorName", purchaseReorderEntity.VendName ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Price", purchaseReorderEntity.VendPrice ?? (object)DBNull.Value);
-                _dBContext.AddParameters("DiscountPer", purchaseReorderEntity.VendDisc ?? (object)DBNull.Value);
-                _dBContext.AddParameters("DiscountAmount", purchaseReorderEntity.VendDisc ?? (object)DBNull.Value);
+                _dBContext.AddParameters("Price", (object)purchaseReorderEntity.VendPrice ?? DBNull.Value);
+                _dBContext.AddParameters("DiscountPer", (object)purchaseReorderEntity.VendDisc ?? DBNull.Value);
+                _dBContext.AddParameters("DiscountAmount", (object)purchaseReorderEntity.VendDisc ?? DBNull.Value);
                 _dBContext.AddParameters("LineTaxCode", purchaseReorderEntity.TaxCode ?? (object)DBNull.Value);
                 _dBContext.AddParameters("LineTaxPer", purchaseReorderEntity.LineTaxPer ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineTaxAmount", purchaseReorderEntity.TaxRate ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineTotalCost", purchaseReorderEntity.Amount ?? (object)DBNull.Value);
+                _dBContext.AddParameters("LineTaxAmount", (object)purchaseReorderEntity.TaxRate ?? DBNull.Value);
+                _dBContext.AddParameters("LineTotalCost", (object)purchaseReorderEntity.Amount ?? DBNull.Value);
                 // ProcessJobDocID and PJDocItemLineNo tie the line to a line of the process job
                 // document when the reorder came from one.
                 _dBContext.AddParameters("ProcessJobDocID", purchaseReorderEntity.ProcessJobDocID ?? (object)DBNull.Value);

@@ -333,7 +333,7 @@ namespace Palladium.BusinessService.FixedAssets
                 _dBContext.AddParameters("decOtherValue5_NewValue", 0);
                 // Fixed as Delete regardless of the entity, so this method cannot record an edit.
                 // InsertDepreciationHistoryTrackingOldNew handles edits.
-                _dBContext.AddParameters("intType", AssetEnums.DepHistTrack.Delete);
+                _dBContext.AddParameters("intType", AssetEnums.DepHistTrack.Deleted);
 
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
@@ -567,7 +567,7 @@ namespace Palladium.BusinessService.FixedAssets
                     _dBContext.AddParameters("Image_ID", DBNull.Value);
                     _dBContext.AddParameters("strAssetCode", asset.AssetCode ?? (object)DBNull.Value);
                     _dBContext.AddParameters("imgData", asset.imgData ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitDefaultImage", asset.DefaultImage ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("bitDefaultImage", (object)asset.DefaultImage ?? DBNull.Value);
 
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
 
@@ -630,9 +630,9 @@ namespace Palladium.BusinessService.FixedAssets
                 _dBContext.CreateParameters();
                 // Each criterion is NULL when not set, so an empty search entity passes no filter
                 // values.
-                _dBContext.AddParameters("Image_ID", assetImageSearch.Image_ID ?? (object)DBNull.Value);
+                _dBContext.AddParameters("Image_ID", (object)assetImageSearch.Image_ID ?? DBNull.Value);
                 _dBContext.AddParameters("strAssetCode", assetImageSearch.AssetCode ?? (object)DBNull.Value);
-                _dBContext.AddParameters("bitDefaultImage", assetImageSearch.DefaultImage ?? (object)DBNull.Value);
+                _dBContext.AddParameters("bitDefaultImage", (object)assetImageSearch.DefaultImage ?? DBNull.Value);
 
 
                 var result = _dBContext.ExecWithStoreProcedure<Palladium.Model.tblAssetImg>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
@@ -848,11 +848,11 @@ namespace Palladium.BusinessService.FixedAssets
                 // Every criterion is NULL when not set, so a blank entity passes no filter values.
                 _dBContext.AddParameters("strCode", depreciationMethodEntity.Code ?? (object)DBNull.Value);
                 _dBContext.AddParameters("strDescription", depreciationMethodEntity.Description ?? (object)DBNull.Value);
-                _dBContext.AddParameters("intCalculationMethod", depreciationMethodEntity.CalculationMethod ?? (object)DBNull.Value);
-                _dBContext.AddParameters("decPercentage", depreciationMethodEntity.Percentage ?? (object)DBNull.Value);
-                _dBContext.AddParameters("intYears", depreciationMethodEntity.Years ?? (object)DBNull.Value);
-                _dBContext.AddParameters("decIniPercentage", depreciationMethodEntity.InitialPercentage ?? (object)DBNull.Value);
-                _dBContext.AddParameters("bitInactive", depreciationMethodEntity.Isactive ?? (object)DBNull.Value);
+                _dBContext.AddParameters("intCalculationMethod", (object)depreciationMethodEntity.CalculationMethod ?? DBNull.Value);
+                _dBContext.AddParameters("decPercentage", (object)depreciationMethodEntity.Percentage ?? DBNull.Value);
+                _dBContext.AddParameters("intYears", (object)depreciationMethodEntity.Years ?? DBNull.Value);
+                _dBContext.AddParameters("decIniPercentage", (object)depreciationMethodEntity.InitialPercentage ?? DBNull.Value);
+                _dBContext.AddParameters("bitInactive", (object)depreciationMethodEntity.Isactive ?? DBNull.Value);
 
 
                 var result = _dBContext.ExecWithStoreProcedure<DepreciationMethodEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
@@ -1388,7 +1388,7 @@ namespace Palladium.BusinessService.FixedAssets
                 _dBContext.AddParameters("strCode", expenseType.Code ?? (object)DBNull.Value);
                 _dBContext.AddParameters("strDescription", expenseType.Description ?? (object)DBNull.Value);
                 _dBContext.AddParameters("strUOM", expenseType.UnitOfMeasure ?? (object)DBNull.Value);
-                _dBContext.AddParameters("bitInactive", expenseType.Isactive ?? (object)DBNull.Value);
+                _dBContext.AddParameters("bitInactive", (object)expenseType.Isactive ?? DBNull.Value);
 
                 var result = _dBContext.ExecWithStoreProcedure<ExpenseTypeEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
 
@@ -1552,7 +1552,7 @@ namespace Palladium.BusinessService.FixedAssets
                 // parameter. Other providers get one call per entity with scalar parameters. Both
                 // paths run inside the same TransactionScope, so either every date is updated or
                 // none is.
-                if (_dBContext.ProviderType == DataProvider.MsSql)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     // Materialised once so the count check and the record builder do not enumerate
                     // the caller's sequence twice.

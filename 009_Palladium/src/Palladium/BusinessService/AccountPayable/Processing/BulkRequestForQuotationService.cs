@@ -586,9 +586,9 @@ namespace Palladium.BusinessService.AccountPayable.Processing
                     _dBContext.AddParameters("IsEnc", documentEntity.IsEnc ?? (object)DBNull.Value);
                     _dBContext.AddParameters("AttachOn", documentEntity.AttachOn ?? (object)DBNull.Value);
                     // The parameter name IsItemLine is filled from the entity property ItemLine.
-                    _dBContext.AddParameters("IsItemLine", documentEntity.ItemLine ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("LineNo", documentEntity.LineNo ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("IsPosted", documentEntity.IsPosted ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("IsItemLine", (object)documentEntity.ItemLine ?? DBNull.Value);
+                    _dBContext.AddParameters("LineNo", (object)documentEntity.LineNo ?? DBNull.Value);
+                    _dBContext.AddParameters("IsPosted", (object)documentEntity.IsPosted ?? DBNull.Value);
                     _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     _dBContext.Save();
                     // Complete must be the last step inside the scope. Without it, disposing the
@@ -629,9 +629,9 @@ namespace Palladium.BusinessService.AccountPayable.Processing
                     _dBContext.AddParameters("UserName", documentEntity.UserName ?? (object)DBNull.Value);
                     _dBContext.AddParameters("IsEnc", documentEntity.IsEnc ?? (object)DBNull.Value);
                     _dBContext.AddParameters("AttachOn", documentEntity.AttachOn ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("IsItemLine", documentEntity.ItemLine ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("LineNo", documentEntity.LineNo ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("IsPosted", documentEntity.IsPosted ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("IsItemLine", (object)documentEntity.ItemLine ?? DBNull.Value);
+                    _dBContext.AddParameters("LineNo", (object)documentEntity.LineNo ?? DBNull.Value);
+                    _dBContext.AddParameters("IsPosted", (object)documentEntity.IsPosted ?? DBNull.Value);
                     // The result is taken while the transaction scope is still open. Complete runs
                     // before the method returns it.
                     var doc = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());

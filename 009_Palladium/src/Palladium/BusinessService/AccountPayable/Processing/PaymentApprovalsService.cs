@@ -222,8 +222,8 @@ namespace Palladium.BusinessService.AccountPayable.Processing
                     _dBContext.AddParameters("strUserName",                      documentEntity.UserName ?? (object)DBNull.Value);
                     _dBContext.AddParameters("bitEnc",                          documentEntity.IsEnc ?? (object)DBNull.Value);
                     _dBContext.AddParameters("intAttachOn",                     documentEntity.AttachOn ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitItemLine",                     documentEntity.ItemLine ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitPosted",                       documentEntity.IsPosted ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("bitItemLine",                     (object)documentEntity.ItemLine ?? DBNull.Value);
+                    _dBContext.AddParameters("bitPosted",                       (object)documentEntity.IsPosted ?? DBNull.Value);
 
                     IEnumerable<DocumentEntity> documentEntitySearchResults = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     transactionScope.Complete();
@@ -486,8 +486,8 @@ namespace Palladium.BusinessService.AccountPayable.Processing
                     _dBContext.AddParameters("strUserName",                      documentEntity.UserName ?? (object)DBNull.Value);
                     _dBContext.AddParameters("bitEnc",                          documentEntity.IsEnc ?? (object)DBNull.Value);
                     _dBContext.AddParameters("intAttachOn",                     documentEntity.AttachOn ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitItemLine",                     documentEntity.ItemLine ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitPosted",                       documentEntity.IsPosted ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("bitItemLine",                     (object)documentEntity.ItemLine ?? DBNull.Value);
+                    _dBContext.AddParameters("bitPosted",                       (object)documentEntity.IsPosted ?? DBNull.Value);
 
                     IEnumerable<DocumentEntity> documentEntitySearchResults = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     transactionScope.Complete();
@@ -535,9 +535,9 @@ namespace Palladium.BusinessService.AccountPayable.Processing
                     _dBContext.AddParameters("AttachOn",				        documentEntity.AttachOn ?? (object)DBNull.Value);
                     // The entity property ItemLine is bound to a parameter named IsItemLine.
                     // LineNo is sent only here, not in the search.
-                    _dBContext.AddParameters("IsItemLine",		                 documentEntity.ItemLine ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("LineNo",				            documentEntity.LineNo ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("IsPosted",				        documentEntity.IsPosted ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("IsItemLine",		                 (object)documentEntity.ItemLine ?? DBNull.Value);
+                    _dBContext.AddParameters("LineNo",				            (object)documentEntity.LineNo ?? DBNull.Value);
+                    _dBContext.AddParameters("IsPosted",				        (object)documentEntity.IsPosted ?? DBNull.Value);
 
                     _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     _dBContext.Save();

@@ -334,7 +334,7 @@ namespace Palladium.BusinessService.Business.BankManager
             // Picks the latest rate dated on or before exchangeDate. Example: rates on the 1st and
             // the 15th with exchangeDate the 10th use the 1st. Max over the nullable dteDate
             // yields null when no rate qualifies, so the method returns null instead of throwing.
-            var date = this._dBContext.Repository<tblCurrencyExc>().Table().Where(c => c.strCurrency == currency && c.dteDate <= exchangeDate).Max(c => c.dteDate);
+            var date = this._dBContext.Repository<tblCurrencyExc>().Table().Where(c => c.strCurrency == currency && c.dteDate <= exchangeDate).Max(c => (DateTime?)c.dteDate);
             if (!date.HasValue)
             {
                 return null;
