@@ -1,8 +1,6 @@
 using Palladium.BusinessService.AccountPayable;
-using Palladium.Common.ConnectionManager;
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.WebAPI.Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;

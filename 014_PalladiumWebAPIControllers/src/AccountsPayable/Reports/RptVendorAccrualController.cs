@@ -1,5 +1,4 @@
 using Palladium.BusinessService.AccountPayable.Reports;
-using Palladium.Common.ConnectionManager;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model;

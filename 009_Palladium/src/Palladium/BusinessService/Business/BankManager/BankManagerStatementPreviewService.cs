@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Utilities;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.Business;
@@ -20,7 +19,7 @@ namespace Palladium.BusinessService.Business.BankManager
     {
 
         public BankManagerStatementPreviewService()
-            : base(enableLogging: false)
+            : base(false)
         {
 
         }
