@@ -1,11 +1,8 @@
 using Palladium.Common.Settings;
 using Palladium.Common.Shared;
 using Palladium.Entities;
-using Palladium.Entities.EN;
 using Palladium.Entities.Inventory;
 using Palladium.Entities.Manufacturing;
-using Palladium.Entities.Purchases;
-using Palladium.Entities.PurchasesDocuments;
 using Palladium.Model;
 using System;
 using System.Collections.Generic;

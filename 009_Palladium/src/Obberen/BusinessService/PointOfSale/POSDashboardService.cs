@@ -9,8 +9,6 @@ using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Model;
-using CyveTroDB.Exceptions;
-using CyveTroDB.Shared;
 using NorreLio.Obberen.Common.Settings;
 using DbContext = Palladium.Model.DBContext.DbContext;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Transactions;
 using NorreLio.Obberen.Common;
 using Palladium.BusinessService.HelperService;
-using Palladium.BusinessService.Sales;
 using Palladium.Entities;
 using Palladium.Entities.PointOfSale;
 using Palladium.Model;

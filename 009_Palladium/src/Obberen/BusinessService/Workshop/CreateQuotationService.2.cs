@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.Entity;
 using System.Linq;
-using Palladium.BusinessService.Enums;
 using Palladium.CustomControls;
 using Palladium.Common.Enums;
 using NorreLio.Obberen.Common.Tax;
@@ -13,12 +12,9 @@ using Palladium.Model.DBContext;
 using Palladium.Entities;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Shared;
-using Palladium.Entities.Device.FP9500;
-using Excel;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Palladium.Entities.Workshop.ClockingHours;
 namespace Palladium.BusinessService.Workshop
 {
     public partial class CreateQuotationService : BaseService

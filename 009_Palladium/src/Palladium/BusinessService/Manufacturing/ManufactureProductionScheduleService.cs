@@ -6,16 +6,10 @@ using Palladium.Entities.Inventory;
 using Palladium.Model.DBContext;
 using Palladium.Common.Shared;
 using static Palladium.Entities.PalladiumEntityEnums;
-using Palladium.Common.Extensions;
 using Palladium.Entities;
-using Palladium.Entities.CustomEntitites;
-using NorreLio.Model.UserSetupSales;
 using NorreLio.Obberen.Common.Settings;
-using NorreLio.Obberen.Common.Extensions;
 using System.Transactions;
-using NorreLio.BusinessService.Quote;
 using static Palladium.BusinessService.Quoting.ExcelToolsService;
-using NorreLio.Obberen.Common.Enums;
 using Palladium.Common.Settings;
 using Palladium.Entities.Manufacturing;
 

@@ -2,7 +2,6 @@ using Palladium.BusinessService;
 using Palladium.Entities;
 using Palladium.Entities.Manufacturing;
 using Palladium.Model.DBContext;
-using NorreLio.Common.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

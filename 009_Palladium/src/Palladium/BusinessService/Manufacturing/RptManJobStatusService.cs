@@ -1,6 +1,5 @@
 using Palladium.BusinessService;
 using Palladium.Entities.Manufacturing;
-using Palladium.Entities.Reports;
 using Palladium.Model.DBContext;
 using System;
 using System.Collections.Generic;

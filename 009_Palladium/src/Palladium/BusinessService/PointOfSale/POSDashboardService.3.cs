@@ -6,27 +6,13 @@ using System.Linq;
 using System.Transactions;
 using System.Web;
 using Palladium.BusinessService.HelperService;
-using Palladium.Common.DBUtils;
-using Palladium.Common.Formatters;
-using Palladium.Common.GeneralTypes;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.Invoice.SplitPayment;
 using Palladium.Entities.PointOfSale;
 using Palladium.Model;
 using Palladium.Model.DBContext;
-using Palladium.Model.SPResults.POS;
-using Palladium.Model.SPResults.Report;
-using NorreLio.Obberen.BusinessService.DashboardService;
-using NorreLio.Obberen.BusinessService.SessionService;
-using NorreLio.Obberen.Common.Helpers;
 using NorreLio.Obberen.Common.Settings;
-using NorreLio.Obberen.Entities.Barcode;
-using NorreLio.Obberen.Entities.Dashboard;
-using NorreLio.Obberen.Entities.Include;
-using NorreLio.PalladiumPOS;
-using PallComLibTx;
 
 namespace Palladium.BusinessService.PointOfSale
 {

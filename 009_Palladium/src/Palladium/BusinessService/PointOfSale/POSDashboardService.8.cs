@@ -9,7 +9,6 @@ using Palladium.Entities;
 using Palladium.Model;
 using System.Data.Entity;
 using Palladium.Common;
-using Palladium.Entities.DTO;
 using Palladium.CustomControls;
 
 namespace Palladium.BusinessService.PointOfSale

@@ -1,14 +1,9 @@
 using Microsoft.SqlServer.Server;
 using Newtonsoft.Json;
-using Palladium.BusinessService.ActiveReports;
-using Palladium.BusinessService.Helpers;
 using Palladium.Common;
 using Palladium.Entities;
-using Palladium.Entities.Purchase.RemittanceAdvice;
 using Palladium.Entities.PointOfSale;
-using Palladium.Entities.QuickForm;
 using Palladium.Model.DBContext;
-using Palladium.Model.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,7 +14,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Transactions;
 using System.Web;
-using Palladium.Model.SecurityModel;
 
 namespace Palladium.BusinessService.PointOfSale
 {

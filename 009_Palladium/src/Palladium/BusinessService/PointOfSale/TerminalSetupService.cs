@@ -1,6 +1,5 @@
 using NorreLio.Obberen.Common.Database;
 using Palladium.Common.Helpers;
-using Palladium.Common.Resources;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.PointOfSale;

@@ -1,7 +1,6 @@
 using Microsoft.SqlServer.Server;
 using Palladium.Entities;
 using Palladium.Model;
-using PallComLibSt.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,4 @@
-using Palladium.Common.Helper._2ShipIntegration;
 using Palladium.Common.Shared;
-using Palladium.CommonLibraryAPI.Masters;
 using Palladium.Entities;
 using Palladium.Entities.Warehouse;
 using Palladium.Model;

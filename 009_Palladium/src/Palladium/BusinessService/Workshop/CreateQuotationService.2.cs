@@ -4,7 +4,6 @@ using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using Palladium.Model;
-using PalladiumModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Palladium.Model;
 using Palladium.Entities;
-using PallComLibDB;
 using Microsoft.SqlServer.Server;
 
 

@@ -15,7 +15,6 @@ using Palladium.Entities;
 using Palladium.Common;
 using System.Transactions;
 using Palladium.Model;
-using Palladium.Common.SharedServices;
 using Palladium.Model.GenericRepository;
 using static NorreLio.Obberen.Common.Enums.LookUpTableNameFromIdEnum;
 using static NorreLio.Obberen.Common.Enums.POJobDeliveryTypesEnum;

@@ -1,7 +1,5 @@
-using Palladium.BusinessService.WsFinance;
 using Palladium.Common;
 using Palladium.Entities;
-using PallComLibSt;
 using System;
 using System.Collections;
 using System.Collections.Generic;

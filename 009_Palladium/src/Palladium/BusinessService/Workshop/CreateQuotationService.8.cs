@@ -12,9 +12,7 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows;
 using System.Transactions;
-using NorreLio.Obberen.Common.Base.ProcessDoc;
 using System.Data.Entity.Core.Objects;
-using Palladium.Common.Model.Workshop;
 
 ///-------------------------------------------------------------------------------------
 /// <summary>

@@ -1,12 +1,8 @@
 using Palladium.Common.Enums;
 using Palladium.Common.Shared;
-using Palladium.Emuns.Settings;
 using Palladium.Entities;
 using Palladium.Entities.Workshop;
-using Palladium.Entities.Workshop.Booking;
-using Palladium.Model.Common;
 using Palladium.Model.DBContext;
-using Palladium.Utils.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;
