@@ -8,7 +8,6 @@ using Palladium.Common;
 using Palladium.Entities.Inventory;
 using Palladium.Entities.Manufacturing;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Filters;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing
 {

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Common;
 using Palladium.BusinessService.PointOfSale;
 using NorreLio.Obberen.Common.Tax;
 using Palladium.Entities;

@@ -1,60 +1,26 @@
 using Palladium.BusinessService;
 using Palladium.Common;
 using Palladium.Entities;
-using Palladium.Entities.Payroll;
-using Palladium.Entities.Reports.RptParams.Proddoc;
-using Palladium.Entities.Reports.RptParams;
-using Palladium.Entities.WorkShop;
-using Palladium.Entities.WorkShopMaster;
 using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Net.Http.Headers;
 using System.Web.Http;
-using Palladium.Entities.Payroll.RptEntities;
-using Palladium.Entities.Reports.RptEntity.Proddoc;
-using Palladium.Entities.Setting;
 
-using Palladium.Entities.Reports.RptParams.Purchasing;
-using Palladium.Entities.Reports.RptEntity.Business;
 using System.Collections.ObjectModel;
-using Palladium.Entities.Finance;
-using Palladium.Entities.Marketing;
-using Palladium.Entities.Hire;
 using Palladium.Entities.Inventory;
-using Palladium.Entities.Transactions;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.Hire.RptEntity;
-using Palladium.Entities.Hire.Miscellaneous;
-using Palladium.Entities.Computations;
 
-using Palladium.Entities.Security;
 
-using Palladium.Entities.CommonEntity.PayCalEntity;
-using Palladium.Entities.HRM;
-using Palladium.Entities.Inventory.RptEntity;
 
-using Palladium.Entities.Payroll.Txn;
-using Palladium.Entities.Purchasing.RptEntity;
-using Palladium.Entities.Reports.RptEntity.Reference;
-using Palladium.Entities.Purchasing;
 
 using Palladium.BusinessService.Workshop;
 using Palladium.Entities.Workshop;
-using Palladium.Model.Workshop;
 using Common = Palladium.BusinessService.Common;
 
 
-using Palladium.Model.Workshop.RepoInterface;
-using Palladium.BusinessService.Computations;
 
-using Palladium.Entities.Reports.RptEntity.Finance;
-using Palladium.Entities.Workshop.RepoInterface;
-using Palladium.Model.Workshop.RepoInterface.BaseInterface;
-using Palladium.Entities.WorkShop.Repo;
-using Palladium.Entities.WorkShop.RepoInterface;
-using Palladium.Entities.WorkShop.RepoInterface.BaseInterface;
 using System.Net.Http;
 namespace Palladium.WebAPI.Controllers.Workshop
 {

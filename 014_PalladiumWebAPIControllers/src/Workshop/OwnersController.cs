@@ -1,6 +1,4 @@
-using Palladium.BusinessService.Common;
 using Palladium.BusinessService.Workshop;
-using Palladium.Common.Utilities;
 using Palladium.Entities;
 using Palladium.Entities.Workshop;
 using System.Collections.Generic;

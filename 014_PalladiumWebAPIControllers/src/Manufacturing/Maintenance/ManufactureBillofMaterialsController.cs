@@ -1,6 +1,5 @@
 using Palladium.BusinessService.Manufacturing;
 using Palladium.Entities;
-using Palladium.Entities.Common;
 using Palladium.Entities.Manufacturing;
 using System;
 using System.Collections;

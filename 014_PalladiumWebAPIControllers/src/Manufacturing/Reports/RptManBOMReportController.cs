@@ -1,7 +1,5 @@
-using Palladium.Common.DevExpReports;
 using Palladium.Common.Enums;
 using Palladium.Entities;
-using Palladium.Model.MEDA;
 using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Net.Http;
@@ -10,7 +8,6 @@ using System.Web.Mvc;
 using System.Collections;
 using NorreLio.Obberen.Common.Settings;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Web;
 using Palladium.BusinessService.Manufacturing;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing.Reports

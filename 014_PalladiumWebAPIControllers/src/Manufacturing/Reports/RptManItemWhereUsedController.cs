@@ -1,4 +1,3 @@
-using Palladium.Common.DevExpReports;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;

@@ -1,4 +1,3 @@
-using Palladium.Common.DevExpReports;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
 using System;

@@ -1,5 +1,3 @@
-using Palladium.Common.DevExpReports;
-using Palladium.Common.TypeConvertor;
 using Palladium.Entities.Manufacturing;
 using Palladium.WebAPI.Controllers.Common;
 using System;
@@ -8,15 +6,8 @@ using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Web;
 using System.Web.Mvc;
-using DevExpress.XtraPrinting.Barcode;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Web.Extensions;
-using DevExpress.XtraReports.Web;
-using Palladium.Common.Constants;
-using Palladium.Model.MEDA;
 using NorreLio.Obberen.Common.Settings;
-using Palladium.BusinessService.Manufacturing.Reports;
-using Palladium.BusinessService.Common;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
 {

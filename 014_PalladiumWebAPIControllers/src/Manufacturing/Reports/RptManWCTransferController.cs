@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Palladium.Entities.Manufacturing;
 using System.Data;
-using Palladium.BusinessService.Manufacturing.Reports;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
 {

@@ -1,6 +1,5 @@
 using Palladium.BusinessService.Warehouse;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Helpers;
 using System;
 using System.Collections;
 using System.Net.Http;

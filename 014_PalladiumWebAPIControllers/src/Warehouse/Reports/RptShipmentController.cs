@@ -1,7 +1,6 @@
 using Palladium.BusinessService.Warehouse;
 using Palladium.Entities.Warehouse;
 using Palladium.WebAPI.Controllers.Common;
-using Palladium.WebAPI.Helpers;
 using System;
 using System.Collections;
 using System.Net.Http;
