@@ -8,7 +8,7 @@ namespace Palladium.BusinessService.Manufacturing
 {
     public class InvManufacturedService : BaseService
     {
-        public InvManufacturedService() : base(NeedDefaultCulture: false)
+        public InvManufacturedService() : base(false)
         { }
 
         /// <summary>

@@ -270,7 +270,7 @@ namespace Palladium.BusinessService.PointOfSale
             // Both inserts run only for SqlClient. Other providers write no detail or serial rows
             // from this method. The detail rows are sent before the serial rows that share their
             // OrdDocID and LineNo.
-            if (_dBContext.ProviderType == DataProvider.SqlClient)
+            if (_dBContext.ProviderType == DataProvider.SqlServer)
             {
                 SqlParameter orderDocDTTable = new SqlParameter();
                 orderDocDTTable.ParameterName = "@OrderDocDTData";
@@ -281,7 +281,7 @@ namespace Palladium.BusinessService.PointOfSale
                 _dBContext.Save();
             }
 
-            if (_dBContext.ProviderType == DataProvider.SqlClient)
+            if (_dBContext.ProviderType == DataProvider.SqlServer)
             {
 
                 SqlParameter orderDocDTSerialTable = new SqlParameter();

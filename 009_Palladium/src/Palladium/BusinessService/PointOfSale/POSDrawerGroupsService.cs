@@ -126,7 +126,7 @@ namespace Palladium.BusinessService.PointOfSale
                     // null value would leave the parameter without a value.
                     _dBContext.AddParameters("DrawerGroup", pOSDrawerGroupEntity.DrawerGroup ?? (object)DBNull.Value);
                     _dBContext.AddParameters("Desc", pOSDrawerGroupEntity.Description ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("Inactive", pOSDrawerGroupEntity.Inactive ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("Inactive", (object)pOSDrawerGroupEntity.Inactive ?? DBNull.Value);
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     _dBContext.Save();
                     tx.Complete();
@@ -149,7 +149,7 @@ namespace Palladium.BusinessService.PointOfSale
                     // name. Swapping the two would rename the wrong group.
                     _dBContext.AddParameters("OldName", pOSDrawerGroupEntity.OldName ?? (object)DBNull.Value);
                     _dBContext.AddParameters("Desc", pOSDrawerGroupEntity.Description ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("Inactive", pOSDrawerGroupEntity.Inactive ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("Inactive", (object)pOSDrawerGroupEntity.Inactive ?? DBNull.Value);
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     _dBContext.Save();
                     tx.Complete();
@@ -214,7 +214,7 @@ namespace Palladium.BusinessService.PointOfSale
                     // Bulk access changes only run on SQL Server, since they rely on a
                     // table-valued parameter. On any other provider the scope still completes and
                     // "Done" is returned with nothing written.
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SqlServer)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         var entityToInsert = pOSDrawerGroupSecEntities.ToList();
                         SqlParameter param1 = new SqlParameter("@DrawerGroupSecTableType", SqlDbType.Structured);

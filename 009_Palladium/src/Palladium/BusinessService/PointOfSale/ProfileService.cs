@@ -134,11 +134,11 @@ namespace Palladium.BusinessService.PointOfSale
                     _dBContext.ProcedureName = "AddUpdatetblProfile";
                     _dBContext.CreateParameters();
 
-                    _dBContext.AddParameters("ProfileId", profileEntity.ProfileId ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("ProfileId", (object)profileEntity.ProfileId ?? DBNull.Value);
                     _dBContext.AddParameters("ScreenName", profileEntity.ScreenName ?? (object)DBNull.Value);
                     _dBContext.AddParameters("ScreenDescription", profileEntity.ScreenDescription ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("ScreenGridRow", profileEntity.ScreenGridRow ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("ScreenGridCol", profileEntity.ScreenGridCol ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("ScreenGridRow", (object)profileEntity.ScreenGridRow ?? DBNull.Value);
+                    _dBContext.AddParameters("ScreenGridCol", (object)profileEntity.ScreenGridCol ?? DBNull.Value);
                     _dBContext.AddParameters("FontSize", profileEntity.FontSize ?? (object)DBNull.Value);
                     _dBContext.AddParameters("IsShortcutsbar", profileEntity.IsShortcutsbar ?? (object)DBNull.Value);
                     _dBContext.AddParameters("FontColor", profileEntity.FontColor ?? (object)DBNull.Value);
@@ -193,12 +193,12 @@ namespace Palladium.BusinessService.PointOfSale
                         _dBContext.AddParameters("ItemID", profileItemEntity.ItemID ?? (object)DBNull.Value);
                         _dBContext.AddParameters("ItemShape", profileItemEntity.ItemShape ?? (object)DBNull.Value);
                         _dBContext.AddParameters("ItemBackground", profileItemEntity.ItemBackground ?? (object)DBNull.Value);
-                        _dBContext.AddParameters("ItemRow", profileItemEntity.ItemRow ?? (object)DBNull.Value);
-                        _dBContext.AddParameters("ItemCol", profileItemEntity.ItemCol ?? (object)DBNull.Value);
-                        _dBContext.AddParameters("ItemRowSpan", profileItemEntity.ItemRowSpan ?? (object)DBNull.Value);
-                        _dBContext.AddParameters("ItemColSpan", profileItemEntity.ItemColSpan ?? (object)DBNull.Value);
-                        _dBContext.AddParameters("IsImageVisible", profileItemEntity.IsImageVisible ?? (object)DBNull.Value);
-                        _dBContext.AddParameters("LinkProfileID", profileItemEntity.LinkProfileID ?? (object)DBNull.Value);
+                        _dBContext.AddParameters("ItemRow", (object)profileItemEntity.ItemRow ?? DBNull.Value);
+                        _dBContext.AddParameters("ItemCol", (object)profileItemEntity.ItemCol ?? DBNull.Value);
+                        _dBContext.AddParameters("ItemRowSpan", (object)profileItemEntity.ItemRowSpan ?? DBNull.Value);
+                        _dBContext.AddParameters("ItemColSpan", (object)profileItemEntity.ItemColSpan ?? DBNull.Value);
+                        _dBContext.AddParameters("IsImageVisible", (object)profileItemEntity.IsImageVisible ?? DBNull.Value);
+                        _dBContext.AddParameters("LinkProfileID", (object)profileItemEntity.LinkProfileID ?? DBNull.Value);
                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                         _dBContext.Save();
                     }

@@ -1,5 +1,6 @@
 using NorreLio.Obberen.Common.Database;
 using Palladium.Common.Helpers;
+using Palladium.Common.Resources;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.PointOfSale;
@@ -18,7 +19,7 @@ namespace Palladium.BusinessService.PointOfSale
     /// </summary>
     public class TerminalSetupService : BaseService
     {
-        public TerminalSetupService() : base(NeedDefaultCulture: false)
+        public TerminalSetupService() : base(false)
         { }
         private const string OfflineDatabaseName = "OfflinePOS";
         private string _connectionString = string.Empty;
@@ -26,7 +27,7 @@ namespace Palladium.BusinessService.PointOfSale
         /// With a null or empty string, neither field is set, and the context comes from the base
         /// class.
         /// </summary>
-        public TerminalSetupService(string connectionString) : base(NeedDefaultCulture: false)
+        public TerminalSetupService(string connectionString) : base(false)
         {
             if (!string.IsNullOrEmpty(connectionString))
             {

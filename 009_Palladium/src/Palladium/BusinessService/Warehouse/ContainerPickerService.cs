@@ -62,7 +62,7 @@ namespace Palladium.BusinessService.Warehouse
 
                     // SQL Server receives the whole list in one call as a table-valued parameter.
                     // Other providers insert one row per call.
-                    if (_dBContext.ProviderType == DBContext.DataProvider.MicrosoftSQLServerDataProvider)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         SqlParameter tableValues = new SqlParameter();
                         tableValues.ParameterName = "ContainerList";

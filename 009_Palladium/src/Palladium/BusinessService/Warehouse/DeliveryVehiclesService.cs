@@ -251,7 +251,7 @@ namespace Palladium.BusinessService.Warehouse
             {
                 using (TransactionScope scope = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         // ToList copies the list, so it is never null here. A null argument throws
                         // at this line, before the null check below.

@@ -114,7 +114,7 @@ namespace Palladium.BusinessService.Warehouse
             {
                 using (TransactionScope scope = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         // An empty ticket list yields no rows, and SqlClient rejects a
                         // table-valued parameter with no rows. The update path avoids this by

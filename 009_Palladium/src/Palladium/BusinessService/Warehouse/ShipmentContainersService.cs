@@ -197,7 +197,7 @@ namespace Palladium.BusinessService.Warehouse
 
                     // SQL Server gets every line in one call through a table-valued parameter.
                     // Other providers get one procedure call per line.
-                    if (_dBContext.ProviderType == DataProvider.MsSql)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         SqlParameter parameter = new SqlParameter();
                         parameter.ParameterName = "ContainerList";

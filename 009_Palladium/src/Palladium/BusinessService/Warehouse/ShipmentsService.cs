@@ -540,7 +540,7 @@ namespace Palladium.BusinessService.Warehouse
                                     _dBContext.AddParameters("OrderNumber", _2ShipRequestResponseStatusEntity.OrderNumber ?? (object)DBNull.Value);
                                     _dBContext.AddParameters("RequestData", _2ShipRequestResponseStatusEntity.Request ?? (object)DBNull.Value);
                                     _dBContext.AddParameters("ResponseData", _2ShipRequestResponseStatusEntity.Response ?? (object)DBNull.Value);
-                                    _dBContext.AddParameters("ResponseDateTime", _2ShipRequestResponseStatusEntity.ResponseDateTime ?? (object)DBNull.Value);
+                                    _dBContext.AddParameters("ResponseDateTime", (object)_2ShipRequestResponseStatusEntity.ResponseDateTime ?? DBNull.Value);
                                     // The carrier URL is stored in the IPAddress column.
                                     _dBContext.AddParameters("IPAddress", _2ShipRequestResponseStatusEntity.TwoShipURL ?? (object)DBNull.Value);
                                     _dBContext.AddParameters("DocumentNumber", shipmentData.DocumentID ?? (object)DBNull.Value);
