@@ -17,7 +17,6 @@ using System.Linq;
 
 using Palladium.BusinessService.Workshop;
 using Palladium.Entities.Workshop;
-using Common = Palladium.BusinessService.Common;
 
 
 
@@ -28,7 +27,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
     /// Endpoints for inventory requisitions raised against workshop process jobs. Each call
     /// delegates straight to InventoryRequisitionService.
     /// </summary>
-    public class InventoryRequisitionController : ApiController
+    public class InventoryRequisitionController : Palladium.WebAPI.Controllers.Common.ApiController
     {
         #region 4 Inventory Requisition from Project
 

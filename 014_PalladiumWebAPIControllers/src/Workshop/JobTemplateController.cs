@@ -17,7 +17,6 @@ using Palladium.Entities.CommonEntity;
 
 using Palladium.BusinessService.Workshop;
 using Palladium.Entities.Workshop;
-using Common = Palladium.BusinessService.Common;
 
 
 
@@ -28,7 +27,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
     /// Endpoints for job template entry. These list, load, save and remove templates and their
     /// detail lines through JobTemplateService.
     /// </summary>
-    public class JobTemplateController : ApiController
+    public class JobTemplateController : Palladium.WebAPI.Controllers.Common.ApiController
     {
         #region 2 Job Template Entry
 
