@@ -5,11 +5,9 @@ using Palladium.BusinessService;
 using Palladium.Entities.Inventory;
 using Palladium.Model.DBContext;
 using Palladium.Common.Shared;
-using static Palladium.Entities.PalladiumEntityEnums;
 using Palladium.Entities;
 using NorreLio.Obberen.Common.Settings;
 using System.Transactions;
-using static Palladium.BusinessService.Quoting.ExcelToolsService;
 using Palladium.Common.Settings;
 using Palladium.Entities.Manufacturing;
 
