@@ -1,3 +1,4 @@
+using Palladium.Common.Helper._2ShipIntegration;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -270,7 +271,7 @@ namespace Palladium.BusinessService.Warehouse
                                     _dBContext.AddParameters("OrderNumber", _2ShipStatusResponse.OrderNumber ?? (object)DBNull.Value);
                                     _dBContext.AddParameters("RequestData", _2ShipStatusResponse.Request ?? (object)DBNull.Value);
                                     _dBContext.AddParameters("ResponseData", _2ShipStatusResponse.Response ?? (object)DBNull.Value);
-                                    _dBContext.AddParameters("ResponseDateTime", _2ShipStatusResponse.ResponseDateTime ?? (object)DBNull.Value);
+                                    _dBContext.AddParameters("ResponseDateTime", (object)_2ShipStatusResponse.ResponseDateTime ?? DBNull.Value);
                                     // The carrier URL is stored in the IPAddress column.
                                     _dBContext.AddParameters("IPAddress", _2ShipStatusResponse.TwoShipURL ?? (object)DBNull.Value);
                                     _dBContext.AddParameters("DocumentNumber", containerData.DocumentID ?? (object)DBNull.Value);

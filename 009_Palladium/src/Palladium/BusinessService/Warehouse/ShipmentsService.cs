@@ -1,3 +1,4 @@
+using Palladium.Common.Helper._2ShipIntegration;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.Warehouse;
