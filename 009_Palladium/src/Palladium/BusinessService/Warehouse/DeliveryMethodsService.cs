@@ -187,7 +187,7 @@ namespace Palladium.BusinessService.Warehouse
                     // On SQL Server the whole update is one procedure call with table-valued
                     // parameters. On other providers only the files are written, one call per
                     // file, and the rate service and billing lists are not used.
-                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.Sql)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
 
                         IEnumerable<Entities.DeliveryMethodsFEntity> tempdeliveryMethodsFilesEntity = deliveryMethodsFilesEntity.ToList();
@@ -424,7 +424,7 @@ namespace Palladium.BusinessService.Warehouse
                     // table-valued calls that follow.
                     _dBContext.ClearParameters();
 
-                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.Sql)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
 
                         IEnumerable<Entities.DeliveryMethodsFEntity> tempdeliveryMethodsFilesEntity = deliveryMethodsFilesEntity.ToList();

@@ -184,7 +184,7 @@ namespace Palladium.BusinessService.Warehouse
                     // SQL Server receives the driver details and the whole file list in one call
                     // through a table-valued parameter. Other providers update only the files, one
                     // row at a time, and the driver details themselves are not updated.
-                    if (_dBContext.ProviderType == DataProvider.SqlProvider)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         // Update driver details and files
                         IEnumerable<DeliveryDriversFEntity> fileTable = deliveryDriversFilesEntity.ToList();
