@@ -5,7 +5,7 @@ using Palladium.Common.Helpers;
 using Palladium.Common.Services;
 using Palladium.Common.Shared;
 using Palladium.CustomControls;
-using Palladium.Entities.MauritiusCountryTransactionHelperEntity;
+using static Palladium.Entities.MauritiusCountryTransactionHelperEntity;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
