@@ -3,7 +3,6 @@ using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Linq;
 using System.Transactions;
-using Palladium.Entities.InventoryEntity;
 using Palladium.Common.Helpers;
 using Palladium.Model.DBContext;
 

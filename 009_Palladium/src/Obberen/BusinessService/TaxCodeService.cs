@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using NorreLio.Obberen.Common.Tax;
 using System.Transactions;
-using Palladium.Entities.TaxEntity;
 using Palladium.Entities.CommonEntity;
 
 namespace Palladium.BusinessService

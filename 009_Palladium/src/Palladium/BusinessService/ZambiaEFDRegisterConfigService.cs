@@ -127,7 +127,7 @@ namespace Palladium.BusinessService
                     // parameter value would not reach the procedure as SQL NULL.
                     _dBContext.AddParameters("RequestData", efdInvoiceData.RequestData ?? (object)DBNull.Value);
                     _dBContext.AddParameters("ResponseData", efdInvoiceData.ResponseData ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("RcptNo", efdInvoiceData.orgInvcNo ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("RcptNo", (object)efdInvoiceData.orgInvcNo ?? DBNull.Value);
                     _dBContext.AddParameters("StrsdcId", efdInvoiceData.orgSdcId ?? (object)DBNull.Value);
                     _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     _dBContext.Save();

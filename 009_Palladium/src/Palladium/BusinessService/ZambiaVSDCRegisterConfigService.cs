@@ -11,6 +11,7 @@ using Palladium.BusinessService.HelperService;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
+using ZambiaEntity = Palladium.Entities.CommonEntity.ZambiaEntity;
 using Palladium.Model;
 
 namespace Palladium.BusinessService

@@ -279,11 +279,11 @@ namespace Palladium.BusinessService.PushNotification
                 {
                     switch (authorizeApproveRejectEntity.NotificationType)
                     {
-                        case (int)CommonHelper.NotificationType.PriceChange:
+                        case (int)Palladium.Common.Enums.NotificationType.PriceChange:
                             notificationTitle = "Price Change Request";
                             notificationDescription = "Price change request is approved.";
                             break;
-                        case (int)CommonHelper.NotificationType.POApprove:
+                        case (int)Palladium.Common.Enums.NotificationType.POApprove:
                             notificationTitle = "PO Approval Request";
                             notificationDescription = "PO Approve request is approved.";
                             break;
@@ -294,11 +294,11 @@ namespace Palladium.BusinessService.PushNotification
                 {
                     switch (authorizeApproveRejectEntity.NotificationType)
                     {
-                        case (int)CommonHelper.NotificationType.PriceChange:
+                        case (int)Palladium.Common.Enums.NotificationType.PriceChange:
                             notificationTitle = "Price Change Request";
                             notificationDescription = "Price change request is rejected.";
                             break;
-                        case (int)CommonHelper.NotificationType.POApprove:
+                        case (int)Palladium.Common.Enums.NotificationType.POApprove:
                             notificationTitle = "PO Approval Request";
                             notificationDescription = "PO Approve request is rejected.";
                             break;
@@ -312,11 +312,11 @@ namespace Palladium.BusinessService.PushNotification
                 {
                     switch (authorizeApproveRejectEntity.NotificationType)
                     {
-                        case (int)CommonHelper.NotificationType.PriceChange:
+                        case (int)Palladium.Common.Enums.NotificationType.PriceChange:
                             notificationTitle = "Price Change Request";
                             notificationDescription = "Obberen User request to approve item price change.";
                             break;
-                        case (int)CommonHelper.NotificationType.POApprove:
+                        case (int)Palladium.Common.Enums.NotificationType.POApprove:
                             notificationTitle = "PO Approval Request";
                             notificationDescription = "Obberen User request to approve purchase requisition document.";
                             break;
@@ -327,11 +327,11 @@ namespace Palladium.BusinessService.PushNotification
                 NotificationData objNotificationData = JsonConvert.DeserializeObject<NotificationData>(authorizeApproveRejectEntity.NotificationJsonData);
                 switch (authorizeApproveRejectEntity.NotificationType)
                 {
-                    case (int)CommonHelper.NotificationType.PriceChange:
+                    case (int)Palladium.Common.Enums.NotificationType.PriceChange:
                         objNotificationData.NotificationTitle = notificationTitle;
                         objNotificationData.Description = notificationDescription;
                         break;
-                    case (int)CommonHelper.NotificationType.POApprove:
+                    case (int)Palladium.Common.Enums.NotificationType.POApprove:
                         objNotificationData.NotificationTitle = notificationTitle;
                         objNotificationData.Description = notificationDescription;
                         break;
