@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using NPOI.HSSF.UserModel;
 using Palladium.BusinessService;
 using Palladium.Entities.CommonEntity;
+using Palladium.Entities.CommonEntity.ZambiaEntity;
 using Xunit;
 
 namespace Palladium.Tests
@@ -37,6 +39,21 @@ namespace Palladium.Tests
                 Assert.Null(lots.GetRow(2));
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void ZambiaClassificationCodes_BecomeTableRows_WithAMissingTaxTypeAsNull()
+        {
+            var table = new ZambiaVSDCRegisterConfigService().ConvertToDataTable(new List<ItemClsList>
+            {
+                new ItemClsList { itemClsCd = "5020230", itemClsNm = "Beverages", itemClsLvl = 4, taxTyCd = "B" },
+                new ItemClsList { itemClsCd = "10101500", itemClsNm = "Livestock", itemClsLvl = 3 },
+            });
+
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Equal(4, table.Rows[0]["ItemClsLvl"]);
+            Assert.Equal("B", table.Rows[0]["TaxTyCd"]);
+            Assert.Equal(DBNull.Value, table.Rows[1]["TaxTyCd"]);
         }
     }
 }
