@@ -1,4 +1,3 @@
-using EnlodeLibrary;
 using ExcelLibrary.SpreadSheet;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
 using Palladium.BusinessService.HelperService;
@@ -7,14 +6,8 @@ using Palladium.Common.Shared;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
-using Palladium.Entities.CreditCardProcessing;
-using Palladium.Entities.ECommerce;
 using Palladium.Entities.Inventory;
-using Palladium.Entities.Warninglogwriter;
 using Palladium.Model.DBContext;
-using Palladium.Model.Inventory;
-using PallComLibSt.SQLLibrary;
-using Ro.PallComLib;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;
@@ -58,7 +51,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     
                     // An invoice conversion reloads the order so that line checks use current
                     // database quantities rather than the copy held in the helper.
-                    var soClear = isInvoiceConvert ? GetSoConvertObject(salesHelperEntity.ExistingSoNumber) : salesHelperEntity.SOClear;
+                    var soClear = isInvoiceConvert ? new PointOfSale.POSDashboardService().GetSoConvertObject(salesHelperEntity.ExistingSoNumber) : salesHelperEntity.SOClear;
 
                     if (soClear.SoLinesList != null && soClear.SoLinesList.Count > 0)
                     {
@@ -112,7 +105,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
 
                         //For optimisation
-                        if (_dBContext.ProviderType == DBContext.DataProvider.SqlServer)
+                        if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                         {
                             // One table-valued parameter carries every line, so SQL Server updates
                             // all lines in a single call instead of one call per line.

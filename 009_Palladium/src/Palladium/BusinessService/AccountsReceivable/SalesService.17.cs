@@ -7,7 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using ExcelLibrary.SpreadSheet;
-using Palladium.BusinessService.Currency;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
@@ -452,7 +451,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // The remaining quantities are written back as one table-valued parameter. This is
                 // only done for the SQL Server provider, because SqlDbType.Structured is specific
                 // to SqlClient.
-                if (_dBContext.ProviderType == DataProvider.SqlClient)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
 
                     var listOdredDocDT = new SqlParameter

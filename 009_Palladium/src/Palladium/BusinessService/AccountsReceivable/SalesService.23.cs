@@ -6,7 +6,6 @@ using Palladium.Common;
 using System.Data;
 using System.Data.Entity;
 using System.Data.SqlTypes;
-using PallComLib;
 using Palladium.Model;
 using ExcelLibrary;
 using System.Linq;
@@ -15,7 +14,7 @@ using Microsoft.SqlServer.Server;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
-   public class SalesService:BaseService
+   public partial class SalesService:BaseService
     {
         
 

@@ -10,10 +10,9 @@ namespace Palladium.BusinessService.AccountsReceivable
     using Common.Shared;
     using Common.Enums;
     using Common.Helpers;
-    using BusinessService.ControlPanel;
     using System.Collections.Generic;
     using BusinessService.HelperService;
-    using BusinessService.CRM;
+    using BusinessService.ControlPanel;
 
     public partial class SalesService : BaseService
     {
@@ -698,7 +697,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     case ARSalesType.Layby:
                         IsSalesLayby = true;
                         break;
-                    case ARSalesType.SalesQuotation:
+                    case ARSalesType.Quote:
                         IsSaleQuote = true;
                         break;
                     // Debit notes, and any type not listed, send all four flags as false.
