@@ -453,7 +453,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         return null;
                     }
 
-                    for (int line = 0; line < contractHelper.ContractBillingEntities.Count - 1; line++)
+                    for (int line = 0; line < contractHelper.ContractBillingEntities.Count; line++)
                     {
                         if (!string.IsNullOrEmpty(contractHelper.ContractBillingEntities.ElementAt(line).Number))
                         {
