@@ -9,11 +9,11 @@ using Palladium.WebAPI.Controllers.Common;
 
 namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
 {
-    public class RptCustContactsController : ApiController
+    public class RptCustContactsReportController : ApiController
     {
         private RptCustContactsService _RptCustContactsService = null;
 
-        public RptCustContactsController()
+        public RptCustContactsReportController()
         {
             _RptCustContactsService = new RptCustContactsService();
         }
