@@ -4,31 +4,22 @@ using System.Data;
 using System.Linq;
 using System.Transactions;
 using System.Data.Entity;
-using NorreLio.Obberen.Common.AccountEncryption;
-using Palladium.Common.Auth;
 using Palladium.Model.Zaltetro;
-using Palladium.Model.LoginRequest;
-using Palladium.Model.Messaging;
 using Newtonsoft.Json;
 using System.Net.Mail;
 using System.Security.Cryptography;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using Palladium.Model;
-using Palladium.Model.Messaging.addition;
-using Palladium.BusinessService.Jobs;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using Microsoft.SqlServer.Server;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.Model.DBContext;
-using Palladium.Common.CustomExceptions;
-using TW.WebStore.Services;
 using Palladium.Common.Shared;
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.CloudTransaction;
 using Palladium.Entities.PointOfSale;
 using Palladium.Common.Enums;
 
@@ -1136,11 +1127,11 @@ namespace Palladium.BusinessService
                     // Send Customer details to KRA
                     var helper = new KenyaTaxHelper();
                     // The customer is sent to the tax authority only when ESD is enabled, the ESD
-                    // country is KEN, and the loaded settings have KenyaConfigurationType 2. In
+                    // country is Kenya, and the loaded settings have KenyaConfigurationType 2. In
                     // every other case the call is skipped without error.
                     if (customerDetailEntity.IsESDEnabled)
                     {
-                        if (customerDetailEntity.ESDCountry == CountryTeleCodesEnum.KEN.ToString() && helper != null && helper.kenyaESDSettings != null && helper.kenyaESDSettings.KenyaConfigurationType == 2)
+                        if (customerDetailEntity.ESDCountry == CountryTeleCodesEnum.Kenya.ToString() && helper != null && helper.kenyaESDSettings != null && helper.kenyaESDSettings.KenyaConfigurationType == 2)
                         {
                             var request = new KenyaSendCustomerRequestEntity();
                             request.custNo = customerDetailEntity.CustomerName;
@@ -1940,6 +1931,16 @@ namespace Palladium.BusinessService
             {
                 throw ex;
             }
+        }
+        /// <summary>
+        /// Get Customer Contacts
+        /// </summary>
+        public IEnumerable<CustomerContactsEntity> GetCustomerContacts(string customerName)
+        {
+            _dBContext.ProcedureName = "GetCustomerContacts";
+            _dBContext.CreateParameters();
+            _dBContext.AddParameters("CustomerNumber", customerName);
+            return _dBContext.ExecWithStoreProcedure<CustomerContactsEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
         }
         /// <summary>
         /// Get Customer Shipping Locations

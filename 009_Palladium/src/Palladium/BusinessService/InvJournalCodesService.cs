@@ -1,7 +1,6 @@
 using Palladium.BusinessService;
 using Palladium.Common.Enums;
 using Palladium.Entities;
-using NorreLio.Obberen.Common.Language.ResourceHelper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -268,7 +267,7 @@ namespace Palladium.BusinessService
             {
                 using (var transaction = new TransactionScope())
                 {
-                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         var par1 = new SqlParameter();
                         par1.ParameterName = "@InventoryData";

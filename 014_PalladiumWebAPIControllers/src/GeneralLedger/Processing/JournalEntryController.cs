@@ -127,6 +127,32 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
             });
         }
 
+        [HttpGet]
+        public HttpResponseMessage GetApproverUserName(string docNumber)
+        {
+            return HandleException(() => _journalEntryService.GetApproverUserName(docNumber));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetDataForNotificationForJE(string docNumber)
+        {
+            return HandleException(() => _journalEntryService.GetDataForNotificationForJE(docNumber));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage GetDataJournalEntryDocApprovalPendingDTApplied(ArrayList paramList)
+        {
+            return HandleException(() => _journalEntryService.GetDataJournalEntryDocApprovalPendingDTApplied(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToInt32(paramList[2])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage SaveRecordApproval(ArrayList paramList)
+        {
+            return HandleException(() => _journalEntryService.SaveRecordApproval(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToString(paramList[2]), Convert.ToBoolean(paramList[3]),
+                JsonConvert.DeserializeObject<ObservableCollection<JournalEntryEntity>>(Convert.ToString(paramList[4])), Convert.ToBoolean(paramList[5]), Convert.ToDecimal(paramList[6]), Convert.ToString(paramList[7]),
+                Convert.ToInt64(paramList[8]), Convert.ToBoolean(paramList[9]), Convert.ToDateTime(paramList[10]), Convert.ToString(paramList[11])));
+        }
+
         //GetJourIDByDocNumber
         [HttpGet]
         public HttpResponseMessage GetJourIDByDocNumber(string documentId)
@@ -783,7 +809,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
 
         //GetDataForPL_JournalEntryModules_AR
         [HttpPost]
-        public HttpResponseMessage GetDataForPL_JournalEntryModules_AR(ArrayList paramList)
+        public HttpResponseMessage GetDataForPLJournalEntryModulesAR(ArrayList paramList)
         {
             return HandleException(() =>
             {
@@ -794,7 +820,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         }
         //GetDataForPL_JournalEntryModules_AP
         [HttpPost]
-        public HttpResponseMessage GetDataForPL_JournalEntryModules_AP(ArrayList paramList)
+        public HttpResponseMessage GetDataForPLJournalEntryModulesAP(ArrayList paramList)
         {
             return HandleException(() =>
             {

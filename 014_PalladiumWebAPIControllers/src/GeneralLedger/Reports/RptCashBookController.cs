@@ -1,8 +1,7 @@
 using Palladium.BusinessService.GeneralLedger.Reports;
 using System;
-using NorreLio.Obberen.Common.Settings.mEnums;
+using static NorreLio.Obberen.Common.Settings.mEnums;
 using System.Collections;
-using NorreLio.Common.Library;
 using System.Data.SqlClient;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;
@@ -31,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         /// </summary>
         /// <param name="paramList">Listado de los parámetros de  entrada</param>
          [HttpPost]
-         public System.Net.Http.HttpResponseMessage SPRptCashBookLoadQuery_Final(ArrayList paramList)
+         public System.Net.Http.HttpResponseMessage SPRptCashBookLoadQuery_FinalSPRptCashBookLoadQuery_Final(ArrayList paramList)
         {
             return HandleException(
                 () => 
