@@ -1,6 +1,7 @@
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger.Processing;
+using Palladium.Model;
 using Palladium.Model.DBContext;
 using System;
 using System.Data;
