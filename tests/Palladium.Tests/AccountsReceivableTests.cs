@@ -1,36 +1,55 @@
+using System;
 using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
+using Palladium.WebAPI;
 using Xunit;
 
 namespace Palladium.Tests
 {
     public class AccountsReceivableTests
     {
-        // The contract's line checks run before anything is written, so these answer without SQL Server.
-        private static string ContractRefusal(params TestObjectEntity[] lines)
-        {
-            var contract = new ContractHelperEntity { ContractBillingEntities = new ObservableCollection<TestObjectEntity>(lines) };
-            return Assert.Throws<InvalidUserOperationException>(() => new ContractBillingService().RecordData(contract)).Message;
-        }
-
+        // A contract's line checks run before anything is written, so these answer without SQL Server.
         [Fact]
-        public void ContractBilling_RefusesALineWithoutQuantity_EvenWhenItIsTheLastLine()
+        public void ContractBillingRecordData_RefusesALineWithoutQuantity_ThroughTheProgramsRoute()
         {
-            var line = new TestObjectEntity { Number = "A100", InvType = 1, Unit = "EA", SellStockUnit = "EA", Qty = 0, TaxCode = "S" };
+            var contract = new ContractHelperEntity { ContractBillingEntities = new ObservableCollection<TestObjectEntity>
+                { new TestObjectEntity { Number = "A100", InvType = 1, Unit = "EA", SellStockUnit = "EA", Qty = 0, TaxCode = "S" } } };
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/ContractBilling/RecordData")
+                {
+                    Content = new StringContent(JsonConvert.SerializeObject(new[] { JsonConvert.SerializeObject(contract) }), Encoding.UTF8, "application/json")
+                };
+                request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
+                var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
 
-            Assert.Equal(string.Format(ExceptionMessage.SellQuantityBlank, 1), ContractRefusal(line));
+                Assert.False((bool)body["IsSuccess"]);
+                Assert.Equal(string.Format(ExceptionMessage.SellQuantityBlank, 1), (string)body["ErrorMessage"]);
+            }
         }
 
         [Fact]
         public void ContractBilling_NamesTheStockLineWithoutASellingUnit_CountingFromOne()
         {
-            var service = new TestObjectEntity { Number = "SRV", InvType = 2, Qty = 1, TaxCode = "S" };
-            var serialized = new TestObjectEntity { Number = "A100", InvType = 11, SellStockUnit = "EA", Qty = 1, TaxCode = "S" };
+            var contract = new ContractHelperEntity { ContractBillingEntities = new ObservableCollection<TestObjectEntity>
+            {
+                new TestObjectEntity { Number = "SRV", InvType = 2, Qty = 1, TaxCode = "S" },
+                new TestObjectEntity { Number = "A100", InvType = 11, SellStockUnit = "EA", Qty = 1, TaxCode = "S" },
+                new TestObjectEntity()
+            } };
 
-            Assert.Equal(string.Format(ExceptionMessage.SellUnitBlank, 2), ContractRefusal(service, serialized, new TestObjectEntity()));
+            var refusal = Assert.Throws<InvalidUserOperationException>(() => new ContractBillingService().RecordData(contract));
+            Assert.Equal(string.Format(ExceptionMessage.SellUnitBlank, 2), refusal.Message);
         }
     }
 }
