@@ -119,7 +119,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         /// <summary>
         /// Gets the payment plan data.
         /// </summary>
-        public HttpResponseMessage GetPaymentPlanData(string id)
+        public HttpResponseMessage GetPaymentPlanDataFotIB(string id)
         {
             return HandleException(() => _interestBillingService.GetPaymentPlanData(id));
         }

@@ -60,7 +60,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
 		/// <summary>
 		/// The second argument is a boolean bound from the query string and is passed on unchanged.
 		/// </summary>
-		public HttpResponseMessage UpdateDeliveryMethod(string id, Boolean id1)
+		public HttpResponseMessage UpdateDelivery(string id, Boolean id1)
 		{
 			return HandleException<String>(() =>
 			{

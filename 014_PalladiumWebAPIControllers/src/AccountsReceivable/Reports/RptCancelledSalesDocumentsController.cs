@@ -36,7 +36,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
 
 
         [HttpPost]
-        public HttpResponseMessage LoadSalesCustomers(ArrayList paramList)
+        public HttpResponseMessage LoadSalesCustomer(ArrayList paramList)
         {
             return HandleException<IEnumerable<CustomerEntity>>(() =>
             {

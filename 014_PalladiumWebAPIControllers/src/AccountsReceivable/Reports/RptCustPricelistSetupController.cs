@@ -31,7 +31,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
         }
 
         [System.Web.Mvc.HttpGet]
-        public HttpResponseMessage GetPriceListByDate(string SelectedIncDescList)
+        public HttpResponseMessage GetPriceListsByDate(string SelectedIncDescList)
         {
             return HandleException(() => _rptCustPricelistSetupService.GetPriceListByDate(SelectedIncDescList));
         }

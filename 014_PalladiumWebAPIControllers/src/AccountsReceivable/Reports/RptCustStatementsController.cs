@@ -32,7 +32,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
         }
 
         [System.Web.Mvc.HttpPost]
-        public HttpResponseMessage LoadItems(ArrayList paramList)
+        public HttpResponseMessage RptCustStatementsLoadItems(ArrayList paramList)
         {
             return HandleException(() =>
             {
