@@ -498,7 +498,7 @@ namespace Palladium.BusinessService.GeneralLedger
                         // The reversal is dated at the old journal's date, not the new batch date,
                         // so it lands in the same year as the journal it corrects. It does,
                         // however, take the new batch's currency and exchange rate.
-                        GLEntry glEntryAdj = new GLEntry(jourDate, cashBookBatchHelper.SelectedCurrencyCodeCombo.CurrencyCode, cashBookBatchHelper.ExchangeValue, isHomeCurrency: true, userName: cashBookBatchHelper.UserName);
+                        GLEntry glEntryAdj = new GLEntry(jourDate, cashBookBatchHelper.SelectedCurrencyCodeCombo.CurrencyCode, cashBookBatchHelper.ExchangeValue, true, cashBookBatchHelper.UserName);
 
                         glEntryAdj.CallingModule = GLEntry.JournalModule.aecjm_GeneralJournal;
                         glEntryAdj.CustVendGenInvID = "0";
@@ -562,7 +562,7 @@ namespace Palladium.BusinessService.GeneralLedger
 
                     // The new journal is dated at the batch date, which may lie in a different
                     // year from the reversal above.
-                    GLEntry glEntry = new GLEntry(cashBookBatchHelper.DtpDate, cashBookBatchHelper.SelectedCurrencyCodeCombo.CurrencyCode, cashBookBatchHelper.ExchangeValue, isHomeCurrency: true, userName: cashBookBatchHelper.UserName);
+                    GLEntry glEntry = new GLEntry(cashBookBatchHelper.DtpDate, cashBookBatchHelper.SelectedCurrencyCodeCombo.CurrencyCode, cashBookBatchHelper.ExchangeValue, true, cashBookBatchHelper.UserName);
 
                     glEntry.CallingModule = GLEntry.JournalModule.aecjm_GeneralJournal;
                     glEntry.CustVendGenInvID = "0";
@@ -1404,9 +1404,9 @@ namespace Palladium.BusinessService.GeneralLedger
                 _dBContext.AddParameters("GLNumber", saveAccountPaymentEntities.Account == null ? (object)DBNull.Value : saveAccountPaymentEntities.Account);
                 _dBContext.AddParameters("Desc", saveAccountPaymentEntities.Description == null ? (object)DBNull.Value : saveAccountPaymentEntities.Description);
                 _dBContext.AddParameters("LineComment", saveAccountPaymentEntities.LineComment == null ? (object)DBNull.Value : saveAccountPaymentEntities.LineComment);
-                _dBContext.AddParameters("LineTotExc", saveAccountPaymentEntities.LineTotExc ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineTaxAmt", saveAccountPaymentEntities.LineTaxAmt ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineTotInc", saveAccountPaymentEntities.LineTotInc ?? (object)DBNull.Value);
+                _dBContext.AddParameters("LineTotExc", saveAccountPaymentEntities.LineTotExc);
+                _dBContext.AddParameters("LineTaxAmt", saveAccountPaymentEntities.LineTaxAmt);
+                _dBContext.AddParameters("LineTotInc", saveAccountPaymentEntities.LineTotInc);
                 _dBContext.AddParameters("TaxCode", saveAccountPaymentEntities.TaxCode == null ? (object)DBNull.Value : saveAccountPaymentEntities.TaxCode);
 
                 // A string tax object is read as Base64 and sent decoded; Convert.FromBase64String
@@ -1423,9 +1423,9 @@ namespace Palladium.BusinessService.GeneralLedger
                 }
 
 
-                _dBContext.AddParameters("Type", saveAccountPaymentEntities.Type ?? (object)DBNull.Value);
+                _dBContext.AddParameters("Type", saveAccountPaymentEntities.Type);
                 _dBContext.AddParameters("Dept", saveAccountPaymentEntities.Dept ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineNo", saveAccountPaymentEntities.LineNo ?? (object)DBNull.Value);
+                _dBContext.AddParameters("LineNo", saveAccountPaymentEntities.LineNo);
                 _dBContext.AddParameters("Reference", saveAccountPaymentEntities.Reference == null ? (object)DBNull.Value : saveAccountPaymentEntities.Reference);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 return "Done";
@@ -1505,25 +1505,25 @@ namespace Palladium.BusinessService.GeneralLedger
             {
                 _dBContext.ProcedureName = "InsertTaxData";
                 _dBContext.CreateParameters();
-                _dBContext.AddParameters("TaxID", taxEntity.TaxID ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SystemDate", taxEntity.SystemDate ?? (object)DBNull.Value);
-                _dBContext.AddParameters("JournalDate", taxEntity.JournalDate ?? (object)DBNull.Value);
+                _dBContext.AddParameters("TaxID", taxEntity.TaxID);
+                _dBContext.AddParameters("SystemDate", taxEntity.SystemDate);
+                _dBContext.AddParameters("JournalDate", taxEntity.JournalDate);
                 _dBContext.AddParameters("UserName", taxEntity.UserName == null ? (object)DBNull.Value : taxEntity.UserName);
                 _dBContext.AddParameters("InvOrPayID", taxEntity.InvOrPayID == null ? (object)DBNull.Value : taxEntity.InvOrPayID);
-                _dBContext.AddParameters("JournalID", taxEntity.JournalID ?? (object)DBNull.Value);
+                _dBContext.AddParameters("JournalID", taxEntity.JournalID);
                 _dBContext.AddParameters("VendCustName", taxEntity.VendCustName == null ? (object)DBNull.Value : taxEntity.VendCustName);
                 _dBContext.AddParameters("DocNumber", taxEntity.DocNumber == null ? (object)DBNull.Value : taxEntity.DocNumber);
-                _dBContext.AddParameters("Amount", taxEntity.Amount ?? (object)DBNull.Value);
-                _dBContext.AddParameters("VAT", taxEntity.VAT ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Total", taxEntity.Total ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Module", taxEntity.Module ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Type", taxEntity.Type ?? (object)DBNull.Value);
+                _dBContext.AddParameters("Amount", taxEntity.Amount);
+                _dBContext.AddParameters("VAT", taxEntity.VAT);
+                _dBContext.AddParameters("Total", taxEntity.Total);
+                _dBContext.AddParameters("Module", taxEntity.Module);
+                _dBContext.AddParameters("Type", taxEntity.Type);
                 _dBContext.AddParameters("Currency", taxEntity.Currency == null ? (object)DBNull.Value : taxEntity.Currency);
-                _dBContext.AddParameters("IsForeign", taxEntity.IsForeign ?? (object)DBNull.Value);
-                _dBContext.AddParameters("AmountF", taxEntity.AmountF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("VATF", taxEntity.VATF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TotalF", taxEntity.TotalF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Exchange", taxEntity.Exchange ?? (object)DBNull.Value);
+                _dBContext.AddParameters("IsForeign", taxEntity.IsForeign);
+                _dBContext.AddParameters("AmountF", taxEntity.AmountF);
+                _dBContext.AddParameters("VATF", taxEntity.VATF);
+                _dBContext.AddParameters("TotalF", taxEntity.TotalF);
+                _dBContext.AddParameters("Exchange", taxEntity.Exchange);
                 _dBContext.AddParameters("Dept", taxEntity.Dept ?? (object)DBNull.Value);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
@@ -1546,22 +1546,22 @@ namespace Palladium.BusinessService.GeneralLedger
             {
                 _dBContext.ProcedureName = "InsertTaxDTData";
                 _dBContext.CreateParameters();
-                _dBContext.AddParameters("TaxID", taxDTEntity.TaxID ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Line", taxDTEntity.Line ?? (object)DBNull.Value);
+                _dBContext.AddParameters("TaxID", taxDTEntity.TaxID);
+                _dBContext.AddParameters("Line", taxDTEntity.Line);
                 _dBContext.AddParameters("TaxCode", taxDTEntity.TaxCode == null ? (object)DBNull.Value : taxDTEntity.TaxCode);
                 _dBContext.AddParameters("TaxName", taxDTEntity.TaxName == null ? (object)DBNull.Value : taxDTEntity.TaxName);
-                _dBContext.AddParameters("Status", taxDTEntity.Status ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Rate", taxDTEntity.Rate ?? (object)DBNull.Value);
-                _dBContext.AddParameters("IsRefundable", taxDTEntity.Refundable ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Type", taxDTEntity.Type ?? (object)DBNull.Value);
-                _dBContext.AddParameters("AmtSubTax", taxDTEntity.AmtSubTax ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TaxAmt", taxDTEntity.TaxAmt ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TotOthTax", taxDTEntity.TotOthTax ?? (object)DBNull.Value);
+                _dBContext.AddParameters("Status", taxDTEntity.Status);
+                _dBContext.AddParameters("Rate", taxDTEntity.Rate);
+                _dBContext.AddParameters("IsRefundable", taxDTEntity.Refundable);
+                _dBContext.AddParameters("Type", taxDTEntity.Type);
+                _dBContext.AddParameters("AmtSubTax", taxDTEntity.AmtSubTax);
+                _dBContext.AddParameters("TaxAmt", taxDTEntity.TaxAmt);
+                _dBContext.AddParameters("TotOthTax", taxDTEntity.TotOthTax);
                 _dBContext.AddParameters("Currency", taxDTEntity.Currency == null ? (object)DBNull.Value : taxDTEntity.Currency);
-                _dBContext.AddParameters("IsForeign", taxDTEntity.IsForeign ?? (object)DBNull.Value);
-                _dBContext.AddParameters("AmtSubTaxF", taxDTEntity.AmtSubTaxF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TaxAmtF", taxDTEntity.TaxAmtF ?? (object)DBNull.Value);
-                _dBContext.AddParameters("TotOthTaxF", taxDTEntity.TotOthTaxF ?? (object)DBNull.Value);
+                _dBContext.AddParameters("IsForeign", taxDTEntity.IsForeign);
+                _dBContext.AddParameters("AmtSubTaxF", taxDTEntity.AmtSubTaxF);
+                _dBContext.AddParameters("TaxAmtF", taxDTEntity.TaxAmtF);
+                _dBContext.AddParameters("TotOthTaxF", taxDTEntity.TotOthTaxF);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
                 return "Done";
@@ -1662,9 +1662,9 @@ namespace Palladium.BusinessService.GeneralLedger
                 _dBContext.AddParameters("GLNumber", saveAccountPaymentEntity.Account == null ? (object)DBNull.Value : saveAccountPaymentEntity.Account);
                 _dBContext.AddParameters("Desc", saveAccountPaymentEntity.Description == null ? (object)DBNull.Value : saveAccountPaymentEntity.Description);
                 _dBContext.AddParameters("LineComment", saveAccountPaymentEntity.LineComment == null ? (object)DBNull.Value : saveAccountPaymentEntity.LineComment);
-                _dBContext.AddParameters("LineTotExc", saveAccountPaymentEntity.LineTotExc ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineTaxAmt", saveAccountPaymentEntity.LineTaxAmt ?? (object)DBNull.Value);
-                _dBContext.AddParameters("LineTotInc", saveAccountPaymentEntity.LineTotInc ?? (object)DBNull.Value);
+                _dBContext.AddParameters("LineTotExc", saveAccountPaymentEntity.LineTotExc);
+                _dBContext.AddParameters("LineTaxAmt", saveAccountPaymentEntity.LineTaxAmt);
+                _dBContext.AddParameters("LineTotInc", saveAccountPaymentEntity.LineTotInc);
                 _dBContext.AddParameters("TaxCode", saveAccountPaymentEntity.TaxCode == null ? (object)DBNull.Value : saveAccountPaymentEntity.TaxCode);
 
                 // A missing tax object, or one marked TaxNotSetup, is sent as an empty byte array
@@ -1674,7 +1674,7 @@ namespace Palladium.BusinessService.GeneralLedger
                 else
                 { _dBContext.AddParameters("TaxObj", new byte[0]); }
 
-                _dBContext.AddParameters("Type", saveAccountPaymentEntity.Type ?? (object)DBNull.Value);
+                _dBContext.AddParameters("Type", saveAccountPaymentEntity.Type);
                 _dBContext.AddParameters("Dept", saveAccountPaymentEntity.Dept ?? (object)DBNull.Value);
                 _dBContext.AddParameters("LineReference", saveAccountPaymentEntity.Reference == null ? (object)DBNull.Value : saveAccountPaymentEntity.Reference);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
@@ -1696,10 +1696,10 @@ namespace Palladium.BusinessService.GeneralLedger
                 _dBContext.AddParameters("GLNumber", saveAccountPaymentEntity.Account == null ? (object)DBNull.Value : saveAccountPaymentEntity.Account);
                 _dBContext.AddParameters("Desc", saveAccountPaymentEntity.Description == null ? (object)DBNull.Value : saveAccountPaymentEntity.Description);
                 _dBContext.AddParameters("Comment", saveAccountPaymentEntity.LineComment == null ? (object)DBNull.Value : saveAccountPaymentEntity.LineComment);
-                _dBContext.AddParameters("Debits", saveAccountPaymentEntity.LineTotExc ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Credits", saveAccountPaymentEntity.LineTaxAmt ?? (object)DBNull.Value);
-                _dBContext.AddParameters("UpdateBank", saveAccountPaymentEntity.LineTotInc ?? (object)DBNull.Value);
-                _dBContext.AddParameters("Currency", saveAccountPaymentEntity.LineTotInc ?? (object)DBNull.Value);
+                _dBContext.AddParameters("Debits", saveAccountPaymentEntity.LineTotExc);
+                _dBContext.AddParameters("Credits", saveAccountPaymentEntity.LineTaxAmt);
+                _dBContext.AddParameters("UpdateBank", saveAccountPaymentEntity.LineTotInc);
+                _dBContext.AddParameters("Currency", saveAccountPaymentEntity.LineTotInc);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 return "Done";
             }

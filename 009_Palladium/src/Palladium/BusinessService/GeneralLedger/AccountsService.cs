@@ -1270,7 +1270,7 @@ namespace Palladium.BusinessService.GeneralLedger
                     _dBContext.AddParameters("Description", description);
                     _dBContext.AddParameters("LabelValue", labelValue);
                     _dBContext.AddParameters("DescriptionOrder", descriptionOrder);
-                    _dBContext.ExecWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+                    _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     transScope.Complete();
                     return "Done";
                 }
@@ -1296,7 +1296,7 @@ namespace Palladium.BusinessService.GeneralLedger
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("Description", description);
                     _dBContext.AddParameters("LabelValue", labelValue);
-                    _dBContext.ExecWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+                    _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     transScope.Complete();
                     return "Done";
                 }

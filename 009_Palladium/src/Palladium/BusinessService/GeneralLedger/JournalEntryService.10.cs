@@ -718,7 +718,7 @@ namespace Palladium.BusinessService.GeneralLedger
             try
             {
                 // The group id is passed as a string, so a null GroupId becomes an empty string.
-                if (GetJournalEntryNotificationType(Convert.ToString(jeNotificationData.GroupId)) == Convert.ToInt32(PQApproverNotificationOrder.CONSECUTIVE))
+                if (GetJournalEntryNotificationType(Convert.ToString(jeNotificationData.GroupId)) == Convert.ToInt32(PQApproverNotificationOrder.Notify_Approvers_Consecutively))
                 {
                     var notificationMode = GetPreferredNotificationModeJE(Convert.ToString(jeNotificationData.GroupId), jeNotificationData.strOrdDocID);
                     if (!string.IsNullOrEmpty(notificationMode))

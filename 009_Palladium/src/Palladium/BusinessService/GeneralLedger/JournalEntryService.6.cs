@@ -75,13 +75,13 @@ namespace Palladium.BusinessService.GeneralLedger
                         _dBContext.AddParameters("Module", (int)NorreLio.Obberen.Common.Settings.mEntEnums.PL_JournalEntryModules.GL_Module);
                         // A department number of 0 from the account means there is no department,
                         // so NULL is stored instead of 0.
-                        if ((NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber((int)journalEntryHelperEntitity.EntriesList.ElementAt(i).Account) == 0))
+                        if ((NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber(journalEntryHelperEntitity.EntriesList.ElementAt(i).Account) == 0))
                         {
                             _dBContext.AddParameters("GeDept", System.DBNull.Value);
                         }
                         else
                         {
-                            _dBContext.AddParameters("GeDept", NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber((int)journalEntryHelperEntitity.EntriesList.ElementAt(i).Account));
+                            _dBContext.AddParameters("GeDept", NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber(journalEntryHelperEntitity.EntriesList.ElementAt(i).Account));
                         }
                         break;
                     case "AP":
@@ -96,7 +96,7 @@ namespace Palladium.BusinessService.GeneralLedger
 
                 // CuVeGeID holds the account number taken from the combined Account value. The
                 // department part is held apart in GeDept.
-                _dBContext.AddParameters("CuVeGeID", (int)NorreLio.Obberen.Common.Settings.mSysFunctions.GetAccountNumber((int)journalEntryHelperEntitity.EntriesList.ElementAt(i).Account));
+                _dBContext.AddParameters("CuVeGeID", NorreLio.Obberen.Common.Settings.mSysFunctions.GetAccountNumber(journalEntryHelperEntitity.EntriesList.ElementAt(i).Account));
                 _dBContext.AddParameters("CuVeGeDesc", journalEntryHelperEntitity.EntriesList.ElementAt(i).Description);
                 // Null reference and comment values are stored as empty strings. A missing Apply
                 // source is stored as NULL.
@@ -114,7 +114,7 @@ namespace Palladium.BusinessService.GeneralLedger
                 }
                 else
                 {
-                    _dBContext.AddParameters("GLNumber", (int)NorreLio.Obberen.Common.Settings.mSysFunctions.GetAccountNumber((int)journalEntryHelperEntitity.EntriesList.ElementAt(i).GLContaAccount));
+                    _dBContext.AddParameters("GLNumber", NorreLio.Obberen.Common.Settings.mSysFunctions.GetAccountNumber(journalEntryHelperEntitity.EntriesList.ElementAt(i).GLContaAccount));
                     if (selectedDepartment == 0)
                     {
                         _dBContext.AddParameters("Dept", System.DBNull.Value);

@@ -212,7 +212,7 @@ namespace Palladium.BusinessService.GeneralLedger
                 // One past the highest payment ID. With no rows the nullable Max is null, so the
                 // first ID is 1.
                 vendPayId = _dBContext.Repository<Palladium.Model.tblVendPay>().Table() != null
-                ? _dBContext.Repository<Palladium.Model.tblVendPay>().Table().Select(a => a.lngVendPayID).Max().GetValueOrDefault() + 1
+                ? _dBContext.Repository<Palladium.Model.tblVendPay>().Table().Select(a => (long?)a.lngVendPayID).Max().GetValueOrDefault() + 1
                 : 1;
                 _dBContext.ProcedureName = "InsertVendPay";
                 _dBContext.CreateParameters();

@@ -98,11 +98,11 @@ namespace Palladium.BusinessService.GeneralLedger
                     _dBContext.AddParameters("UserName", documentEntity.UserName ?? Convert.DBNull);
                     _dBContext.AddParameters("IsEnc", documentEntity.IsEnc ?? Convert.DBNull);
                     _dBContext.AddParameters("AttachOn", documentEntity.AttachOn ?? Convert.DBNull);
-                    _dBContext.AddParameters("LineNo", documentEntity.LineNo ?? Convert.DBNull);
+                    _dBContext.AddParameters("LineNo", documentEntity.LineNo);
                     // The procedure parameter is named IsItemLine, but the value is taken from the
                     // entity's ItemLine property.
-                    _dBContext.AddParameters("IsItemLine", documentEntity.ItemLine ?? Convert.DBNull);
-                    _dBContext.AddParameters("IsPosted", documentEntity.IsPosted ?? Convert.DBNull);
+                    _dBContext.AddParameters("IsItemLine", documentEntity.ItemLine);
+                    _dBContext.AddParameters("IsPosted", documentEntity.IsPosted);
 
                     var doc = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     ts.Complete();

@@ -160,15 +160,15 @@ namespace Palladium.BusinessService.GeneralLedger
                             switch (entriesList[i].SelectedModule)
                             {
                                 case "AP":
-                                    _dBContext.AddParameters("Module", (int)SageModuleIndex.AcctPayable);
+                                    _dBContext.AddParameters("Module", (int)mEntEnums.PL_JournalEntryModules.AP_Module);
                                     _dBContext.AddParameters("GEDept", DBNull.Value);
                                     break;
                                 case "AR":
-                                    _dBContext.AddParameters("Module", (int)SageModuleIndex.AcctReceivable);
+                                    _dBContext.AddParameters("Module", (int)mEntEnums.PL_JournalEntryModules.AR_Module);
                                     _dBContext.AddParameters("GEDept", DBNull.Value);
                                     break;
                                 case "GL":
-                                    _dBContext.AddParameters("Module", (int)SageModuleIndex.GenLedger);
+                                    _dBContext.AddParameters("Module", (int)mEntEnums.PL_JournalEntryModules.GL_Module);
                                     // A department number of 0 is stored as null, not as
                                     // department 0. AP and AR lines never carry a department.
                                     if (mSysFunctions.GetDepartmentNumber(entriesList[i].Account) == 0)

@@ -545,12 +545,12 @@ namespace Palladium.BusinessService.GeneralLedger.Processing
                     if (depositSlipHelperEntity.AdjustingEntry)
                     {
                         GLEntry reversalGLEntry = new GLEntry(depositSlipHelperEntity.AdjJournalDate, depositSlipHelperEntity.AccountCurrency, depositSlipHelperEntity.BCEndPos30, false, depositSlipHelperEntity.UserName);
-                        reversalGLEntry.CallingModule = GLEntry.JournalModule.aecjm_GeneralJournal;
-                        reversalGLEntry.BankReconTransType = GLEntry.BankReconTransTransactionTypes.Misc;
-                        reversalGLEntry.BankReconType = GLEntry.BankReconTransModuleTypes.General;
+                        reversalGLEntry.CallingModule = HelperService.GLEntry.JournalModule.aecjm_GeneralJournal;
+                        reversalGLEntry.BankReconTransType = HelperService.GLEntry.BankReconTransTransactionTypes.Misc;
+                        reversalGLEntry.BankReconType = HelperService.GLEntry.BankReconTransModuleTypes.General;
                         reversalGLEntry.CustVendGenInvID = "0";
-                        reversalGLEntry.EntryType = GLEntry.JournalEntryType.aecjet_General;
-                        reversalGLEntry.PayType = GLEntry.JournalEntryPayType.Unclassifed;
+                        reversalGLEntry.EntryType = HelperService.GLEntry.JournalEntryType.aecjet_General;
+                        reversalGLEntry.PayType = HelperService.GLEntry.JournalEntryPayType.Unclassifed;
                         // For example, an AdjJournalID of 1507 gives the comment "Correcting
                         // J1507".
                         reversalGLEntry.Comment = "Correcting J" + Convert.ToString(depositSlipHelperEntity.AdjJournalID);
@@ -558,7 +558,7 @@ namespace Palladium.BusinessService.GeneralLedger.Processing
 
                         // The reversal lines are loaded from the earlier journal, so none are
                         // added by hand here.
-                        reversalGLEntry.LoadReversalEntryIntoObject(depositSlipHelperEntity.AdjJournalID);
+                        reversalGLEntry.LoadReversalEntryIntoObject(depositSlipHelperEntity.AdjJournalID, false);
                         reversalGLEntry.uCommit(depositSlipHelperEntity.GLHelper);
 
                         // The journal number is read after uCommit, and it is passed on to
