@@ -8,7 +8,6 @@ using Microsoft.SqlServer.Server;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
-using Palladium.Common.DBFieldConstants;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
@@ -552,7 +551,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             string fullPath = Path.GetFullPath(Path.Combine(fullBase, fileName));
             if (!fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase))
             {
-                throw new ArgumentException("Invalid document file name.", nameof(fileName));
+                throw new System.ArgumentException("Invalid document file name.", nameof(fileName));
             }
             return fullPath;
         }

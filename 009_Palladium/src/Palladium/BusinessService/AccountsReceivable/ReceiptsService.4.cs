@@ -2,13 +2,8 @@ using Palladium.Entities;
 using Palladium.Entities.Business;
 using Palladium.Model.DBContext;
 using System.Collections.ObjectModel;
-using Palladium.Entities.DeliveryNotes;
-using Palladium.Entities.Invoice;
-using Palladium.Entities.PaymentMethods;
-using Palladium.Model.POJO;
 using Palladium.Common.Helpers;
 using System.Linq;
-using AccountsReceivableRepository;
 using System;
 using System.Data.SqlClient;
 using NorreLio.Obberen.Common.Settings;
@@ -141,7 +136,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                     // Rows are only written for the SqlClient provider. The allocations have
                     // already been given their CustTransID values either way.
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         var paramcoldata = new SqlParameter
                         {
@@ -297,7 +292,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                             }
                         }
                     }
-                    if (_dBContext.ProviderType == DBContext.DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                     {
                         var paramcoldata = new SqlParameter
                         {

@@ -2,28 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorreLio.Obberen.Common;
-using Entity = Palladium.Common.EntityExtensions;
-using Builder = Palladium.Common.Containers.Implementation.ContainerBuilder;
 using Palladium.Common.Settings;
-using Palladium.Common.ReportNames;
 using Palladium.Entities;
 using Newtonsoft.Json;
 using NorreLio.Obberen.Common.Tax;
 using System.Collections.ObjectModel;
 using NorreLio.Obberen.Common.Settings.NashuaWS;
-using Validate = Palladium.Common.Validate;
 using Palladium.Common.Helpers;
 using System.Net;
 using Palladium.Model;
 using System.Transactions;
 using Palladium.Common.Enums;
 using System.Data.Entity;
-using Palladium.BusinessService.ValidationService;
 using System.Data.Entity.SqlServer;
 using Palladium.Common.Shared;
-using Palladium.Common.Tax;
-using BadOperationException=Palladium.Common.Helpers.BadOperationException;
-using Palladium.Common.SharedResources;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {

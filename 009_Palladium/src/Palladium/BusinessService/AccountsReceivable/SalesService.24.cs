@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
-using ExcelLibrary.BinaryFileFormat;
-using Palladium.BusinessService.Common;
-using Palladium.BusinessService.General;
-using Palladium.BusinessService.Helpers;
-using Palladium.BusinessService.InterfaceService;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
-using Palladium.Entities.InventoryPart;
 using Palladium.Model;
 using Microsoft.SqlServer.Server;
 using System.Data;
@@ -522,7 +516,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
                 else if (termType == TermTypeEnum.StandardTerms)
                 {
-                    if (netCalcBy == TermsNetCalculatedFromEnum.JournalDate)
+                    if (netCalcBy == TermsNetCalculatedFromEnum.InvoiceDate)
                     {
                         // Net days are counted from the journal date. With 30 days, the 5th of one
                         // month becomes the 4th or 5th of the next.

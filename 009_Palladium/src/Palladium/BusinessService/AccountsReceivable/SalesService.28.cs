@@ -3,31 +3,17 @@ using System.Collections.Generic;
 using System.Data.Entity.Core.Objects;
 using System.Linq;
 using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Data;
 using GrapeCity.ActiveReports.Document;
-using GrapeCity.ActiveReports.Document.Section;
-using GrapeCity.ActiveReports.Export.Pdf.Page;
 using GrapeCity.ActiveReports.Extensibility;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
 using GrapeCity.ActiveReports.Expressions.ExpressionObjectModel;
 using Palladium.BusinessService.HelperService;
-using Palladium.BusinessService.UserSecurity;
 using Palladium.Common.Helpers;
-using Palladium.Common.Interface;
-using Palladium.Common.Resources.CommonResource;
-using Palladium.CommonLib;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.StockMgt;
 using Palladium.Model.DBContext;
-using Palladium.Model.ModelHelper;
-using ExcelLibrary.Binary;
-using ExcelLibrary.BinaryFileFormat;
-using ExcelLibrary.BinaryDrawingFormat;
-using ExcelLibrary.CompoundDocumentFormat;
-using Palladium.Common.Helpers.Mapper;
 using System.Resources;
 using System.Drawing.Text;
 using System.IO;
@@ -35,15 +21,11 @@ using System.Web;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 using Palladium.Common.Shared;
-using Palladium.Entities.CommonEntity.Generic;
-using Palladium.Entities.Pricing;
 using Palladium.Common;
 namespace Palladium.BusinessService.AccountsReceivable
 {
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
-
-        private readonly ContractBillingService _contractBillingService;
 
         /// <summary>
         /// Builds the tax invoice PDF for a captured proof of delivery. The file is written to the

@@ -7,26 +7,13 @@ using System.Linq;
 using System.Transactions;
 using Palladium.Common;
 using Palladium.BusinessService.HelperService;
-using Palladium.Entities.CRM;
-using Palladium.BusinessService.SalesLogix;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Model.ExtendedInterfaceModels;
-using Palladium.Common.Exceptions;
-using ExceptionMessages = Palladium.Common.ExceptionMessages;
 using AccountsPayable = Palladium.Entities.AccountsPayable;
-using Application = Palladium.Entities.SYS.Application;
-using Location = Palladium.Entities.InventoryEntity.Location;
-using Inventory = Palladium.Entities.InvEntity;
-using InventoryLot = Palladium.Entities.InvLotEntity;
-using PQApprovalsLevel = Palladium.Entities.AccountsPayable.PQApprovalsLevel;
 using PQApprovalsUserTracking = Palladium.Entities.AccountsPayable.PQApprovalsUserTracking;
-using PQNotificationData = Palladium.Entities.Common.PQNotificationData;
-using ProductType = Palladium.Entities.InventoryEntity.ProductType;
-using PropertyHelper = Palladium.Entities.Common.PropertyHelper;
-using Setup = Palladium.Entities.Setup;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
+    using Inventory = Palladium.Entities.InvEntity;
     public partial class SalesService : BaseService
     {
 
