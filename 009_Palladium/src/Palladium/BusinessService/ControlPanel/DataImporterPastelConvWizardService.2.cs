@@ -31,7 +31,7 @@ namespace Palladium.BusinessService.ControlPanel
                     _dBContext.ProcedureName = "RemoveUtilityAllHistoryType";
                     _dBContext.CreateParameters();
                     // Ledger type for the delete. The inserts below use the same value.
-                    _dBContext.AddParameters("UtilityTypes", (int)Common.Shared.Enums.Variable.UtilityTypes.Ledger);
+                    _dBContext.AddParameters("UtilityTypes", (int)Common.Enums.UtilityTypes.HistoryTransactions);
                     var DeleteData = _dBContext.ExecWithStoreProcedure<int>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                     _dBContext.Save();
 
@@ -118,7 +118,7 @@ namespace Palladium.BusinessService.ControlPanel
                         _dBContext.AddParameters("FCurrTotalTax", ds.Tables[0].Rows[i]["FCurrTotalTax"]);
                         // Uses the same utility type as the opening delete, so the rows written
                         // here belong to the set that call clears.
-                        _dBContext.AddParameters("UtilityTypes", (int)Common.Shared.Enums.Variable.UtilityTypes.Ledger);
+                        _dBContext.AddParameters("UtilityTypes", (int)Common.Enums.UtilityTypes.HistoryTransactions);
                         _dBContext.CreateParameters();
                         _ = _dBContext.ExecWithStoreProcedure<DateTime>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault<DateTime>();
                         // Save runs once per row but stays inside the ambient scope, so no row is
@@ -160,7 +160,7 @@ namespace Palladium.BusinessService.ControlPanel
                     _dBContext.CreateParameters();
                     // Outstanding type for the delete, matching the value each inserted row
                     // carries.
-                    _dBContext.AddParameters("UtilityTypes", (int)Common.Shared.Enums.Variable.UtilityTypes.Outstanding);
+                    _dBContext.AddParameters("UtilityTypes", (int)Common.Enums.UtilityTypes.HistoryOpenItem);
                     var DeleteData = _dBContext.ExecWithStoreProcedure<int>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                     _dBContext.Save();
 
@@ -289,7 +289,7 @@ namespace Palladium.BusinessService.ControlPanel
                         _dBContext.AddParameters("TotalTax", ds.Tables[0].Rows[i]["TotalTax"]);
                         _dBContext.AddParameters("FCurrTotalTax", ds.Tables[0].Rows[i]["FCurrTotalTax"]);
                         // Matches the Outstanding type used by the opening delete.
-                        _dBContext.AddParameters("UtilityTypes", (int)Common.Shared.Enums.Variable.UtilityTypes.Outstanding);
+                        _dBContext.AddParameters("UtilityTypes", (int)Common.Enums.UtilityTypes.HistoryOpenItem);
                         _dBContext.CreateParameters();
                         _ = _dBContext.ExecWithStoreProcedure<DateTime>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault<DateTime>();
                         _dBContext.Save();
