@@ -1,6 +1,5 @@
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.BusinessService.DTCustTrans;
 using Palladium.Common.Enums;
 using Palladium.BusinessService.HelperService;
 using System;
@@ -8,12 +7,8 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using Palladium.Model.DBContext;
-using Palladium.BaseModel;
 using System.Collections.ObjectModel;
 using System.Transactions;
-using Palladium.BusinessService.RegisterService;
-using Palladium.Entities.Business.Bankmanager;
-using Palladium.Entities.Core;
 using Palladium.Entities.Business;
 
 namespace Palladium.BusinessService.AccountsReceivable
@@ -91,7 +86,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // The reversal procedure and the POS drawer update run only on the SqlClient
                     // provider. On any other provider a reversal only does the GL reversal, the
                     // CustTransDT updates and the document deletion.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         // The amount, payment type and bank account are read into memory before
                         // OperationsOnReversal runs, so the POS drawer update below uses the

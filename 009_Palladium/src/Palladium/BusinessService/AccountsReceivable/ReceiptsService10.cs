@@ -2,7 +2,6 @@ using Microsoft.SqlServer.Server;
 using Palladium.CustomControls;
 using Palladium.Entities;
 using Palladium.Entities.Business;
-using Palladium.Entities.ReportsHelper;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using Palladium.Common.Shared;
@@ -102,7 +101,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // The tax records are written only for the SqlClient provider. For any other
                     // provider this method records nothing.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         var parameter = new SqlParameter();
                         parameter.ParameterName = "@TaxDTData";
@@ -237,7 +236,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // The tax records are written only for the SqlClient provider. For any other
                     // provider this method records nothing.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         var parameter = new SqlParameter();
                         parameter.ParameterName = "@TaxDTData";
@@ -345,7 +344,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // the helper is returned unchanged.
                 if (receiptsHelper.FromPOS)
                 {
-                    if (this._dBContext.ProviderType == DataProvider.SqlClient)
+                    if (this._dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         this._dBContext.CreateParameters();
 
@@ -389,7 +388,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // the helper is returned unchanged.
                 if (receiptsHelper.FromPOS)
                 {
-                    if (this._dBContext.ProviderType == DataProvider.SqlClient)
+                    if (this._dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         this._dBContext.CreateParameters();
 
@@ -452,7 +451,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                 }
 
-                if (_dBContext.ProviderType == DataProvider.SqlClient)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     var parameter = new SqlParameter();
                     parameter.ParameterName = "@CustUpdateForReceiptEntityData";

@@ -13,7 +13,6 @@ namespace Palladium.BusinessService.AccountsReceivable
 {
     public partial class SalesService : BaseService
     {
-        readonly CommonService _objCommonService;
 
         /// <summary>
         /// Builds the detail, project and serial rows for every line of the document and inserts
@@ -384,7 +383,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@OrderDocDTData";
@@ -482,7 +481,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@OrderDocDTPrjData";
@@ -525,7 +524,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@OrderDocDTSerialData";
@@ -577,7 +576,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (_dBContext.ProviderType == DataProvider.SQLSERVER)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter param = new SqlParameter();
                     param.ParameterName = "@InvoiceDocDimensionsData";

@@ -1,9 +1,7 @@
 using Palladium.BusinessService.HelperService;
 using Palladium.Common;
 using Palladium.Common.Enums;
-using Palladium.DataAccess.Database.AccountPayable;
 using Palladium.Entities;
-using NorreLio.Obberen.COMLib;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;
@@ -13,11 +11,8 @@ using System.Web;
 
 namespace Palladium.BusinessService.AccountsReceivable
 {
-    public class SalesService : BaseService
+    public partial class SalesService : BaseService
     {
-        List<InvTrackingDTEntity> InvTrackingDTList;
-        readonly CommonService _objCommonService;    //R3.6
-        string dADocNumber;
         private void InvenoryEntries(SalesHelperEntity salesHelper, bool isLineSalesPerson = false)
         {
             try

@@ -7,8 +7,8 @@ using System.Transactions;
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
+using CompanyBulletinsEntity = Palladium.Entities.CompanyBulletinsEntity;
 using Palladium.Model;
-using Palladium.Woodpecker.Helpers;
 
 namespace Palladium.BusinessService.Home
 {

@@ -1,29 +1,13 @@
 using Newtonsoft.Json;
-using Palladium.BusinessService.Helpers;
 using Palladium.BusinessService.HelperService;
-using Palladium.BusinessService.Other.Derived_Templates;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
-using Palladium.Common.Structs;
 using Palladium.Entities;
-using Palladium.Entities.POS;
-using Palladium.Entities.Reports;
-using Palladium.Entities.Settings;
-using Palladium.Entities.Shared;
 using Palladium.Model;
 using Palladium.Model.DBContext;
-using Palladium.Model.dbo;
-using Palladium.Model.Sales_AndCustomers;
-using Palladium.Model.Settings;
-using Palladium.Model.Settings.Address_Book;
-using Palladium.Model.Stocks;
-using Palladium.Model.Stocks.ETIMSCodes;
-using NorreLio.Obberen.Common.Classes;
-using NorreLio.Obberen.Common.Helpers;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
-using NorreLio.Obberen.CustomControls;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -286,7 +270,7 @@ namespace Palladium.BusinessService.PointOfSale
             // Both inserts run only for SqlClient. Other providers write no detail or serial rows
             // from this method. The detail rows are sent before the serial rows that share their
             // OrdDocID and LineNo.
-            if (_dBContext.ProviderType == DataProvider.SqlClient)
+            if (_dBContext.ProviderType == DataProvider.SqlServer)
             {
                 SqlParameter orderDocDTTable = new SqlParameter();
                 orderDocDTTable.ParameterName = "@OrderDocDTData";
@@ -297,7 +281,7 @@ namespace Palladium.BusinessService.PointOfSale
                 _dBContext.Save();
             }
 
-            if (_dBContext.ProviderType == DataProvider.SqlClient)
+            if (_dBContext.ProviderType == DataProvider.SqlServer)
             {
 
                 SqlParameter orderDocDTSerialTable = new SqlParameter();

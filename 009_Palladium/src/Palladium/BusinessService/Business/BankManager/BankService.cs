@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Utilities;
 using Palladium.Entities.Yodlee;
 using Palladium.Model;
 using System;
@@ -15,7 +14,7 @@ namespace Palladium.BusinessService.Business.BankManager
     public class BankService : BaseService
     {
         public BankService()
-            : base(enableLogging: false)
+            : base(false)
         {
 
         }
