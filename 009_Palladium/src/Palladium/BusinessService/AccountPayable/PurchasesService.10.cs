@@ -242,7 +242,7 @@ namespace Palladium.BusinessService.AccountPayable
             {
                 // Serial tracking rows are written only for the SQL Server provider. Other
                 // providers skip this step entirely.
-                if (_dBContext.ProviderType == DataProvider.SqlProvider)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter parm = new SqlParameter()
                     {

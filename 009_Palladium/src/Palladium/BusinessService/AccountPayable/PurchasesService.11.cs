@@ -263,7 +263,7 @@ namespace Palladium.BusinessService.AccountPayable
                     // SQL Server saves the header, lines and dimensions in one procedure call
                     // using table-valued parameters. Other providers go through the repositories
                     // one row at a time inside the same TransactionScope.
-                    if (_dBContext.ProviderType == DataProvider.SQLServer)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         var input = purchasesSaveDocSetEntity.PurchasessREDTVendorEntity.ToList();
                         SqlParameter input2 = new SqlParameter();

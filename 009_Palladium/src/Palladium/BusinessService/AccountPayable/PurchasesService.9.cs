@@ -107,7 +107,7 @@ namespace Palladium.BusinessService.AccountPayable
                     // With SQL Server, every tax detail line is sent in one call as a table-valued
                     // parameter. Other providers insert the rows one at a time in the loop further
                     // down.
-                    if(_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.SqlClient)
+                    if(_dBContext.ProviderType == Palladium.Model.DBContext.DataProvider.SqlServer)
                     {
                         SqlParameter taxDT = new SqlParameter();
                         taxDT.ParameterName = "TaxDTData";
