@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Web.UI.WebControls;
 using System.Collections.ObjectModel;
-using Constants = NorreLio.Obberen.Common.Settings.Constants;
 using System.Transactions;
 using NorreLio.Obberen.Common.Tax;
 using NorreLio.Obberen.Common.Settings;

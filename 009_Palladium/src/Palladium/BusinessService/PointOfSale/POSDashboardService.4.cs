@@ -11,8 +11,6 @@ using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Model;
 using Palladium.Model.DBContext;
-using LastReceivedCostEnum = Palladium.Common.Enums.LastReceivedCostEnum;
-using SplitPPVCalculationTypeEnum = Palladium.Common.Enums.SplitPPVCalculationTypeEnum;
 using System.Transactions;
 using System.Data.Entity;
 using Palladium.Common;

@@ -15,7 +15,6 @@ using Palladium.Model.DBContext;
 using System.Data.SqlTypes;
 using Microsoft.SqlServer.Server;
 using Palladium.Common;
-using static Palladium.Entities.ReservationHelperEntity;
 
 namespace Palladium.BusinessService.PointOfSale
 {

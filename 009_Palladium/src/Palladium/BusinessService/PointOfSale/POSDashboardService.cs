@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Transactions;
-using static Palladium.BusinessService.HelperService.GlobalConstants;
 using NorreLio.Obberen.Common.Settings;
 using Palladium.Common;
 using Palladium.Common.Enums;

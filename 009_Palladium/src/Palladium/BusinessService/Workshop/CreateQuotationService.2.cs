@@ -10,14 +10,11 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using static Palladium.Common.Settings.Enums;
 
 namespace Palladium.BusinessService.Workshop
 {
-    public class CreateQuotationService : BaseService
+    public partial class CreateQuotationService : BaseService
     {
-
-        List<InvoiceDocSplitPmtEntity> _invoiceDocSplitPmtList;
 
         /// <summary>
         /// For each non-deleted document line, builds its project link, document serial and lot

@@ -9,19 +9,12 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Linq;
 using Common = NorreLio.Obberen.Common;
-using UICommon = NorreLio.Obberen.CommonUI;
 using Palladium.Model.DBContext;
 using Palladium.Entities;
 using Palladium.Common;
 using System.Transactions;
 using Palladium.Model;
 using Palladium.Model.GenericRepository;
-using static NorreLio.Obberen.Common.Enums.LookUpTableNameFromIdEnum;
-using static NorreLio.Obberen.Common.Enums.POJobDeliveryTypesEnum;
-using static NorreLio.Obberen.Common.Enums.SerialLotTypesEnum;
-using static NorreLio.Obberen.Common.Enums.SerialNumberStatusEnum;
-using static NorreLio.Obberen.Common.ErrorMessages.Workshop.PlacingDocumentFailed;
-using GetPricingRoutines = NorreLio.Obberen.Common.Pricing.GetPricingRoutines;
 using Microsoft.SqlServer.Server;
 
 #endregion Using Directives
