@@ -25,6 +25,7 @@ using Palladium.Common.Helpers;
 using Palladium.Common.Enums;
 using Palladium.Common;
 using Palladium.Common.Shared;
+using ArgumentException = Palladium.Common.Helpers.ArgumentException;
 
 namespace Palladium.BusinessService.Manufacturing
 {
