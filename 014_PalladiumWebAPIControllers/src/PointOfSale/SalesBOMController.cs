@@ -62,7 +62,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             });
         }
 
-        public HttpResponseMessage GetSerialTypeForSalesBOM(string id)
+        public HttpResponseMessage GetSerialTypeForBOM(string id)
         {
             return HandleException<bool>(() =>
             {
@@ -73,7 +73,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
 
 
 
-        public HttpResponseMessage GetInventoryDataForSalesBOM(string id)
+        public HttpResponseMessage GetInventoryDataForBOM(string id)
         {
             return HandleException<InvEntity>(() =>
             {
@@ -82,7 +82,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
 
         }
 
-        public HttpResponseMessage GetBOMGPCalcSalesBOM(string partNumber, string barCode, string locName, int GPCalcLPP)
+        public HttpResponseMessage GetBOMGPCalc(string partNumber, string barCode, string locName, int GPCalcLPP)
         {
             return HandleException<InvBOMEntity>(() =>
             {
@@ -104,7 +104,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         }
 
         [HttpPost]
-        public HttpResponseMessage GetBOMIsSumCompSalesBOM(ArrayList paramList)
+        public HttpResponseMessage GetBOMIsSumComp(ArrayList paramList)
         {
             return HandleException<bool>(() =>
             {

@@ -366,5 +366,14 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         #endregion
         #endregion
         #endregion
+
+        [HttpGet]
+        public HttpResponseMessage GetPOSSyncDate(string id)
+        {
+            return HandleException(() =>
+            {
+                return _terminalSetupService.GetPOSSyncDate(id);
+            });
+        }
     }
 }

@@ -71,5 +71,13 @@ namespace Palladium.WebAPI.Controllers.Warehouse
                 return _deliveryVehiclesService.UpdateDeliverVehicles(deliveryVehicle, filesDeliveryVehicles.ToList(), id);
             });
         }
+
+        public HttpResponseMessage GetDeliveryVehiclesDataCount(bool isActive, string SearchText)
+        {
+            return HandleException(() =>
+            {
+                return _deliveryVehiclesService.GetDeliveryVehiclesDataCount(isActive, SearchText);
+            });
+        }
     }
 }

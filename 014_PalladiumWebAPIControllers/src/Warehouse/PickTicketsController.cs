@@ -39,7 +39,7 @@ namespace Palladium.WebAPI.Controllers.Warehouse
             });
         }
 
-        public HttpResponseMessage GetLastMSNumber()
+        public HttpResponseMessage GetLastTKNumber()
         {
             return HandleException(() =>
             {

@@ -208,5 +208,23 @@ namespace Palladium.WebAPI.Controllers.Warehouse
                 return _shipmentsService.CheckContainerShipmentCreatedForThisShipment(id);
             });
         }
+
+        [HttpGet]
+        public HttpResponseMessage GetShipmentURLByDocNumber(string id)
+        {
+            return HandleException(() =>
+            {
+                return _shipmentsService.GetShipmentURLByDocNumber(id);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetShipmentDocumentNumberByOrderNumber(string id)
+        {
+            return HandleException(() =>
+            {
+                return _shipmentsService.GetShipmentDocumentNumberByOrderNumber(id);
+            });
+        }
     }
 }

@@ -96,7 +96,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
         /// objects.
         /// </summary>
         [HttpPost]
-        public HttpResponseMessage SaveServiceableItem(ArrayList paramList)
+        public HttpResponseMessage SaveJobTemplate(ArrayList paramList)
         {
             return HandleException(() =>
             {
