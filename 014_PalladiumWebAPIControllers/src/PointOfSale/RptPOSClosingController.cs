@@ -33,7 +33,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         /// </param>
         /// <returns></returns>
         [HttpPost]
-        public HttpResponseMessage LoadVendors(ArrayList paramList)
+        public HttpResponseMessage LoadPOSClosingData(ArrayList paramList)
         {
             return HandleException(() =>
             {
