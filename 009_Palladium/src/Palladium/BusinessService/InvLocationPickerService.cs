@@ -6,7 +6,7 @@ using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.CommonEntity;
 using InvBinExtEntity = Palladium.Entities.AccountsReceivable.InvBinExtEntity;
-using InvBinLocationPickerEntity = Palladium.Entities.InvBinLocationPickerEntity;
+using InvBinLocationPickerEntity = Palladium.Entities.CommonEntity.InvBinLocationPickerEntity;
 using Palladium.Model;
 using System.Transactions;
 
