@@ -171,13 +171,13 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable
         }
 
         [HttpGet]
-        public HttpResponseMessage GetUsersData(string id)
+        public HttpResponseMessage GetUserData(string id)
         {
             return HandleException(() => _deliveryAdviceService.GetUserData(id));
         }
 
         [HttpPost]
-        public HttpResponseMessage DeliveryOptDocLinesUpdate(List<OptDocLinesGridDataFillEntity> id)
+        public HttpResponseMessage OptDocLinesUpdate(List<OptDocLinesGridDataFillEntity> id)
         {
             return HandleException(() => _deliveryAdviceService.OptDocLinesUpdate(id));
         }
