@@ -46,7 +46,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         /// <summary>
         /// Gets the status type code.
         /// </summary>
-        public HttpResponseMessage GetStatusTypeCode()
+        public HttpResponseMessage GetStatusTypeCodeDT()
         {
             return HandleException(() => _commonService.GetStatusTypeCode());
         }
@@ -70,7 +70,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         /// <summary>
         /// Gets the default taxlist items.
         /// </summary>
-        public HttpResponseMessage GetDefaultTaxListItems()
+        public HttpResponseMessage GetDefaultTaxCode()
         {
             return HandleException(() => _freehandQuotesService.GetDefaultTaxCode());
         }
@@ -395,7 +395,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         /// <summary>
         /// Gets the part numbers inv containers.
         /// </summary>
-        public HttpResponseMessage GetPartNumbersInvContainers()
+        public HttpResponseMessage GetPartNumberInvContainers()
         {
             return HandleException(() => _freehandQuotesService.GetPartNumbersInvContainers());
         }
