@@ -220,7 +220,7 @@ namespace Palladium.BusinessService.Inventory
                         _dBContext.AddParameters("SQbitExpiryDate", item.IsExpiryDateExists);
                         _dBContext.AddParameters("SQdteExpiryDate", item.ExpiryDate ?? (object)DBNull.Value);
                         _dBContext.AddParameters("SQintSerialLotType", item.SerialLotType);
-                        _dBContext.AddParameters("SQlngBinID", item.BinId ?? (object)DBNull.Value);
+                        _dBContext.AddParameters("SQlngBinID", (object)item.BinId ?? DBNull.Value);
                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(),
                                                              _dBContext.Parameters.ToArray());
                         _dBContext.Save();
@@ -449,7 +449,7 @@ namespace Palladium.BusinessService.Inventory
                     // One inventory entry collects every non-zero variance line for this count;
                     // its journal is committed before the GL entry so the GL lines can be built
                     // from its Entries.
-                    HelperService.InvEntry invEntry = new InvEntry(InvEntryTypeEnum.Adjustments, buildDate, false, eTIMSStockType.StockCount);
+                    HelperService.InvEntry invEntry = new InvEntry(InvEntryTypeEnum.Adjustments, buildDate, false, eTIMSStockType.Adjustment);
 
                     for (int i = 0; i < AdjustmentList.Count; i++)
                     {
@@ -527,7 +527,7 @@ namespace Palladium.BusinessService.Inventory
                     }
                     // Runs after the GL commit so the inventory tracking records carry the journal
                     // number just assigned.
-                    invEntry.uCommitInvTrans(lngJournalNumber, InvTrackingModuleTypesEnum.StockCounting, "Stock Count", comment, userName, false);
+                    invEntry.uCommitInvTrans(lngJournalNumber, InvTrackingModuleTypesEnum.AdjustmentsAndStockCount, "Stock Count", comment, userName, false);
 
                     try
                     {
@@ -737,15 +737,15 @@ namespace Palladium.BusinessService.Inventory
                 _dBContext.AddParameters("PartNumber", InvAdjustmentsDocEntities[row].PartNumber ?? (object)DBNull.Value);
                 _dBContext.AddParameters("UserName", userName ?? (object)DBNull.Value);
                 _dBContext.AddParameters("UpdatedDate", DateTime.Today);
-                _dBContext.AddParameters("Type", SerialNumberTypesEnum.StockCounted);
+                _dBContext.AddParameters("Type", SerialNumberTypesEnum.StockCount);
                 _dBContext.AddParameters("DocID", docNumber ?? (object)DBNull.Value);
                 // Unlike the detail rows, this passes the zero-based row rather than row + 1.
                 _dBContext.AddParameters("LineNo", (object)row ?? DBNull.Value);
                 _dBContext.AddParameters("Location", location ?? (object)DBNull.Value);
-                _dBContext.AddParameters("StatusOut", SerialStatusEnum.Sold);
-                _dBContext.AddParameters("StatusIn", SerialStatusEnum.NotSold);
-                _dBContext.AddParameters("BinId", InvAdjustmentsDocEntities[row].BinId ?? (object)DBNull.Value);
-                _dBContext.AddParameters("SerialLotType", SerialLotTypeEnum.Lot);
+                _dBContext.AddParameters("StatusOut", SerialNumberStatusEnum.StatusOut);
+                _dBContext.AddParameters("StatusIn", SerialNumberStatusEnum.StatusIn);
+                _dBContext.AddParameters("BinId", (object)InvAdjustmentsDocEntities[row].BinId ?? DBNull.Value);
+                _dBContext.AddParameters("SerialLotType", SerialLotTypeEnum.LotControl);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
                 bool IsLotControl;
@@ -757,10 +757,10 @@ namespace Palladium.BusinessService.Inventory
                 _dBContext.ProcedureName = "UpdateInvCountInvLotExt";
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("IsLotControl", IsLotControl);
-                _dBContext.AddParameters("Status", SerialStatusEnum.Sold);
+                _dBContext.AddParameters("Status", SerialNumberStatusEnum.StatusOut);
                 _dBContext.AddParameters("PartNumber", InvAdjustmentsDocEntities[row].PartNumber ?? (object)DBNull.Value);
                 _dBContext.AddParameters("LocName", location ?? (object)DBNull.Value);
-                _dBContext.AddParameters("BinId", InvAdjustmentsDocEntities[row].BinId ?? (object)DBNull.Value);
+                _dBContext.AddParameters("BinId", (object)InvAdjustmentsDocEntities[row].BinId ?? DBNull.Value);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
 
@@ -947,8 +947,8 @@ namespace Palladium.BusinessService.Inventory
                     _dBContext.CreateParameters();
                     _dBContext.ExecuteWithStoreProcedure(
                                                             "SerialNumberTrackingBulkInsert @SerialNumberTrackingData, @SerialType, @SerialLotControlType, @CurrentTime, @DocumentNumber", paramSerialTracking,
-                                                            new SqlParameter("@SerialType", SqlDbType.TinyInt) { Value = SerialNumberTypesEnum.StockCounted },
-                                                            new SqlParameter("@SerialLotControlType", SqlDbType.TinyInt) { Value = SerialLotTypeEnum.Lot },
+                                                            new SqlParameter("@SerialType", SqlDbType.TinyInt) { Value = SerialNumberTypesEnum.StockCount },
+                                                            new SqlParameter("@SerialLotControlType", SqlDbType.TinyInt) { Value = SerialLotTypeEnum.LotControl },
                                                             new SqlParameter("@CurrentTime", SqlDbType.DateTime) { Value = DateTime.Now },
                                                             new SqlParameter("@DocumentNumber", SqlDbType.VarChar, 50) { Value = docNumber }
                                                            );
@@ -1036,7 +1036,7 @@ namespace Palladium.BusinessService.Inventory
                     if (i == 1)
                     {
                         UserData = stockCountItem.UserData;
-                        if (UserData[0].SerialLotType == (int)SerialLotTypeEnum.Lot)
+                        if (UserData[0].SerialLotType == (int)SerialLotTypeEnum.LotControl)
                         {
                             string invSerialType = UserData[0].InvSerialType;
                             var NextNumberParams = GetLatestNextLotNumber(invSerialType, stockCountItem.PartNumber);
@@ -1072,7 +1072,7 @@ namespace Palladium.BusinessService.Inventory
                             if (stockCountItem.SerialLot == "Assigned")
                             {
                                 UserData = stockCountItem.UserData;
-                                if (UserData[0].SerialLotType == (int)SerialLotTypeEnum.Lot)
+                                if (UserData[0].SerialLotType == (int)SerialLotTypeEnum.LotControl)
                                 {
                                     string invSerialType = UserData[UserData.Count - 1].InvSerialType;
                                     var NextNumberParams = GetLatestNextLotNumber(invSerialType);

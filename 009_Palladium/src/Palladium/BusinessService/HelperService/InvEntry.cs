@@ -88,7 +88,7 @@ namespace Palladium.BusinessService.HelperService
             }
         }
 
-        public void AddBinEntries(string partNumber, string location, decimal qty, int lineNo, long binId, bool autoBuild, List<InvExtBinEntity> lineBins = null)
+        public void AddBinEntries(string partNumber, string location, decimal qty, int lineNo, long binId, bool autoBuild = false, List<InvExtBinEntity> lineBins = null)
         {
             _binEntries.Add(new InvBinLineEntity { PartNumber = partNumber, Location = location, Qty = qty, LineNo = lineNo, BinId = binId, AutoBuild = autoBuild, MainLineNo = _entries.Count });
         }

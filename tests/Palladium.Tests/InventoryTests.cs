@@ -1,0 +1,71 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Palladium.BusinessService.Inventory;
+using Palladium.Entities.Inventory;
+using Palladium.Model.DBContext;
+using Xunit;
+
+namespace Palladium.Tests
+{
+    /// <summary>
+    /// The inventory services work out their procedure parameters in code; with no SQL Server
+    /// here the call itself fails, and the parameters it was sent stay on the service's context.
+    /// </summary>
+    public class InventoryTests
+    {
+        // The program's settings wait 100 seconds for SQL Server; these contexts give up at once.
+        private static DbContext QuickFailing()
+        {
+            return new DbContext("Data Source=127.0.0.1,1;Initial Catalog=Test;User ID=test;Password=test;Connect Timeout=1;ConnectRetryCount=0;Pooling=false");
+        }
+
+        private class SerialLotReport : RptSerialLotItemTrackingService
+        {
+            public SerialLotReport() { _dBContext = QuickFailing(); }
+            public DbContext Db { get { return _dBContext; } }
+        }
+
+        private class StockBrowser : BrowserInvService
+        {
+            public StockBrowser() { _dBContext = QuickFailing(); }
+            public DbContext Db { get { return _dBContext; } }
+        }
+
+        private static object Sent(DbContext db, string name)
+        {
+            return db.Parameters.Single(p => p.ParameterName.TrimStart('@') == name).Value;
+        }
+
+        private static ObservableCollection<RptSerialLotCustGridEntity> Serials(params string[] numbers)
+        {
+            return new ObservableCollection<RptSerialLotCustGridEntity>(numbers.Select(n => new RptSerialLotCustGridEntity { strSerialNumber = n }));
+        }
+
+        [Fact]
+        public void SerialLotReport_SendsTheChosenSerials_QuotedAndJoined_WhenSomeButNotAllAreChosen()
+        {
+            var report = new SerialLotReport();
+            Assert.ThrowsAny<Exception>(() => report.GetRptSerialLotData(Serials("S1", "S2"), Serials("S1", "S2", "S3"), true, false, "", false, 1, true, "", false, true));
+            Assert.Equal("'S1','S2'", Sent(report.Db, "PartNumber"));
+            Assert.Equal(true, Sent(report.Db, "IsSelectedItem"));
+        }
+
+        [Fact]
+        public void SerialLotItems_SendEveryListedSerial_CommaJoined()
+        {
+            var report = new SerialLotReport();
+            Assert.ThrowsAny<Exception>(() => report.GetRptSerialLotItemData(Serials("S1"), Serials("S1", "S2"), false, "", false, 1, true, true, "", false, "u", false));
+            Assert.Equal("S1,S2", Sent(report.Db, "SerialNumber"));
+            Assert.Equal(true, Sent(report.Db, "IsSelectedItem"));
+        }
+
+        [Fact]
+        public void StockAge_IsTakenToTheEndOfTheChosenDay()
+        {
+            var browser = new StockBrowser();
+            Assert.ThrowsAny<Exception>(() => browser.GetStockAgeInfoForBrowserInv("P1", "u", new DateTime(2024, 3, 15, 8, 30, 0)).ToList());
+            Assert.Equal(new DateTime(2024, 3, 15, 23, 0, 0), Sent(browser.Db, "ToDate"));
+        }
+    }
+}
