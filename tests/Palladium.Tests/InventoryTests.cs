@@ -14,7 +14,7 @@ namespace Palladium.Tests
     /// </summary>
     public class InventoryTests
     {
-        // The program's settings wait 100 seconds for SQL Server; these contexts give up at once.
+        // The program's settings wait 100 seconds for SQL Server; these contexts give up sooner.
         private static DbContext QuickFailing()
         {
             return new DbContext("Data Source=127.0.0.1,1;Initial Catalog=Test;User ID=test;Password=test;Connect Timeout=1;ConnectRetryCount=0;Pooling=false");
