@@ -2,11 +2,9 @@ using System;
 using System.Net.Http;
 using System.Web.Http;
 using Newtonsoft.Json;
-using Palladium.Common.Exceptions;
 using System.Collections;
 using Palladium.WebAPI.Controllers.Common;
 using System.Linq;
-using Palladium.Entities.ViewModel;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Entities;
@@ -121,7 +119,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         /// <summary>
         /// Gets the payment plan data.
         /// </summary>
-        public HttpResponseMessage GetPaymentPlanData(string id)
+        public HttpResponseMessage GetPaymentPlanDataFotIB(string id)
         {
             return HandleException(() => _interestBillingService.GetPaymentPlanData(id));
         }

@@ -6,33 +6,9 @@ using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using NorreLio.Obberen.Common.Tax;
 using Palladium.Entities;
-using Palladium.Entities.AccountsPayables;
-using Palladium.Entities.AccountsPayables.Invoicing;
-using Palladium.Entities.AccountsPayables.Invoicing.Adjustment;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Entities.AccountsReceivable.SalesInvoicing;
-using Palladium.Entities.AccountsReceivable.SalesInvoicing.Adjustment;
-using Palladium.Entities.AccountsReceivable.SalesInvoicing.Reports;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.CustomEntities;
-using Palladium.Entities.Establishment;
-using Palladium.Entities.Establishment.Project;
-using Palladium.Entities.Establishment.Setup;
-using Palladium.Entities.Extensions.Charts;
-using Palladium.Entities.Finance;
 using Palladium.Entities.GeneralLedger;
-using Palladium.Entities.Logging;
-using Palladium.Entities.Procurement;
-using Palladium.Entities.Procurement.OrderConfirmation;
-using Palladium.Entities.Procurement.SupplierReturn;
-using Palladium.Entities.ProductionPlanning;
-using Palladium.Entities.ProductionPlanning.Work_Order;
-using Palladium.Entities.Reports;
-using Palladium.Entities.Sales;
-using Palladium.Entities.ServiceManagement.ServiceBooking;
-using Palladium.Entities.Settings.ReportSettings;
-using Palladium.Entities.Settings.SalesSettings;
-using Palladium.Entities.Warehousing;
 using Palladium.Model;
 using System;
 using System.Collections.Generic;
@@ -45,7 +21,7 @@ namespace Palladium.BusinessService.AccountsReceivable
     /// <summary>
     /// Builds and stores the lines of a delivery advice.
     /// </summary>
-    public class DeliveryAdviceService : BaseService
+    public partial class DeliveryAdviceService : BaseService
     {
 
         /// <summary>

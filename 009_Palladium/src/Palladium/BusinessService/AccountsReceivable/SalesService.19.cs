@@ -1,19 +1,11 @@
-using Palladium.BusinessService.Administration;
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.BusinessService.GeneralLedger;
 using Palladium.BusinessService.Inventory;
-using Palladium.BusinessService.MarketAnalytics;
-using Palladium.BusinessService.Sales;
 using Palladium.Common;
-using Palladium.Common.AccountsPayable;
-using Palladium.Common.ARAP;
-using Palladium.Common.FieldConstants;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.Administration;
 using Palladium.Entities.GeneralLedger;
 using Palladium.Model;
 using System;
@@ -25,13 +17,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Palladium.BusinessService.HelperService;
 using Palladium.Common.Enums;
-using Palladium.Entities.AccountsPayable.ReturnEntities;
-using Palladium.Entities.AccountsReceivable.ReturnEntities;
-using Palladium.Entities.Administration.ReturnEntities;
-using Palladium.Entities.CommonEntities;
-using Palladium.Entities.GeneralLedger.ReturnEntities;
 using Palladium.Model.DBContext;
-using Palladium.Common.Constants;
 using ArgumentException = Palladium.Common.Helpers.ArgumentException;
 
 namespace Palladium.BusinessService.AccountsReceivable
@@ -220,7 +206,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                     // The table-valued update of remaining quantities runs only for the SqlClient
                     // provider. The other providers skip this step.
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         SqlParameter PartcountParam = new SqlParameter()
                         {
@@ -482,7 +468,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         }
                     }
 
-                    if (_dBContext.ProviderType == DataProvider.SqlClient)
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         SqlParameter centersdataparam = new SqlParameter()
                         {

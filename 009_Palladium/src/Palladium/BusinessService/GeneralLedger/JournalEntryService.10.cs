@@ -5,7 +5,6 @@ using System.Linq;
 using System.Transactions;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
-using Palladium.BusinessService.Interface;
 using Palladium.Common.Enums;
 
 //Add references
@@ -719,7 +718,7 @@ namespace Palladium.BusinessService.GeneralLedger
             try
             {
                 // The group id is passed as a string, so a null GroupId becomes an empty string.
-                if (GetJournalEntryNotificationType(Convert.ToString(jeNotificationData.GroupId)) == Convert.ToInt32(PQApproverNotificationOrder.CONSECUTIVE))
+                if (GetJournalEntryNotificationType(Convert.ToString(jeNotificationData.GroupId)) == Convert.ToInt32(PQApproverNotificationOrder.Notify_Approvers_Consecutively))
                 {
                     var notificationMode = GetPreferredNotificationModeJE(Convert.ToString(jeNotificationData.GroupId), jeNotificationData.strOrdDocID);
                     if (!string.IsNullOrEmpty(notificationMode))

@@ -1,15 +1,12 @@
 using Palladium.Common.Settings;
 using Palladium.Entities;
 using Palladium.Entities.Inventory;
-using Palladium.Core;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Transactions;
-using Palladium.Model.Inventory;
 using Palladium.Common.Shared;
-using SageTr.Global_Objects;
 using NorreLio.Obberen.Common.Tax;
 using NorreLio.Obberen.Common.Settings;
 
@@ -20,7 +17,7 @@ namespace Palladium.BusinessService.GeneralLedger
 	/// one row per line, written through stored procedures on a shared context. It also reads the
 	/// tax definitions and tax codes used by those lines.
 	/// </summary>
-	public class JournalEntryService:BaseService
+	public partial class JournalEntryService:BaseService
     {
         #region Tax definitions
 
@@ -163,15 +160,15 @@ namespace Palladium.BusinessService.GeneralLedger
                             switch (entriesList[i].SelectedModule)
                             {
                                 case "AP":
-                                    _dBContext.AddParameters("Module", (int)SageModuleIndex.AcctPayable);
+                                    _dBContext.AddParameters("Module", (int)mEntEnums.PL_JournalEntryModules.AP_Module);
                                     _dBContext.AddParameters("GEDept", DBNull.Value);
                                     break;
                                 case "AR":
-                                    _dBContext.AddParameters("Module", (int)SageModuleIndex.AcctReceivable);
+                                    _dBContext.AddParameters("Module", (int)mEntEnums.PL_JournalEntryModules.AR_Module);
                                     _dBContext.AddParameters("GEDept", DBNull.Value);
                                     break;
                                 case "GL":
-                                    _dBContext.AddParameters("Module", (int)SageModuleIndex.GenLedger);
+                                    _dBContext.AddParameters("Module", (int)mEntEnums.PL_JournalEntryModules.GL_Module);
                                     // A department number of 0 is stored as null, not as
                                     // department 0. AP and AR lines never carry a department.
                                     if (mSysFunctions.GetDepartmentNumber(entriesList[i].Account) == 0)

@@ -3,25 +3,18 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Palladium.ViewModel;
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Common.BaseClass;
 using Palladium.Common.Helpers;
-using Palladium.Common.Filter;
 using Palladium.Common.Enums;
 using Palladium.Common.Settings;
 using Palladium.Common.Shared;
-using Palladium.Common.Images;
-using NorreLio.Obberen.Common.Images;
 using NorreLio.Obberen.Common.Settings;
 using NorreLio.Obberen.Common.Tax;
 using Palladium.Model.DBContext;
-using Palladium.Entities.Shared.BaseEntities;
 using System.Data.SqlTypes;
 using Microsoft.SqlServer.Server;
 using Palladium.Common;
-using static Palladium.Entities.ReservationHelperEntity;
 
 namespace Palladium.BusinessService.PointOfSale
 {

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Utilities;
 using Palladium.Common;
 using Palladium.Entities.Business;
 using Palladium.Model;
@@ -15,7 +14,7 @@ namespace Palladium.BusinessService.Business.BankManager
     public class CustomLayoutService : BaseService
     {
         public CustomLayoutService()
-            : base(enableLogging: false)
+            : base(false)
         {
 
         }
