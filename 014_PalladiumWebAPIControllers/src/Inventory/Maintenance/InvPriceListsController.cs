@@ -270,7 +270,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             return HandleException(() =>
             {
                 string searchText = Convert.ToString(paramList[0]);
-                return _invPriceListsService.GetInvPriceListsAllDataCount(searchText: searchText);
+                return _invPriceListsService.GetInvPriceListsAllDataCount(SearchText: searchText);
             });
         }
 
