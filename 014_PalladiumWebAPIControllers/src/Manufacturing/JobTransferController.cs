@@ -21,7 +21,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing
         [HttpGet]
         public HttpResponseMessage GetWorkCentres()
         {
-            return HandleException(() => _jobTransferService.GetWorkCentres());
+            return HandleException(() => _jobTransferService.GetWorkCentres(false));
         }
         [HttpPost]
         public HttpResponseMessage GetJobsbyWorkCentre(List<object> paramList)
