@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Http;
-using System.Web.Http.Cors;
 
 namespace Palladium.WebAPI.Controllers.WebstoreAPI
 {

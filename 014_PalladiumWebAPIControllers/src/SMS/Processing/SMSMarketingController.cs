@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.SMS.Processing
 {

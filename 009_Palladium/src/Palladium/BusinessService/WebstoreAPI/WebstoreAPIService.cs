@@ -1209,7 +1209,7 @@ namespace Palladium.BusinessService.WebstoreAPI
             // Case is ignored in the comparison, matching how Windows compares paths.
             if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             {
-                throw new ArgumentException("Invalid document name.", nameof(fileName));
+                throw new System.ArgumentException("Invalid document name.", nameof(fileName));
             }
             return fullPath;
         }

@@ -147,7 +147,7 @@ namespace Palladium.BusinessService.Zaltetro
 			var parameters = new[]
 			{
 				new SqlParameter("@Id", sync.Id),
-				new SqlParameter("@PartNumber", sync.PalladiumPartNumberId),
+				new SqlParameter("@PartNumber", sync.ObberenPartNumberId),
 				new SqlParameter("@ZaltetroId", sync.ZaltetroProductId),
 			};
 
@@ -166,7 +166,7 @@ namespace Palladium.BusinessService.Zaltetro
 			{
 				new SqlParameter("@Id", sync.Id),
 				new SqlParameter("@ZaltetroId", sync.ZaltetroProductLocationId),
-				new SqlParameter("@PalladiumId", sync.PalladiumLocationId)
+				new SqlParameter("@PalladiumId", sync.ObberenLocationId)
 			};
 
 			// Same direct-insert path as product sync rows; the row is written immediately.
@@ -190,7 +190,7 @@ namespace Palladium.BusinessService.Zaltetro
 		{
 			// Retrieve the existing record from the database
 			var existingCustomersSyncQuery = _dBContext.Repository<tblZaltetroProducts>().Table()
-				.FirstOrDefault(e => e.PalladiumPartNumberId == sync.PalladiumPartNumberId);
+				.FirstOrDefault(e => e.ObberenPartNumberId == sync.ObberenPartNumberId);
 
 			// If no record is found, throw an exception
 			if (existingCustomersSyncQuery == null)
@@ -204,7 +204,7 @@ namespace Palladium.BusinessService.Zaltetro
 			existingCustomersSyncQuery.ZaltetroProductId = sync.ZaltetroProductId;
 			// The record is matched on PalladiumPartNumberId, so in practice only
 			// ZaltetroProductId changes here.
-			existingCustomersSyncQuery.PalladiumPartNumberId = sync.PalladiumPartNumberId;
+			existingCustomersSyncQuery.ObberenPartNumberId = sync.ObberenPartNumberId;
 
 			// Save the changes to the database
 			_dBContext.Save();
