@@ -21,7 +21,7 @@ namespace Palladium.BusinessService.SoapAPI
     /// <summary>
     /// Class to handle AP conversions
     /// </summary>
-    public partial class APSoapAPIService : SoapAPI.BaseService
+    public partial class APSoapAPIService : BaseService
     {
         /// <summary>
         /// Builds a PurchasesHelperEntity from a goods received document: header values, open

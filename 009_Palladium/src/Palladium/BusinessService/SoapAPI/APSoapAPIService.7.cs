@@ -20,7 +20,7 @@ using static Palladium.Common.Shared.SystemVariables;
 
 namespace Palladium.BusinessService.SoapAPI
 {
-    public class APSoapAPIService : BaseService
+    public partial class APSoapAPIService : BaseService
     {
         private readonly CommonService _objCommonService;
         private readonly Palladium.BusinessService.AccountPayable.PurchasesService _objPurchasesService;
