@@ -49,6 +49,18 @@ namespace Palladium.Tests
         }
 
         [Fact]
+        public void AnActionIsChosenByName_WhateverTheVerb_InTheControllerThatHoldsIt()
+        {
+            using (var client = Client())
+            {
+                // GetAccountSetsReportData is posted, and only the reports' AccountSets controller
+                // of the two holds it: it reaches the token check rather than a 405 or a 500.
+                var posted = client.PostAsync("http://localhost/api/AccountSets/GetAccountSetsReportData", new StringContent("[]", System.Text.Encoding.UTF8, "application/json")).Result;
+                Assert.Equal(HttpStatusCode.Unauthorized, posted.StatusCode);
+            }
+        }
+
+        [Fact]
         public void TheServicesConnection_IsBuiltFromTheEncryptedSettings_ForThisMachine()
         {
             var connection = new SqlConnectionStringBuilder(new ManageConnectionString().GetConnection());
