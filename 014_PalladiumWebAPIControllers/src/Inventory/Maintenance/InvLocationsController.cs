@@ -21,6 +21,16 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             _invLocationsService = new InvLocationsService();
         }
 
+        public HttpResponseMessage GetInvLocations()
+        {
+            return HandleException(() => _invLocationsService.GetInvLocations());
+        }
+
+        public HttpResponseMessage GetBinIdbyBinAndLocation(string location, string bincode)
+        {
+            return HandleException(() => _invLocationsService.GetBinIdbyBinAndLocation(location, bincode));
+        }
+
         public HttpResponseMessage GetAllowedUsers(string _textInvLocationName)
         {
             return HandleException(() => _invLocationsService.GetAllowedUsers(_textInvLocationName));

@@ -51,6 +51,16 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
             });
         }
 
+        public HttpResponseMessage GetInvCountPDTDefaultBinLocation(string partNumber, string selectedLocation)
+        {
+            return HandleException(() => this._invCountPDTService.GetInvCountPDTDefaultBinLocation(partNumber, selectedLocation));
+        }
+
+        public HttpResponseMessage GetInvCountPDTExtBinData(string partNumber, string selectedLocation, string bin)
+        {
+            return HandleException(() => this._invCountPDTService.GetInvCountPDTExtBinData(partNumber, selectedLocation, bin));
+        }
+
         [System.Web.Mvc.HttpGet]
         public HttpResponseMessage GetInvCountPDTListData(string selectedLocation, bool IsScannedOnly)
         {

@@ -33,6 +33,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         }
 
         [HttpPost]
+        [System.Web.Http.ActionName("GetRptItemWhereUsedReportData")]
         public HttpResponseMessage LoadVendors(ArrayList paramList)
         {
             return HandleException(() =>
