@@ -61,6 +61,14 @@ namespace Palladium.WebAPI.Controllers.CRM
             });
         }
 
+        public HttpResponseMessage CRMLoadActivityPriority()
+        {
+            return this.HandleException<IEnumerable<ActivityPriorityEntity>>(() =>
+            {
+                return _cRMReportService.CRMLoadActivityPriority();
+            });
+        }
+
         public HttpResponseMessage CRMLoadCustomer()
         {
             return this.HandleException<IEnumerable<CustomerEntity>>(() =>

@@ -73,6 +73,22 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             });
         }
         [HttpGet]
+        public HttpResponseMessage DeleteVendorReconREData(string strREName)
+        {
+            return HandleException(() =>
+            {
+                return _vendorReconciliationService.DeleteVendorReconREData(strREName);
+            });
+        }
+        [HttpGet]
+        public HttpResponseMessage GetVendorReconRE(string strVendorNo)
+        {
+            return HandleException(() =>
+            {
+                return _vendorReconciliationService.GetVendorReconRE(strVendorNo);
+            });
+        }
+        [HttpGet]
         public HttpResponseMessage GetVendorReconDataByVendorNo(string strVendorNo, DateTime dteReconDate)
         {
             return HandleException(() =>

@@ -88,6 +88,16 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         {
             return HandleException(() => { return _BuyersService.DeleteFileFromTable(id); });
         }
+        [HttpGet]
+        public HttpResponseMessage GetCountryCode(string id)
+        {
+            return HandleException(() => { return _BuyersService.GetCountryCode(id); });
+        }
+        [HttpGet]
+        public HttpResponseMessage GetBuyersDataCount(bool isActive, string SearchText)
+        {
+            return HandleException(() => { return _BuyersService.GetBuyersDataCount(isActive, SearchText); });
+        }
 
     }
 }
