@@ -261,6 +261,73 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         }
 
         /// <summary>
+        /// The price list links and markups below take the service's arguments in its own order.
+        /// </summary>
+        public HttpResponseMessage DeleteLinkToOtherPriceListCategory(int intPricelistMasterId)
+        {
+            return HandleException(() => this._invPriceListsService.DeleteLinkToOtherPriceListCategory(intPricelistMasterId));
+        }
+
+        public HttpResponseMessage DeleteLinkToOtherPricelistItems(int intMasterId)
+        {
+            return HandleException(() => this._invPriceListsService.DeleteLinkToOtherPricelistItems(intMasterId));
+        }
+
+        public HttpResponseMessage GetLinkToOtherPricelistForItemsRecordCount(int intMasterId)
+        {
+            return HandleException(() => this._invPriceListsService.GetLinkToOtherPricelistForItemsRecordCount(intMasterId));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage InsertLinkToOtherPricelistCategory(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.InsertLinkToOtherPricelistCategory(Convert.ToInt32(paramList[0]), Convert.ToString(paramList[1]), Convert.ToString(paramList[2]), Convert.ToDecimal(paramList[3]), Convert.ToString(paramList[4])));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage InsertLinkToOtherPricelistItems(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.InsertLinkToOtherPricelistItems(Convert.ToInt32(paramList[0]), Convert.ToString(paramList[1]), Convert.ToString(paramList[2]), Convert.ToDecimal(paramList[3]), Convert.ToString(paramList[4])));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage InsertUpdateInvAndInvPriceTable(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.InsertUpdateInvAndInvPriceTable(Convert.ToString(paramList[0]), Convert.ToBoolean(paramList[1])));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage InsertUpdateMarkupOnCostByCategory(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.InsertUpdateMarkupOnCostByCategory(Convert.ToBoolean(paramList[0]), Convert.ToString(paramList[1]), Convert.ToDecimal(paramList[2]), (Guid)paramList[3], Convert.ToString(paramList[4]), Convert.ToString(paramList[5])));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage InsertUpdatePriceListMaster(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.InsertUpdatePriceListMaster((Guid)paramList[0], Convert.ToString(paramList[1]), Convert.ToInt32(paramList[2]), Convert.ToInt32(paramList[3]), Convert.ToString(paramList[4]), Convert.ToDecimal(paramList[5]), Convert.ToString(paramList[6])));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage InsertUpdatePricelistsCatBuyout(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.InsertUpdatePricelistsCatBuyout(Convert.ToBoolean(paramList[0]), (Guid)paramList[1], Convert.ToString(paramList[2]), Convert.ToString(paramList[3]), Convert.ToString(paramList[4]), Convert.ToDecimal(paramList[5])));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage InvPriceListInsertUpdateQuery(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.InvPriceListInsertUpdateQuery((InvPriceListHelperDataEntity)paramList[0], Convert.ToBoolean(paramList[1]), Convert.ToBoolean(paramList[2]), Convert.ToBoolean(paramList[3]), Convert.ToBoolean(paramList[4])));
+        }
+
+        [System.Web.Http.HttpPost]
+        public HttpResponseMessage UpdateMarkupOnCostByCategory(ArrayList paramList)
+        {
+            return HandleException(() => this._invPriceListsService.UpdateMarkupOnCostByCategory((Guid)paramList[0], Convert.ToString(paramList[1])));
+        }
+
+
+        /// <summary>
         /// Named Get but marked POST; the search text travels in the body as paramList[0] and a
         /// missing value becomes an empty string.
         /// </summary>
