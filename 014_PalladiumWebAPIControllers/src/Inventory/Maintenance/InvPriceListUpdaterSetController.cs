@@ -29,6 +29,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         }
 
         [HttpGet]
+        [System.Web.Http.ActionName("GetInvCategoryist")]
         public HttpResponseMessage GetInvCategoryList()
         {
             return HandleException(() => _invPricelistUpdaterSetService.GetInvCategoryList());

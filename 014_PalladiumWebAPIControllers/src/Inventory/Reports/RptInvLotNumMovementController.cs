@@ -18,6 +18,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         }
 
         [HttpPost]
+        [System.Web.Http.ActionName("RptInvLotNumMovementLoadItems")]
         public System.Net.Http.HttpResponseMessage LoadItems(ArrayList paramList)
         {
             return HandleException(() =>

@@ -19,6 +19,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         }
 
         [HttpPost]
+        [System.Web.Http.ActionName("LocLoadItems")]
         public System.Net.Http.HttpResponseMessage LoadItems(ArrayList paramList)
         {
             return HandleException(() =>
