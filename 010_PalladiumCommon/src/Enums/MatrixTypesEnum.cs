@@ -9,6 +9,12 @@ namespace Palladium.Common.Enums
 
         Inclusions,
 
-        Exclusions
+        Exclusions,
+
+        // Appended after the implicit 0-2: the exclusion kind of the desktop trade-discount lookup and
+        // the flag of inventory journal codes (sent as a bit, so non-zero).
+        InvoicePrice,
+
+        InvJournal
     }
 }

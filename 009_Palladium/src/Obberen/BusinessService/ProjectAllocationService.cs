@@ -81,11 +81,11 @@ namespace Palladium.BusinessService
                                              },
                                              new SqlParameter("PaymentType", SqlDbType.TinyInt)
                                              {
-                                                 Value = ReceiptPaymentTypeEnum.iCashPayment
+                                                 Value = ReceiptPaymentTypeEnum.Payment
                                              },
                                              new SqlParameter("ReceiptType", SqlDbType.TinyInt)
                                              {
-                                                 Value = ReceiptPaymentTypeEnum.iCashSale
+                                                 Value = ReceiptPaymentTypeEnum.Receipt
                                              });
                         _dBContext.Save();
                     }
@@ -108,8 +108,8 @@ namespace Palladium.BusinessService
                             _dBContext.AddParameters("Module", paymentData.Module);
                             _dBContext.AddParameters("DocumentType", documentType);
                             _dBContext.AddParameters("DocumentNumber", documentNumber);
-                            _dBContext.AddParameters("PaymentType", ReceiptPaymentTypeEnum.iCashPayment);
-                            _dBContext.AddParameters("ReceiptType", ReceiptPaymentTypeEnum.iCashSale);
+                            _dBContext.AddParameters("PaymentType", ReceiptPaymentTypeEnum.Payment);
+                            _dBContext.AddParameters("ReceiptType", ReceiptPaymentTypeEnum.Receipt);
                             _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                             _dBContext.Save();
                         }
@@ -206,10 +206,10 @@ namespace Palladium.BusinessService
                     // Payments and receipts share one table. The delete is narrowed by intType so
                     // that removing one does not clear the other for the same document number.
                     case ProjectAllocationType.RecordPayment:
-                        _dBContext.Repository<tblJournalEntryDocCBDTPrj>().Delete(o => o.strJEDocID == documentNumber && o.intType == (byte)ReceiptPaymentTypeEnum.iCashPayment);
+                        _dBContext.Repository<tblJournalEntryDocCBDTPrj>().Delete(o => o.strJEDocID == documentNumber && o.intType == (byte)ReceiptPaymentTypeEnum.Payment);
                         break;
                     case ProjectAllocationType.RecordReceipt:
-                        _dBContext.Repository<tblJournalEntryDocCBDTPrj>().Delete(o => o.strJEDocID == documentNumber && o.intType == (byte)ReceiptPaymentTypeEnum.iCashSale);
+                        _dBContext.Repository<tblJournalEntryDocCBDTPrj>().Delete(o => o.strJEDocID == documentNumber && o.intType == (byte)ReceiptPaymentTypeEnum.Receipt);
                         break;
                     case ProjectAllocationType.RecordJournalEntry:
                         _dBContext.Repository<tblJournalEntryDocDTPrj>().Delete(d => d.strJEDocID == documentNumber);

@@ -90,12 +90,12 @@ namespace Palladium.BusinessService
 
                 switch ((WSTransactionType)module)
                 {
-                    case WSTransactionType.WSWorkSlip:
-                    case WSTransactionType.WSWorkOrder:
+                    case WSTransactionType.Quotation:
+                    case WSTransactionType.ProcessJob:
 
                         result = _dBContext.Repository<tblWSProcessDoc>().Table().Where(i => i.ProcessDocID == documentId).Count();
                         break;
-                    case WSTransactionType.WSServiceableItem:
+                    case WSTransactionType.ServiceableItem:
                         result = _dBContext.Repository<tblWSProcessDoc>().Table().Where(i => i.ProcessDocID == documentId).Count();
                         break;
 

@@ -649,16 +649,16 @@ namespace Palladium.BusinessService
                                         // end, so a previous-year change to them only moves amount
                                         // 3 and leaves amounts 1 and 2 unchanged; balance-sheet
                                         // accounts change all three.
-                                        _dBContext.AddParameters("AmtChange", (accountLegend == AccountTypeEnum.Income || accountLegend == AccountTypeEnum.BeginningBalance) ? 0 : effectiveDebitAndCreditAmount);      // amount 1
-                                        _dBContext.AddParameters("AmtChange2", (accountLegend == AccountTypeEnum.Income || accountLegend == AccountTypeEnum.BeginningBalance) ? 0 : effectiveDebitAndCreditAmount);     // amount 2
+                                        _dBContext.AddParameters("AmtChange", (accountLegend == AccountTypeEnum.Revenue || accountLegend == AccountTypeEnum.Expense) ? 0 : effectiveDebitAndCreditAmount);      // amount 1
+                                        _dBContext.AddParameters("AmtChange2", (accountLegend == AccountTypeEnum.Revenue || accountLegend == AccountTypeEnum.Expense) ? 0 : effectiveDebitAndCreditAmount);     // amount 2
                                         _dBContext.AddParameters("AmtChange1", effectiveDebitAndCreditAmount);     // amount 3
                                         // Foreign amounts are carried only for accounts that hold
                                         // a foreign balance; all three foreign changes are zero
                                         // otherwise.
                                         if (journalEntry.IsForeignBalanceInAccount)
                                         {
-                                            _dBContext.AddParameters("AmtChangeF", ((accountLegend == AccountTypeEnum.Income || accountLegend == AccountTypeEnum.BeginningBalance) ? 0 : effectiveDebitAndCreditForeignAmount)); //amount 1 - foreign
-                                            _dBContext.AddParameters("AmtChange2F", ((accountLegend == AccountTypeEnum.Income || accountLegend == AccountTypeEnum.BeginningBalance) ? 0 : effectiveDebitAndCreditForeignAmount)); // amount 2 - foreign
+                                            _dBContext.AddParameters("AmtChangeF", ((accountLegend == AccountTypeEnum.Revenue || accountLegend == AccountTypeEnum.Expense) ? 0 : effectiveDebitAndCreditForeignAmount)); //amount 1 - foreign
+                                            _dBContext.AddParameters("AmtChange2F", ((accountLegend == AccountTypeEnum.Revenue || accountLegend == AccountTypeEnum.Expense) ? 0 : effectiveDebitAndCreditForeignAmount)); // amount 2 - foreign
                                             _dBContext.AddParameters("AmtChange1F", effectiveDebitAndCreditForeignAmount);   // amount 3 - foreign
                                         }
                                         else
@@ -683,7 +683,7 @@ namespace Palladium.BusinessService
                                             // The department balance follows the same rule as the
                                             // account: income and beginning-balance accounts only
                                             // change amount 3.
-                                            if (accountLegend == AccountTypeEnum.Income || accountLegend == AccountTypeEnum.BeginningBalance)
+                                            if (accountLegend == AccountTypeEnum.Revenue || accountLegend == AccountTypeEnum.Expense)
                                             {
                                                 _dBContext.AddParameters("AmtChange", 0);     // amount 1  
                                                 _dBContext.AddParameters("AmtChange2", 0);
@@ -696,7 +696,7 @@ namespace Palladium.BusinessService
                                             _dBContext.AddParameters("AmtChange1", effectiveDebitAndCreditAmount);
                                             if (journalEntry.IsForeignBalanceInAccount)
                                             {
-                                                if (accountLegend == AccountTypeEnum.Income || accountLegend == AccountTypeEnum.BeginningBalance)
+                                                if (accountLegend == AccountTypeEnum.Revenue || accountLegend == AccountTypeEnum.Expense)
                                                 {
                                                     _dBContext.AddParameters("AmtChangeF", 0);
                                                     _dBContext.AddParameters("AmtChange2F", 0);

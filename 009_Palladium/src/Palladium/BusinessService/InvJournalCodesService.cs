@@ -85,7 +85,7 @@ namespace Palladium.BusinessService
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("PartNumber", inventoryEntity.PartNumber ?? string.Empty);
                     _dBContext.AddParameters("Description", inventoryEntity.Desc ?? string.Empty);
-                    _dBContext.AddParameters("InvItemType", InvItemTypeEnum.OutsidePurchaseLabor);
+                    _dBContext.AddParameters("InvItemType", InvItemTypeEnum.Expense);
                     _dBContext.AddParameters("ExpAcct", mSysFunctions.GetAccountNumber(glNumber));
                     _dBContext.AddParameters("Notes", inventoryEntity.AddInfo ?? string.Empty);
                     _dBContext.AddParameters("IsInactive", inventoryEntity.IsInactive);

@@ -323,15 +323,15 @@ namespace Palladium.BusinessService.HelperService
                 switch (SystemVariables.PL_JournalConsolidation)
                 {
                     //A/C summary has no Dept, no consolidation ever!
-                    case LedgerConsolidationModeEnum.AccountAndDepartment:
+                    case LedgerConsolidationModeEnum.ModeOff:
                         _isConsolidateEntry = false;
                         break;
                     //A/C summary with Dept, Source JE yes, always summary
-                    case LedgerConsolidationModeEnum.AccountOnly:
+                    case LedgerConsolidationModeEnum.ModeOn:
                         _isConsolidateEntry = true;
                         break;
                     //based on user preference. hybrid
-                    case LedgerConsolidationModeEnum.AccountOnlyOptional:
+                    case LedgerConsolidationModeEnum.NoJEEntries:
                         // In the optional mode, lines are consolidated only when the caller passes
                         // false.
                         _isConsolidateEntry = !isJETypeForConsolidation;

@@ -116,7 +116,7 @@ namespace Palladium.BusinessService.HelperService
                                 }
 
                                 break;
-                            case UgandaEFRISTransactionType.CreditNote:
+                            case UgandaEFRISTransactionType.Creditnote:
                                 ContentObject1 creditNoteContent = Newtonsoft.Json.JsonConvert.DeserializeObject<ContentObject1>(Base64Decode(returnInfo.content));
                                 // A credit note row records the credit request, credit note and
                                 // original invoice identifiers together with the returned codes.
@@ -125,7 +125,7 @@ namespace Palladium.BusinessService.HelperService
 
                             default:
                                 ContentObject1 contentObject1 = Newtonsoft.Json.JsonConvert.DeserializeObject<ContentObject1>(Base64Decode(returnInfo.content));
-                                InsertInvoiceDetails(documentNumber, (int)type, content1, Newtonsoft.Json.JsonConvert.SerializeObject(remainingData), contentObject1.basicInformation.invoiceNo, contentObject1.basicInformation.invoiceId, contentObject1.basicInformation.antifakeCode, contentObject1.summary.qrCode, (int)UgandaEFRISTransactionType.SalesInvoice, string.Empty, string.Empty, string.Empty, string.Empty, false, strRequest);
+                                InsertInvoiceDetails(documentNumber, (int)type, content1, Newtonsoft.Json.JsonConvert.SerializeObject(remainingData), contentObject1.basicInformation.invoiceNo, contentObject1.basicInformation.invoiceId, contentObject1.basicInformation.antifakeCode, contentObject1.summary.qrCode, (int)UgandaEFRISTransactionType.Invoice, string.Empty, string.Empty, string.Empty, string.Empty, false, strRequest);
                                 break;
                         }
                         returnEntity.IsSuccess = true;
@@ -466,10 +466,10 @@ namespace Palladium.BusinessService.HelperService
             ugandaEFRISReturnEntity.ErrorMessage = "Sales Invoice Transaction Failed.";
             switch (ugandaEFRISTransactionType)
             {
-                case UgandaEFRISTransactionType.SalesInvoice:
+                case UgandaEFRISTransactionType.Invoice:
                     ugandaEFRISReturnEntity = ProcessSalesInvoice(documentNumber);
                     break;
-                case UgandaEFRISTransactionType.CreditNote:
+                case UgandaEFRISTransactionType.Creditnote:
                     ugandaEFRISReturnEntity = ProcessCreditNote(documentNumber, returnInvoiceNo);
                     break;
                 case UgandaEFRISTransactionType.CreditRequest:
@@ -1132,7 +1132,7 @@ namespace Palladium.BusinessService.HelperService
 
 
                     // The decimal sums become the summary totals sent to the service.
-                    ugandaEFRISReturnEntity = CreateContent(goods, documentNumber, taxDetails, bDetails, CustomerInvoiceDetails.UserName, SumGrossAmt, SumTaxAmt, SumNetAmt, UgandaEFRISTransactionType.SalesInvoice, CustomerInvoiceDetails);
+                    ugandaEFRISReturnEntity = CreateContent(goods, documentNumber, taxDetails, bDetails, CustomerInvoiceDetails.UserName, SumGrossAmt, SumTaxAmt, SumNetAmt, UgandaEFRISTransactionType.Invoice, CustomerInvoiceDetails);
                 }
                 catch (Exception ex)
                 {
@@ -1164,7 +1164,7 @@ namespace Palladium.BusinessService.HelperService
                 // awaiting approval.
                 if (ugandaEFRISTransactionCommonEntity != null && ugandaEFRISTransactionCommonEntity.IsCRApproved)
                 {
-                    ugandaEFRISReturnEntity = InvoiceDetailsInquiry(documentNumber, UgandaEFRISTransactionType.CreditNote, ugandaEFRISTransactionCommonEntity);
+                    ugandaEFRISReturnEntity = InvoiceDetailsInquiry(documentNumber, UgandaEFRISTransactionType.Creditnote, ugandaEFRISTransactionCommonEntity);
                 }
                 else if (string.IsNullOrWhiteSpace(ugandaEFRISTransactionCommonEntity.CRReferenceNo))
                 {

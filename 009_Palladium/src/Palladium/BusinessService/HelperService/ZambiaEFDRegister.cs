@@ -94,7 +94,7 @@ namespace Palladium.BusinessService.HelperService
         public static RetCode UnPackInspireData(byte command, MemoryStream stream, ref byte[] bUnPacked)
         {
             bUnPacked = null;
-            RetCode ret = RetCode.Failure;
+            RetCode ret = RetCode.UnExpected;
 
             int dataSize = (int)stream.Length;
             int offset = -1;
@@ -137,10 +137,10 @@ namespace Palladium.BusinessService.HelperService
 
             // Command 3 is never accepted as OK, even with a valid CRC.
             if (crc == calCrc && cmd == command && cmd != 3)
-                ret = RetCode.OK;
+                ret = RetCode.Success;
 
             else
-                ret = RetCode.FormatError;
+                ret = RetCode.Format;
             return ret;
         }
 
@@ -215,9 +215,9 @@ namespace Palladium.BusinessService.HelperService
                                 RetCode ret = UnPackInspireData(searchMode, mStream, ref bUnpackData);
                                 switch (ret)
                                 {
-                                    case RetCode.Failure:
+                                    case RetCode.UnExpected:
                                         continue;
-                                    case RetCode.FormatError:
+                                    case RetCode.Format:
                                         if (bUnpackData != null && bUnpackData.Length > 0)
                                         {
 
