@@ -226,7 +226,7 @@ namespace Palladium.BusinessService.HelperService
         /// amountIsCredit. A blank GL number with a zero amount is silently skipped, and with a
         /// non-zero amount it throws.
         /// </summary>
-        public void AddEntry(string glNumber, decimal homeAmount, bool amountIsCredit, string comment, int department, decimal foreignAmount = 0, string source = "", bool isForeignBank = false, string currency = "", decimal exchange = 0, bool isJournal = false, bool isRevaluated = false, bool isVerified = false, string formula = "")
+        public void AddEntry(string glNumber, decimal homeAmount, bool amountIsCredit, string comment, int department = 0, decimal foreignAmount = 0, string source = "", bool isForeignBank = false, string currency = "", decimal exchange = 0, bool isJournal = false, bool isRevaluated = false, bool isVerified = false, string formula = "")
         {
             if (string.IsNullOrWhiteSpace(glNumber) & homeAmount != decimal.Zero)
             {
