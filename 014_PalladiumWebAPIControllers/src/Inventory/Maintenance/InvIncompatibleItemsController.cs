@@ -54,6 +54,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         /// Despite its name this action saves incompatible item details, not vendors.
         /// </summary>
         [HttpPost]
+        [System.Web.Http.ActionName("SaveIncompatibleItemDetails")]
         public HttpResponseMessage LoadVendors(ArrayList paramList)
         {
             // The argument list is read positionally inside HandleException, so a short list or a

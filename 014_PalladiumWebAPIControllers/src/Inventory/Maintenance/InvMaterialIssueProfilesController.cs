@@ -76,6 +76,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         }
 
         [HttpPost]
+        [System.Web.Http.ActionName("EmpMaterialProfileDelete")]
         public HttpResponseMessage DeleteEmpMaterialProfile(ArrayList paramList)
         {
             return HandleException(() =>
