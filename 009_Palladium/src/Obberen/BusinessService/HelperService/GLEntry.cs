@@ -226,7 +226,7 @@ namespace Palladium.BusinessService.HelperService
         /// amountIsCredit. A blank GL number with a zero amount is silently skipped, and with a
         /// non-zero amount it throws.
         /// </summary>
-        public void AddEntry(string glNumber, decimal homeAmount, bool amountIsCredit, string comment, int department, decimal foreignAmount = 0, string source = "", bool isForeignBank = false, string currency = "", decimal exchange = 0, bool isJournal = false, bool isRevaluated = false, bool isVerified = false, string formula = "")
+        public void AddEntry(string glNumber, decimal homeAmount, bool amountIsCredit, string comment, int department = 0, decimal foreignAmount = 0, string source = "", bool isForeignBank = false, string currency = "", decimal exchange = 0, bool isJournal = false, bool isRevaluated = false, bool isVerified = false, string formula = "")
         {
             if (string.IsNullOrWhiteSpace(glNumber) & homeAmount != decimal.Zero)
             {
@@ -323,15 +323,15 @@ namespace Palladium.BusinessService.HelperService
                 switch (SystemVariables.PL_JournalConsolidation)
                 {
                     //A/C summary has no Dept, no consolidation ever!
-                    case LedgerConsolidationModeEnum.AccountAndDepartment:
+                    case LedgerConsolidationModeEnum.ModeOff:
                         _isConsolidateEntry = false;
                         break;
                     //A/C summary with Dept, Source JE yes, always summary
-                    case LedgerConsolidationModeEnum.AccountOnly:
+                    case LedgerConsolidationModeEnum.ModeOn:
                         _isConsolidateEntry = true;
                         break;
                     //based on user preference. hybrid
-                    case LedgerConsolidationModeEnum.AccountOnlyOptional:
+                    case LedgerConsolidationModeEnum.NoJEEntries:
                         // In the optional mode, lines are consolidated only when the caller passes
                         // false.
                         _isConsolidateEntry = !isJETypeForConsolidation;
