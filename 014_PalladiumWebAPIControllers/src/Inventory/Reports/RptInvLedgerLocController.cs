@@ -32,6 +32,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         /// search text, flag, filter, location.
         /// </summary>
         [System.Web.Mvc.HttpPost]
+        [System.Web.Http.ActionName("LoadItems")]
         public System.Net.Http.HttpResponseMessage LoadVendors(ArrayList paramList)
         {
             return HandleException(() =>

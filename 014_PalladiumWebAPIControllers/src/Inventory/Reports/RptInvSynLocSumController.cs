@@ -15,6 +15,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         }
 
         [HttpPost]
+        [System.Web.Http.ActionName("GetRptInvSynBinReportData")]
         public System.Net.Http.HttpResponseMessage GetRptSysLocSumReportData(ArrayList paramList)
         {
             return HandleException(() =>

@@ -73,5 +73,17 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 return _rptInvTransService.GetRptInvTransSummaryReportData(item, finished, raw, makeItem, buyItem, subassemblies, common, includeInactive, allRecords, cbAQOHInventoryValue, cbBQAtTransactionDate, dtFrom, dtTo);
             });
         }
+
+        /// <summary>
+        /// The detail report takes the same arguments, in the same order, as the summary.
+        /// </summary>
+        [HttpPost]
+        public HttpResponseMessage GetRptInvTransDetailsReportData(ArrayList paramList)
+        {
+            return HandleException(() => _rptInvTransService.GetRptInvTransDetailsReportData((ObservableCollection<InventoryEntity>)paramList[0],
+                Convert.ToBoolean(paramList[1]), Convert.ToBoolean(paramList[2]), Convert.ToBoolean(paramList[3]), Convert.ToBoolean(paramList[4]),
+                Convert.ToBoolean(paramList[5]), Convert.ToBoolean(paramList[6]), Convert.ToBoolean(paramList[7]), Convert.ToBoolean(paramList[8]),
+                Convert.ToBoolean(paramList[9]), Convert.ToBoolean(paramList[10]), Convert.ToDateTime(paramList[11]), Convert.ToDateTime(paramList[12])));
+        }
     }
 }
