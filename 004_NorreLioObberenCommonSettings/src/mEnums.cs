@@ -124,6 +124,12 @@ namespace NorreLio.Obberen.Common.Settings
             RoundPricesNickel = 7,
             RoundPricesCent = 8,
             DonTRound = 9,
+            // The names the purchases price update uses for 0 to 4 (its comments give the numbers).
+            Nearest_Dollar = NoRound,
+            Nearest_Five_Cents = nD0o05,
+            Up_To_Two_Decimals = n2DP,
+            Up_To_Four_Decimals = n4DP,
+            Nearest_Fifty_Cent = n0p50,
         }
 
         public enum PL_LedgerConsolidationMode

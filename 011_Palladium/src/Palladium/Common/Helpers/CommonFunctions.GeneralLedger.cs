@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorreLio.Obberen.Common.Settings;
@@ -30,6 +31,15 @@ namespace Palladium.Common.Helpers
         public static decimal ReturnEffectiveCurrEarnAmount(IEnumerable<JournalEntry> journalEntries)
         {
             return journalEntries == null ? 0 : journalEntries.Sum(j => j.CurrentEarningsEffectiveAmount());
+        }
+
+        /// <summary>
+        /// The first statement date on or after the journal date, as mSysFunctions.GetStatementDate
+        /// gives it (TermsStatementDateIsEnum numbers the days as PL_TermsStatementDateIs does).
+        /// </summary>
+        public static DateTime GetStatementDate(DateTime journalDate, TermsStatementDateIsEnum statementDateIs)
+        {
+            return mSysFunctions.GetStatementDate(journalDate, (mEntEnums.PL_TermsStatementDateIs)(int)statementDateIs);
         }
     }
 }
