@@ -40,7 +40,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
                 else if ((int)salesHelperEntity.TransactionType == 1 || (int)salesHelperEntity.TransactionType == 3)
                 {
-                    _dBContext.AddParameters("DocType", OrderDocTypeEnum.SalesQuotation);
+                    _dBContext.AddParameters("DocType", OrderDocTypeEnum.Quote);
                 }
                 else if ((int)salesHelperEntity.TransactionType == 9)
                 {

@@ -514,7 +514,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // Overdue interest is due on the journal date itself.
                     _dBContext.AddParameters("DueDate", salesHelperEntity.JournalDate.AddDays(0));
                 }
-                else if (termType == TermTypeEnum.StandardTerms)
+                else if (termType == TermTypeEnum.Standard)
                 {
                     if (netCalcBy == TermsNetCalculatedFromEnum.InvoiceDate)
                     {

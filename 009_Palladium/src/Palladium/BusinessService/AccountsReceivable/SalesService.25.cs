@@ -63,7 +63,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                 }
 
-                _dBContext.AddParameters("TransType", CustTransDTTypeEnum.SalesInvoice);
+                _dBContext.AddParameters("TransType", CustTransDTTypeEnum.Invoice);
                 _dBContext.AddParameters("IsReversed", false);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
 

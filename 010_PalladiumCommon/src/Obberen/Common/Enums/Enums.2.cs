@@ -1123,7 +1123,12 @@ namespace Palladium.Common.Enums
     {
         SameMonth,
         NextMonth,
-        NextFollowingMonth
+        NextFollowingMonth,
+        // The names the sales, purchases and POS due-date rules give the same three month ends.
+        CurrentMonth = SameMonth, MonthNextMonth = NextMonth, NextMonthNextMonth = NextFollowingMonth,
+        CurrentMonthEnd = SameMonth, NextMonthEnd = NextMonth, Next2MonthEnd = NextFollowingMonth,
+        InvoiceMonth = SameMonth, MonthFollowingInvoice = NextMonth, Month2FollowingInvoice = NextFollowingMonth,
+        DayDue = SameMonth, NextMonthDay = NextMonth, FollowingMonthDay = NextFollowingMonth
     }
 
     /// <summary>
