@@ -198,7 +198,9 @@ namespace Palladium.Common.Enums
 
     public enum SerialLotTypeEnum
     {
-        SerialNumber, LotControl
+        SerialNumber, LotControl,
+        // The short names the adjustment, purchases and receiving services use.
+        Serial = SerialNumber, Lot = LotControl
     }
 
     public enum StatusBatchEmailEnum
