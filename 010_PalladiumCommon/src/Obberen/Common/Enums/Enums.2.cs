@@ -198,7 +198,9 @@ namespace Palladium.Common.Enums
 
     public enum SerialLotTypeEnum
     {
-        SerialNumber, LotControl
+        SerialNumber, LotControl,
+        // The short names the adjustment, purchases and receiving services use.
+        Serial = SerialNumber, Lot = LotControl
     }
 
     public enum StatusBatchEmailEnum
@@ -1123,7 +1125,12 @@ namespace Palladium.Common.Enums
     {
         SameMonth,
         NextMonth,
-        NextFollowingMonth
+        NextFollowingMonth,
+        // The names the sales, purchases and POS due-date rules give the same three month ends.
+        CurrentMonth = SameMonth, MonthNextMonth = NextMonth, NextMonthNextMonth = NextFollowingMonth,
+        CurrentMonthEnd = SameMonth, NextMonthEnd = NextMonth, Next2MonthEnd = NextFollowingMonth,
+        InvoiceMonth = SameMonth, MonthFollowingInvoice = NextMonth, Month2FollowingInvoice = NextFollowingMonth,
+        DayDue = SameMonth, NextMonthDay = NextMonth, FollowingMonthDay = NextFollowingMonth
     }
 
     /// <summary>
