@@ -27,7 +27,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             // Company settings are read once, when the service is constructed. Settings changed
             // later are not seen by this instance.
-            _commonService = new CommonService("", notUsedEF: false);
+            _commonService = new CommonService("", isFromAdoNet: false);
             //use this instead to ensure we're always retrieving latest company settings table
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
         }
@@ -42,7 +42,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             _connectionString = connectionString;
             // CommonService gets the same connection string, so company settings come from the
             // same database as the report data.
-            _commonService = new CommonService(_connectionString, notUsedEF: false);
+            _commonService = new CommonService(_connectionString, isFromAdoNet: false);
             //use this instead to ensure we're always retrieving latest company settings table
             _mSysVariablesEntity = _commonService.GetCompanySetttings(_mSysVariablesEntity);
 
