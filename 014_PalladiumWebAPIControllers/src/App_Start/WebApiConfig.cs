@@ -63,10 +63,17 @@ namespace Palladium.WebAPI
         private class ControllerByActionSelector : DefaultHttpControllerSelector
         {
             private readonly HttpConfiguration _config;
+            private readonly ILookup<string, Type> _sameNamed;
 
             public ControllerByActionSelector(HttpConfiguration config) : base(config)
             {
                 _config = config;
+                _sameNamed = typeof(WebApiConfig).Assembly.GetTypes()
+                    .Where(t => typeof(IHttpController).IsAssignableFrom(t) && !t.IsAbstract)
+                    .GroupBy(t => t.Name, StringComparer.OrdinalIgnoreCase)
+                    .Where(g => g.Count() > 1)
+                    .SelectMany(g => g)
+                    .ToLookup(t => t.Name, StringComparer.OrdinalIgnoreCase);
             }
 
             public override HttpControllerDescriptor SelectController(HttpRequestMessage request)
@@ -74,11 +81,8 @@ namespace Palladium.WebAPI
                 var routeData = request.GetRouteData();
                 var name = GetControllerName(request) + ControllerSuffix;
                 var action = routeData?.Values["action"] as string;
-                var types = typeof(WebApiConfig).Assembly.GetTypes()
-                    .Where(t => typeof(IHttpController).IsAssignableFrom(t) && !t.IsAbstract
-                        && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase))
-                    .ToList();
-                if (types.Count < 2)
+                var types = _sameNamed[name].ToList();
+                if (types.Count == 0)
                 {
                     return base.SelectController(request);
                 }
