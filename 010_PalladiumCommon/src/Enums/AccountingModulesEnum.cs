@@ -236,7 +236,8 @@ namespace Palladium.Common.Enums
         InterestExpense,
         IncomeTaxExpense,
         NonOperatingExpense,
-        Loss
+        Loss,
+        NonExchangeTaintedCash
     }
 
     /// <summary>

@@ -17,6 +17,9 @@ namespace Palladium.Common.Enums
         ItemService = 6,
         Buyouts = 11,
         ItemServiceBuyout = 12,
-        ItemBuyout = 13
+        ItemBuyout = 13,
+        // The names the inventory vendor import uses: a stock item is Item.
+        Stock = Item,
+        Virtual = 14
     }
 }

@@ -17,7 +17,18 @@ namespace Palladium.Entities
         Label,
         MobileSalesInvoice,
         Receipt,
-        ReceiptCopy
+        ReceiptCopy,
+        // The form document kinds FormDocsService names; invoice forms are stored with type 5.
+        Unknown = None,
+        Invoice = SalesInvoice,
+        PickSlip = 12,
+        CreditDebitNote,
+        Product,
+        Warehouse,
+        CustomerStatement,
+        VendorStatement,
+        CustomerCollectionLetter,
+        VendorPaymentLetter
     }
 
     /// <summary>

@@ -193,7 +193,11 @@ namespace Palladium.Common.Enums
         [System.ComponentModel.Description("Serial")]
         SerialNumber,
         [System.ComponentModel.Description("Lot")]
-        LotControl
+        LotControl,
+        // The stock states the serial number export filters on; Both is All.
+        Both = All,
+        InInventory = 3,
+        OutofInventory = 4
     }
 
     public enum SerialLotTypeEnum
