@@ -1,3 +1,4 @@
+using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -336,28 +337,24 @@ namespace Palladium.BusinessService.ControlPanel
                                         }
                                         switch (Convert.ToInt32(tempresult.ElementAt(index).RoundPrice))
                                         {
-                                            case (int)Enumerators.RoundingValues.Nearest1:
+                                            case (int)mEnums.PL_InvPricelistRoundPrices.Nearest_Dollar:
                                                 tmpcurramt = Math.Round(tmpcurramt, 0);
 
                                                 break;
-                                            case (int)Enumerators.RoundingValues.Nearest1by20:
+                                            case (int)mEnums.PL_InvPricelistRoundPrices.Nearest_Five_Cents:
                                                 tmpcurramt = Math.Round(tmpcurramt, 2);
-                                                // Both this case and Nearest2 divide by 0.5 and
-                                                // multiply by 0.05, so the result is one tenth of
-                                                // the nearest half-unit: 12.30 becomes 24.6 halves,
-                                                // rounds to 25, and ends as 1.25. The double round
-                                                // trip can add binary fraction noise to the decimal
-                                                // result.
-                                                tmpcurramt = Convert.ToDecimal(Math.Round(Convert.ToDouble(tmpcurramt) / 0.5, 0) * 0.05);
+                                                // The double round trip can add binary fraction
+                                                // noise to the decimal result.
+                                                tmpcurramt = Convert.ToDecimal(Math.Round(Convert.ToDouble(tmpcurramt) / 0.05, 0) * 0.05);
                                                 break;
-                                            case (int)Enumerators.RoundingValues.Nearest2:
+                                            case (int)mEnums.PL_InvPricelistRoundPrices.Nearest_Fifty_Cent:
                                                 tmpcurramt = Math.Round(tmpcurramt, 2);
-                                                tmpcurramt = Convert.ToDecimal(Math.Round(Convert.ToDouble(tmpcurramt) / 0.5, 0) * 0.05);
+                                                tmpcurramt = Convert.ToDecimal(Math.Round(Convert.ToDouble(tmpcurramt) / 0.5, 0) * 0.5);
                                                 break;
-                                            case (int)Enumerators.RoundingValues.NoRound2:
+                                            case (int)mEnums.PL_InvPricelistRoundPrices.Up_To_Two_Decimals:
                                                 tmpcurramt = Math.Round(tmpcurramt, 2);
                                                 break;
-                                            case (int)Enumerators.RoundingValues.NoRound4:
+                                            case (int)mEnums.PL_InvPricelistRoundPrices.Up_To_Four_Decimals:
                                                 tmpcurramt = Math.Round(tmpcurramt, 4);
                                                 break;
                                         }

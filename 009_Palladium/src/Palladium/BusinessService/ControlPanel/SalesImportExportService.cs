@@ -590,7 +590,7 @@ namespace Palladium.BusinessService.ControlPanel
                             _dBContext.CreateParameters();
                             _dBContext.AddParameters("NextSONumber", LBNumber);
                             _dBContext.AddParameters("OrderDocID", orderDocID);
-                            _dBContext.AddParameters("DocType", Enums.OrderDocTypeEnum.LayBy);
+                            _dBContext.AddParameters("DocType", OrderDocTypeEnum.Layby);
                             _dBContext.AddParameters("SystemDate", System.DateTime.Now);
                             _dBContext.AddParameters("JournalDate", salesRE.JournalDate);
                             _dBContext.AddParameters("UserName", userName);
@@ -650,7 +650,7 @@ namespace Palladium.BusinessService.ControlPanel
                             _dBContext.Save();
                             // Allocation is synchronised right after the header insert, before any
                             // of its lines are written.
-                            _invAllocatedService.SyncAllocated((int)Enums.AllocationSourceEnum.Sales, orderDocID, false);
+                            _invAllocatedService.SyncAllocated((int)AllocationSourceEnum.OpenOrder, orderDocID, false);
                             newSonoList.Add(salesRE);
                         }
 
@@ -788,7 +788,7 @@ namespace Palladium.BusinessService.ControlPanel
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("NextSONumber", LBNumber);
                     _dBContext.AddParameters("OrderDocID", orderDocID);
-                    _dBContext.AddParameters("DocType", Enums.OrderDocTypeEnum.LayBy);
+                    _dBContext.AddParameters("DocType", OrderDocTypeEnum.Layby);
                     _dBContext.AddParameters("SystemDate", System.DateTime.Now);
                     _dBContext.AddParameters("JournalDate", salesRE.JournalDate);
                     _dBContext.AddParameters("UserName", userName);
@@ -843,7 +843,7 @@ namespace Palladium.BusinessService.ControlPanel
                         return strRemarks;
 
                     _dBContext.Save();
-                    _invAllocatedService.SyncAllocated((int)Enums.AllocationSourceEnum.Sales, orderDocID, false);
+                    _invAllocatedService.SyncAllocated((int)AllocationSourceEnum.OpenOrder, orderDocID, false);
                 }
                 LineCount++;
                 _dBContext.ProcedureName = "ImportSalesOrderStandardSub";
@@ -1455,15 +1455,15 @@ namespace Palladium.BusinessService.ControlPanel
                         // document is rolled back.
                         _dBContext.ProcedureName = "ImportSalesOrderStandard";
                         _dBContext.CreateParameters();
-                        if (strSalesType == System.Convert.ToString((int)Enums.SalesType.Order))
+                        if (strSalesType == System.Convert.ToString((int)ARSalesType.SalesOrder))
                         {
                             _dBContext.AddParameters("NextSONumber", SONumber);
-                            _dBContext.AddParameters("DocType", Enums.OrderDocTypeEnum.Quote);
+                            _dBContext.AddParameters("DocType", OrderDocTypeEnum.Quote);
                         }
-                        else if (strSalesType == System.Convert.ToString((int)Enums.SalesType.Quote))
+                        else if (strSalesType == System.Convert.ToString((int)ARSalesType.Quote))
                         {
                             _dBContext.AddParameters("NextSONumber", QuoteNumber);
-                            _dBContext.AddParameters("DocType", Enums.OrderDocTypeEnum.Order);
+                            _dBContext.AddParameters("DocType", OrderDocTypeEnum.SalesOrder);
                         }
                         _dBContext.AddParameters("OrderDocID", orderDocID);
                         _dBContext.AddParameters("SystemDate", System.DateTime.Now);
@@ -1524,7 +1524,7 @@ namespace Palladium.BusinessService.ControlPanel
                         }
 
                         _dBContext.Save();
-                        _invAllocatedService.SyncAllocated((int)Enums.AllocationSourceEnum.Sales, orderDocID, false);
+                        _invAllocatedService.SyncAllocated((int)AllocationSourceEnum.OpenOrder, orderDocID, false);
 
                         // Insert lines from group
                         LineNo = 0;
@@ -1642,7 +1642,7 @@ namespace Palladium.BusinessService.ControlPanel
                     }
 
                     // Advance doc number counters
-                    if (strSalesType == System.Convert.ToString((int)Enums.SalesType.Order))
+                    if (strSalesType == System.Convert.ToString((int)ARSalesType.SalesOrder))
                         NextSONumber++;
                     else
                         NextQuoteNumber++;
@@ -1678,7 +1678,7 @@ namespace Palladium.BusinessService.ControlPanel
                 string orderDocID;
                 long nextNumber;
 
-                if (strSalesType == Convert.ToString((int)Enums.SalesType.Order))
+                if (strSalesType == Convert.ToString((int)ARSalesType.SalesOrder))
                 {
                     // The pre-increment changes the tracked counter row itself. That change is
                     // what the Update and Save below store.
@@ -1687,7 +1687,7 @@ namespace Palladium.BusinessService.ControlPanel
                     // it becomes "SO-B-000000057". Quotes use "QU-" in the same way.
                     orderDocID = "SO-" + (!string.IsNullOrEmpty(userSONumber) ? userSONumber + "-" : "") + nextNumber.ToString().PadLeft(9, '0');
                 }
-                else if (strSalesType == Convert.ToString((int)Enums.SalesType.Quote))
+                else if (strSalesType == Convert.ToString((int)ARSalesType.Quote))
                 {
                     nextNumber = ++lastId.lngQuoteNumber;
                     orderDocID = "QU-" + (!string.IsNullOrEmpty(userSONumber) ? userSONumber + "-" : "") + nextNumber.ToString().PadLeft(9, '0');
@@ -1768,7 +1768,7 @@ namespace Palladium.BusinessService.ControlPanel
                 // Update last used ID
                 _dBContext.Repository<tblLastID>().Update(lastId);
                 _dBContext.Save();
-                _invAllocatedService.SyncAllocated((int)Enums.AllocationSourceEnum.Sales, orderDocID, false);
+                _invAllocatedService.SyncAllocated((int)AllocationSourceEnum.OpenOrder, orderDocID, false);
                 return "Success";
             }
             catch (Exception)

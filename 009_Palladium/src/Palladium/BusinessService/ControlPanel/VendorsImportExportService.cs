@@ -591,7 +591,7 @@ namespace Palladium.BusinessService.ControlPanel
                             // Posted in home currency at a cross rate of 1, as one journal per
                             // changed account per vendor, each committed by uCommit before the
                             // next is built.
-                            var objGLEntry = new HelperService.GLEntry(dateTime: dtEntryUpdateDate, currencyCode: updatedVendorEntities[i].PL_HomeCurrencyCode, fCrossCurrencyRate: 1.00M, fromAR: false, strUserCode: updatedVendorEntities[i].CurrentUser)
+                            var objGLEntry = new HelperService.GLEntry(transactionDate: dtEntryUpdateDate, currencyCode: updatedVendorEntities[i].PL_HomeCurrencyCode, exchangeRate: 1.00M, isJETypeForConsolidation: false, currentUser: updatedVendorEntities[i].CurrentUser)
                             {
                                 CallingModule = HelperService.GLEntry.JournalModule.aecjm_GeneralJournal,
                                 BankReconTransType = HelperService.GLEntry.BankReconTransTransactionTypes.Misc,
@@ -607,9 +607,9 @@ namespace Palladium.BusinessService.ControlPanel
                             // direction: a balance of 150 debits the new account and credits the
                             // old one by 150; a balance of -40 debits the old account and credits
                             // the new one by 40.
-                            objGLEntry.AddEntry(strGLNumber: decGLEntryAmount < 0 ? strAPAccountOld : strAPAccountNew, dblAmount: decGLEntryAmount < 0 ? decGLEntryAmount * -1 : decGLEntryAmount, blnIsDebit: true, comment: "Vendor AP Account Change: " + updatedVendorEntities[i].VendorName, VendGenType: 0);
+                            objGLEntry.AddEntry(glNumber: decGLEntryAmount < 0 ? strAPAccountOld : strAPAccountNew, homeAmount: decGLEntryAmount < 0 ? decGLEntryAmount * -1 : decGLEntryAmount, amountIsCredit: false, comment: "Vendor AP Account Change: " + updatedVendorEntities[i].VendorName);
 
-                            objGLEntry.AddEntry(strGLNumber: decGLEntryAmount < 0 ? strAPAccountNew : strAPAccountOld, dblAmount: decGLEntryAmount < 0 ? decGLEntryAmount * -1 : decGLEntryAmount, blnIsDebit: false, comment: "Vendor AP Account Change: " + updatedVendorEntities[i].VendorName, VendGenType: 0);
+                            objGLEntry.AddEntry(glNumber: decGLEntryAmount < 0 ? strAPAccountNew : strAPAccountOld, homeAmount: decGLEntryAmount < 0 ? decGLEntryAmount * -1 : decGLEntryAmount, amountIsCredit: true, comment: "Vendor AP Account Change: " + updatedVendorEntities[i].VendorName);
 
                             objGLEntry.uCommit();
                         }
@@ -626,7 +626,7 @@ namespace Palladium.BusinessService.ControlPanel
 
                         if (decGLEntryAmount != 0)
                         {
-                            var objGLEntry = new HelperService.GLEntry(dateTime: dtEntryUpdateDate, currencyCode: updatedVendorEntities[i].PL_HomeCurrencyCode, fCrossCurrencyRate: 1.00M, fromAR: false, strUserCode: updatedVendorEntities[i].CurrentUser);
+                            var objGLEntry = new HelperService.GLEntry(transactionDate: dtEntryUpdateDate, currencyCode: updatedVendorEntities[i].PL_HomeCurrencyCode, exchangeRate: 1.00M, isJETypeForConsolidation: false, currentUser: updatedVendorEntities[i].CurrentUser);
 
                             objGLEntry.CallingModule = HelperService.GLEntry.JournalModule.aecjm_GeneralJournal;
                             objGLEntry.BankReconTransType = HelperService.GLEntry.BankReconTransTransactionTypes.Misc;
@@ -642,13 +642,13 @@ namespace Palladium.BusinessService.ControlPanel
                             // 150 credits the old one by 150 and debits the new one.
                             if (decGLEntryAmount < 0)
                             {
-                                objGLEntry.AddEntry(strGLNumber: strPrepayAccountOld, dblAmount: decGLEntryAmount * -1, blnIsDebit: true, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName, VendGenType: 0);
-                                objGLEntry.AddEntry(strGLNumber: strPrepayAccountNew, dblAmount: decGLEntryAmount * -1, blnIsDebit: false, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName, VendGenType: 0);
+                                objGLEntry.AddEntry(glNumber: strPrepayAccountOld, homeAmount: decGLEntryAmount * -1, amountIsCredit: false, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName);
+                                objGLEntry.AddEntry(glNumber: strPrepayAccountNew, homeAmount: decGLEntryAmount * -1, amountIsCredit: true, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName);
                             }
                             else
                             {
-                                objGLEntry.AddEntry(strGLNumber: strPrepayAccountOld, dblAmount: decGLEntryAmount, blnIsDebit: false, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName, VendGenType: 0);
-                                objGLEntry.AddEntry(strGLNumber: strPrepayAccountNew, dblAmount: decGLEntryAmount, blnIsDebit: true, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName, VendGenType: 0);
+                                objGLEntry.AddEntry(glNumber: strPrepayAccountOld, homeAmount: decGLEntryAmount, amountIsCredit: true, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName);
+                                objGLEntry.AddEntry(glNumber: strPrepayAccountNew, homeAmount: decGLEntryAmount, amountIsCredit: false, comment: "Vendor Prepayment Account Change: " + updatedVendorEntities[i].VendorName);
                             }
 
                             objGLEntry.uCommit();
