@@ -339,42 +339,46 @@ namespace Palladium.BusinessService.ControlPanel
 
         /// <summary>
         /// The key a column and a property are joined on: the name less its type prefix (str, int,
-        /// bit, dec, lng, dte, ...), "EasyRoster" read as "ER", case ignored.
+        /// bit, dec, lng, dte, ...) and a leading "Is", "EasyRoster" read as "ER", case ignored.
         /// </summary>
         internal static string FieldKey(string name)
         {
-            return Regex.Replace(name, "^[a-z]+(?=[A-Z0-9])", "").Replace("EasyRoster", "ER").ToLowerInvariant();
+            string key = Regex.Replace(name, "^[a-z]+(?=[A-Z0-9])", "");
+            return Regex.Replace(key, "^Is(?=[A-Z])", "").Replace("EasyRoster", "ER").ToLowerInvariant();
+        }
+
+        private static readonly Type[] Numbers = { typeof(byte), typeof(short), typeof(int), typeof(long), typeof(decimal), typeof(double), typeof(float) };
+        private static readonly Type[] Plain = Numbers.Concat(new[] { typeof(bool), typeof(string), typeof(DateTime), typeof(Guid), typeof(byte[]) }).ToArray();
+
+        private static Type Underlying(Type type)
+        {
+            return Nullable.GetUnderlyingType(type) ?? type;
         }
 
         /// <summary>
-        /// Copies every readable property of a plain type (number, text, date, flag, Guid, bytes) of <paramref name="from"/> to the writable property of
-        /// <paramref name="to"/> with the same FieldKey, converting between numeric types; a null
-        /// or a value of a type that does not convert leaves the target as it is.
+        /// Copies each plain value (number, flag, text, date, Guid, bytes) of <paramref name="from"/>
+        /// to the writable property of <paramref name="to"/> with the same FieldKey and the same
+        /// type, or else another number type it converts to. A null, or a value with no such
+        /// property, leaves the target as it is.
         /// </summary>
         internal static T Copy<T>(object from, T to)
         {
             var targets = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .Where(p => p.CanWrite && p.GetIndexParameters().Length == 0)
-                .GroupBy(p => FieldKey(p.Name)).ToDictionary(g => g.Key, g => g.First());
+                .Where(p => p.CanWrite && p.GetIndexParameters().Length == 0).ToLookup(p => FieldKey(p.Name));
             foreach (var source in from.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
             {
-                Type sourceType = Nullable.GetUnderlyingType(source.PropertyType) ?? source.PropertyType;
-                if (!sourceType.IsPrimitive && !sourceType.IsEnum && sourceType != typeof(string) && sourceType != typeof(decimal)
-                    && sourceType != typeof(DateTime) && sourceType != typeof(Guid) && sourceType != typeof(byte[])) continue;
-                PropertyInfo target;
-                if (!targets.TryGetValue(FieldKey(source.Name), out target)) continue;
-                object value = source.GetValue(from, null);
+                Type type = Underlying(source.PropertyType);
+                if (!Plain.Contains(type)) continue;
+                var candidates = targets[FieldKey(source.Name)];
+                var target = candidates.FirstOrDefault(p => Underlying(p.PropertyType) == type)
+                    ?? candidates.FirstOrDefault(p => Numbers.Contains(type) && Numbers.Contains(Underlying(p.PropertyType)));
+                object value = target == null ? null : source.GetValue(from, null);
                 if (value == null) continue;
-                Type type = Nullable.GetUnderlyingType(target.PropertyType) ?? target.PropertyType;
-                if (!type.IsInstanceOfType(value))
+                try
                 {
-                    if (!(value is IConvertible) || !typeof(IConvertible).IsAssignableFrom(type)) continue;
-                    try { value = Convert.ChangeType(value, type, CultureInfo.InvariantCulture); }
-                    catch (FormatException) { continue; }
-                    catch (InvalidCastException) { continue; }
-                    catch (OverflowException) { continue; }
+                    target.SetValue(to, Convert.ChangeType(value, Underlying(target.PropertyType), CultureInfo.InvariantCulture), null);
                 }
-                target.SetValue(to, value, null);
+                catch (OverflowException) { }
             }
             return to;
         }
