@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Palladium.BusinessService.ControlPanel;
 using System.Net.Http;
 using System.Web.Http;
 using Newtonsoft.Json;
@@ -31,6 +33,16 @@ namespace Palladium.Tests
 
             Assert.True((bool)body["IsSuccess"]);
             Assert.Equal("mivezaSampleEnterprise", (string)body["Data"]);
+        }
+
+        // A customer whose account changed with nothing on it needs no journal, so no GL posting (nor SQL Server) is reached.
+        [Fact]
+        public void CustomersImportExport_AccountChangeWithoutBalance_PostsNoJournal()
+        {
+            var updated = new List<CustomerEntity> { new CustomerEntity { CustomerName = "Acme", ARAccount = "1100-0001", DepositAccount = "2100-0000", ARAccountBalance = 0 } };
+            var old = new List<CustomerEntity> { new CustomerEntity { CustomerName = "Acme", ARAccount = "1100-0000", DepositAccount = "2100-0000" } };
+
+            Assert.Equal("Done", new CustomersImportExportService().CreateJournalEntriesToBalanceAccounts(updated, old));
         }
     }
 }
