@@ -183,7 +183,19 @@ namespace Palladium.Common.Enums
         [Description("Revenue")]
         Revenue,
         [Description("Expense")]
-        Expense
+        Expense,
+        // The names the Simply Accounting import uses (the account number's first digit); they
+        // carry the same descriptions, whichever name a value prints as.
+        [Description("Asset")]
+        eAsset = Asset,
+        [Description("Liability")]
+        eLiabilities = Liability,
+        [Description("Equity")]
+        eEquity = Equity,
+        [Description("Revenue")]
+        eRevenues = Revenue,
+        [Description("Expense")]
+        eExpenses = Expense
     }
 
     /// <summary>
@@ -237,7 +249,55 @@ namespace Palladium.Common.Enums
         IncomeTaxExpense,
         NonOperatingExpense,
         Loss,
-        NonExchangeTaintedCash
+        NonExchangeTaintedCash,
+        // The classes the Simply Accounting import maps to: those with a class above of the same
+        // meaning are that class; the others follow.
+        eBank = Bank,
+        eCurrentAsset = Asset,
+        eDebtsDebtors = AccountsReceivable,
+        eInventory = Inventory,
+        eOtherAsset = OtherAsset,
+        eFixedAsset = FixedAsset,
+        eFAssetDepreciation = AccumAmortAndDepreciation,
+        eOtherLiabilities = Liability,
+        eShortTermDebt = ShortTermDebt,
+        eLongTermDebtLiabilities = LongTermDebt,
+        eOtherAccountPayable = OtherPayable,
+        eContributedCapital = OwnerParnterContributions,
+        eActualCapital = ShareCapital,
+        eDividend = Dividends,
+        eRetainedEarnings = RetainedEarnings,
+        eCurrentYearNetIncome = CurrentEarnings,
+        eSales = OperatingRevenue,
+        eOtherIncome = OtherRevenue,
+        eOtherExpenses = Expense,
+        eOtherOperatingCharge = OperatingExpense,
+        eAdmAndRetail = GeneralAndAdminExpense,
+        eInterestCosts = InterestExpense,
+        eCorporationTax = IncomeTaxExpense,
+        eNonOperatingCosts = NonOperatingExpense,
+        eFAssetAtCOST = NonExchangeTaintedCash + 1,
+        eEmployeeAdvance,
+        eDeferredTax,
+        eReturnSales,
+        eOtherSpecificLiabilities,
+        eOutstandingInvest,
+        eLoanFromGerman,
+        ePreliminaryExpenses,
+        eExpenddWithInterestLending,
+        eOtherLongTermDebt,
+        ePriorYearNetIncome,
+        ePastYearNetIncome,
+        eDisagreementItemToward,
+        eOtherOperatingIncome,
+        eOtherSalesIncome,
+        eInterestDividend,
+        eFixedCosts,
+        eExchangeDifference,
+        eOtherTaxesInclDutiesDuties,
+        ePhoneNetFees,
+        eAdjustingEntries,
+        eClosingEntries
     }
 
     /// <summary>

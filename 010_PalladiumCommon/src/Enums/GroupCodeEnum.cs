@@ -13,6 +13,14 @@ namespace Palladium.Common.Enums
 
         GroupHeading = 4,
 
-        GroupTotal = 5
+        GroupTotal = 5,
+
+        // The groups the Simply Accounting import gives; it reads eExpense and after as the
+        // profit-and-loss groups.
+        eBalance = 6,
+        eCapital = 7,
+        eProfitLoss = 8,
+        eExpense = 9,
+        eRevenue = 10
     }
 }

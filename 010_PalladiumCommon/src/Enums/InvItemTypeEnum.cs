@@ -19,7 +19,12 @@ namespace Palladium.Common.Enums
         ItemServiceBuyout = 12,
         ItemBuyout = 13,
         // The names the inventory vendor import uses: a stock item is Item.
+        [Description("Items")]
         Stock = Item,
-        Virtual = 14
+        Virtual = 14,
+        // The names the Simply Accounting import uses.
+        Service = Services,
+        [Description("Items")]
+        InvItem = Item
     }
 }

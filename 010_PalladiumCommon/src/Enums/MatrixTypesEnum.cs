@@ -15,6 +15,9 @@ namespace Palladium.Common.Enums
         // the flag of inventory journal codes (sent as a bit, so non-zero).
         InvoicePrice,
 
-        InvJournal
+        InvJournal,
+
+        // The exclusion kind the Simply Accounting import gives its items.
+        Web
     }
 }

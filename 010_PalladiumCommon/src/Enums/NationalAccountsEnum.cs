@@ -6,6 +6,8 @@ namespace Palladium.Common.Enums
     public enum NationalAccountsEnum
     {
         Individual,
-        Consolidated
+        Consolidated,
+        // A customer outside any national account prints as an individual one.
+        NotNational = Individual
     }
 }

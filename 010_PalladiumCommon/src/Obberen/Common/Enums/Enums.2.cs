@@ -195,6 +195,7 @@ namespace Palladium.Common.Enums
         [System.ComponentModel.Description("Lot")]
         LotControl,
         // The stock states the serial number export filters on; Both is All.
+        [System.ComponentModel.Description("All")]
         Both = All,
         InInventory = 3,
         OutofInventory = 4
@@ -992,7 +993,14 @@ namespace Palladium.Common.Enums
         [System.ComponentModel.Description("Sales Journals")]
         SalesJournals,
         [System.ComponentModel.Description("Purchases Journals")]
-        PurchasesJournals
+        PurchasesJournals,
+        // The names the Simply Accounting import uses.
+        [System.ComponentModel.Description("All Journals")]
+        BothUsed = AllJournals,
+        [System.ComponentModel.Description("Sales Journals")]
+        JustSalesUsed = SalesJournals,
+        [System.ComponentModel.Description("Purchases Journals")]
+        JustPurchaseUsed = PurchasesJournals
     }
 
     /// <summary>

@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.Globalization;
+using System.Linq;
 
 namespace Palladium.Common.Helpers
 {
@@ -21,6 +23,17 @@ namespace Palladium.Common.Helpers
         public static string StripCharsFromNumber(string number)
         {
             return number == null ? string.Empty : new string(Array.FindAll(number.ToCharArray(), char.IsDigit));
+        }
+
+        /// <summary>
+        /// Whether a phone number (digits) begins with one of the cell phone prefixes of the
+        /// appSetting CellPhonePrefixes (comma separated, e.g. "07,08"); none set, no number is one.
+        /// </summary>
+        public static bool IsCellPhonePrefix(string number)
+        {
+            string prefixes = ConfigurationManager.AppSettings["CellPhonePrefixes"];
+            return !string.IsNullOrEmpty(number) && !string.IsNullOrEmpty(prefixes)
+                && prefixes.Split(',').Any(prefix => prefix.Trim().Length > 0 && number.StartsWith(prefix.Trim(), StringComparison.Ordinal));
         }
     }
 }
