@@ -837,7 +837,17 @@ namespace Palladium.Common.Enums
 		[Description("UpdateActivityUpdateAction")]
 		UpdateActivityUpdateAction = 4,
 		[Description("Delete")]
-		Delete = 5
+		Delete = 5,
+		[Description("None")]
+		None = 6,
+		[Description("Blank")]
+		Blank = 7,
+		[Description("Update")]
+		Update = 8,
+		[Description("InsertOneTime")]
+		InsertOneTime = 9,
+		[Description("InsertIfHasValue")]
+		InsertIfHasValue = 10
 	}
 
 	/// <summary>
