@@ -52,6 +52,55 @@ namespace Palladium.Common.Enums
 
         ProcessJob,
 
-        InvoiceJob
+        InvoiceJob,
+
+        // Names ProjectAllocationService uses. The plain names and the Record* names that have
+        // no plain partner stand for the document kind above that writes the same allocation
+        // table; the Record*/Void* names that must differ from them take the next values.
+        Quote = SalesQuote,
+
+        Order = SalesOrder,
+
+        Invoice = SalesInvoice,
+
+        Purchase = PurchaseInvoice,
+
+        WorkshopOrder = ProcessJob,
+
+        RecordPGOrder = GRV,
+
+        RecordPayment = PaymentJournal,
+
+        RecordReceipt = ReceiptJournal,
+
+        RecordJournalEntry = JournalEntry,
+
+        RecordAdjustOrder = DeliveryAdvice,
+
+        RecordInventoryAdjustment = Adjustment,
+
+        RecordInventoryInternalRequisition = InternalRequisition,
+
+        RecordInventoryIssueRequisition = IssueRequisition,
+
+        RecordInventoryRepack = Repackaging,
+
+        RecordBankBatch = BankManager,
+
+        RecordOrder = InvoiceJob + 1,
+
+        VoidOrder,
+
+        VoidTransferToStock,
+
+        RecordWorkshopOrder,
+
+        RecordInvoice,
+
+        VoidInvoice,
+
+        RecordPurchaseOrder,
+
+        RecordPurchase
     }
 }

@@ -7,7 +7,6 @@ using System.Text;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using DbContext=Palladium.Model.DBContext.DbContext;
-using Palladium.DataEntity;
 using System.Security.Cryptography;
 using Palladium.Entities.LogIn;
 using Palladium.BusinessService.HelperService;

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using DbContext = Palladium.Model.DBContext.DbContext;
-using Palladium.BusinessService.CompanyBranchService;
 using Palladium.Common.Helpers;
 
 namespace Palladium.BusinessService.Login

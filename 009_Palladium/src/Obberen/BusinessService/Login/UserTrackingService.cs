@@ -5,7 +5,6 @@ using System.Linq;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using DbContext = Palladium.Model.DBContext.DbContext;
-using Palladium.BusinessService.CompanyBranchService;
 using System.Data;
 using Palladium.Common.Helpers;
 using System.Data.SqlTypes;

@@ -177,11 +177,11 @@ namespace Palladium.BusinessService.HelperService
                 {
                     if (zambiaCountryTransactionHelperEntity.GrandTotal >= 0)
                     {
-                        signInvoiceReqEntit.TransactionType = (int)EFDTransactionType.Debit;
+                        signInvoiceReqEntit.TransactionType = (int)EFDTransactionType.Normal;
                     }
                     else
                     {
-                        signInvoiceReqEntit.TransactionType = (int)EFDTransactionType.Credit;
+                        signInvoiceReqEntit.TransactionType = (int)EFDTransactionType.CreditNote;
                     }
                 }
                 // Local time as 14 digits, year first down to seconds.
@@ -191,15 +191,15 @@ namespace Palladium.BusinessService.HelperService
                 // back to IsCashMode.
                 if (zambiaCountryTransactionHelperEntity.CustomerPaymentMode == "cash")
                 {
-                    signInvoiceReqEntit.SaleType = (int)CustomerPaymentModeEnum.Cash;
+                    signInvoiceReqEntit.SaleType = (int)SaleType.CashSale;
                 }
                 else if (zambiaCountryTransactionHelperEntity.CustomerPaymentMode == "account")
                 {
-                    signInvoiceReqEntit.SaleType = (int)CustomerPaymentModeEnum.Account;
+                    signInvoiceReqEntit.SaleType = (int)SaleType.CreditSale;
                 }
                 else
                 {
-                    signInvoiceReqEntit.SaleType = zambiaCountryTransactionHelperEntity.IsCashMode ? (int)CustomerPaymentModeEnum.Cash : (int)CustomerPaymentModeEnum.Account;
+                    signInvoiceReqEntit.SaleType = zambiaCountryTransactionHelperEntity.IsCashMode ? (int)SaleType.CashSale : (int)SaleType.CreditSale;
                 }
 
                 try
@@ -344,7 +344,7 @@ namespace Palladium.BusinessService.HelperService
 
                 // Any transaction type other than Debit, including an unset one, is stored as
                 // Credit.
-                zambiaCountryTransactionHelperEntity.EFDInvoiceData.TransactionType = signInvoiceReqEntit.TransactionType == (int)EFDTransactionType.Debit ? (int)EFDTransactionType.Debit : (int)Palladium.Common.Enums.EFDTransactionType.Credit;
+                zambiaCountryTransactionHelperEntity.EFDInvoiceData.TransactionType = signInvoiceReqEntit.TransactionType == (int)EFDTransactionType.Normal ? (int)EFDTransactionType.Normal : (int)Palladium.Common.Enums.EFDTransactionType.CreditNote;
                 // Request and response are stored as JSON. GetOrigionalEFDDocumentNumbers later
                 // reads them back to find original codes.
                 zambiaCountryTransactionHelperEntity.EFDInvoiceData.RequestData = JsonConvert.SerializeObject(signInvoiceReqEntit);
