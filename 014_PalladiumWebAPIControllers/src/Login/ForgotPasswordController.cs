@@ -4,6 +4,7 @@ using Palladium.WebAPI.Controllers.Common;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Web.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.Login
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 using Palladium.Entities.LogIn;
 using Palladium.BusinessService.Login;
 using Newtonsoft.Json;
