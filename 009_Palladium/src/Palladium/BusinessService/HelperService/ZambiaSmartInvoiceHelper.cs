@@ -479,8 +479,8 @@ namespace Palladium.BusinessService.HelperService
             // Receipt number and SDC id of the accepted sale are copied onto EFDInvoiceData.
             if (zambiaCountryTransactionHelperEntity.IsInvoiceChecked)
             {
-              zambiaCountryTransactionHelperEntity.EFDInvoiceData.orgInvcNo = responseEntity.data.rcptNo;
-              zambiaCountryTransactionHelperEntity.EFDInvoiceData.orgSdcId = responseEntity.data.sdcId;
+              zambiaCountryTransactionHelperEntity.EFDInvoiceData.orgInvcNo = responseEntity.rcptNo;
+              zambiaCountryTransactionHelperEntity.EFDInvoiceData.orgSdcId = responseEntity.sdcId;
             }
             // Unlike purchases and stock items, the sales request and response are kept on the
             // entity instead of being written through SaveZambiaVSDCReposeDetails.
@@ -501,11 +501,11 @@ namespace Palladium.BusinessService.HelperService
             // replay them. Returning true lets the document save go ahead.
             if (is503Error)
             {
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSalesRequestEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.Sales, url, responseEntity.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSalesRequestEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveSales, url, responseEntity.resultMsg);
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockItems, url);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockItems, url);
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockMaster, url);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockMaster, url);
 
               return true;
             }
@@ -522,11 +522,11 @@ namespace Palladium.BusinessService.HelperService
 
           if (is503Error)
           {
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSalesRequestEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.Sales, url, responseEntity.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSalesRequestEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveSales, url, responseEntity.resultMsg);
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockItems, url);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockItems, url);
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockMaster, url);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockMaster, url);
 
             return true;
           }
@@ -557,9 +557,9 @@ namespace Palladium.BusinessService.HelperService
 
             // The sale is already accepted, so a stock item failure queues both stock calls and
             // still reports success.
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockMaster, url);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockMaster, url);
 
             return true;
           }
@@ -568,9 +568,9 @@ namespace Palladium.BusinessService.HelperService
         {
           LogSync("API: /trnsSales/saveSales +  /stock/saveStockItems " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity1));
 
-          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockMaster, url);
+          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockMaster, url);
 
           return true;
         }
@@ -589,13 +589,13 @@ namespace Palladium.BusinessService.HelperService
           {
             LogSync("API: /trnsSales/saveSales + /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
           }
         }
         else
         {
           LogSync("API: /trnsSales/saveSales + /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
-          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.data.rcptNo, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, responseEntity.rcptNo, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
           return true;
         }
         return true;
@@ -1263,7 +1263,7 @@ namespace Palladium.BusinessService.HelperService
         {
           url = setting.URL;
         }
-        zambiaCountryTransactionHelperEntity.TransType = ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.Purchase;
+        zambiaCountryTransactionHelperEntity.TransType = ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.Purchases;
         ZambiaSavePurchaseRequestEntity savePurchaseEntity = GetPurchasesHelperData(zambiaCountryTransactionHelperEntity, setting.TPIN, setting.BranchCode);
         ZambiaSaveStockItemRequestEntity zambiaSaveStockItemRequestEntity = GetStockModelHelper(zambiaCountryTransactionHelperEntity, setting.TPIN, setting.BranchCode);
         ZambiaSaveStockMasterRequestEntity zambiaSaveStockMasterRequestEntity = GetSaveStockMasterkModelHelper(zambiaSaveStockItemRequestEntity, setting.TPIN, setting.BranchCode);
@@ -1299,11 +1299,11 @@ namespace Palladium.BusinessService.HelperService
 
               if (is503Error)
               {
-                SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(savePurchaseEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.Purchase, url, responseEntity.resultMsg);
+                SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(savePurchaseEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SavePurchase, url, responseEntity.resultMsg);
 
-                SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url);
+                SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url);
 
-                SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+                SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
                 return true;
               }
@@ -1319,11 +1319,11 @@ namespace Palladium.BusinessService.HelperService
 
             if (is503Error)
             {
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(savePurchaseEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.Purchase, url, responseEntity.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(savePurchaseEntity), _APIresponse.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SavePurchase, url, responseEntity.resultMsg);
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url);
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
               return true;
             }
@@ -1352,9 +1352,9 @@ namespace Palladium.BusinessService.HelperService
             {
               LogSync("API: /trnsPurchase/savePurchase + /stock/saveStockItems " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity1));
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
               return true;
             }
@@ -1363,9 +1363,9 @@ namespace Palladium.BusinessService.HelperService
           {
             LogSync("API: /trnsPurchase/savePurchase + /stock/saveStockItems " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity1));
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
             return true;
           }
@@ -1384,7 +1384,7 @@ namespace Palladium.BusinessService.HelperService
             {
               LogSync("API: /trnsPurchase/savePurchase + /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
 
               return true;
             }
@@ -1392,7 +1392,7 @@ namespace Palladium.BusinessService.HelperService
           else
           {
             LogSync("API: /trnsPurchase/savePurchase + /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), _APIresponse2.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
             return true;
           }
         }
@@ -1415,9 +1415,9 @@ namespace Palladium.BusinessService.HelperService
             {
               LogSync("API: /stock/saveStockItems " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity1));
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
               return true;
             }
@@ -1426,9 +1426,9 @@ namespace Palladium.BusinessService.HelperService
           {
             LogSync("API: /stock/saveStockItems " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity1));
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
             return true;
           }
@@ -1448,7 +1448,7 @@ namespace Palladium.BusinessService.HelperService
             {
               LogSync("API: /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
 
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
 
               return true;
             }
@@ -1456,7 +1456,7 @@ namespace Palladium.BusinessService.HelperService
           else
           {
             LogSync("API: /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", zambiaCountryTransactionHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
             return true;
           }
         }
@@ -1703,7 +1703,7 @@ namespace Palladium.BusinessService.HelperService
         {
           if (responseEntity1.resultCd == "000")
           {
-            if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItem)
+            if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItems)
             {
               // Import items are recorded under the fixed key "ImportItem". The failure queue
               // still uses the original DocNumber.
@@ -1715,9 +1715,9 @@ namespace Palladium.BusinessService.HelperService
           {
             LogSync("API: /stock/saveStockItems " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity1));
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
             return true;
           }
@@ -1726,9 +1726,9 @@ namespace Palladium.BusinessService.HelperService
         {
           LogSync("API: /stock/saveStockItems " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity1));
 
-          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.StockItems, url, responseEntity1.resultMsg);
+          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse1.Data, ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockItems, url, responseEntity1.resultMsg);
 
-          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url);
+          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url);
 
           return true;
         }
@@ -1748,7 +1748,7 @@ namespace Palladium.BusinessService.HelperService
           {
             LogSync("API: /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
 
             return true;
           }
@@ -1756,7 +1756,7 @@ namespace Palladium.BusinessService.HelperService
         else
         {
           LogSync("API: /stock/saveStockItems + /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
-          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", ZambiaTransHelperEntity.DocNumber, 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
           return true;
         }
         return true;
@@ -1855,7 +1855,7 @@ namespace Palladium.BusinessService.HelperService
           {
             LogSync("API:  /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
 
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", "", 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", "", 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
 
             return true;
           }
@@ -1863,7 +1863,7 @@ namespace Palladium.BusinessService.HelperService
         else
         {
           LogSync("API: /stockMaster/saveStockMaster " + Environment.NewLine + "API Request: " + JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity) + " API Response: " + JsonConvert.SerializeObject(responseEntity2));
-          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", "", 0, ZambiaAPIType.StockMaster, url, responseEntity2.resultMsg);
+          SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(zambiaSaveStockMasterRequestEntity), "", "", 0, ZambiaAPIType.SaveStockMaster, url, responseEntity2.resultMsg);
           return true;
         }
         return true;
@@ -1964,17 +1964,17 @@ namespace Palladium.BusinessService.HelperService
             requestEntity.sarTyCd = "03";
           }
         }
-        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.Purchase)
+        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.Purchases)
         {
           requestEntity.sarTyCd = "02";
           requestEntity.custTpin = ZambiaTransHelperEntity.RetrieveVendorSettings.VendTPIN;
           requestEntity.custNm = ZambiaTransHelperEntity.Vendor;
         }
-        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.StockAdjust)
+        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.AdjustmentsAndStockCount)
         {
           requestEntity.sarTyCd = ZambiaTransHelperEntity.IsNegAdjust ? "16" : "06";
         }
-        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItem)
+        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItems)
         {
           requestEntity.sarTyCd = "01";
         }
@@ -2048,7 +2048,7 @@ namespace Palladium.BusinessService.HelperService
           }
         }
 
-        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItem)
+        else if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItems)
         {
           // ZambiaUpdateImportedItemsSavedonSI passes a one-item collection. lineCount is reset on
           // each pass, so every import line gets itemSeq 1. Price is used as stored, without the
@@ -2120,7 +2120,7 @@ namespace Palladium.BusinessService.HelperService
 
 
         // Imports send zero totals and an item count of 1.
-        if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItem)
+        if (ZambiaTransHelperEntity.TransType == ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItems)
         {
           requestEntity.totTaxblAmt = 0;
           requestEntity.totTaxAmt = 0;
@@ -2625,7 +2625,7 @@ namespace Palladium.BusinessService.HelperService
               if (invEntity.IsApproveInv)
               {
                 ZambiaCountryTransactionHelperEntity zambiaCountryTransactionHelperEntity = new ZambiaCountryTransactionHelperEntity();
-                zambiaCountryTransactionHelperEntity.TransType = ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItem;
+                zambiaCountryTransactionHelperEntity.TransType = ZambiaCountryTransactionHelperEntity.InvTrackingModuleTypesEnum.ImportItems;
                 ObservableCollection<InvEntity> invEntities = new ObservableCollection<InvEntity>();
                 invEntities.Add(invEntity);
                 zambiaCountryTransactionHelperEntity.InvEntities = invEntities;
@@ -2920,7 +2920,7 @@ namespace Palladium.BusinessService.HelperService
             // instead of an exception.
             if (is503Error)
             {
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.SaveItem, url, responseEntity.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.saveItem, url, responseEntity.resultMsg);
               return responseEntity.resultMsg;
             }
             throw new MRAIntegrationException(responseEntity?.resultMsg);
@@ -2933,7 +2933,7 @@ namespace Palladium.BusinessService.HelperService
 
           if (is503Error)
           {
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.SaveItem, url, responseEntity.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.saveItem, url, responseEntity.resultMsg);
             return responseEntity.resultMsg;
           }
           throw new MRAIntegrationException(responseEntity?.resultMsg);
@@ -3057,7 +3057,7 @@ namespace Palladium.BusinessService.HelperService
 
             if (is503Error)
             {
-              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.UpdateItem, url, responseEntity.resultMsg);
+              SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.updateItem, url, responseEntity.resultMsg);
               return responseEntity.resultMsg;
             }
             throw new MRAIntegrationException(responseEntity?.resultMsg);
@@ -3070,7 +3070,7 @@ namespace Palladium.BusinessService.HelperService
 
           if (is503Error)
           {
-            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.UpdateItem, url, responseEntity.resultMsg);
+            SaveZambiaFailedAPICalls(JsonConvert.SerializeObject(request), _APIresponse.Data, invdata.PartNumber, 0, ZambiaAPIType.updateItem, url, responseEntity.resultMsg);
             return responseEntity.resultMsg;
           }
           throw new MRAIntegrationException(responseEntity?.resultMsg);
@@ -3295,7 +3295,7 @@ namespace Palladium.BusinessService.HelperService
         string apiUrl = string.Empty;
 
         Dictionary<string, string> headers = new Dictionary<string, string>();
-        if (zambiaAPIType == ZambiaAPIType.StockItems)
+        if (zambiaAPIType == ZambiaAPIType.SaveStockItems)
         {
           // Each branch keeps its own response, so the catch reports the body of that branch's
           // call.
@@ -3316,16 +3316,16 @@ namespace Palladium.BusinessService.HelperService
               if (responseEntity1.resultCd == "000")
               {
                 SaveZambiaVSDCReposeDetails(documentNumber, 2, JsonConvert.SerializeObject(zambiaSaveStockItemRequestEntity), _APIresponse.Data);
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.StockItems, true, _APIresponse.Data, null);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveStockItems, true, _APIresponse.Data, null);
               }
               else
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.StockItems, false, _APIresponse.Data, responseEntity1.resultMsg);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveStockItems, false, _APIresponse.Data, responseEntity1.resultMsg);
               }
             }
             else
             {
-              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.StockItems, false, _APIresponse.Data, responseEntity1.resultMsg);
+              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveStockItems, false, _APIresponse.Data, responseEntity1.resultMsg);
             }
           }
           catch (Exception ex)
@@ -3333,7 +3333,7 @@ namespace Palladium.BusinessService.HelperService
             throw new MRAIntegrationException(_APIresponse.Data);
           }
         }
-        else if (zambiaAPIType == ZambiaAPIType.StockMaster)
+        else if (zambiaAPIType == ZambiaAPIType.SaveStockMaster)
         {
           APIHelper.CommonResponse _APIresponse = new APIHelper.CommonResponse();
           try
@@ -3356,16 +3356,16 @@ namespace Palladium.BusinessService.HelperService
             {
               if (responseEntity2.resultCd == "000")
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.StockMaster, true, _APIresponse.Data, null);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveStockMaster, true, _APIresponse.Data, null);
               }
               else
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.StockMaster, false, _APIresponse.Data, responseEntity2.resultMsg);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveStockMaster, false, _APIresponse.Data, responseEntity2.resultMsg);
               }
             }
             else
             {
-              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.StockMaster, false, _APIresponse.Data, responseEntity2.resultMsg);
+              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveStockMaster, false, _APIresponse.Data, responseEntity2.resultMsg);
             }
 
           }
@@ -3374,7 +3374,7 @@ namespace Palladium.BusinessService.HelperService
             throw new MRAIntegrationException(_APIresponse.Data);
           }
         }
-        else if (zambiaAPIType == ZambiaAPIType.SaveItem)
+        else if (zambiaAPIType == ZambiaAPIType.saveItem)
         {
           APIHelper.CommonResponse _APIresponse = new APIHelper.CommonResponse();
           try
@@ -3391,16 +3391,16 @@ namespace Palladium.BusinessService.HelperService
             {
               if (responseEntity2.resultCd == "000")
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveItem, true, _APIresponse.Data, null);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.saveItem, true, _APIresponse.Data, null);
               }
               else
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveItem, false, _APIresponse.Data, responseEntity2.resultMsg);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.saveItem, false, _APIresponse.Data, responseEntity2.resultMsg);
               }
             }
             else
             {
-              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveItem, false, _APIresponse.Data, responseEntity2.resultMsg);
+              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.saveItem, false, _APIresponse.Data, responseEntity2.resultMsg);
             }
           }
           catch (Exception ex)
@@ -3408,7 +3408,7 @@ namespace Palladium.BusinessService.HelperService
             throw new MRAIntegrationException(_APIresponse.Data);
           }
         }
-        else if (zambiaAPIType == ZambiaAPIType.UpdateItem)
+        else if (zambiaAPIType == ZambiaAPIType.updateItem)
         {
           APIHelper.CommonResponse _APIresponse = new APIHelper.CommonResponse();
           try
@@ -3425,16 +3425,16 @@ namespace Palladium.BusinessService.HelperService
             {
               if (responseEntity2.resultCd == "000")
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.UpdateItem, true, _APIresponse.Data, null);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.updateItem, true, _APIresponse.Data, null);
               }
               else
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.UpdateItem, false, _APIresponse.Data, responseEntity2.resultMsg);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.updateItem, false, _APIresponse.Data, responseEntity2.resultMsg);
               }
             }
             else
             {
-              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.UpdateItem, false, _APIresponse.Data, responseEntity2.resultMsg);
+              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.updateItem, false, _APIresponse.Data, responseEntity2.resultMsg);
             }
           }
           catch (Exception ex)
@@ -3442,7 +3442,7 @@ namespace Palladium.BusinessService.HelperService
             throw new MRAIntegrationException(_APIresponse.Data);
           }
         }
-        else if (zambiaAPIType == ZambiaAPIType.Sales)
+        else if (zambiaAPIType == ZambiaAPIType.SaveSales)
         {
           APIHelper.CommonResponse _APIresponse = new APIHelper.CommonResponse();
           try
@@ -3459,16 +3459,16 @@ namespace Palladium.BusinessService.HelperService
             {
               if (responseEntity2.resultCd == "000")
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.Sales, true, _APIresponse.Data, null);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveSales, true, _APIresponse.Data, null);
               }
               else
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.Sales, false, _APIresponse.Data, responseEntity2.resultMsg);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveSales, false, _APIresponse.Data, responseEntity2.resultMsg);
               }
             }
             else
             {
-              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.Sales, false, _APIresponse.Data, responseEntity2.resultMsg);
+              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SaveSales, false, _APIresponse.Data, responseEntity2.resultMsg);
             }
 
           }
@@ -3477,7 +3477,7 @@ namespace Palladium.BusinessService.HelperService
             throw new MRAIntegrationException(_APIresponse.Data);
           }
         }
-        else if (zambiaAPIType == ZambiaAPIType.Purchase)
+        else if (zambiaAPIType == ZambiaAPIType.SavePurchase)
         {
           APIHelper.CommonResponse _APIresponse = new APIHelper.CommonResponse();
           try
@@ -3494,16 +3494,16 @@ namespace Palladium.BusinessService.HelperService
             {
               if (responseEntity2.resultCd == "000")
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.Purchase, true, _APIresponse.Data, null);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SavePurchase, true, _APIresponse.Data, null);
               }
               else
               {
-                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.Purchase, false, _APIresponse.Data, responseEntity2.resultMsg);
+                UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SavePurchase, false, _APIresponse.Data, responseEntity2.resultMsg);
               }
             }
             else
             {
-              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.Purchase, false, _APIresponse.Data, responseEntity2.resultMsg);
+              UpdateZambiaFailedAPICallDetails(documentNumber, ZambiaAPIType.SavePurchase, false, _APIresponse.Data, responseEntity2.resultMsg);
             }
 
 
