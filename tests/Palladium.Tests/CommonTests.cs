@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
+using System.Web.Http;
 using Microsoft.SqlServer.Server;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
+using Palladium.Entities.CommonEntity;
+using Palladium.WebAPI;
 using Xunit;
 
 namespace Palladium.Tests
@@ -76,6 +82,45 @@ namespace Palladium.Tests
 
             Assert.False(string.IsNullOrEmpty(SystemVariables.PL_MessageDisplay));
             Assert.EndsWith(Environment.NewLine + SystemVariables.PL_MessageDisplay, SystemVariables.ExclusiveModeWarning);
+        }
+
+        [Fact]
+        public void NextPurchaseDocNumber_IsAnsweredThroughTheCommonRoute()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            string token = TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { UserName = "admin", DatabaseName = "Demo", ExpireDate = DateTime.Now.AddHours(1) }));
+            var helper = new DocNumberHelperEntity { TransactionType = (byte)APPurchaseType.GoodsReceiving, NextGRVNumber = 7, GRVNumber = "WH" };
+            var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/Common/GetNextDocNumbersPurchase")
+            {
+                Content = new StringContent(JsonConvert.SerializeObject(new object[] { JsonConvert.SerializeObject(helper), 1, 0 }), System.Text.Encoding.UTF8, "application/json")
+            };
+            request.Headers.Add("UserToken", token);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
+
+                Assert.True((bool)body["IsSuccess"]);
+                Assert.Equal(new JArray("GR-WH-000000008", 8), body["Data"]);
+            }
+        }
+
+        [Fact]
+        public void NextSalesDocNumber_FollowsTheKindTheSignThePrefixAndTheTerminal()
+        {
+            var sale = new SalesHelperEntity { NextInvoiceNumber = 41, NextCNNumber = 5, NextSONumber = 9, NextCRNumber = 3, NextQuoteNumber = 1234567890, InvNumber = "AB" };
+
+            Assert.Equal("IN-AB-000000042", CommonFunctions.GetNextDocNumber(sale, 1)[0]);
+            Assert.Equal("SO-000000009", CommonFunctions.GetNextDocNumber(sale, 0, (int)DocType.Orders)[0]);
+            Assert.Equal("QU-1234567890", CommonFunctions.GetNextDocNumber(sale, 0, (int)DocType.Quotes)[0]);
+            Assert.Equal("IN-7-000000041", CommonFunctions.GetNextDocNumber(sale, 0, 0, null, true, 7)[0]);
+            sale.Total = -10;
+            Assert.Equal("CN-000000005", CommonFunctions.GetNextDocNumber(sale)[0]);
+            Assert.Equal("CR-000000003", CommonFunctions.GetNextDocNumber(sale, 0, (int)DocType.Orders)[0]);
+            sale.IsFixDocNumber = true;
+            sale.DocumentNumber = "IN-KEEP";
+            Assert.Equal("IN-KEEP", CommonFunctions.GetNextDocNumber(sale)[0]);
+            Assert.Equal("RC-000000101", CommonFunctions.GetNextDocNumberReceipt(1, 100, ""));
         }
     }
 }
