@@ -586,7 +586,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
                 // The next pay ID is the highest existing one plus one. An empty table gives a
                 // null Max, so the result is 1; a highest ID of 41 gives 42.
-                receiptsHelper.VendPayID = _dBContext.Repository<tblCustPay>().Table() != null ? _dBContext.Repository<tblCustPay>().Table().Select(a => a.lngCustPayID).Max().GetValueOrDefault() + 1 : 1;
+                receiptsHelper.VendPayID = _dBContext.Repository<tblCustPay>().Table() != null ? _dBContext.Repository<tblCustPay>().Table().Select(a => (long?)a.lngCustPayID).Max().GetValueOrDefault() + 1 : 1;
 
                 return receiptsHelper;
             }

@@ -555,7 +555,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
 
                 // get data from database
-                receiptsHelper.CustPayID = _dBContext.Repository<tblCustPay>().Table() != null ? _dBContext.Repository<tblCustPay>().Table().Select(a => a.lngCustPayID).Max().GetValueOrDefault() + 1 : 1;
+                receiptsHelper.CustPayID = _dBContext.Repository<tblCustPay>().Table() != null ? _dBContext.Repository<tblCustPay>().Table().Select(a => (long?)a.lngCustPayID).Max().GetValueOrDefault() + 1 : 1;
                 return receiptsHelper;
             }
             catch (Exception ex)

@@ -34,7 +34,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // empty table, Max yields null and GetValueOrDefault gives 0, so the first row
                     // gets 1. For example, with a maximum of 120, two qualifying allocations get
                     // 121 and 122.
-                    long _custTransID = _dBContext.Repository<tblCustTran>().Table()==null?0:_dBContext.Repository<tblCustTran>().Table().Max(a => a.lngCustTrID).GetValueOrDefault();
+                    long _custTransID = _dBContext.Repository<tblCustTran>().Table()==null?0:_dBContext.Repository<tblCustTran>().Table().Max(a => (long?)a.lngCustTrID).GetValueOrDefault();
                     for (int i = 0; i < receiptsHelper.lstAllocations.Count; i++)
                     {
                         string docNumber = receiptsHelper.lstAllocations[i].DocumentNumber;
@@ -183,7 +183,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // New transaction IDs continue from the current highest lngCustTrID. On an
                     // empty table, Max yields null and GetValueOrDefault gives 0, so the first row
                     // gets 1.
-                    long _custTransID = _dBContext.Repository<tblCustTran>().Table() == null ? 0 : _dBContext.Repository<tblCustTran>().Table().Max(a => a.lngCustTrID).GetValueOrDefault();
+                    long _custTransID = _dBContext.Repository<tblCustTran>().Table() == null ? 0 : _dBContext.Repository<tblCustTran>().Table().Max(a => (long?)a.lngCustTrID).GetValueOrDefault();
                     for (int i = 0; i < receiptsHelper.ReceiptGridData.Count; i++)
                     {
                         string docNumber = receiptsHelper.ReceiptGridData[i].DocumentNumber;
@@ -534,7 +534,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 // The header ID is the highest lngCustPayID plus one. An empty table gives 0 + 1 =
                 // 1. The value is kept in VendPayID.
-                receiptsHelper.VendPayID = _dBContext.Repository<tblCustPay>().Table() != null ? _dBContext.Repository<tblCustPay>().Table().Select(a => a.lngCustPayID).Max().GetValueOrDefault() + 1 : 1;
+                receiptsHelper.VendPayID = _dBContext.Repository<tblCustPay>().Table() != null ? _dBContext.Repository<tblCustPay>().Table().Select(a => (long?)a.lngCustPayID).Max().GetValueOrDefault() + 1 : 1;
                 _dBContext.ProcedureName = "CustPayInsert";
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("CustPayID", receiptsHelper.VendPayID);

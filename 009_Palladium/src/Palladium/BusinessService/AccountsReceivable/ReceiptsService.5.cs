@@ -35,7 +35,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // An empty comment gives the deposit number the default text "Deposit".
                 _dBContext.AddParameters("InvDepNumber", string.IsNullOrEmpty(receiptsHelper.BankManagerEntity.Comment) ? "Deposit" : receiptsHelper.BankManagerEntity.Comment);
                 _dBContext.AddParameters("SoNumber", "");
-                _dBContext.AddParameters("TransType", (byte)TransactionType.PaymentReceived);
+                _dBContext.AddParameters("TransType", (byte)Palladium.Common.Enums.CustTransTypeEnum.Deposit);
                 if (receiptsHelper.BankManagerEntity.isForeign == false)
                 {
                     // Receipts are stored negative, lowering the customer balance; with home
@@ -96,7 +96,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     _dBContext.AddParameters("AmountF", receiptsHelper.BankManagerEntity.Deposit * (-1));
                     _dBContext.AddParameters("AmtOwingAtTimeF", receiptsHelper.BankManagerEntity.Deposit * (-1));
                 }
-                _dBContext.AddParameters("TransTypeDT", (byte)TransactionType.CashReceipt);
+                _dBContext.AddParameters("TransTypeDT", (byte)Palladium.Common.Enums.CustTransDTTypeEnum.Receipt);
                 _dBContext.AddParameters("Reversed", false);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
@@ -129,7 +129,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 _dBContext.AddParameters("InvDocID", DBNull.Value);
                 _dBContext.AddParameters("InvDepNumber", string.IsNullOrEmpty(receiptsHelper.Comment) ? "Deposit" : receiptsHelper.Comment);
                 _dBContext.AddParameters("SoNumber", "");
-                _dBContext.AddParameters("TransType", (byte)TransactionType.PaymentReceived);
+                _dBContext.AddParameters("TransType", (byte)Palladium.Common.Enums.CustTransTypeEnum.Deposit);
                 if (receiptsHelper.IsForeign == false)
                 {
                     _dBContext.AddParameters("InvAmount", receiptsHelper.Deposit * (-1));
@@ -166,7 +166,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 _dBContext.AddParameters("JEDocID", DBNull.Value);
                 _dBContext.AddParameters("OrdDocID", DBNull.Value);
                 _dBContext.AddParameters("CustPayID", receiptsHelper.CustPayID);
-                _dBContext.AddParameters("TransTypeDT", (byte)TransactionType.CashReceipt);                
+                _dBContext.AddParameters("TransTypeDT", (byte)Palladium.Common.Enums.CustTransDTTypeEnum.Receipt);                
                 _dBContext.AddParameters("Reversed", false);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                 _dBContext.Save();
@@ -237,7 +237,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 custTransDT.IsForeign = true;
                             }
 
-                            custTransDT.TransType = (byte)TransactionType.PaymentReceived;
+                            custTransDT.TransType = (byte)Palladium.Common.Enums.CustTransDTTypeEnum.Receipt;
                             custTransDT.Reversed = false;
                             CustTransDTList.Add(custTransDT);
                         }
@@ -275,7 +275,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 custTransDT.AmtOwingAtTimeF = receiptsCustomer.DueAmountIncl;
                                 custTransDT.IsForeign = true;
                             }
-                            custTransDT.TransType = (byte)TransactionType.DiscountTaken;
+                            custTransDT.TransType = (byte)Palladium.Common.Enums.CustTransDTTypeEnum.Discount;
                             custTransDT.Reversed = false;
                             CustTransDTList.Add(custTransDT);
 
@@ -399,7 +399,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 custTransDT.IsForeign = true;
                             }
                             
-                            custTransDT.TransType = (byte)TransactionType.PaymentReceived;
+                            custTransDT.TransType = (byte)Palladium.Common.Enums.CustTransDTTypeEnum.Receipt;
                             custTransDT.Reversed = false;
                             CustTransDTList.Add(custTransDT);
                         }
@@ -427,7 +427,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 custTransDT.AmtOwingAtTimeF = receiptsCustomer.DueAmountIncl;
                                 custTransDT.IsForeign = true;
                             }
-                            custTransDT.TransType = (byte)TransactionType.DiscountTaken;
+                            custTransDT.TransType = (byte)Palladium.Common.Enums.CustTransDTTypeEnum.Discount;
                             custTransDT.Reversed = false;
                             CustTransDTList.Add(custTransDT);
 
