@@ -304,7 +304,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                             // Both statuses are compared as the text of their
                                             // integer values, which is equivalent to comparing the
                                             // integers.
-                                            if (string.Compare(((int)ObberenControlEnums.InvSerialStatus.Sold).ToString(), ((int)results[0].Status).ToString()) == 0 || string.Compare(daHelper.OrderDocDADTData[i].Location, results[0].PartNumber) == 0)
+                                            if (string.Compare(((int)Palladium.Common.Enums.SerialNumberStatusEnum.StatusOut).ToString(), ((int)results[0].Status).ToString()) == 0 || string.Compare(daHelper.OrderDocDADTData[i].Location, results[0].PartNumber) == 0)
                                             {
 
                                                 throw new InvalidUserOperationException(string.Format(Palladium.Common.Shared.ExceptionMessage.CantAdjustSerialItem, serialUserData[j - 1].SerialNumber));
@@ -316,10 +316,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 decimal serialQty = 0;
                                 objserialtrackingdata.UserName = daHelper.UserName;
                                 objserialtrackingdata.UpdatedDate = DateTime.Today;
-                                objserialtrackingdata.Type = (int)Palladium.Shared.InvDocType.DeliveryAdvice;
+                                objserialtrackingdata.Type = (int)Palladium.Common.Enums.SerialNumberTypesEnum.DeliveryAdvice;
                                 objserialtrackingdata.PartNumber = daHelper.OrderDocDADTData[i].PartNumber;
                                 objserialtrackingdata.Location = daHelper.OrderDocDADTData[i].Location;
-                                objserialtrackingdata.Status = (int)Palladium.Shared.InvSerialStatus.Sold;
+                                objserialtrackingdata.Status = (int)Palladium.Common.Enums.SerialNumberStatusEnum.StatusOut;
                                 // A lot row's quantity is negated, so delivering 5 is stored as
                                 // SerialLotQty -5. For every other type serialQty is 0, and
                                 // SerialLotQty is not set by this method.
@@ -331,7 +331,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                     serialQty = 0;
 
                                 objserialtrackingdata.Location = daHelper.OrderDocDADTData[i].Location;
-                                objserialtrackingdata.Status = (int)Palladium.Shared.InvSerialStatus.Sold;
+                                objserialtrackingdata.Status = (int)Palladium.Common.Enums.SerialNumberStatusEnum.StatusOut;
 
                                 // Lot rows always carry IsDimensionExists true with an empty
                                 // dimension. Serial rows copy the dimension only when the user

@@ -41,7 +41,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 Decimal decSubTotal = 0;
               
-                InvEntry objInvEntry = new InvEntry(Common.Enums.InvEntryTypeEnum.aietirm_REMOVEDOC, customSetDARemoveDocumentEntity.DocDate, false);
+                InvEntry objInvEntry = new InvEntry(Common.Enums.InvEntryTypeEnum.SalesDeliveryAdvice, customSetDARemoveDocumentEntity.DocDate, false);
 
                 // With no grid lines, the journal is still committed and the subtotal stays 0, so
                 // no DeliveryAdvice line is posted.
@@ -180,7 +180,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     objGLEntry.AddEntry(objInvEntry._addingEntries[iCount].RevenueAccount, objInvEntry._addingEntries[iCount].AmountRevenue, objInvEntry._addingEntries[iCount].AmountRevenueIsCredit, customSetDARemoveDocumentEntity.DocNumber, customSetDARemoveDocumentEntity.DocumentDepartment);
                     objGLEntry.AddEntry(objInvEntry._addingEntries[iCount].ExpenseAccount, objInvEntry._addingEntries[iCount].AmountExp, objInvEntry._addingEntries[iCount].AmountExpIsCredit, customSetDARemoveDocumentEntity.DocNumber, customSetDARemoveDocumentEntity.DocumentDepartment);
                     objGLEntry.AddEntry(objInvEntry._addingEntries[iCount].VarianceAccount, objInvEntry._addingEntries[iCount].AmountVariance, objInvEntry._addingEntries[iCount].AmountVarianceIsCredit, customSetDARemoveDocumentEntity.DocNumber, customSetDARemoveDocumentEntity.DocumentDepartment);
-                    if (Shared.SystemVariables.PL_NonIntegratedStock)
+                    if (Common.Shared.SystemVariables.PL_NonIntegratedStock)
                         objGLEntry.AddEntry(objInvEntry._addingEntries[iCount].AssetAccount, objInvEntry._addingEntries[iCount].AmountAsset, objInvEntry._addingEntries[iCount].AmountAssetIsCredit, customSetDARemoveDocumentEntity.DocNumber, customSetDARemoveDocumentEntity.DocumentDepartment);
 
                 }
@@ -229,7 +229,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // tracking rows to this GL entry.
                 Int64 iGLtransNo = objGLEntry.RETURNTransJournalNumber;
                 //Invoice Inv tracking
-                objInvEntry.uCommitInvTrans(iGLtransNo, Common.Enums.InvTrackingModuleTypesEnum.aittm_SalesDelivery, customSetDARemoveDocumentEntity.DocNumber, "Remove Doc", string.Empty, false);
+                objInvEntry.uCommitInvTrans(iGLtransNo, Common.Enums.InvTrackingModuleTypesEnum.eDeliveryAdvice, customSetDARemoveDocumentEntity.DocNumber, "Remove Doc", string.Empty, false);
               
                 return customSetDARemoveDocumentEntity;
             }
@@ -287,7 +287,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 fileRow.SetSqlDateTime(11, serialNumber.ExpiryDate);
                 fileRow.SetSqlBoolean(12, serialNumber.IsSerialLotType);
                 fileRow.SetSqlInt32(13, serialNumber.StatusOut);
-                fileRow.SetSqlInt64(14, serialNumber.BinID);
+                fileRow.SetSqlInt64(14, Convert.ToInt64(serialNumber.BinID));
                 yield return fileRow;
             }
         }
@@ -360,7 +360,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("DocumentID", documentId);
                 _dBContext.AddParameters("IsPrevious", isPrevious);
-                _dBContext.AddParameters("IsBPToolsMode", Shared.SystemVariables.IsBPToolsMode);
+                _dBContext.AddParameters("IsBPToolsMode", Common.Shared.SystemVariables.IsBPToolsMode);
                 _dBContext.AddParameters("UserName", UserName);
             
                 string result = _dBContext
@@ -586,7 +586,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 ParameterValue parameterdocnumber = new ParameterValue() { Value = documentEntity.DocumentNumber };
                 pgDocument.Parameters["DocNumber"].Values.Add(parameterdocnumber);
 
-                ParameterValue parameterReportFooter = new ParameterValue() { Value = Shared.SystemVariables.PL_ReportFooter };
+                ParameterValue parameterReportFooter = new ParameterValue() { Value = Common.Shared.SystemVariables.PL_ReportFooter };
                 pgDocument.Parameters["ReportFooter"].Values.Add(parameterReportFooter);
 
                 ParameterValue parameterLogo = new ParameterValue();

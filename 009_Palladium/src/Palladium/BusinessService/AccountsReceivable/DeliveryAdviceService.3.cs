@@ -388,7 +388,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 if (string.IsNullOrEmpty(serialUserData[j - 1].LastDoc))
                                 {
                                     decimal decSerialQty = 0;
-                                    int Status = daHelper.OrderDocDADTData[i].Qty < 0 ? (int)StockStatus.AVAILABLE : (int)StockStatus.ISSUED;
+                                    int Status = daHelper.OrderDocDADTData[i].Qty < 0 ? (int)SerialNumberStatusEnum.StatusIn : (int)SerialNumberStatusEnum.StatusOut;
 
                                     // SerialLotType 0 is a serial and 1 is a lot, as the comment
                                     // further down marks it. This check applies to serials only.
@@ -403,7 +403,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                                 // at another location, stops the whole save.
                                                 // string.Compare here is case-sensitive and
                                                 // culture-sensitive.
-                                                if ((int)StockStatus.ISSUED == InvSerialExtEntity[0].Status || string.Compare(daHelper.OrderDocDADTData[i].Location, InvSerialExtEntity[0].LocationName) != 0)
+                                                if ((int)SerialNumberStatusEnum.StatusOut == InvSerialExtEntity[0].Status || string.Compare(daHelper.OrderDocDADTData[i].Location, InvSerialExtEntity[0].LocationName) != 0)
                                                 {
                                                     throw new InvalidUserOperationException(string.Format(ExceptionMessage.CantAdjustSerialItem, serialUserData[j - 1].SerialNumber));
                                                 }
@@ -414,10 +414,10 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                                     daSerialNo.UserName = daHelper.UserName;
                                     daSerialNo.UpdatedDate = DateTime.Today;
-                                    daSerialNo.Type = (int)DOCTYPE.DA;
+                                    daSerialNo.Type = (int)SerialNumberTypesEnum.DeliveryAdvice;
                                     daSerialNo.PartNumber = daHelper.OrderDocDADTData[i].PartNumber;
                                     daSerialNo.Location = daHelper.OrderDocDADTData[i].Location;
-                                    daSerialNo.Status = (int)StockStatus.ISSUED;
+                                    daSerialNo.Status = (int)SerialNumberStatusEnum.StatusOut;
 
                                     // A lot's quantity is stored negated, so issuing 5 gives -5.
                                     // Serials carry 0.
@@ -611,7 +611,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
             foreach (var item in daHelper.SerialNumberAdjusts)
             {
-                if (item.SerialLotType == (int)ReportTypeSerialLOT.LOT)
+                if (item.SerialLotType == (int)SerialLotTypeEnum.LotControl)
                 {
                     if (qtyList.Count > 0)
                     {

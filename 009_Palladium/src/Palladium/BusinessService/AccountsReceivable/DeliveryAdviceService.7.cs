@@ -174,7 +174,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                                 // It rejects a serial already marked Selected, and
                                                 // it rejects a location mismatch whatever the sign
                                                 // of the quantity.
-                                                if ((((int)SerialLotEntryStatusEnum.Selected).ToString()) == (serailStatus[0].Status.ToString()) || (string.Compare(item.LocName, serailStatus[0].LocationName) != 0))
+                                                if ((((int)SerialNumberStatusEnum.StatusOut).ToString()) == (serailStatus[0].Status.ToString()) || (string.Compare(item.LocName, serailStatus[0].LocationName) != 0))
                                                 {
                                                     throw new InvalidUserOperationException(string.Format(ExceptionMessage.CantAdjustSerialItem, serialUserData[i].SerialNumber));
                                                 }
@@ -186,10 +186,10 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                                         serialNoData.UserName = daHelper.UserName;
                                         serialNoData.UpdatedDate = DateTime.Today;
-                                        serialNoData.Type = (int)TransactionCategoryEnum.ARDA;
+                                        serialNoData.Type = (int)SerialNumberTypesEnum.DeliveryAdvice;
                                         serialNoData.PartNumber = item.PartItemNumber;
                                         serialNoData.Location = item.LocName;
-                                        serialNoData.Status = (int)SerialLotEntryStatusEnum.Selected;
+                                        serialNoData.Status = (int)SerialNumberStatusEnum.StatusOut;
 
                                         // A lot records the negated quantity in SerialLotQty, e.g.
                                         // 5 becomes -5. A serial leaves SerialLotQty unset.
@@ -207,7 +207,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                         // from the user entry.
                                         if (serialUserData[i].SerialLotType == (int)(SerialLotTypeEnum.LotControl))
                                         {
-                                            serialNoData.SerialLotQty = sQty;
+                                            serialNoData.SerialLotQty = (decimal)sQty;
                                             serialNoData.IsDimensionExists = true;
                                             serialNoData.Dimension = string.Empty;
                                         }
