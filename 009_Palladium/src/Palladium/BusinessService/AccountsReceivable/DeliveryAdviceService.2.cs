@@ -416,7 +416,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // lines are written.
                     DeleteSalesBOM(daHelper.DocNumber, "DA");
                     InvEntry objInvEntry = CommmitInvEntries(daHelper);
-                    InsertDetailLines(daHelper, objInvEntry);
+                    if (daHelper.IsMobileDA)
+                        InsertOrderDocDADTDataForMobile(daHelper, objInvEntry);
+                    else
+                        InsertOrderDocDADTData(daHelper, objInvEntry);
                     SaveDimensions(daHelper);
                     PaymentPlanDepositInsert(daHelper);
                     CheckForSOOpen(daHelper);
