@@ -186,13 +186,15 @@ namespace Palladium.BusinessService.AccountsReceivable
         public decimal GetPriceData(string partNumber, DateTime docDate)
         {
             var pricelist = _dBContext.Repository<tblCoOpt>().Table().Select(o => o.strFHQPricelist).FirstOrDefault();
-            return (from price in _dBContext.Repository<tblInvPrice>().Table()
-                    join period in _dBContext.Repository<tblPriceListsByDate>().Table() on price.uidPriceBasedID equals period.uidPriceBasedID into periods
-                    from period in periods.DefaultIfEmpty()
-                    where price.strPartNumber == partNumber && price.strPricelist == pricelist
-                          && (period == null || (!period.bitInactive && period.dteStartDate <= docDate && period.dteFinishDate >= docDate))
-                    orderby period == null
-                    select (decimal?)price.decSelling).FirstOrDefault() ?? 0;
+            var prices = (from price in _dBContext.Repository<tblInvPrice>().Table()
+                          join period in _dBContext.Repository<tblPriceListsByDate>().Table() on price.uidPriceBasedID equals period.uidPriceBasedID into periods
+                          from period in periods.DefaultIfEmpty()
+                          where price.strPartNumber == partNumber && price.strPricelist == pricelist
+                          select new { price.decSelling, Dated = period != null, Inactive = (bool?)period.bitInactive, Start = (DateTime?)period.dteStartDate, Finish = (DateTime?)period.dteFinishDate })
+                .ToList();
+            // A price dated for the document date wins over an undated one.
+            return prices.Where(p => p.Dated && p.Inactive == false && p.Start <= docDate && p.Finish >= docDate).Select(p => (decimal?)p.decSelling).FirstOrDefault()
+                ?? prices.Where(p => !p.Dated).Select(p => (decimal?)p.decSelling).FirstOrDefault() ?? 0;
         }
 
         public decimal GetPriceDataMobile(string partNumber)
