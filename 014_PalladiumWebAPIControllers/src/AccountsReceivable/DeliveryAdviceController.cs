@@ -197,10 +197,9 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable
         [HttpPost]
         public HttpResponseMessage RemoveDocumentDML(ArrayList paramList)
         {
-            // The element is cast directly, so it must already be a
-            // CustomSetDARemoveDocumentEntity; a JSON-deserialized ArrayList element that is a
-            // JObject makes this cast throw outside HandleException.
-            return HandleException(() => _deliveryAdviceService.RemoveDocumentDML((CustomSetDARemoveDocumentEntity)paramList[0]));
+            // Body elements of an ArrayList arrive from Json.NET as JObject, so the entity is
+            // converted explicitly, as ProcessDeliveryAdvice does.
+            return HandleException(() => _deliveryAdviceService.RemoveDocumentDML(((JObject)paramList[0]).ToObject<CustomSetDARemoveDocumentEntity>()));
         }
 
         [HttpGet]
