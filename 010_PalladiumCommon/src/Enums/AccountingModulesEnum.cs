@@ -125,7 +125,14 @@ namespace Palladium.Common.Enums
         WSQuoteNumber,
         Layby,
         StockPick,
-        FreehandQoutes
+        FreehandQoutes,
+        DebitNote = 12,
+        Subscription = 13,
+        REP = 14,
+        Cash = 15,
+        SRV = 16,
+        FinanceInvoice = 17,
+        RepairJobsInvoice = 18
     }
     public enum ARSalesTypeCRM
     {

@@ -562,7 +562,8 @@ namespace Palladium.Common.Enums
 		ManufactureJobs = 3,
 		ManufactureWIP = 4,
 		OpenWSProcessJob = 5,
-		IBT = 6
+		IBT = 6,
+		None = 7
 	}
 
 	public enum ApproverType

@@ -9,6 +9,8 @@ namespace Palladium.Common.Enums
         Sales,
         Adjustments,
         SalesDeliveryAdvice,
-        WorkshopAdjustments
+        WorkshopAdjustments,
+        ietStockCor = 10,
+        ietCntraInvoiceJournal = 11
     }
 }

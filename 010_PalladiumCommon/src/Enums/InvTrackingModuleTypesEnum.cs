@@ -21,6 +21,12 @@ namespace Palladium.Common.Enums
 
         SalesDocsAdjEntries,
 
-        ImportItems
+        ImportItems,
+
+        invtmtCOR = 12,
+
+        eDeliveryAdvice = 13,
+
+        ReqDocument = 14
     }
 }

@@ -9,6 +9,8 @@ namespace Palladium.Common.Enums
 
         Quote,
 
-        Layby
+        Layby,
+
+        RepairJob = 4
     }
 }

@@ -32,7 +32,13 @@ namespace Palladium.Entities
 		//
 		// Summary:
 		//      customer claim for refund - VAT applies
-		Credit=12
+		Credit=12,
+
+		eTIMSJournalReversal = 16,
+
+		eTIMSStockTypeCheck = 17,
+
+		Type22 = 22
 
 	}
 

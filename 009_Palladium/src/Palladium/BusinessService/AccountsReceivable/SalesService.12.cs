@@ -305,7 +305,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                if (transactionType == ARSalesType.SalesInvoice || transactionType == ARSalesType.RepairJobsInvoice)
+                if (transactionType == ARSalesType.Invoice || transactionType == ARSalesType.RepairJobsInvoice)
                 {
                     return (from i in _dBContext.Repository<tblInvoiceDoc>().Table()
                             where i.strInvDocID == docNumber

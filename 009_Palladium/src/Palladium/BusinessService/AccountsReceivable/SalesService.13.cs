@@ -13,14 +13,14 @@ namespace Palladium.BusinessService.AccountsReceivable
 {
     public partial class SalesService : BaseService
     {
-        private void InvenoryEntries(SalesHelperEntity salesHelper, bool isLineSalesPerson = false)
+        private void InvenoryEntries(SalesHelperEntity salesHelper, bool isLineSalesPerson = false, bool isInvoiceConvert = false, bool isReq = false)
         {
             try
             {
                 decimal itemAmount, taxAmount;
                 int invEntryNumber = 0;
 
-                var objInv = new InvEntry(InvEntryTypeEnum.Out, salesHelper.JournalDate, false, eTIMSStockType.Type22); //R3.5
+                var objInv = new InvEntry(InvEntryTypeEnum.Sales, salesHelper.JournalDate, false, eTIMSStockType.Type22); //R3.5
                 var partNumLIst = string.Empty;
 
                 foreach (var item in salesHelper.SalesEntities)
@@ -166,19 +166,19 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // Committed before the ledger, invoice and detail records are built, since those
                 // all read objInv.
                 objInv.CommitJournal(false, false, true);
-                var glEntryId = SetupGLJournalEntry(salesHelper, objInv);                                                                                     //GLEntry Inward's
-                InsertInvoiceHeaderRecord(salesHelper, objInv, glEntryId, false);
+                var glEntryId = isReq ? SetupGLJournalEntryReq(salesHelper, objInv) : SetupGLJournalEntry(salesHelper, objInv);                                                                                     //GLEntry Inward's
+                InsertInvoiceHeaderRecord(salesHelper, objInv, glEntryId, isInvoiceConvert);
                 InsertSplitPayments(salesHelper);
-                InvoiceDetailRecord(salesHelper, objInv, false);
+                InvoiceDetailRecord(salesHelper, objInv, isInvoiceConvert);
 
-                AddOriginalDocumentToRevisionTable(salesHelper);
+                AddOriginalDocumentToRevisionTable(salesHelper, isInvoiceConvert);
                 ValidationCheckForLotNumbers(salesHelper);
                 SaveDimensions(salesHelper);
                 MakeTaxEntry(salesHelper, glEntryId);                                                                                                         //TaxEntry's
                 RemoveDiscountLine(salesHelper);
-                var termsUpdated = UpdateCustomerTrans(salesHelper);                                                                                          //CustTrans Inwards      -- term update here needed for term update in invoice                                                                                 
-                FindTermsForInvoice(salesHelper, termsUpdated, glEntryId);
-                CheckIfConvertingQuoteOrSO(salesHelper, false, glEntryId, isLineSalesPerson);
+                var termsUpdated = UpdateCustomerTrans(salesHelper, isInvoiceConvert);                                                                                          //CustTrans Inwards      -- term update here needed for term update in invoice                                                                                 
+                FindTermsForInvoice(salesHelper, termsUpdated, glEntryId, isInvoiceConvert);
+                CheckIfConvertingQuoteOrSO(salesHelper, isInvoiceConvert, glEntryId, isLineSalesPerson);
             }
             catch (Exception ex)
             {

@@ -670,7 +670,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     linerecord.SetSqlInt32(1, lineNo);
                     linerecord.SetSqlString(2, sal.TaxCode);
                     linerecord.SetSqlString(3, tx.get_DetailLine(i).DefinitionName);
-                    linerecord.SetSqlString(4, tx.get_DetailLine(i).Status);
+                    linerecord.SetSqlString(4, tx.get_DetailLine(i).Status.ToString());
                     linerecord.SetSqlDecimal(5, tx.get_DetailLine(i).Rate);
                     linerecord.SetSqlBoolean(6, tx.get_DetailLine(i).Refundable);
                     linerecord.SetSqlByte(7, (byte)TaxTypeEnum.Sales);
@@ -687,7 +687,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     linerecord.SetSqlMoney(15, salesHelper.IsForeign ? totalOtherTax * salesHelper.ExchangeValue : totalOtherTax);
                     // Every row gets a new sync GUID.
                     linerecord.SetSqlGuid(16, Guid.NewGuid());
-                    linerecord.SetSqlString(17, salesHelper.PL_UserID);
+                    linerecord.SetSqlString(17, salesHelper.UserName);
                 }
                 yield return linerecord;
             }

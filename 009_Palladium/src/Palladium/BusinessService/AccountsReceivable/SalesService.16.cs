@@ -528,7 +528,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     if (salesHelperEntity.FEFTPaymentList != null)
                     {
                         var FEFTPaymentHelperService = new FEFTPaymentHelperService();
-                        if (!FEFTPaymentHelperService.ProcessFEFTTransaction(salesHelperEntity.FEFTPaymentList, DocumentSourceModules.PARTS))
+                        if (!FEFTPaymentHelperService.ProcessFEFTTransaction(salesHelperEntity.FEFTPaymentList, DocumentSourceModules.AR))
                         {
                             throw new Exception(FEFTPaymentHelperService.PaymentMethod + " Payment Transaction Failed." + Environment.NewLine + "Details: " + FEFTPaymentHelperService.ExceptionDetails);
                         }
@@ -547,7 +547,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         if (zambiaSmartInvoiceHelper.ZambiaSaveSalesRequest(salesHelperEntity.ZambiaCountryTransactionHelperEntity))
                         {
                             salesHelperEntity.EFDInvoiceEntity = salesHelperEntity.ZambiaCountryTransactionHelperEntity != null ? salesHelperEntity.ZambiaCountryTransactionHelperEntity.EFDInvoiceData : new EFDInvoiceEntity();
-                            salesHelperEntity.EFDInvoiceEntity.TransactionType = (int)PL_EFD_TransactionTypes.Sales;
+                            salesHelperEntity.EFDInvoiceEntity.TransactionType = (int)EFDTransactionType.Normal;
                             var service = new Workshop.CreateQuotationService();
                             service.AddEFDInvoiceDetails(salesHelperEntity.EFDInvoiceEntity, salesHelperEntity.DocumentNumber);
                         }

@@ -348,8 +348,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // exist.
                 switch ((ARSalesType)transactionType)
                 {
-                    case ARSalesType.AR:
-                    case ARSalesType.ARReturn:
+                    case ARSalesType.Invoice:
+                    case ARSalesType.CreditNote:
                         recordExist = this._dBContext.Repository<tblInvoiceDoc>()
                                                         .Table()
                                                         .Where(i => i.strInvDocID == documentId)

@@ -2,6 +2,7 @@ using Palladium.BusinessService.HelperService;
 using Palladium.Common;
 using Palladium.Common.Helpers;
 using Palladium.Common.Settings;
+using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Palladium.Model;

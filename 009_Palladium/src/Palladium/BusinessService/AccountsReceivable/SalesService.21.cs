@@ -874,7 +874,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // approvals are switched on.
                 if (!salesHelperEntity.IsWorkshop && !salesHelperEntity.IsFromProcessInvoiceOrProcessInvoiceConvert && SystemVariables.PL_IsCreditNoteApprovalsActivated)
                 {
-                    DeclineTrackingDatarecordSales(salesHelperEntity.DocumentNumber, salesHelperEntity.Total, salesHelperEntity.UserName, salesHelperEntity.UserName, salesHelperEntity.JournalDate, salesHelperEntity.BackOrderReasonCode);
+                    new POApproversService().DeclineTrackingDatarecordSales(salesHelperEntity.DocumentNumber, salesHelperEntity.Total, salesHelperEntity.UserName, salesHelperEntity.UserName, salesHelperEntity.JournalDate, salesHelperEntity.BackOrderReasonCode);
                 }
                 // All collected rows go out in one call. Split payments come from the instance
                 // field, not from this method.

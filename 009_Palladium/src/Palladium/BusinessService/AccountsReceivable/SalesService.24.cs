@@ -485,7 +485,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     _dBContext.AddParameters("DiscAvail", discAvail);
                     _dBContext.AddParameters("DiscAvailF", discountAvailability);
                 }
-                if (settleCalcBy == TermsSettleCalculatedFromEnum.JournalDate)
+                if (settleCalcBy == TermsSettleCalculatedFromEnum.InvoiceDate)
                 {
                     // The discount expires settleDays after the journal date. Any time part of
                     // JournalDate is kept.

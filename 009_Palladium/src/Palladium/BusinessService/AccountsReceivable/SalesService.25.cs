@@ -168,10 +168,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                                     {
                                         // Free billing uses the row amount as it is, with no band
                                         // check.
-                                        case (int)BillingMethodEnum.Free:
+                                        case (int)DeliveryCostBillingMethodEnum.FixedRate:
                                             deliveryCost = item.Amount;
                                             break;
-                                        case (int)BillingMethodEnum.Weight:
+                                        case (int)DeliveryCostBillingMethodEnum.TotalMass:
 
                                             // The band bounds are inclusive at both ends. A weight
                                             // equal to From or To matches.
@@ -179,12 +179,12 @@ namespace Palladium.BusinessService.AccountsReceivable
                                             {
                                                 switch (deliveryRateType)
                                                 {
-                                                    case (int)DeliveryRateTypeEnum.Rate:
+                                                    case (int)DeliveryRateTypeEnum.FixedCost:
 
                                                         deliveryCost = item.Amount;
                                                         break;
 
-                                                    case (int)DeliveryRateTypeEnum.Formulae:
+                                                    case (int)DeliveryRateTypeEnum.CostPerUnit:
 
                                                         // Formulae rates are charged per unit. For example,
                                                         // a rate of 4.00 at 2.5 weight gives 10.00.
@@ -194,25 +194,25 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                                             }
                                             break;
-                                        case (int)BillingMethodEnum.Volumetric_Weight:
+                                        case (int)DeliveryCostBillingMethodEnum.VolumetricWeight:
 
                                             if (salesHelperEntity.TotalVolWeight >= From && salesHelperEntity.TotalVolWeight <= To)
                                             {
                                                 switch (deliveryRateType)
                                                 {
-                                                    case (int)DeliveryRateTypeEnum.Rate:
+                                                    case (int)DeliveryRateTypeEnum.FixedCost:
 
                                                         deliveryCost = item.Amount;
                                                         break;
 
-                                                    case (int)DeliveryRateTypeEnum.Formulae:
+                                                    case (int)DeliveryRateTypeEnum.CostPerUnit:
 
                                                         deliveryCost = item.Amount * salesHelperEntity.TotalVolWeight;
                                                         break;
                                                 }
                                             }
                                             break;
-                                        case (int)BillingMethodEnum.Greater_of_Weight_or_Volumetric_Weight:
+                                        case (int)DeliveryCostBillingMethodEnum.GreaterOfMassOrVolumetricWeight:
 
                                             // When the two are equal, volumetric weight is used.
                                             // The band is checked only against whichever of the
@@ -223,12 +223,12 @@ namespace Palladium.BusinessService.AccountsReceivable
                                                 {
                                                     switch (deliveryRateType)
                                                     {
-                                                        case (int)DeliveryRateTypeEnum.Rate:
+                                                        case (int)DeliveryRateTypeEnum.FixedCost:
 
                                                             deliveryCost = item.Amount;
                                                             break;
 
-                                                        case (int)DeliveryRateTypeEnum.Formulae:
+                                                        case (int)DeliveryRateTypeEnum.CostPerUnit:
 
                                                             deliveryCost = item.Amount * salesHelperEntity.TotalVolWeight;
                                                             break;
@@ -239,19 +239,19 @@ namespace Palladium.BusinessService.AccountsReceivable
                                             {
                                                 switch (deliveryRateType)
                                                 {
-                                                    case (int)DeliveryRateTypeEnum.Rate:
+                                                    case (int)DeliveryRateTypeEnum.FixedCost:
 
                                                         deliveryCost = item.Amount;
                                                         break;
 
-                                                    case (int)DeliveryRateTypeEnum.Formulae:
+                                                    case (int)DeliveryRateTypeEnum.CostPerUnit:
 
                                                         deliveryCost = item.Amount * salesHelperEntity.TotalWeight;
                                                         break;
                                                 }
                                             }
                                             break;
-                                        case (int)BillingMethodEnum.No_Units:
+                                        case (int)DeliveryCostBillingMethodEnum.OrderUnits:
                                             decimal totalItems = 0;
                                             // The unit count is the sum of line quantities, so
                                             // negative quantities on credit lines reduce it.
@@ -271,13 +271,13 @@ namespace Palladium.BusinessService.AccountsReceivable
                                             {
                                                 switch (deliveryRateType)
                                                 {
-                                                    case (int)DeliveryRateTypeEnum.Rate:
+                                                    case (int)DeliveryRateTypeEnum.FixedCost:
 
                                                         deliveryCost = item.Amount;
 
                                                         break;
 
-                                                    case (int)DeliveryRateTypeEnum.Formulae:
+                                                    case (int)DeliveryRateTypeEnum.CostPerUnit:
 
                                                         deliveryCost = item.Amount * totalItems;
                                                         break;
@@ -285,7 +285,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                                 }
                                             }
                                             break;
-                                        case (int)BillingMethodEnum.Distance:
+                                        case (int)DeliveryCostBillingMethodEnum.DistanceToClient:
                                             decimal distance = 0;
                                             try
                                             {
@@ -298,13 +298,13 @@ namespace Palladium.BusinessService.AccountsReceivable
                                                 {
                                                     switch (deliveryRateType)
                                                     {
-                                                        case (int)DeliveryRateTypeEnum.Rate:
+                                                        case (int)DeliveryRateTypeEnum.FixedCost:
 
                                                             deliveryCost += item.Amount;
 
                                                             break;
 
-                                                        case (int)DeliveryRateTypeEnum.Formulae:
+                                                        case (int)DeliveryRateTypeEnum.CostPerUnit:
 
                                                             deliveryCost += item.Amount * distance;
                                                             break;
@@ -686,7 +686,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         Value = partNumberList
                     }
                 };
-                return _dBContext.ConnectionString.GetDataInDataTable("GetInvData", sqlParameter).ConvertToList<InvEntity>();
+                return ADONetOperations.GetDataInDataTable(_dBContext.ConnectionString, "GetInvData", sqlParameter).ConvertToList<InvEntity>();
 
             }
             catch (Exception ex)

@@ -697,11 +697,11 @@ namespace Palladium.BusinessService.AccountsReceivable
             // a number throws.
             switch (format)
             {
-                case (int)SerialNumberFormatsEnum.NNNNNNNNN:
+                case (int)LotNumberFormatTypesEnum.eNumericNoDelimeter:
                     return Convert.ToInt32(serialLotNumber) + 1;
-                case (int)SerialNumberFormatsEnum.NNNNNNNNN_NNN:
+                case (int)LotNumberFormatTypesEnum.e10minsNumeric:
                     return Convert.ToInt32(serialLotNumber.Split('-')[1]) + 1;
-                case (int)SerialNumberFormatsEnum.NNNNNNNNN_NNNx:
+                case (int)LotNumberFormatTypesEnum.eNumeric1hrMin:
                     return Convert.ToInt32(serialLotNumber.Split('-')[0]) + 1;
                 default:
                     return Convert.ToInt32(serialLotNumber);

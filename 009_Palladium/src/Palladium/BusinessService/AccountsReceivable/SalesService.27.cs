@@ -4,6 +4,7 @@ using Palladium.Entities.CommonEntity;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using NorreLio.Obberen.Common;
+using Settings = NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -45,7 +45,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
         /// <summary>
         /// Reads the group's notification order; the caller compares it against
-        /// PQApproverNotificationOrder.Consecutive.
+        /// PQApproverNotificationOrder.Notify_Approvers_Consecutively.
         /// </summary>
         private int GetPurchaseRequisitionNotificationType(string groupId)
         {
@@ -142,7 +142,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // Only groups whose notification order is Consecutive get a per-step message
                     // here; any other order skips to the final "Done" without sending anything.
                     if (GetPurchaseRequisitionNotificationType(Convert.ToString(cnNotificationData.GroupId)) ==
-                        Convert.ToInt32(Common.Enums.PQApproverNotificationOrder.Consecutive))
+                        Convert.ToInt32(Common.Enums.PQApproverNotificationOrder.Notify_Approvers_Consecutively))
                     {
                         var preferredNotification =
                             GetPreferredNotificationModeCN(Convert.ToString(cnNotificationData.GroupId),

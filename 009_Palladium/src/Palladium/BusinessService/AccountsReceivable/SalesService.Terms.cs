@@ -119,7 +119,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         // For a sales order converted to an invoice, the order number is rebuilt
                         // in layaway format. Otherwise it is used only when the invoice carries
                         // one, and is empty when it does not.
-                        if (salesHelperEntity.ISSoToInv)
+                        if (salesHelperEntity.IsSoToInvoice)
                         {
                             _dBContext.AddParameters("SoNumber", LayawayHelpers.GetFormattedLayawayNumber(this.mPalladiumConfigEntity, salesHelperEntity));
                         }
@@ -197,10 +197,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                             _dBContext.AddParameters("IsSettled", (false));
                         }
 
-                        // When the database discount validation type is 0, the settlement discount
+                        // When the term's settlement is calculated from the invoice date (0), the settlement discount
                         // expires SettleDays after the journal date. Any other value counts from
                         // the statement date that StatCalculated selects.
-                        if (GetDatabaseDiscountValidationType(_dBContext) == 0)
+                        if (SettleCalcBy == 0)
                         {
                             _dBContext.AddParameters("DiscExpires", (salesHelperEntity.JournalDate.AddDays(SettleDays)));
                         }
@@ -541,7 +541,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 // when the invoice comes from a sales order. The foreign flag here
                                 // is IsForeign alone, without the IsConvertingReq test used in the
                                 // convert path.
-                                if (salesHelperEntity.ISSoToInv)
+                                if (salesHelperEntity.IsSoToInvoice)
                                 {
                                     salesHelperEntity.IsDuplicateReceiptNumber = _salesHelperService.IsDuplicateReceiptNumber;
                                     if (!WriteTblPaymentPlanDeposit(salesHelperEntity, false, salesHelperEntity.IsForeign))

@@ -13,6 +13,7 @@ namespace Palladium.BusinessService.AccountsReceivable
     using System.Collections.Generic;
     using BusinessService.HelperService;
     using BusinessService.ControlPanel;
+    using BusinessService.CRM;
 
     public partial class SalesService : BaseService
     {

@@ -168,7 +168,8 @@ namespace Palladium.Common.Enums
     public enum SerialNumberStatusEnum
     {
         StatusIn = 1,
-        StatusOut = 2
+        StatusOut = 2,
+        New = 3
     }
 
     /// <summary>
@@ -530,7 +531,8 @@ namespace Palladium.Common.Enums
         JobTemplate,
         Requisition,
         WSWorkInProgress,
-        QuotationAndProcessJob
+        QuotationAndProcessJob,
+        SalesDocument = 8
     }
 
     /// <summary>
