@@ -1,8 +1,13 @@
-using System.Collections.ObjectModel;
-using Palladium.BusinessService.AccountsReceivable;
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
+using Palladium.WebAPI;
 using Xunit;
 
 namespace Palladium.Tests
@@ -19,21 +24,27 @@ namespace Palladium.Tests
         }
 
         // A freehand quote's lines are checked before anything is written; the refusal comes back
-        // in ExceptionData, as the SOAP caller reads it.
-        [Fact]
-        public void FreehandQuote_ProcessDocument_RefusesLinesWithoutPartOrQuantity()
+        // in the saved helper's ExceptionData, as the SOAP caller reads it.
+        [Theory]
+        [InlineData("[{\"Qty\":2}]", null)]
+        [InlineData("[{\"PartNumber\":\"A100\",\"Qty\":1},{\"PartNumber\":\"B200\"}]", "B200")]
+        public void FreehandQuote_ProcessDocument_RefusesLinesWithoutPartOrQuantity_ThroughTheProgramsRoute(string lines, string partWithoutQty)
         {
-            var service = new FreehandQuotesService();
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/FreehandQuotes/ProcessDocument")
+                {
+                    Content = new StringContent("{\"CustName\":\"CASH\",\"FreehandEntites\":" + lines + "}", Encoding.UTF8, "application/json")
+                };
+                request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
+                var quote = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result)["Data"];
 
-            var noLines = service.ProcessDocument(new SalesHelperEntity { CustName = "CASH",
-                FreehandEntites = new ObservableCollection<FreehandQuotesEntity> { new FreehandQuotesEntity { Qty = 2 } } });
-            Assert.Equal(ExceptionMessage.InvalidLineMessage, noLines.ExceptionData.Message);
-
-            var noQuantity = service.ProcessDocument(new SalesHelperEntity { CustName = "CASH",
-                FreehandEntites = new ObservableCollection<FreehandQuotesEntity>
-                    { new FreehandQuotesEntity { PartNumber = "A100", Qty = 1 }, new FreehandQuotesEntity { PartNumber = "B200" } } });
-            Assert.Equal(string.Format(ExceptionMessage.QtyMissingMessage, "B200"), noQuantity.ExceptionData.Message);
-            Assert.Null(noQuantity.DocumentNumber);
+                Assert.Equal(partWithoutQty == null ? ExceptionMessage.InvalidLineMessage : string.Format(ExceptionMessage.QtyMissingMessage, partWithoutQty),
+                    (string)quote["ExceptionData"]["Message"]);
+                Assert.Equal(JTokenType.Null, quote["DocumentNumber"].Type);
+            }
         }
     }
 }
