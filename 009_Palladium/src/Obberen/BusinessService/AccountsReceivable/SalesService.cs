@@ -51,7 +51,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     
                     // An invoice conversion reloads the order so that line checks use current
                     // database quantities rather than the copy held in the helper.
-                    var soClear = isInvoiceConvert ? new PointOfSale.POSDashboardService().GetSoConvertObject(salesHelperEntity.ExistingSoNumber) : salesHelperEntity.SOClear;
+                    var soClear = isInvoiceConvert ? GetSoConvertObject(salesHelperEntity.ExistingSoNumber) : salesHelperEntity.SOClear;
 
                     if (soClear.SoLinesList != null && soClear.SoLinesList.Count > 0)
                     {
@@ -99,8 +99,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                                 throw new InvalidUserOperationException(ExceptionMessage.AlreadyConvertedLineMessage);
                             }
 
-                            soClear.SOLinesByLineNo(lineNumber: lineNo).QtyRemaining = 0;
-                            soClear.SOLinesByLineNo(lineNumber: lineNo).SellQtyRemaining = 0;
+                            soClear.SOLinesByLineNo(lineNo).QtyRemaining = 0;
+                            soClear.SOLinesByLineNo(lineNo).SellQtyRemaining = 0;
                         }
 
 
