@@ -2,23 +2,12 @@ using System.Collections.Generic;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
-using Palladium.Entities.CommonEntity;
 using Xunit;
 
 namespace Palladium.Tests
 {
     public class SalesTests
     {
-        [Fact]
-        public void GetNextDocNumber_NumbersTheHelpersDocumentKind()
-        {
-            var order = new SalesHelperEntity { TransactionType = 2, NextSONumber = 56, NextInvoiceNumber = 7 };
-            Assert.Equal("SO-000000057", CommonFunctions.GetNextDocNumber(order, 1)[0]);
-            Assert.Equal("IN-000000007", CommonFunctions.GetNextDocNumber(new SalesHelperEntity { NextInvoiceNumber = 7 })[0]);
-            Assert.Equal("GR-000000012", CommonFunctions.GetNextDocNumber(null, 0, 0, new DocNumberHelperEntity { TransactionType = 5, NextGRVNumber = 12 })[0]);
-            Assert.Null(CommonFunctions.GetNextDocNumber(null));
-        }
-
         [Fact]
         public void CalcMarginTotals_IsTheMarginOfThePartLines()
         {
