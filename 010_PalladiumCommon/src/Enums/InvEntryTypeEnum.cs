@@ -9,6 +9,7 @@ namespace Palladium.Common.Enums
         Sales,
         Adjustments,
         SalesDeliveryAdvice,
-        WorkshopAdjustments
+        WorkshopAdjustments,
+        ieAssembly
     }
 }

@@ -32,7 +32,10 @@ namespace Palladium.Entities
 		//
 		// Summary:
 		//      customer claim for refund - VAT applies
-		Credit=12
+		Credit=12,
+
+		// Assembly: components used and assembled items
+		Asset_Codes = 13
 
 	}
 

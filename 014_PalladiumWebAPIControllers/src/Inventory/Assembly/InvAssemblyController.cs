@@ -59,6 +59,12 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
         }
 
         [HttpGet]
+        public HttpResponseMessage GetAvailQtyFromInvExt(string partNumber, string location)
+        {
+            return HandleException(() => _invAssemblyService.GetAvailQtyFromInvExt(partNumber, location));
+        }
+
+        [HttpGet]
         public HttpResponseMessage GetInvExtDetails(string partNumber, string location)
         {
             return HandleException(() =>

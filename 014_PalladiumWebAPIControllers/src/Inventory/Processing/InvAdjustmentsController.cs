@@ -384,5 +384,41 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
             var invAdjustmentsHelperEntity = JsonConvert.DeserializeObject<InvAdjustmentsHelperEntity>(Convert.ToString(paramList[0]));
             return HandleException(() => _invAdjustmentsService.FileRecordInvAdjAdjustments(invAdjustmentsHelperEntity));
         }
+
+        [HttpPost]
+        public HttpResponseMessage FileRecordInvBranchTransferOrder(ArrayList paramList)
+        {
+            return HandleException(() => _invAdjustmentsService.FileRecordInvBranchTransferOrder(JsonConvert.DeserializeObject<InvAdjustmentsHelperEntity>(Convert.ToString(paramList[0]))));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage UpdateInvTrfOrdDoc(ArrayList paramList)
+        {
+            return HandleException(() => _invAdjustmentsService.UpdateInvTrfOrdDoc(Convert.ToString(paramList[0]), Convert.ToString(paramList[1]), Convert.ToString(paramList[2])));
+        }
+
+        [HttpPost]
+        public HttpResponseMessage RemoveInvIntReqDoc(ArrayList paramList)
+        {
+            return HandleException(() => _invAdjustmentsService.RemoveInvIntReqDoc(Convert.ToString(paramList[0]), Convert.ToString(paramList[1])));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetInvDocJournalData(string id)
+        {
+            return HandleException(() => _invAdjustmentsService.GetInvDocJournalData(id));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage CheckInventoryItemExistCount(string id)
+        {
+            return HandleException(() => _invAdjustmentsService.CheckInventoryItemExistCount(id));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetInvTrfOrdDocForUserName(string id)
+        {
+            return HandleException(() => _invAdjustmentsService.GetInvTrfOrdDocForUserName(id));
+        }
     }
 }

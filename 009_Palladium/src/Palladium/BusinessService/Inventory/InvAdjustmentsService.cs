@@ -20,6 +20,7 @@ using Palladium.Entities.Inventory;
 using Palladium.BusinessService.HelperService;
 using System.Collections;
 using Microsoft.SqlServer.Server;
+using Palladium.Model;
 
 namespace Palladium.BusinessService.Inventory
 {
@@ -740,7 +741,7 @@ namespace Palladium.BusinessService.Inventory
                 {
                     // Line numbers given to the inventory entry are i + 1 over the full grid,
                     // blank rows included, so they match LineNo in the detail rows.
-                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.eAdjust);
+                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.Adjustment);
 
                     for (int i = 0; i < invAdjustmentsHelper.InvAdjustmentsDocEntities.Count; i++)
                     {
@@ -1172,7 +1173,7 @@ namespace Palladium.BusinessService.Inventory
             }
             // Runs last so the journal number from uCommit is there to link the inventory
             // transactions to it.
-            invEntry.uCommitInvTrans(invAdjustmentsHelper.JournalID, InvTrackingModuleTypesEnum.eAdjust, invAdjustmentsHelper.DocNumber,
+            invEntry.uCommitInvTrans(invAdjustmentsHelper.JournalID, InvTrackingModuleTypesEnum.AdjustmentsAndStockCount, invAdjustmentsHelper.DocNumber,
                 invAdjustmentsHelper.Comment, invAdjustmentsHelper.UserName, false, false, false);
         }
 
@@ -1379,7 +1380,7 @@ namespace Palladium.BusinessService.Inventory
                     var parameter2 = new SqlParameter("@SerialType", SqlDbType.TinyInt);
                     // SerialLotControlType is Lot for every call, whatever the entries' own
                     // SerialLotType, which is sent per row in the table.
-                    parameter2.Value = SerialNumberTypesEnum.Adjustment;
+                    parameter2.Value = SerialNumberTypesEnum.InvAdjustment;
                     var parameter3 = new SqlParameter("@SerialLotControlType", SqlDbType.TinyInt);
                     parameter3.Value = SerialLotTypeEnum.Lot;
                     var parameter4 = new SqlParameter("@CurrentTime", SqlDbType.DateTime);
@@ -1882,7 +1883,7 @@ namespace Palladium.BusinessService.Inventory
                 using (TransactionScope transactionScope = new TransactionScope(TransactionScopeOption.Required,
                         new System.Transactions.TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
                 {
-                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.eAdjust);
+                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.Adjustment);
                     for (int i = 0; i < invAdjustmentsHelper.InvAdjustmentsDocEntities.Count; i++)
                     {
                         Entities.Inventory.InvAdjustmentsDocEntity item = invAdjustmentsHelper.InvAdjustmentsDocEntities[i];
@@ -2138,7 +2139,7 @@ namespace Palladium.BusinessService.Inventory
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
 
                 InvAllocated oInvAllocated = new InvAllocated();//doc to convert is IIR but using the IR type so sync internal requistion        
-                oInvAllocated.SyncAllocated(false, AllocationSourceEnum.InvIntReqDoc, docToConvert, null, "");
+                oInvAllocated.SyncAllocated(false, AllocationSourceEnum.OpenRequistion, docToConvert, null, "");
             }
             catch (Exception ex)
             {
@@ -2167,7 +2168,7 @@ namespace Palladium.BusinessService.Inventory
                         // they feed the first SyncAllocated call below.
                         dsExistingInvJournal = GetInvIntReqDocDT(invAdjustmentsHelper.DocNumber);
                     }
-                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.eAdjust);
+                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.Adjustment);
 
                     for (int i = 0; i < invAdjustmentsHelper.InvAdjustmentsDocEntities.Count; i++)
                     {
@@ -2218,9 +2219,9 @@ namespace Palladium.BusinessService.Inventory
                     {
                         // Runs with the pre-edit lines before the sync for the saved document, so
                         // both the old and the new lines pass through allocation.
-                        oInvAllocated.SyncAllocated(true, AllocationSourceEnum.InvIntReqDoc, "", dsExistingInvJournal, "");
+                        oInvAllocated.SyncAllocated(true, AllocationSourceEnum.OpenRequistion, "", dsExistingInvJournal, "");
                     }
-                    oInvAllocated.SyncAllocated(false, AllocationSourceEnum.InvIntReqDoc, invAdjustmentsHelper.DocNumber, null, "");
+                    oInvAllocated.SyncAllocated(false, AllocationSourceEnum.OpenRequistion, invAdjustmentsHelper.DocNumber, null, "");
 
                     transactionScope.Complete();
                 }
@@ -2433,7 +2434,7 @@ namespace Palladium.BusinessService.Inventory
                         // the part and location list for SyncOnOrder.
                         dsExistingInvJournal = GetInvTrfOrdDocDT(invAdjustmentsHelper.DocNumber);
                     }
-                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.eAdjust);
+                    HelperService.InvEntry oInv = new HelperService.InvEntry(InvEntryTypeEnum.ieAssembly, invAdjustmentsHelper.BuildDate, false, eTIMSStockType.Adjustment);
                     for (int i = 0; i < invAdjustmentsHelper.InvAdjustmentsDocEntities.Count; i++)
                     {
                         Entities.Inventory.InvAdjustmentsDocEntity item = invAdjustmentsHelper.InvAdjustmentsDocEntities[i];
@@ -2492,13 +2493,13 @@ namespace Palladium.BusinessService.Inventory
                     if (invAdjustmentsHelper.IsAdjustment)
                     {
                         InvAllocated oInvAllocated = new InvAllocated();
-                        oInvAllocated.SyncAllocated(true, AllocationSourceEnum.InvIntReqDoc, "", dsExistingInvJournal, "", true);
+                        oInvAllocated.SyncAllocated(true, AllocationSourceEnum.OpenRequistion, "", dsExistingInvJournal, "", true);
 
                         InvOnOrder oOnOrder = new InvOnOrder();
                         oOnOrder.SyncOnOrder(true, "", PartNumberLocationList, true);
                     }
                     InvAllocated oInvAllocatedReq = new InvAllocated();                        //sync internal requistion
-                    oInvAllocatedReq.SyncAllocated(false, AllocationSourceEnum.InvIntReqDoc, invAdjustmentsHelper.DocNumber, null, "", true);
+                    oInvAllocatedReq.SyncAllocated(false, AllocationSourceEnum.OpenRequistion, invAdjustmentsHelper.DocNumber, null, "", true);
 
                     InvOnOrder oOnOrderReq = new InvOnOrder();
                     // Passes the pre-edit part and location list, which is empty for a new order.
@@ -2700,19 +2701,19 @@ namespace Palladium.BusinessService.Inventory
                                 // Each line's amount lands in exactly one of Revenue, Expense,
                                 // Asset or Liability by account type. Any other type throws and
                                 // rolls back the filing.
-                                if (val == (int)AccountTypeEnum.aectIncome)			//aect pre-fixed to avoid clash errors
+                                if (val == (int)AccountTypeEnum.Revenue)			//aect pre-fixed to avoid clash errors
                                 {
                                     objCenterLines.Revenue = rs.Amount;
                                 }
-                                else if (val == (int)AccountTypeEnum.aectExpense)			//aect pre-fixed to avoid clash errors
+                                else if (val == (int)AccountTypeEnum.Expense)			//aect pre-fixed to avoid clash errors
                                 {
                                     objCenterLines.Expense = rs.Amount;
                                 }
-                                else if (val == (int)AccountTypeEnum.aectFixedAsset)			//aect pre-fixed to avoid clash errors
+                                else if (val == (int)AccountTypeEnum.Asset)			//aect pre-fixed to avoid clash errors
                                 {
                                     objCenterLines.Asset = rs.Amount;
                                 }
-                                else if (val == (int)AccountTypeEnum.aectLiability)			//aect pre-fixed to avoid clash errors
+                                else if (val == (int)AccountTypeEnum.Liability)			//aect pre-fixed to avoid clash errors
                                 {
                                     objCenterLines.Liability = rs.Amount;
                                 }
@@ -2746,7 +2747,7 @@ namespace Palladium.BusinessService.Inventory
                                 // fixed asset line of 150 posts debit 150, and one of -150 posts
                                 // credit 150. An amount of 0 throws, and any other account type
                                 // throws the equity error.
-                                if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.aectIncome || Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.aectLiability)
+                                if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.Revenue || Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.Liability)
                                 {
                                     if (poLine1.Amount > 0)
                                     {
@@ -2763,8 +2764,8 @@ namespace Palladium.BusinessService.Inventory
                                         throw new Common.Helpers.ArgumentException(Common.Shared.ExceptionMessage.CenterAllocationAccountNotZero);
                                     }
                                 }
-                                else if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.aectExpense ||
-                                   Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.aectFixedAsset)
+                                else if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.Expense ||
+                                   Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.Asset)
                                 {
                                     if (poLine1.Amount > 0)
                                     {
@@ -2886,19 +2887,19 @@ namespace Palladium.BusinessService.Inventory
                                     objCenterLines.Expense = 0;
                                     objCenterLines.Asset = 0;
                                     objCenterLines.Liability = 0;
-                                    if (val == (int)AccountTypeEnum.aectIncome)			//aect pre-fixed to avoid clash errors
+                                    if (val == (int)AccountTypeEnum.Revenue)			//aect pre-fixed to avoid clash errors
                                     {
                                         objCenterLines.Revenue = rs.Amount;
                                     }
-                                    else if (val == (int)AccountTypeEnum.aectExpense)			//aect pre-fixed to avoid clash errors
+                                    else if (val == (int)AccountTypeEnum.Expense)			//aect pre-fixed to avoid clash errors
                                     {
                                         objCenterLines.Expense = rs.Amount;
                                     }
-                                    else if (val == (int)AccountTypeEnum.aectFixedAsset)			//aect pre-fixed to avoid clash errors
+                                    else if (val == (int)AccountTypeEnum.Asset)			//aect pre-fixed to avoid clash errors
                                     {
                                         objCenterLines.Asset = rs.Amount;
                                     }
-                                    else if (val == (int)AccountTypeEnum.aectLiability)			//aect pre-fixed to avoid clash errors
+                                    else if (val == (int)AccountTypeEnum.Liability)			//aect pre-fixed to avoid clash errors
                                     {
                                         objCenterLines.Liability = rs.Amount;
                                     }
@@ -2930,7 +2931,7 @@ namespace Palladium.BusinessService.Inventory
                                     {
                                         decimal debits;
                                         decimal credits;
-                                        if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.aectIncome || Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.aectLiability)
+                                        if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.Revenue || Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.Liability)
                                         {
                                             if (poLine1.Amount > 0)
                                             {
@@ -2947,8 +2948,8 @@ namespace Palladium.BusinessService.Inventory
                                                 throw new Common.Helpers.ArgumentException(Common.Shared.ExceptionMessage.CenterAllocationAccountNotZero);
                                             }
                                         }
-                                        else if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.aectExpense ||
-                                           Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.aectFixedAsset)
+                                        else if (Convert.ToInt16(poLine.AccountType) == (int)AccountTypeEnum.Expense ||
+                                           Convert.ToInt32(poLine.AccountType) == (int)AccountTypeEnum.Asset)
                                         {
                                             if (poLine1.Amount > 0)
                                             {

@@ -385,7 +385,7 @@ namespace Palladium.BusinessService.Inventory
             try
             {
 
-                InvEntry InvEntryJournalHandle = new Palladium.BusinessService.HelperService.InvEntry(Palladium.Common.Enums.InvEntryTypeEnum.aenjt_componentused, assemblyHelper.BuildDate, false, Palladium.Entities.eTIMSStockType.Asset_Codes);
+                InvEntry InvEntryJournalHandle = new Palladium.BusinessService.HelperService.InvEntry(Palladium.Common.Enums.InvEntryTypeEnum.ieAssembly, assemblyHelper.BuildDate, false, Palladium.Entities.eTIMSStockType.Asset_Codes);
                 // One counter is shared by both loops, so every posted line and its bin entries
                 // get a unique line number. Components come first: two components and one assembly
                 // give 1, 2, 3. Rows with UsedQty of 0 or less are skipped and take no number.
@@ -451,7 +451,7 @@ namespace Palladium.BusinessService.Inventory
                             _dBContext.AddParameters("ProdNumber", assemblyHelper.HelperAssemblyList.ElementAt(i).ProdNumber.ToString());
                             _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                             _dBContext.Save();
-                            _invManufacturedService.SyncManufactured(assemblyHelper.HelperAssemblyList.ElementAt(i).ProdNumber, (int)Common.Enums.JobAllocActionEnum.jaa_Complete);
+                            _invManufacturedService.SyncManufactured(assemblyHelper.HelperAssemblyList.ElementAt(i).ProdNumber, (int)Common.Enums.AllocationSourceEnum.ProductionSchedule, false);
                         }
                         _dBContext.ProcedureName = "UpdateWorkForAssembly";
                         _dBContext.CreateParameters();
@@ -469,7 +469,7 @@ namespace Palladium.BusinessService.Inventory
                         _dBContext.AddParameters("ProdNumber", assemblyHelper.ProdNumber.ToString());
                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                         _dBContext.Save();
-                        _invManufacturedService.SyncManufactured(assemblyHelper.ProdNumber, (int)Common.Enums.JobAllocActionEnum.jaa_Complete);
+                        _invManufacturedService.SyncManufactured(assemblyHelper.ProdNumber, (int)Common.Enums.AllocationSourceEnum.ProductionSchedule, false);
                     }
                 }
 
@@ -579,7 +579,7 @@ namespace Palladium.BusinessService.Inventory
                 assemblyHelper.JournalID = GLEntryJournalOutput.RETURNTransJournalNumber;
 
                 //'-- Record the InvTransJournalLink
-                InvEntryJournalHandle.uCommitInvTrans(assemblyHelper.JournalID, Palladium.Common.Enums.InvTrackingModuleTypesEnum.ittm_InvAssembly, assemblyHelper.DocNumber,
+                InvEntryJournalHandle.uCommitInvTrans(assemblyHelper.JournalID, Palladium.Common.Enums.InvTrackingModuleTypesEnum.BOMAndAssembly, assemblyHelper.DocNumber,
                     assemblyHelper.CommentText, assemblyHelper.CurrentUser);
 
                 //'=============================
@@ -1031,16 +1031,16 @@ namespace Palladium.BusinessService.Inventory
 
                                 switch (PricelistType)
                                 {
-                                    case (int)ePricelistType.eptt_PlusFixedValue:
+                                    case (int)Common.Enums.PricelistType.MarkupOnCostByItem:
                                         // MarkupPer is used as stored, not divided by 100, unlike
                                         // the category markup below. A MarkupPer of 0.2 adds 20%,
                                         // while a MarkupPer of 20 multiplies the base by 21.
                                         Value = Convert.ToDecimal(tblInv.Rows[rowCount]["MarkupPer"].ToString());
                                         break;
 
-                                    case (int)ePricelistType.eptt_UsingCategoryMarkup:
+                                    case (int)Common.Enums.PricelistType.MakupOnCostByCategory:
                                         var tblCategory1 = GetPricelistItemDetailsData(pPartNumber,
-                                        (int)ePricelistType.eptt_UsingCategoryMarkup,
+                                        (int)Common.Enums.PricelistType.MakupOnCostByCategory,
                                        (int)Common.Enums.PriceSetupTypeEnum.pstetc_InvPriceSetup, pPricelist, "Fixed %", PriceBaseId, false);
                                         System.Data.DataTable tblCategory = new System.Data.DataTable();
                                         tblCategory = tblCategory1;
@@ -1083,27 +1083,27 @@ namespace Palladium.BusinessService.Inventory
                                     }
                                     switch (Convert.ToInt32(tblInv.Rows[rowCount]["RoundPrices"].ToString()))
                                     {
-                                        case (int)eRoundPricesSetting.erpsetting_WholeNumber:
+                                        case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesDollar:
                                             NewCostPrice = Math.Round(NewCostPrice, 0);
                                             break;
                                         // Divides by 0.5, so the result is a multiple of 0.5.
                                         // Math.Round on decimal rounds halves to even. For example
                                         // 28.74 gives 28.50, 28.75 (57.5 steps) gives 29.00, and
                                         // 28.25 (56.5 steps) gives 28.00.
-                                        case (int)eRoundPricesSetting.erpsetting_ToNearest05Cent:
+                                        case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesFifty:
                                             NewCostPrice = Math.Round(NewCostPrice, 2);
                                             NewCostPrice = Math.Round(NewCostPrice / ((decimal)0.5), 0) * ((decimal)0.5);
                                             break;
                                         // Divides by 0.05, so the result is a multiple of 0.05.
                                         // For example 28.74 gives 28.75 and 28.72 gives 28.70.
-                                        case (int)eRoundPricesSetting.erpsetting_ToNearest10Cent:
+                                        case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesNickel:
                                             NewCostPrice = Math.Round(NewCostPrice, 2);
                                             NewCostPrice = Math.Round(NewCostPrice / ((decimal)0.05), 0) * ((decimal)0.05);
                                             break;
-                                        case (int)eRoundPricesSetting.erpsetting_2D:
+                                        case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesCent:
                                             NewCostPrice = Math.Round(NewCostPrice, 2);
                                             break;
-                                        case (int)eRoundPricesSetting.erpsetting_4D:
+                                        case (int)mEnums.PL_InvPricelistRoundPrices.DonTRound:
                                             NewCostPrice = Math.Round(NewCostPrice, 4);
                                             break;
                                     }
@@ -1124,9 +1124,9 @@ namespace Palladium.BusinessService.Inventory
                                         PriceOver = true;
                                     }
 
-                                    if (PricelistType == (int)ePricelistType.eptt_Cost ||
-                                        PricelistType == (int)ePricelistType.eptt_PlusFixedValue ||
-                                        PricelistType == (int)ePricelistType.eptt_UsingCategoryMarkup)
+                                    if (PricelistType == (int)Common.Enums.PricelistType.Standard ||
+                                        PricelistType == (int)Common.Enums.PricelistType.MarkupOnCostByItem ||
+                                        PricelistType == (int)Common.Enums.PricelistType.MakupOnCostByCategory)
                                     {
                                         List<PricelistDetailsEntity> lstPricelistDetails = new List<PricelistDetailsEntity>();
                                         List<Guid> lstPricelistGuid = new List<Guid>();
@@ -1188,12 +1188,12 @@ namespace Palladium.BusinessService.Inventory
 
                                                     switch (cntPricelistType)
                                                     {
-                                                        case (int)ePricelistType.eptt_LinkedCategoryMarkup:
+                                                        case (int)Common.Enums.PricelistType.LinkToOtherPriceListByCategory:
                                                             // This call passes UsingCategoryMarkup as the type
                                                             // and IsCategory true, so the markup is looked up
                                                             // for the linked list.
                                                             System.Data.DataTable tblCategory1 = GetPricelistItemDetailsData(pPartNumber,
-                                                            (int)ePricelistType.eptt_UsingCategoryMarkup,
+                                                            (int)Common.Enums.PricelistType.MakupOnCostByCategory,
                                                         (int)Common.Enums.PriceSetupTypeEnum.pstetc_InvPriceSetup, pPricelist, "Fixed %", PriceBaseId, true);
                                                             System.Data.DataTable tblCategory = new System.Data.DataTable();
                                                             tblCategory = tblCategory1;
@@ -1205,9 +1205,9 @@ namespace Palladium.BusinessService.Inventory
                                                             }
                                                             break;
 
-                                                        case (int)ePricelistType.eptt_InvPricedetailMarkup:
+                                                        case (int)Common.Enums.PricelistType.LinkToOtherPriceListByItem:
                                                             System.Data.DataTable tblSales1 = GetPricelistItemDetails(pPartNumber,
-                                                            (int)ePricelistType.eptt_UsingCategoryMarkup,
+                                                            (int)Common.Enums.PricelistType.MakupOnCostByCategory,
                                                             (int)Common.Enums.PriceSetupTypeEnum.pstetc_InvPriceSetup, pPricelist, "Fixed %", PriceBaseId);
                                                             System.Data.DataTable tblSales = new System.Data.DataTable();
                                                             tblSales = tblSales1;
@@ -1243,25 +1243,25 @@ namespace Palladium.BusinessService.Inventory
                                                         }
                                                         switch (Convert.ToInt32(lstPricelistDetails[cnt].RoundPrice))
                                                         {
-                                                            case (int)eRoundPricesSetting.erpsetting_WholeNumber:
+                                                            case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesDollar:
                                                                 LinkCostPrice = Math.Round(LinkCostPrice, 0);
                                                                 break;
                                                             // Same rounding as the base list: a multiple of 0.5,
                                                             // with halves rounded to even.
-                                                            case (int)eRoundPricesSetting.erpsetting_ToNearest05Cent:
+                                                            case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesFifty:
                                                                 LinkCostPrice = Math.Round(LinkCostPrice, 2);
                                                                 LinkCostPrice = Math.Round(LinkCostPrice / ((decimal)0.5), 0) * ((decimal)0.5);
                                                                 break;
                                                             // Same rounding as the base list: a multiple of
                                                             // 0.05.
-                                                            case (int)eRoundPricesSetting.erpsetting_ToNearest10Cent:
+                                                            case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesNickel:
                                                                 LinkCostPrice = Math.Round(LinkCostPrice, 2);
                                                                 LinkCostPrice = Math.Round(LinkCostPrice / ((decimal)0.05), 0) * ((decimal)0.05);
                                                                 break;
-                                                            case (int)eRoundPricesSetting.erpsetting_2D:
+                                                            case (int)mEnums.PL_InvPricelistRoundPrices.RoundPricesCent:
                                                                 LinkCostPrice = Math.Round(LinkCostPrice, 2);
                                                                 break;
-                                                            case (int)eRoundPricesSetting.erpsetting_4D:
+                                                            case (int)mEnums.PL_InvPricelistRoundPrices.DonTRound:
                                                                 LinkCostPrice = Math.Round(LinkCostPrice, 4);
                                                                 break;
                                                         }

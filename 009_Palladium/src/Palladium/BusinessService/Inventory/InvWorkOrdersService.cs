@@ -552,7 +552,7 @@ namespace Palladium.BusinessService.Inventory
                                 InvManufacturedService invManufacturedService = new InvManufacturedService();
                                 // Brings the manufactured data in line with the job that was just
                                 // created.
-                                invManufacturedService.SyncManufactured(JobNumber, 1);
+                                invManufacturedService.SyncManufactured(JobNumber, 1, false);
 
                                 // Each new job uses up one PS number, so the next "TMP" row gets
                                 // the following number. For example, 41 becomes 42, which is
@@ -593,7 +593,7 @@ namespace Palladium.BusinessService.Inventory
                                 }
 
                                 InvManufacturedService invManufacturedService = new InvManufacturedService();
-                                invManufacturedService.SyncManufactured(JobNumber, 1);
+                                invManufacturedService.SyncManufactured(JobNumber, 1, false);
                             }
                         }
 
@@ -621,7 +621,7 @@ namespace Palladium.BusinessService.Inventory
                         for (int i = 0; i <= (workOrderEntities.Count - 1); ++i)
                         {
                             InvManufacturedService invManufacturedService = new InvManufacturedService();
-                            invManufacturedService.SyncManufactured(workOrderEntities.ElementAt(i).DocNumber, 1);
+                            invManufacturedService.SyncManufactured(workOrderEntities.ElementAt(i).DocNumber, 1, false);
                         }
                     }
 
