@@ -2,6 +2,7 @@ using Palladium.BusinessService.Inventory;
 using Palladium.Entities;
 using Palladium.Entities.Inventory;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 using System;
 using System.Collections;
 using System.Net.Http;
@@ -280,7 +281,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
         {
             return HandleException(() =>
             {
-                var entity = (AssemblyHelperEntity)paramList[0];
+                var entity = JsonConvert.DeserializeObject<AssemblyHelperEntity>(Convert.ToString(paramList[0]));
                 return (_invAssemblyService.InsertDetailRecordForAssemblyItems(entity));
             });
         }
@@ -290,7 +291,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
         {
             return HandleException(() =>
             {
-                var entity = (AssemblyHelperEntity)paramList[0];
+                var entity = JsonConvert.DeserializeObject<AssemblyHelperEntity>(Convert.ToString(paramList[0]));
                 return (_invAssemblyService.RecordAssembly(entity));
             });
         }
@@ -300,7 +301,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
         {
             return HandleException(() =>
             {
-                var entity = (AssemblyHelperEntity)paramList[0];
+                var entity = JsonConvert.DeserializeObject<AssemblyHelperEntity>(Convert.ToString(paramList[0]));
                 var flag = Convert.ToBoolean(paramList[1]);
                 return (_invAssemblyService.InsertDetailRecord(entity, flag));
             });

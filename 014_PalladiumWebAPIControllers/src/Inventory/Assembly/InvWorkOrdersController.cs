@@ -291,11 +291,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
                 string status = Convert.ToString(paramList[7]);
                 string qtyUOM = Convert.ToString(paramList[8]);
                 bool isCompleted = Convert.ToBoolean(paramList[9]);
-                // Elements 10 and 11 are cast, not converted. They must arrive as
-                // ObservableCollection instances of WorkOrderEntity and InvBOMEntity, or
-                // InvalidCastException is thrown.
-                ObservableCollection < WorkOrderEntity > lstWorkOrder = (ObservableCollection<WorkOrderEntity>)paramList[10];
-                ObservableCollection<InvBOMEntity> obsBOMCollection = (ObservableCollection < InvBOMEntity >) paramList[11];
+                ObservableCollection < WorkOrderEntity > lstWorkOrder = JsonConvert.DeserializeObject<ObservableCollection<WorkOrderEntity>>(Convert.ToString(paramList[10]));
+                ObservableCollection<InvBOMEntity> obsBOMCollection = JsonConvert.DeserializeObject<ObservableCollection<InvBOMEntity>>(Convert.ToString(paramList[11]));
                 string workOrderPrefix = Convert.ToString(paramList[12]);
                 long lastAssignedCounter = Convert.ToInt64(paramList[7]);
                 long docNumber = Convert.ToInt64(paramList[7]);

@@ -295,10 +295,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
             return HandleException(() =>
             {
                 int id = Convert.ToInt32(paramList[0]);
-                // Direct cast: the second element must already be an ObservableCollection of
-                // InvAdjustmentsDocEntity, otherwise InvalidCastException is raised inside the
-                // wrapped delegate.
-                var id1 = (ObservableCollection<InvAdjustmentsDocEntity>)paramList[1];
+                var id1 = JsonConvert.DeserializeObject<ObservableCollection<InvAdjustmentsDocEntity>>(Convert.ToString(paramList[1]));
                 return _invAdjustmentsService.uFillInvAdjustStockCountSerialData(id, id1);
             });
         }
@@ -366,14 +363,12 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
         [HttpPost]
         public HttpResponseMessage FileRecordInvAdjIntReq(ArrayList paramList)
         {
-            // Direct cast of the first element; an element of another type throws
-            // InvalidCastException inside the wrapped delegate.
-            return HandleException(() => _invAdjustmentsService.FileRecordInvAdjIntReq((InvAdjustmentsHelperEntity)paramList[0]));
+            return HandleException(() => _invAdjustmentsService.FileRecordInvAdjIntReq(JsonConvert.DeserializeObject<InvAdjustmentsHelperEntity>(Convert.ToString(paramList[0]))));
         }
         [HttpPost]
         public HttpResponseMessage FileRecordInvAdjIssReq(ArrayList paramList)
         {
-            return HandleException(() => _invAdjustmentsService.FileRecordInvAdjIssReq((InvAdjustmentsHelperEntity)paramList[0]));
+            return HandleException(() => _invAdjustmentsService.FileRecordInvAdjIssReq(JsonConvert.DeserializeObject<InvAdjustmentsHelperEntity>(Convert.ToString(paramList[0]))));
         }
         [HttpPost]
         public HttpResponseMessage FileRecordInvAdjAdjustments(ArrayList paramList)

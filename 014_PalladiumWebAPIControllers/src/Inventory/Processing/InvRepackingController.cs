@@ -1,6 +1,7 @@
 using Palladium.BusinessService.Inventory;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 using System;
 using System.Collections;
 using System.Net.Http;
@@ -183,10 +184,26 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
             });
         }
 
+        [HttpGet]
+        public HttpResponseMessage GetInvRepackSerialTypeData(string id)
+        {
+            return HandleException(() => this._invRepackingService.GetInvRepackSerialTypeData(id));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetInvBOMItemsForRepackage(string id)
+        {
+            return HandleException(() => this._invRepackingService.GetBomItemTypeDetailsbyPartNumber(id));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetDefaultBinCodeRepack(string partNumber, string location)
+        {
+            return HandleException(() => new Palladium.BusinessService.ControlPanel.OpeningBalancesService().GetDefaultBinCodeFromLocationAndPartNumber(partNumber, location));
+        }
+
         /// <summary>
-        /// The direct cast only works if element 0 already deserialized as
-        /// InvRepackingHelperEntity; a JSON body usually gives a generic object there, and the cast
-        /// then throws InvalidCastException inside HandleException.
+        /// Element 0 is the document, read from the JSON the client posts.
         /// </summary>
         [HttpPost]
         public HttpResponseMessage FileRecordInvRepacking(ArrayList paramList)
@@ -195,7 +212,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
             {
                 // A missing element throws ArgumentOutOfRangeException, which also goes through
                 // HandleException instead of a 400 from model binding.
-                InvRepackingHelperEntity invRepackDocuments = (InvRepackingHelperEntity)paramList[0];
+                InvRepackingHelperEntity invRepackDocuments = JsonConvert.DeserializeObject<InvRepackingHelperEntity>(Convert.ToString(paramList[0]));
 
                 return this._invRepackingService.FileRecordInvRepacking(invRepackDocuments);
             });
