@@ -1,6 +1,14 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.WebAPI;
 using Palladium.BusinessService.Inventory;
 using Palladium.Entities.Inventory;
 using Palladium.Model.DBContext;
@@ -66,6 +74,37 @@ namespace Palladium.Tests
             var browser = new StockBrowser();
             Assert.ThrowsAny<Exception>(() => browser.GetStockAgeInfoForBrowserInv("P1", "u", new DateTime(2024, 3, 15, 8, 30, 0)).ToList());
             Assert.Equal(new DateTime(2024, 3, 15, 23, 0, 0), Sent(browser.Db, "ToDate"));
+        }
+
+        [Fact]
+        public void AdjustmentLotNumber_AnswersTheNextNumber_ThroughTheProgramsRoute()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/InvAdjustments/GetNumberPartFromCreatedLotNumber")
+                {
+                    Content = new StringContent("[\"10Mins-1234\", 1]", Encoding.UTF8, "application/json")
+                };
+                request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
+                var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
+
+                Assert.True((bool)body["IsSuccess"]);
+                Assert.Equal(1235, (int)body["Data"]);
+            }
+        }
+
+        // The serial type's stored Format means the same to an adjustment as to a stock count.
+        [Theory]
+        [InlineData("1234", 0, 1235)]
+        [InlineData("10Mins-1234", 1, 1235)]
+        [InlineData("1234-1Hr10Min", 2, 1235)]
+        [InlineData("1234", 3, 1234)]
+        public void LotNumberFormats_GiveTheSameNextNumber_InAdjustmentsAsInStockCounts(string lot, int format, int next)
+        {
+            Assert.Equal(next, new InvAdjustmentsService().GetNumberPartFromCreatedLotNumber(lot, format));
+            Assert.Equal(next, new InvCountService().GetNumberPartFromCreatedLotNumber(lot, format));
         }
     }
 }
