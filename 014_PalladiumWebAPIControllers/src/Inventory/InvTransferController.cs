@@ -376,6 +376,18 @@ namespace Palladium.WebAPI.Controllers.Inventory
         }
 
         [HttpGet]
+        public HttpResponseMessage GetInventoryTransferDocByDocNumber(string id)
+        {
+            return HandleException(() => _objInvTransferService.GetInventoryTransferDocByDocNumber(id));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetInvTrfDocByDocNumberForConvert(string id)
+        {
+            return HandleException(() => _objInvTransferService.GetInvTrfDocByDocNumberForConvert(id));
+        }
+
+        [HttpGet]
         public HttpResponseMessage GetInventoryTransferDocDTByDocNumber(string id)
         {
             return HandleException(() => _objInvTransferService.GetInventoryTransferDocDTByDocNumber(id));

@@ -35,7 +35,10 @@ namespace Palladium.Entities
 		Credit=12,
 
 		// Assembly: components used and assembled items
-		Asset_Codes = 13
+		Asset_Codes = 13,
+
+		// Inventory transfer between locations
+		INVwpInvTransfer = 14
 
 	}
 

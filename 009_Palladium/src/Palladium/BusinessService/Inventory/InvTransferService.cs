@@ -359,7 +359,7 @@ namespace Palladium.BusinessService.Inventory
             {
                 CoOptEntity _companyOptsData = _commonService.GetDefaultNotes();
                 /* Journal Entry*/
-                InvEntry invEntries = new InvEntry(InvEntryTypeEnum.aecinvetAdjust, invTransferDoc.JournalDate, false, eTIMSStockType.INVwpInvTransfer);
+                InvEntry invEntries = new InvEntry(InvEntryTypeEnum.Adjustments, invTransferDoc.JournalDate, false, eTIMSStockType.INVwpInvTransfer);
 
                 // Each line takes Qty and Amount out of FromLocation and puts the same Qty and
                 // Amount into ToLocation, so the two inventory entries cancel in both quantity and
@@ -384,7 +384,7 @@ namespace Palladium.BusinessService.Inventory
                 // Runs after the GL journal so the inventory tracking rows carry its journal
                 // number. The tracking ID it produces is copied onto the document on the next
                 // line, before the header insert writes it.
-                invEntries.uCommitInvTrans(lngJournalID, InvTrackingModuleTypesEnum.aecInventoryAdjustment, invTransferDoc.TransferDocID, invTransferDoc.Comment, invTransferDoc.UserName);
+                invEntries.uCommitInvTrans(lngJournalID, InvTrackingModuleTypesEnum.AdjustmentsAndStockCount, invTransferDoc.TransferDocID, invTransferDoc.Comment, invTransferDoc.UserName);
 
                 invTransferDoc.InvTrackID = invEntries.InvTrackingID;
 
@@ -831,7 +831,7 @@ namespace Palladium.BusinessService.Inventory
                         foreach (var serialNumberEntity in invTransferDocDt.UserSerialData)
                         {
                             byte status = 0;
-                            status = (byte)INVserialStatusType.INVwpUsed;
+                            status = (byte)mEntEnums.PL_SerialNumberStatus.sold;
 
                             //Returning Serial Validation
                             if (serialNumberEntity.SerialLotType == 0)
@@ -872,7 +872,7 @@ namespace Palladium.BusinessService.Inventory
                                 SerialNumber = serialNumberEntity.SerialNumber,
                                 UserName = invTransferDoc.UserName,
                                 UpdatedDate = DateTime.Now,
-                                Type = (byte)INVserialEventType.INVwpInvTransferOut,
+                                Type = (byte)TranTypeSerialNumbers.InvTransferOut,
                                 DocID = invTransferDoc.TransferDocID,
                                 LineNo = invTransferDocDt.LineNumber,
                                 Qty = serialNumberEntity.Quantity,
@@ -932,12 +932,12 @@ namespace Palladium.BusinessService.Inventory
                                 SerialNumber = serialNumberEntity.SerialNumber,
                                 UserName = invTransferDoc.UserName,
                                 UpdatedDate = DateTime.Now,
-                                Type = (byte)INVserialEventType.INVwpInvTransferIn,
+                                Type = (byte)TranTypeSerialNumbers.InvTransferIn,
                                 DocID = invTransferDoc.TransferDocID,
                                 LineNo = invTransferDocDt.LineNumber,
                                 Qty = serialNumberEntity.Quantity,
                                 Location = invTransferDoc.ToLocation,
-                                Status = (byte)INVserialStatusType.INVwpInStock,
+                                Status = (byte)mEntEnums.PL_SerialNumberStatus.InStock,
                                 Isexpired = serialNumberEntity.IsExpiryDateExists,
                                 ExpiryDate = serialNumberEntity.IsExpiryDateExists ? serialNumberEntity.ExpiryDate : null,
                                 BinID = invTransferDocDt.ToBinId
@@ -1000,7 +1000,7 @@ namespace Palladium.BusinessService.Inventory
                                 invTransferSerialLotExtEntity.InvSerialExtEntityForUpdateToLocation.Add(new InvSerialExtEntity
                                 {
                                     SerialNumber = serialNumberEntity.SerialNumber,
-                                    Status = (int)INVserialStatusType.INVwpInStock,
+                                    Status = (int)mEntEnums.PL_SerialNumberStatus.InStock,
                                     DocID = invTransferDoc.TransferDocID,
                                     PartNumber = invTransferDocDt.PartNumber,
                                     LocationName = invTransferDoc.ToLocation,
@@ -1620,8 +1620,8 @@ namespace Palladium.BusinessService.Inventory
 
                 _dBContext.ProcedureName = "GetInvTrfDocBasedOnDocNumber";
                 _dBContext.CreateParameters();
-                _dBContext.AddParameters("IsBinTransfer", (int)InvTrfDocType.BinTransfer);
-                _dBContext.AddParameters("IsBranchTransfer", (int)InvTrfDocType.BranchTransfer);
+                _dBContext.AddParameters("IsBinTransfer", (int)TransferTransType.BinTransfer);
+                _dBContext.AddParameters("IsBranchTransfer", (int)TransferTransType.BranchTransfer);
                 _dBContext.AddParameters("TransType", transType);
                 TransferID = _dBContext.ExecWithStoreProcedure<long>(_dBContext.GetExecuteSqlCommand(),
                     _dBContext.Parameters.ToArray()).FirstOrDefault();
@@ -2946,8 +2946,8 @@ namespace Palladium.BusinessService.Inventory
                     _dBContext.AddParameters("strUserName", documentEntity.UserName ?? (object)DBNull.Value);
                     _dBContext.AddParameters("bitEnc", documentEntity.IsEnc ?? (object)DBNull.Value);
                     _dBContext.AddParameters("intAttachOn", documentEntity.AttachOn ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitItemLine", documentEntity.ItemLine ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitPosted", documentEntity.IsPosted ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("bitItemLine", (object)documentEntity.ItemLine ?? DBNull.Value);
+                    _dBContext.AddParameters("bitPosted", (object)documentEntity.IsPosted ?? DBNull.Value);
 
                     var result = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(),
                         _dBContext.Parameters.ToArray());
@@ -2992,9 +2992,9 @@ namespace Palladium.BusinessService.Inventory
                     _dBContext.AddParameters("strUserName", documentEntity.UserName ?? (object)DBNull.Value);
                     _dBContext.AddParameters("bitEnc", documentEntity.IsEnc ?? (object)DBNull.Value);
                     _dBContext.AddParameters("intAttachOn", documentEntity.AttachOn ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitItemLine", documentEntity.ItemLine ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("intLineNo", documentEntity.LineNo ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("bitPosted", documentEntity.IsPosted ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("bitItemLine", (object)documentEntity.ItemLine ?? DBNull.Value);
+                    _dBContext.AddParameters("intLineNo", (object)documentEntity.LineNo ?? DBNull.Value);
+                    _dBContext.AddParameters("bitPosted", (object)documentEntity.IsPosted ?? DBNull.Value);
 
                     _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(),
                         _dBContext.Parameters.ToArray());
@@ -3047,7 +3047,7 @@ namespace Palladium.BusinessService.Inventory
                 decimal tempConversionFactor = 0;
                 using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, _transOptions))
                 {
-                    InvEntry invEntries = new InvEntry(InvEntryTypeEnum.aecinvetAdjust, BuildDate, false, eTIMSStockType.INVwpInvTransfer);
+                    InvEntry invEntries = new InvEntry(InvEntryTypeEnum.Adjustments, BuildDate, false, eTIMSStockType.INVwpInvTransfer);
                     // A goods-in-transit branch transfer only removes stock from the From location
                     // and bin. Nothing enters the To location in this call.
                     if (TransType == BranchTransfer && IsGoodsInTransitChecked)
@@ -3278,7 +3278,7 @@ namespace Palladium.BusinessService.Inventory
                     }
                     // Runs after the GL journal so the tracking rows carry its number, which is 0
                     // for non-integrated stock.
-                    invEntries.uCommitInvTrans(lngJournalID, InvTrackingModuleTypesEnum.aecInventoryAdjustment, DocNumber, Comment, gLEntryHelper.CurrentUser);
+                    invEntries.uCommitInvTrans(lngJournalID, InvTrackingModuleTypesEnum.AdjustmentsAndStockCount, DocNumber, Comment, gLEntryHelper.CurrentUser);
                     #region SaveData
                     DateTime DueDate;
                     DateTime? TrfRequiredDate;
@@ -3463,7 +3463,7 @@ namespace Palladium.BusinessService.Inventory
                                     (
                                         InvTransferDocDTEntities[itemLoopIndex].PartNumber,
                                         itemLoopIndex,
-                                        (int)INVserialEventType.INVwpInvTransferOut,
+                                        (int)TranTypeSerialNumbers.InvTransferOut,
                                         DateTime.Today,
                                         rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber,
                                         gLEntryHelper.CurrentUser,
@@ -3471,7 +3471,7 @@ namespace Palladium.BusinessService.Inventory
                                         rightSerialNumberEntitiesList[serialLoopIndex].IsExpiryDateExists,
                                         lineToDocument,
                                         InvTransferDocDTEntities[itemLoopIndex].FromBinId,
-                                        (int)INVserialStatusType.INVwpUsed,
+                                        (int)mEntEnums.PL_SerialNumberStatus.sold,
                                         SelectedFromLocation,
                                         DocNumber
                                     );
@@ -3485,7 +3485,7 @@ namespace Palladium.BusinessService.Inventory
                                     }
                                     else // ->Serial
                                     {
-                                        UpdateInvSerialExtData(InvTransferDocDTEntities[itemLoopIndex].PartNumber, SelectedFromLocation, rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber, Qty, InvTransferDocDTEntities[itemLoopIndex].FromBinId, DocNumber, (int)INVserialStatusType.INVwpUsed);
+                                        UpdateInvSerialExtData(InvTransferDocDTEntities[itemLoopIndex].PartNumber, SelectedFromLocation, rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber, Qty, InvTransferDocDTEntities[itemLoopIndex].FromBinId, DocNumber, (int)mEntEnums.PL_SerialNumberStatus.sold);
                                     }
                                 }
                                 // Goods-in-transit branch transfers write no In rows, so the To
@@ -3497,7 +3497,7 @@ namespace Palladium.BusinessService.Inventory
                                     (
                                         InvTransferDocDTEntities[itemLoopIndex].PartNumber,
                                         itemLoopIndex,
-                                        (int)INVserialEventType.INVwpInvTransferIn,
+                                        (int)TranTypeSerialNumbers.InvTransferIn,
                                         DateTime.Today,
                                         rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber,
                                         gLEntryHelper.CurrentUser,
@@ -3505,7 +3505,7 @@ namespace Palladium.BusinessService.Inventory
                                         rightSerialNumberEntitiesList[serialLoopIndex].IsExpiryDateExists,
                                         lineToDocument,
                                         InvTransferDocDTEntities[itemLoopIndex].ToBinId,
-                                        (int)INVserialStatusType.INVwpInStock,
+                                        (int)mEntEnums.PL_SerialNumberStatus.InStock,
                                         SelectedToLocation,
                                         DocNumber
                                     );
@@ -3531,7 +3531,7 @@ namespace Palladium.BusinessService.Inventory
                                         // second row.
                                         if (GetSerialNumberCount(InvTransferDocDTEntities[itemLoopIndex].PartNumber, rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber) > 0)
                                         {
-                                            UpdateInvSerialExt(InvTransferDocDTEntities[itemLoopIndex].PartNumber, SelectedToLocation, rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber, Qty, InvTransferDocDTEntities[itemLoopIndex].ToBinId, DateTime.Today, DocNumber, (int)INVserialStatusType.INVwpInStock);
+                                            UpdateInvSerialExt(InvTransferDocDTEntities[itemLoopIndex].PartNumber, SelectedToLocation, rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber, Qty, InvTransferDocDTEntities[itemLoopIndex].ToBinId, DateTime.Today, DocNumber, (int)mEntEnums.PL_SerialNumberStatus.InStock);
                                         }
                                         else
                                         {
@@ -3550,7 +3550,7 @@ namespace Palladium.BusinessService.Inventory
                                                 _dimensionExists = false;
                                                 _dimensionDetails = string.Empty;
                                             }
-                                            SaveInvSerialExtData(InvTransferDocDTEntities[itemLoopIndex].PartNumber, SelectedToLocation, rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber, Qty, InvTransferDocDTEntities[itemLoopIndex].ToBinId, DateTime.Today, (int)INVserialStatusType.INVwpInStock, DocNumber, _dimensionExists, _dimensionDetails);
+                                            SaveInvSerialExtData(InvTransferDocDTEntities[itemLoopIndex].PartNumber, SelectedToLocation, rightSerialNumberEntitiesList[serialLoopIndex].SerialNumber, Qty, InvTransferDocDTEntities[itemLoopIndex].ToBinId, DateTime.Today, (int)mEntEnums.PL_SerialNumberStatus.InStock, DocNumber, _dimensionExists, _dimensionDetails);
                                         }
                                     }
                                 }
