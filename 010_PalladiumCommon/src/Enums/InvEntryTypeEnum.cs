@@ -10,6 +10,6 @@ namespace Palladium.Common.Enums
         Adjustments,
         SalesDeliveryAdvice,
         WorkshopAdjustments,
-        ieAssembly
+        ieAssembly = 5
     }
 }

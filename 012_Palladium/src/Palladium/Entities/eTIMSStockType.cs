@@ -38,7 +38,7 @@ namespace Palladium.Entities
 		Asset_Codes = 13,
 
 		// Inventory transfer between locations
-		INVwpInvTransfer = 14
+		INVwpInvTransfer = 18
 
 	}
 
