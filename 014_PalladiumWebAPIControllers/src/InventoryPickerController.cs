@@ -532,7 +532,7 @@ namespace Palladium.WebAPI.Controllers
                     Convert.ToBoolean(paramList[14]);
                 }
 
-                var itemList = _inventoryService.GetInvByUserByPriceListCriteria(loginName, priceListName, locationName, category, currentDate, (int)searchType, pageSize, pageIndex, sortBy, getPartNumberOnly, type, category1, subCategory, false, false,InventoryPickerTransactionType.SaleItem, "");
+                var itemList = _inventoryService.GetInvByUserByPriceListCriteria(loginName, priceListName, locationName, category, currentDate, (int)searchType, pageSize, pageIndex, sortBy, getPartNumberOnly, type, category1, subCategory, false, false,InventoryPickerTransactionType.Sales, "");
 
                 // insert an image file for each item in the list.
 
