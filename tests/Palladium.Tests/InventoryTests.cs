@@ -9,8 +9,10 @@ using Newtonsoft.Json.Linq;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.WebAPI;
+using Palladium.BusinessService;
 using Palladium.BusinessService.Inventory;
 using Palladium.Entities.Inventory;
+using Palladium.Model;
 using Palladium.Model.DBContext;
 using Xunit;
 
@@ -105,6 +107,25 @@ namespace Palladium.Tests
         {
             Assert.Equal(next, new InvAdjustmentsService().GetNumberPartFromCreatedLotNumber(lot, format));
             Assert.Equal(next, new InvCountService().GetNumberPartFromCreatedLotNumber(lot, format));
+        }
+
+        [Fact]
+        public void PickerSearch_FiltersByCategory_BeginsWithForType0_ContainsOtherwise_AndPagesFromOne()
+        {
+            var items = new[] { "AB-1", "AB-2", "XAB-3", "AB-4" }.Select(p => new tblInv { strPartNumber = p, strDesc = "", strBarCode = "", strCategory = p == "AB-4" ? "Other" : "Tools" }).ToList().AsQueryable();
+
+            Assert.Equal(new[] { "AB-1", "AB-2" }, InventoryPickerService.Search(items, "Tools", null, null, "AB", 0).Select(i => i.strPartNumber));
+            Assert.Equal(3, InventoryPickerService.Search(items, "Tools", null, null, "AB", 1).Count());
+            Assert.Equal(new[] { "AB-2" }, InventoryPickerService.Page(InventoryPickerService.Sort(items, ""), 1, 2).Select(i => i.strPartNumber));
+        }
+
+        [Fact]
+        public void PickerPrice_IsThePromotionalPrice_OnlyWithinItsDates()
+        {
+            DateTime start = new DateTime(2024, 3, 1), end = new DateTime(2024, 3, 31);
+            Assert.Equal(8m, InventoryPickerService.PriceOn(10m, 8m, true, start, end, new DateTime(2024, 3, 31, 17, 0, 0)));
+            Assert.Equal(10m, InventoryPickerService.PriceOn(10m, 8m, true, start, end, new DateTime(2024, 4, 1)));
+            Assert.Equal(10m, InventoryPickerService.PriceOn(10m, 8m, false, start, end, new DateTime(2024, 3, 15)));
         }
     }
 }
