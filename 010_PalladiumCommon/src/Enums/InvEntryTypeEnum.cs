@@ -10,6 +10,7 @@ namespace Palladium.Common.Enums
         Adjustments,
         SalesDeliveryAdvice,
         WorkshopAdjustments,
+        ieAssembly = 5,
         ietStockCor = 10,
         ietCntraInvoiceJournal = 11
     }

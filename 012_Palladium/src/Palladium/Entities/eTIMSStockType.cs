@@ -34,6 +34,12 @@ namespace Palladium.Entities
 		//      customer claim for refund - VAT applies
 		Credit=12,
 
+		// Assembly: components used and assembled items
+		Asset_Codes = 13,
+
+		// Inventory transfer between locations
+		INVwpInvTransfer = 18,
+
 		eTIMSJournalReversal = 16,
 
 		eTIMSStockTypeCheck = 17,
