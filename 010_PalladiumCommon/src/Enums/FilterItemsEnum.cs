@@ -28,6 +28,7 @@ namespace Palladium.Common.Enums
         [Description("All")]
         All = 6,
         [Description("ManufactureItems")]
-        ManufactureItems = 7
+        ManufactureItems = 7,
+        NonInventory = 8
     }
 }

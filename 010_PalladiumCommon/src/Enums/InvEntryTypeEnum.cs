@@ -9,6 +9,8 @@ namespace Palladium.Common.Enums
         Sales,
         Adjustments,
         SalesDeliveryAdvice,
-        WorkshopAdjustments
+        WorkshopAdjustments,
+        ManufacturedStock = 6,
+        intetInventory = 7
     }
 }

@@ -21,6 +21,10 @@ namespace Palladium.Common.Enums
 
         SalesDocsAdjEntries,
 
-        ImportItems
+        ImportItems,
+
+        Manufacture = 10,
+
+        aeitmt_Manufacturing_WorkinProgress = 11
     }
 }

@@ -32,7 +32,11 @@ namespace Palladium.Entities
 		//
 		// Summary:
 		//      customer claim for refund - VAT applies
-		Credit=12
+		Credit=12,
+
+		Manufactured = 14,
+
+		WorkInProgress = 15
 
 	}
 

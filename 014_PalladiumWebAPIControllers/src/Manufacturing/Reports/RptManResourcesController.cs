@@ -1,3 +1,4 @@
+using Palladium.BusinessService.Manufacturing.Reports;
 using Palladium.Entities.Manufacturing;
 using Palladium.WebAPI.Controllers.Common;
 using System;

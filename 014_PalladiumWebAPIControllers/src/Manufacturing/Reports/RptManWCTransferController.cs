@@ -1,3 +1,4 @@
+using Palladium.BusinessService.Manufacturing.Reports;
 using System.Net.Http;
 using System.Web.Mvc;
 using Palladium.WebAPI.Controllers.Common;

@@ -473,7 +473,7 @@ namespace Palladium.BusinessService.Manufacturing
                 // procedure runs.
                 _dBContext.Parameters.Add(new SqlParameter("MyXML", System.Data.SqlDbType.Xml, 0, System.Data.ParameterDirection.Input, true, 0, 0, null, System.Data.DataRowVersion.Current, new SqlXml(new XmlTextReader(XMLData, XmlNodeType.Document, null))));
                 _dBContext.AddParameters("SQJBDocID", JobID);
-                return _dBContext.ExecWithStoreProcedureDataset(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters);
+                return _dBContext.ExecWithStoreProcedureDataset(_dBContext.ProcedureName, _dBContext.Parameters);
             }
             catch (Exception ex)
             {
@@ -544,9 +544,9 @@ namespace Palladium.BusinessService.Manufacturing
                     // is debited at its absolute value, so the amount passed is never negative;
                     // for example a varTotal of -25.50 is posted as a 25.50 debit.
                     if (varTotal > decimal.Zero)
-                        theGLEntry.AddEntry(linkedAccounts.StandardCostVariance, varTotal, true, salesHelper.DocumentNumber, (long)0, decimal.Zero, "", false, "", decimal.Zero, false, false, false, "");
+                        theGLEntry.AddEntry(linkedAccounts.StandardCostVariance, varTotal, true, salesHelper.DocumentNumber, 0, decimal.Zero, "", false, "", decimal.Zero, false, false, false, "");
                     else
-                        theGLEntry.AddEntry(linkedAccounts.StandardCostVariance, (varTotal * -1), false, salesHelper.DocumentNumber, (long)0, decimal.Zero, "", false, "", decimal.Zero, false, false, false, "");
+                        theGLEntry.AddEntry(linkedAccounts.StandardCostVariance, (varTotal * -1), false, salesHelper.DocumentNumber, 0, decimal.Zero, "", false, "", decimal.Zero, false, false, false, "");
                 }
                 // When closing, the whole work-in-progress total is credited out of work in
                 // progress; otherwise only the manufactured total is, leaving the rest in work in

@@ -1829,7 +1829,7 @@ namespace Palladium.BusinessService.Manufacturing
                         if (manufactureHelperEntity.blnReversal)
                         {
                             decimal decManValueRev = 0;
-                            var invEntry = new Palladium.BusinessService.HelperService.InvEntry(InvEntryTypeEnum.aeietSales, manufactureHelperEntity.DocDate, false, eTIMSStockType.Stock_Adjustsment);
+                            var invEntry = new Palladium.BusinessService.HelperService.InvEntry(InvEntryTypeEnum.Sales, manufactureHelperEntity.DocDate, false, eTIMSStockType.Adjustment);
 
                             // Signs for a reversal: each product line leaves stock with its
                             // quantity and value negated, while component lines, below, go back in
@@ -1922,7 +1922,7 @@ namespace Palladium.BusinessService.Manufacturing
                             // throws. JB-000000042 is exactly 12 characters and gives
                             // REV-JB-000000042. A prefixed number such as JB-7-000000042 is cut to
                             // JB-7-0000000.
-                            invEntry.uCommitInvTrans(manufactureHelperEntity.lngJournalID, InvTrackingModuleTypesEnum.aitAdjustments, manufactureHelperEntity.DocNumber, "REV-" + manufactureHelperEntity.DocInfoNumber.Substring(0, 12), manufactureHelperEntity.UserName, false, false, false);
+                            invEntry.uCommitInvTrans(manufactureHelperEntity.lngJournalID, InvTrackingModuleTypesEnum.AdjustmentsAndStockCount, manufactureHelperEntity.DocNumber, "REV-" + manufactureHelperEntity.DocInfoNumber.Substring(0, 12), manufactureHelperEntity.UserName, false, false, false);
                         }
 
                         // This runs on every path. Only the text before the first hyphen is kept,
@@ -2120,12 +2120,12 @@ namespace Palladium.BusinessService.Manufacturing
                                                 if (GetSerialNumberCount(manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber) != 0)
                                                 {
                                                     UpdateInvSerialExt(manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber,
-                                                        Convert.ToInt32(InvSerialExtStatusEnum.isesInStock), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).Location, serialNumberList.ElementAt(j - 1).BinIdLong);
+                                                        Convert.ToInt32(SerialNumberStatusEnum.StatusIn), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).Location, serialNumberList.ElementAt(j - 1).BinIdLong);
                                                 }
                                                 else
                                                 {
                                                     InsertInvSerialExt(manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber,
-                                                        Convert.ToInt32(InvSerialExtStatusEnum.isesInStock), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).Location,
+                                                        Convert.ToInt32(SerialNumberStatusEnum.StatusIn), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).Location,
                                                         serialNumberList.ElementAt(j - 1).BinIdLong, serialNumberList.ElementAt(j - 1).IsDimensionExists, serialNumberList.ElementAt(j - 1).Dimension);
                                                 }
                                             }
@@ -2216,12 +2216,12 @@ namespace Palladium.BusinessService.Manufacturing
                                                 if (GetSerialNumberCount(manufactureHelperEntity.InventoryEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber) != 0)
                                                 {
                                                     UpdateInvSerialExt(manufactureHelperEntity.InventoryEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber,
-                                                        Convert.ToInt32(InvSerialExtStatusEnum.isesInStock), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.InventoryEntities.ElementAt(i).Location, serialNumberList.ElementAt(j - 1).BinIdLong);
+                                                        Convert.ToInt32(SerialNumberStatusEnum.StatusIn), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.InventoryEntities.ElementAt(i).Location, serialNumberList.ElementAt(j - 1).BinIdLong);
                                                 }
                                                 else
                                                 {
                                                     InsertInvSerialExt(manufactureHelperEntity.InventoryEntities.ElementAt(i).PartNumber, serialNumberList.ElementAt(j - 1).SerialNumber,
-                                                        Convert.ToInt32(InvSerialExtStatusEnum.isesInStock), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.InventoryEntities.ElementAt(i).Location,
+                                                        Convert.ToInt32(SerialNumberStatusEnum.StatusIn), manufactureHelperEntity.DocNumber, qtyshift, DateTime.Today, manufactureHelperEntity.InventoryEntities.ElementAt(i).Location,
                                                         serialNumberList.ElementAt(j - 1).BinIdLong, serialNumberList.ElementAt(j - 1).IsDimensionExists, serialNumberList.ElementAt(j - 1).Dimension);
                                                 }
                                             }

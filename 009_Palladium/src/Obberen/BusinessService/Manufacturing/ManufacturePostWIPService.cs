@@ -1171,7 +1171,7 @@ namespace Palladium.BusinessService.Manufacturing
                     true, 0, 0, null, DataRowVersion.Current, new SqlXml(new XmlTextReader(XMLData, XmlNodeType.Document, null) { XmlResolver = null })));
                 _dBContext.AddParameters("SQJBDocID", DocID);
 
-                return _dBContext.ExecWithStoreProcedureDataset(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters);
+                return _dBContext.ExecWithStoreProcedureDataset(_dBContext.ProcedureName, _dBContext.Parameters);
             }
             catch (Exception ex)
             {
@@ -1203,7 +1203,7 @@ namespace Palladium.BusinessService.Manufacturing
                 _dBContext.AddParameters("SQJBDocID", DocID);
                 _dBContext.AddParameters("SQWCCode", WCCode == null ? (object)DBNull.Value : WCCode);
 
-                return _dBContext.ExecWithStoreProcedureDataset(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters);
+                return _dBContext.ExecWithStoreProcedureDataset(_dBContext.ProcedureName, _dBContext.Parameters);
 
             }
             catch (Exception ex)
@@ -2234,7 +2234,7 @@ namespace Palladium.BusinessService.Manufacturing
                         if (labGlValues.Dept != null)
                             dept = labGlValues.Dept;
                         totalAsset += labour.PostAmount;
-                        gl.AddEntry(glNumber, labour.PostAmount, true, salesHelper.DocumentNumber, deptNo: dept.GetValueOrDefault());
+                        gl.AddEntry(glNumber, labour.PostAmount, true, salesHelper.DocumentNumber, department: dept.GetValueOrDefault());
 
                     }
                     else if (labour.ReturnVariableHours > 0 && labour.ReturnSetupHours > 0 && labour.ReturnBreakdownHours > 0)
@@ -2250,7 +2250,7 @@ namespace Palladium.BusinessService.Manufacturing
                         if (labGlValues.Dept != null)
                             dept = labGlValues.Dept;
                         totalAsset += labour.PostAmount;
-                        gl.AddEntry(glNumber, labour.PostAmount * -1, false, salesHelper.DocumentNumber, deptNo: dept.GetValueOrDefault());
+                        gl.AddEntry(glNumber, labour.PostAmount * -1, false, salesHelper.DocumentNumber, department: dept.GetValueOrDefault());
 
                     }
                 }
@@ -2273,7 +2273,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                         totalAsset += machinery.PostAmount;
 
-                        gl.AddEntry(glNumber, machinery.PostAmount, true, salesHelper.DocumentNumber, deptNo: dept.GetValueOrDefault());
+                        gl.AddEntry(glNumber, machinery.PostAmount, true, salesHelper.DocumentNumber, department: dept.GetValueOrDefault());
                     }
                     else if (machinery.ReturnVariableHours > 0 && machinery.ReturnSetupHours > 0 && machinery.ReturnBreakdownHours > 0)
                     {
@@ -2291,7 +2291,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                         totalAsset += machinery.PostAmount;
 
-                        gl.AddEntry(glNumber, machinery.PostAmount * -1, false, salesHelper.DocumentNumber, deptNo: dept.GetValueOrDefault());
+                        gl.AddEntry(glNumber, machinery.PostAmount * -1, false, salesHelper.DocumentNumber, department: dept.GetValueOrDefault());
                     }
                 }
 
@@ -2304,7 +2304,7 @@ namespace Palladium.BusinessService.Manufacturing
                         totalAsset += dr.PostAmount;
                         gl.AddEntry(NorreLio.Obberen.Common.Settings.mSysFunctions.GetAccountNumber(dr.GLNumber),
                                                                     dr.PostAmount, true, salesHelper.DocumentNumber,
-                                                                    deptNo: NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber(dr.GLNumber));
+                                                                    department: NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber(dr.GLNumber));
                     }
                     else if (dr.ReturnAmount > 0)
                     {
@@ -2315,7 +2315,7 @@ namespace Palladium.BusinessService.Manufacturing
                         gl.AddEntry(NorreLio.Obberen.Common.Settings.mSysFunctions.GetAccountNumber(dr.GLNumber),
                                                                     dr.ToPostAmount * -1,
                                                                    false, salesHelper.DocumentNumber,
-                                                                    deptNo: NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber(dr.GLNumber));
+                                                                    department: NorreLio.Obberen.Common.Settings.mSysFunctions.GetDepartmentNumber(dr.GLNumber));
                     }
                 }
 

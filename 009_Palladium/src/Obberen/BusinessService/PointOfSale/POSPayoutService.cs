@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Transactions;
 using NorreLio.Obberen.Common;
+using Settings = NorreLio.Obberen.Common.Settings;
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.PointOfSale;
@@ -502,37 +503,37 @@ namespace Palladium.BusinessService.PointOfSale
                     // exactly zero adds no lines.
                     if (salesHelper.Amount > 0)
                     {
-                        glEntry.AddEntry(accInt: account,
-                                        debitAmount: (salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount),
-                                        creditEntry: true,
-                                        comment: salesHelper.Comment,
-                                        drDepartment: dept,
-                                        foreignAmount: salesHelper.isForeign ? salesHelper.Amount : 0m,
-                                        reference: "",
-                                        isForeign: salesHelper.isForeign,
-                                        currency: salesHelper.isForeign ? salesHelper.BankCurrency : "",
-                                        exchange: salesHelper.isForeign ? salesHelper.ExchangeValue : 0m,
-                                        drExchProfitLoss: false,
-                                        crExchProfitLoss: false,
-                                        reverseForeign: false,
-                                        unrealisedGlNumber: "");
+                        glEntry.AddEntry(account,
+                                        (salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount),
+                                        true,
+                                        salesHelper.Comment,
+                                        dept,
+                                        salesHelper.isForeign ? salesHelper.Amount : 0m,
+                                        "",
+                                        salesHelper.isForeign,
+                                        salesHelper.isForeign ? salesHelper.BankCurrency : "",
+                                        salesHelper.isForeign ? salesHelper.ExchangeValue : 0m,
+                                        false,
+                                        false,
+                                        false,
+                                        "");
                     }
                     else if (salesHelper.Amount < 0)
                     {
-                        glEntry.AddEntry(accInt: account,
-                                debitAmount: ((salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount) * -1),
-                                creditEntry: false,
-                                comment: salesHelper.Comment,
-                                drDepartment: dept,
-                                foreignAmount: salesHelper.isForeign ? (salesHelper.Amount * -1) : 0m,
-                                reference: "",
-                                isForeign: salesHelper.isForeign,
-                                currency: salesHelper.isForeign ? salesHelper.CurrencyCode : "",
-                                exchange: salesHelper.isForeign ? salesHelper.ExchangeValue : 0m,
-                                drExchProfitLoss: false,
-                                crExchProfitLoss: false,
-                                reverseForeign: false,
-                                unrealisedGlNumber: "");
+                        glEntry.AddEntry(account,
+                                ((salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount) * -1),
+                                false,
+                                salesHelper.Comment,
+                                dept,
+                                salesHelper.isForeign ? (salesHelper.Amount * -1) : 0m,
+                                "",
+                                salesHelper.isForeign,
+                                salesHelper.isForeign ? salesHelper.CurrencyCode : "",
+                                salesHelper.isForeign ? salesHelper.ExchangeValue : 0m,
+                                false,
+                                false,
+                                false,
+                                "");
                     }
 
                     // The prepayments line always takes the opposite side to the first line for
@@ -540,37 +541,37 @@ namespace Palladium.BusinessService.PointOfSale
                     // as home currency.
                     if (salesHelper.Amount > 0)
                     {
-                        glEntry.AddEntry(accInt: glEntry.LinkedAccounts.Prepayments,
-                                        debitAmount: (salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount),
-                                        creditEntry: false,
-                                        comment: salesHelper.Comment,
-                                        drDepartment: dept,
-                                        foreignAmount: 0,
-                                        reference: "",
-                                        isForeign: false,
-                                        currency: "",
-                                        exchange: 0,
-                                        drExchProfitLoss: false,
-                                        crExchProfitLoss: false,
-                                        reverseForeign: false,
-                                        unrealisedGlNumber: "");
+                        glEntry.AddEntry(glEntry.LinkedAccounts.Prepayments,
+                                        (salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount),
+                                        false,
+                                        salesHelper.Comment,
+                                        dept,
+                                        0,
+                                        "",
+                                        false,
+                                        "",
+                                        0,
+                                        false,
+                                        false,
+                                        false,
+                                        "");
                     }
                     else if (salesHelper.Amount < 0)
                     {
-                        glEntry.AddEntry(accInt: glEntry.LinkedAccounts.Prepayments,
-                                    debitAmount: ((salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount) * -1),
-                                    creditEntry: true,
-                                    comment: salesHelper.Comment,
-                                    drDepartment: dept,
-                                    foreignAmount: 0,
-                                    reference: "",
-                                    isForeign: false,
-                                    currency: "",
-                                    exchange: 0,
-                                    drExchProfitLoss: false,
-                                    crExchProfitLoss: false,
-                                    reverseForeign: false,
-                                    unrealisedGlNumber: "");
+                        glEntry.AddEntry(glEntry.LinkedAccounts.Prepayments,
+                                    ((salesHelper.isForeign ? Math.Round(salesHelper.Amount * salesHelper.ExchangeValue, 2) : salesHelper.Amount) * -1),
+                                    true,
+                                    salesHelper.Comment,
+                                    dept,
+                                    0,
+                                    "",
+                                    false,
+                                    "",
+                                    0,
+                                    false,
+                                    false,
+                                    false,
+                                    "");
                     }
 
                     // The journal number read below is only set once the entry is committed.

@@ -95,13 +95,13 @@ namespace Palladium.BusinessService.Workshop
                 switch (filter)
                 {
                     case FilterItemsEnum.NonInventory:
-                        filterType = (int)PLInventoryType.NonInventory;
+                        filterType = (int)NorreLio.Obberen.Common.Settings.mEnums.PL_InvItemType.NonInventoryProduct;
                         break;
-                    case FilterItemsEnum.Service:
-                        filterType = (int)PLInventoryType.Service;
+                    case FilterItemsEnum.Services:
+                        filterType = (int)NorreLio.Obberen.Common.Settings.mEnums.PL_InvItemType.Service;
                         break;
-                    case FilterItemsEnum.Charge:
-                        filterType = (int)PLInventoryType.Charge;
+                    case FilterItemsEnum.Buyouts:
+                        filterType = (int)NorreLio.Obberen.Common.Settings.mEnums.PL_InvItemType.Buyout;
                         break;
                 }
             }
