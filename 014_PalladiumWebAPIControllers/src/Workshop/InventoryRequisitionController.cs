@@ -208,12 +208,8 @@ namespace Palladium.WebAPI.Controllers.Workshop
 
             });
         }
-        /// <summary>
-        /// The route name says ManWIPCompInvSerial but it calls GetWSWIPCompInvSerial. Clients
-        /// depend on the public name, so renaming either side breaks callers or the binding.
-        /// </summary>
         [HttpGet]
-        public HttpResponseMessage GetManWIPCompInvSerial(string id)
+        public HttpResponseMessage GetWSWIPCompInvSerial(string id)
         {
             return HandleException(() =>
             {

@@ -32,7 +32,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         /// <param name="paramList"></param>
         /// <returns></returns>
         [HttpPost]
-        public HttpResponseMessage SysManufactured(ArrayList paramList)
+        public HttpResponseMessage SyncManufactured(ArrayList paramList)
         {
             return HandleException<string>(() =>
             {

@@ -30,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
         }
 
         [HttpPost]
-        public HttpResponseMessage LoadVendors(ArrayList paramList)
+        public HttpResponseMessage GetRptManProdVarianceReportData(ArrayList paramList)
         {
             return HandleException(() =>
             {
