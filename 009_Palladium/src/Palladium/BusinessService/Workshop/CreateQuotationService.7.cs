@@ -18,6 +18,7 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using Exception = System.Exception;
+using ArgumentException = Palladium.Common.Helpers.ArgumentException;
 #endregion
 
 #region Class CreateQuotationService
@@ -32,8 +33,8 @@ namespace Palladium.BusinessService.Workshop
             {
                 switch (transactionType)
                 {
-                    case WSTransactionType.Quote:
-                    case WSTransactionType.Job:
+                    case WSTransactionType.Quotation:
+                    case WSTransactionType.ProcessJob:
                         // The result is a deferred query. It runs when the caller enumerates it,
                         // so database errors surface there, outside this catch, and the context
                         // must still be alive at that point. Quotes and jobs share one detail
@@ -48,7 +49,7 @@ namespace Palladium.BusinessService.Workshop
                                 TaxCode = inv.TaxCode,
                                 BillingMethod = inv.BillingMethod
                             });
-                    case WSTransactionType.Invoice:
+                    case WSTransactionType.InvoiceJob:
                         return _dBContext.Repository<tblInvoiceDocDT>().Table()
                             .Where(x => x.bitDelCost == true && x.strInvDocID == docNumber)
                             .Select(inv => new OrderDocDTEntity()
@@ -74,20 +75,20 @@ namespace Palladium.BusinessService.Workshop
             {
                 try
                 {
-                    if (transactionType == WSTransactionType.Invoice)
+                    if (transactionType == WSTransactionType.InvoiceJob)
                     {
                         return _dBContext.Repository<tblInvoiceDoc>().Table()
                             .Where(i => i.strReference == referenceNumber && i.strCustName == customerName)
                             .Select(i => i.strInvDocID);
                     }
 
-                    if (transactionType == WSTransactionType.Job)
+                    if (transactionType == WSTransactionType.ProcessJob)
                     {
                         // For jobs the customerName argument is compared with CustomerCode, while
                         // invoices compare it with strCustName. Callers must pass whichever value
                         // the chosen type stores.
                         return _dBContext.Repository<tblWSProcessDoc>().Table()
-                        .Where(i => i.ReferenceNumber == referenceNumber && i.DocType == (int)WSTransactionType.Job
+                        .Where(i => i.ReferenceNumber == referenceNumber && i.DocType == (int)WSTransactionType.ProcessJob
                         && i.CustomerCode == customerName)
                         .Select(i => i.ProcessDocID);
                     }
@@ -152,7 +153,7 @@ namespace Palladium.BusinessService.Workshop
                     // optional values are sent as DBNull.
                     _dBContext.AddParameters("RequestData", workshopHelperEntity.EFDInvoiceEntity.RequestData ?? (object)DBNull.Value);
                     _dBContext.AddParameters("ResponseData", workshopHelperEntity.EFDInvoiceEntity.ResponseData ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("RcptNo", workshopHelperEntity.EFDInvoiceEntity.orgInvcNo ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("RcptNo", (object)workshopHelperEntity.EFDInvoiceEntity.orgInvcNo ?? DBNull.Value);
                     _dBContext.AddParameters("StrsdcId", workshopHelperEntity.EFDInvoiceEntity.orgSdcId ?? (object)DBNull.Value);
 
                     _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
@@ -182,7 +183,7 @@ namespace Palladium.BusinessService.Workshop
                     _dBContext.AddParameters("TransactionType", eFDInvoiceEntity.TransactionType);
                     _dBContext.AddParameters("RequestData", eFDInvoiceEntity.RequestData ?? (object)DBNull.Value);
                     _dBContext.AddParameters("ResponseData", eFDInvoiceEntity.ResponseData ?? (object)DBNull.Value);
-                    _dBContext.AddParameters("RcptNo", eFDInvoiceEntity.orgInvcNo ?? (object)DBNull.Value);
+                    _dBContext.AddParameters("RcptNo", (object)eFDInvoiceEntity.orgInvcNo ?? DBNull.Value);
                     _dBContext.AddParameters("StrsdcId", eFDInvoiceEntity.orgSdcId ?? (object)DBNull.Value);
 
                     _dBContext.ExecuteWithStoreProc(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
