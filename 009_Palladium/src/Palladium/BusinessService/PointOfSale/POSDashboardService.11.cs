@@ -351,7 +351,7 @@ namespace Palladium.BusinessService.PointOfSale
                 switch (transactionType)
                 {
                     case ARSalesType.Invoice:
-                    case ARSalesType.Order:
+                    case ARSalesType.SalesOrder:
                     case ARSalesType.Quote:
                         return _dBContext.Repository<tblInvSerialType>().Table()
                             .Where(a => a.bitDimensionExist == true).Select(a => a.strInvSerialType).Count();

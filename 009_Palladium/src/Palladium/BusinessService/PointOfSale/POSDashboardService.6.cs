@@ -257,8 +257,8 @@ namespace Palladium.BusinessService.PointOfSale
                     _dBContext.AddParameters("Amount", amount);
                     _dBContext.AddParameters("VAT", tax);
                     _dBContext.AddParameters("Total", total);
-                    _dBContext.AddParameters("Module", TaxModuleEnum.Orders);
-                    _dBContext.AddParameters("Type", TaxModuleEnum.Orders);
+                    _dBContext.AddParameters("Module", TaxModuleEnum.Sales);
+                    _dBContext.AddParameters("Type", TaxModuleEnum.Sales);
                     _dBContext.AddParameters("Currency", salesHelper.IsForeign ? salesHelper.CustomerCurrencyCode : salesHelper.PL_HomeCurrencyCode);
                     _dBContext.AddParameters("IsForeign", salesHelper.IsForeign);
                     // The *F columns keep the original customer-currency figures for foreign
