@@ -11,6 +11,8 @@ namespace Palladium.Common.Enums
         SalesDeliveryAdvice,
         WorkshopAdjustments,
         ieAssembly = 5,
+        ManufacturedStock = 6,
+        intetInventory = 7,
         ietStockCor = 10,
         ietCntraInvoiceJournal = 11
     }

@@ -23,6 +23,9 @@ namespace Palladium.Common.Enums
 
         ImportItems,
 
+        Manufacture = 10,
+
+        aeitmt_Manufacturing_WorkinProgress = 11,
         invtmtCOR = 12,
 
         eDeliveryAdvice = 13,

@@ -44,7 +44,11 @@ namespace Palladium.Entities
 
 		eTIMSStockTypeCheck = 17,
 
-		Type22 = 22
+		Type22 = 22,
+
+		Manufactured = 14,
+
+		WorkInProgress = 15
 
 	}
 

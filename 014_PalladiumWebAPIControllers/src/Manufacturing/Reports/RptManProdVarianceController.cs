@@ -1,3 +1,4 @@
+using Palladium.BusinessService.Manufacturing.Reports;
 using Palladium.Entities.Manufacturing;
 using Palladium.WebAPI.Controllers.Common;
 using System;
@@ -29,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
         }
 
         [HttpPost]
-        public HttpResponseMessage LoadVendors(ArrayList paramList)
+        public HttpResponseMessage GetRptManProdVarianceReportData(ArrayList paramList)
         {
             return HandleException(() =>
             {
