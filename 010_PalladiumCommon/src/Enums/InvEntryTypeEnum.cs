@@ -9,6 +9,9 @@ namespace Palladium.Common.Enums
         Sales,
         Adjustments,
         SalesDeliveryAdvice,
-        WorkshopAdjustments
+        WorkshopAdjustments,
+        // Purchases' landed-cost build and the warehouse receiving journal (PO in, adjustment out).
+        Build = 8,
+        ietPOPlusOrInAdjMinus = 9
     }
 }

@@ -13,6 +13,17 @@ namespace Palladium.Common.Enums
 
         LinkToOtherPriceListByCategory,
 
-        LinkToOtherPriceListByItem
+        LinkToOtherPriceListByItem,
+
+        // The price-update cases of the purchases services (each its own case).
+        MarkupPercentage = 5,
+        LinkBasedOnPricelist,
+        LinkPriceListAmount,
+        LinkPriceListPercentage,
+        LocalFix,
+        LocalMarkup,
+        ConpanyFix,
+        ParentMarkup,
+        CompanyMarkup
     }
 }

@@ -11,6 +11,14 @@ namespace Palladium.Common.Enums
 
         Requisition,
 
-        PurchaseReturns
+        PurchaseReturns,
+
+        // Same number as APPurchaseType.GoodsReceiving (TransactionType is cast to this enum).
+        GoodsReceivedVoucher = 5,
+
+        // Where a revision or reference search looks: FromOrder..FromVendInv read order rows.
+        FromInvoice,
+        FromOrder,
+        FromVendInv
     }
 }

@@ -34,8 +34,8 @@ namespace Palladium.BusinessService.AccountPayable
         {
             try
             {
-                var adjust = new InvEntry(InvEntryTypeEnum.aebitm_GenericAdjust, purchasesHelper.JournalDate, false,
-                    eTIMSStockType.aetst_NoStockTransfer);
+                var adjust = new InvEntry(InvEntryTypeEnum.Adjustments, purchasesHelper.JournalDate, false,
+                    eTIMSStockType.Adjustment);
 
 
 
@@ -190,7 +190,7 @@ namespace Palladium.BusinessService.AccountPayable
                 {
                     // An unbalanced journal is reported to the user as a conversion that cannot be
                     // reversed, instead of as an internal error.
-                    throw new NorreLio.Obberen.Common.Settings.InvalidUserOperationException(
+                    throw new Palladium.Common.Helpers.InvalidUserOperationException(
                         "GL Accounts linked to items in the GRV for conversion cannot be reversed engineered. This could mean that the links in the accounts have changed since the GRV was processed. The GRV must be manually removed and re-entered before a conversion can take place.");
                 }
                 catch (Exception e)
@@ -203,7 +203,7 @@ namespace Palladium.BusinessService.AccountPayable
                 journalNumber = journal.RETURNTransJournalNumber;
 
                 // commit inventory entry
-                adjust.uCommitInvTrans(journalNumber, InvTrackingModuleTypesEnum.ainvtmt_PGRetSupplier,
+                adjust.uCommitInvTrans(journalNumber, InvTrackingModuleTypesEnum.PurchasesDocsAdjEntries,
                     purchasesHelper.DocumentNumber, "GRV Conversion " + purchasesHelper.ConvertingDocNumber.Replace("'", ""),
                     purchasesHelper.UserName, false, false);
             }
@@ -258,7 +258,7 @@ namespace Palladium.BusinessService.AccountPayable
                     _dBContext.ExecuteWithStoreProcedure("SerialNumberTrackingBulkInsert @SerialNumberTrackingData, @SerialType, @SerialLotControlType, @CurrentTime, @DocumentNumber",
                         new[]
                         {
-                            parm,  new SqlParameter("@SerialType", SqlDbType.TinyInt)  { Value = SerialNumberTypesEnum.Serial},
+                            parm,  new SqlParameter("@SerialType", SqlDbType.TinyInt)  { Value = SerialNumberTypesEnum.GRV},
                             new SqlParameter("@SerialLotControlType", SqlDbType.TinyInt)  { Value = SerialLotTypeEnum.Serial},
                             new SqlParameter("@CurrentTime", SqlDbType.DateTime)  { Value = DateTime.Now},
                             new SqlParameter("@DocumentNumber", SqlDbType.VarChar,50)  { Value = purchasesHelper.DocumentNumber},
@@ -366,14 +366,14 @@ namespace Palladium.BusinessService.AccountPayable
                 // it counts as a purchase.
                 if (purchasesHelper.IsCreditBtnSelected || row.Quantity < 0 || (purchasesHelper.TransactionType == 4 && purchasesHelper.Total <= 0))
                 {
-                    lineRow.SetSqlByte(9, (byte)ServTypes.ServSales);
+                    lineRow.SetSqlByte(9, (byte)SerialNumberStatusEnum.StatusOut);
                     // Only SerialLotType 1 carries a booked quantity here, with its sign flipped.
                     // For example, Quantity -3 gives 3. Any other type books 0.
                     bookQty = row.SerialLotType == 1 ? (row.Quantity * -1) : 0;
                 }
                 else
                 {
-                    lineRow.SetSqlByte(9, (byte)ServTypes.ServPurchases);
+                    lineRow.SetSqlByte(9, (byte)SerialNumberStatusEnum.StatusIn);
                     // On the purchase path the booked quantity is the row quantity unchanged. For
                     // example, 5 stays 5.
                     bookQty = row.Quantity;

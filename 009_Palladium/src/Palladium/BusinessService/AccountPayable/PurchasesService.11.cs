@@ -129,7 +129,7 @@ namespace Palladium.BusinessService.AccountPayable
             {
                 // Purchases and PRA documents read their creator from the invoice document table;
                 // every other type reads from the order document table.
-                if (transactionType == PurchasesType.Purchases || transactionType == PurchasesType.PRA)
+                if (transactionType == PurchasesType.PurchaseInvoice || transactionType == PurchasesType.PurchaseReturns)
                 {
                     // FirstOrDefault returns null when no document matches docNumber, so callers
                     // have to handle a missing user.

@@ -399,7 +399,7 @@ namespace Palladium.BusinessService.AccountPayable
                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                         _dBContext.Save();
                     }
-                    if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.PO)
+                    if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseOrder)
                     {
                         if (purchasesHelperEntity.IsUsingPOApprovals)
                         {
@@ -503,7 +503,7 @@ namespace Palladium.BusinessService.AccountPayable
                 }
 
                 //We only save the CompanyTargetBudget data for PO and REQ transactions.
-                if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.REQ || purchasesHelperEntity.TransactionType == (int)TransactionTypes.PO)
+                if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.Requisition || purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseOrder)
                 {
                     // With no budget list, nothing is written and existing budget data is not
                     // touched here.
@@ -512,13 +512,13 @@ namespace Palladium.BusinessService.AccountPayable
                 }
 
                 //Only create Ledger REV entries for these two transaction types.
-                if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.PO || purchasesHelperEntity.TransactionType == (int)TransactionTypes.REQ)
+                if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseOrder || purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.Requisition)
                 {
                     // PO sets Module to 5 and REQ sets it to 6. The value is passed to the ledger
                     // procedure and remains on the entity returned to the caller.
-                    if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.PO)
+                    if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseOrder)
                         purchasesHelperEntity.Module = 5;
-                    else if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.REQ)
+                    else if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.Requisition)
                         purchasesHelperEntity.Module = 6;
 
                     _dBContext.ProcedureName = "InvoiceDocREVInsertForPurchase";
@@ -533,7 +533,7 @@ namespace Palladium.BusinessService.AccountPayable
                 RemoveDiscountLine(purchasesHelperEntity);
                 Palladium.BusinessService.HelperService.AuthorizeTracking au = new Palladium.BusinessService.HelperService.AuthorizeTracking();
                 au.Save(purchasesHelperEntity.DocumentNumber, purchasesHelperEntity.AuthorizeTrackingList);
-                if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.PO)
+                if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseOrder)
                 {
                     _dBContext.ProcedureName = "UpdateVendorsNumbers";
                     _dBContext.CreateParameters();
@@ -550,7 +550,7 @@ namespace Palladium.BusinessService.AccountPayable
                         // Document numbering is updated only for non-adjusting saves. The
                         // IsRequisition flag is true only for REQ; PO and Account pass false.
                         bool RQ = false;
-                        if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.REQ)
+                        if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.Requisition)
                         {
                             RQ = true;
                         }
@@ -593,7 +593,7 @@ namespace Palladium.BusinessService.AccountPayable
                     }
                 }
 
-                if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.Account || purchasesHelperEntity.TransactionType == (int)TransactionTypes.PO)
+                if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseInvoice || purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseOrder)
                 {
                     //Save Purchase Prices
                     if(purchasesHelperEntity.OldPurchasePriceList != null && purchasesHelperEntity.PurchasePriceList != null)
@@ -635,7 +635,7 @@ namespace Palladium.BusinessService.AccountPayable
                     }
                 }
 
-                if (purchasesHelperEntity.TransactionType == (int)TransactionTypes.PO)
+                if (purchasesHelperEntity.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseOrder)
                 {
                     Palladium.BusinessService.HelperService.InvOnOrder iOnOrder = new Palladium.BusinessService.HelperService.InvOnOrder();
                     // A normal save syncs on-order quantities by document number. An adjusting

@@ -55,13 +55,13 @@ namespace Palladium.BusinessService.AccountPayable
                 // Only PO and Quote are accepted here, and anything else throws before the
                 // procedure runs. Because of this, the RevisionNumber else-branch below is never
                 // reached from this method.
-                if (purchasesHelperEntity.TransactionType == (Byte)Common.Helpers.FinanceTransactions.PO)
+                if (purchasesHelperEntity.TransactionType == (Byte)Common.Enums.APPurchaseType.PurchaseOrder)
                 {
-                    _dBContext.AddParameters("DocType", (Byte)Common.Helpers.FinanceTransactionType.PO);
+                    _dBContext.AddParameters("DocType", (Byte)Common.Enums.APPurchaseType.PurchaseOrder);
                 }
-                else if (purchasesHelperEntity.TransactionType == (Byte)Common.Helpers.FinanceTransactions.Quote)
+                else if (purchasesHelperEntity.TransactionType == (Byte)Common.Enums.APPurchaseType.Requisition)
                 {
-                    _dBContext.AddParameters("DocType", (Byte)Common.Helpers.FinanceTransactionType.QU);
+                    _dBContext.AddParameters("DocType", (Byte)Common.Enums.APPurchaseType.Requisition);
                 }
                 else
                 {
@@ -137,7 +137,7 @@ namespace Palladium.BusinessService.AccountPayable
                 _dBContext.AddParameters("TotalVolWeight", (purchasesHelperEntity.TotalVolWeight));
 
                 // 25.2.2.32 - Revision, BuyerName & SalesDocNo
-                if (purchasesHelperEntity.TransactionType == (Byte)Common.Helpers.FinanceTransactions.PO || purchasesHelperEntity.TransactionType == (Byte)Common.Helpers.FinanceTransactions.Quote)
+                if (purchasesHelperEntity.TransactionType == (Byte)Common.Enums.APPurchaseType.PurchaseOrder || purchasesHelperEntity.TransactionType == (Byte)Common.Enums.APPurchaseType.Requisition)
                 {
                     // A missing revision defaults to 1. A non-null revision is converted to Int16
                     // and must fit in that range.
@@ -228,7 +228,7 @@ namespace Palladium.BusinessService.AccountPayable
                 // Tracking is recorded only for purchase orders under approvals, and only when a
                 // source document number exists. The first-version request or quote number in
                 // currentDocNumber links to the new PO number.
-                if (purchasesHelperEntity.TransactionType == (Byte)Common.Helpers.FinanceTransactions.PO && purchasesHelperEntity.IsUsingPOApprovals && purchasesHelperEntity.currentDocNumber.Length > 0)
+                if (purchasesHelperEntity.TransactionType == (Byte)Common.Enums.APPurchaseType.PurchaseOrder && purchasesHelperEntity.IsUsingPOApprovals && purchasesHelperEntity.currentDocNumber.Length > 0)
                 {
                     //25.2.2.35 - Insert POApprovalTracking Data during Re-Issuing of DN
                     _dBContext.ProcedureName = "InsertPOApprovalTrackingData";
@@ -483,7 +483,7 @@ namespace Palladium.BusinessService.AccountPayable
 
 
                         //25.2.2.52
-                        if (purchasesHelperEntity.TransactionType == (Byte)Common.Helpers.FinanceTransactions.PO || purchasesHelperEntity.TransactionType == (Byte)Common.Helpers.FinanceTransactions.Quote)
+                        if (purchasesHelperEntity.TransactionType == (Byte)Common.Enums.APPurchaseType.PurchaseOrder || purchasesHelperEntity.TransactionType == (Byte)Common.Enums.APPurchaseType.Requisition)
                         {
                             // For PO and Quote lines, an empty GUID gets a new ID. An existing ID
                             // is kept so the line's transaction fields stay linked. Other document

@@ -108,7 +108,7 @@ namespace Palladium.BusinessService.AccountPayable
            
             switch (purchasesHelperEntity.TransactionType)
             {
-                case (byte)TransactionType.PurchaseOrder:
+                case (byte)Common.Enums.TransactionType.PurchaseOrder:
                     {
                         ArrayList nextDocNumber = CommonFunctions.GetDocumentNumber(purchasesHelperEntity.NextPONumber  + addIncrement, string.Empty, "PO-", "PurchaseOrder", "PurchaseOrder");
                         // A null or empty result from GetDocumentNumber returns an empty string
@@ -119,7 +119,7 @@ namespace Palladium.BusinessService.AccountPayable
                         }
                         return nextPONumber;
                     }
-                case (byte)TransactionType.Requisition:
+                case (byte)Common.Enums.TransactionType.Requisition:
                     {
                         ArrayList nextDocNumber = CommonFunctions.GetDocumentNumber(purchasesHelperEntity.NextRQNumber  + addIncrement, string.Empty, "RQ-", "Requisition", "Requisition");
                         if (nextDocNumber != null && nextDocNumber.Count > 0)
@@ -130,7 +130,7 @@ namespace Palladium.BusinessService.AccountPayable
                     }
                 // A debit note draws on the same counter and table names as the purchase-return
                 // path in the default branch below.
-                case (byte)TransactionType.Debit_Note:
+                case (byte)Common.Enums.TransactionType.Debit_Note:
                     {
                         ArrayList nextDocNumber = CommonFunctions.GetDocumentNumber(purchasesHelperEntity.NextDNNumber + addIncrement, string.Empty, "DN-", "PurchaseReturns", "PurchaseReturns");
                         if (nextDocNumber != null && nextDocNumber.Count > 0)

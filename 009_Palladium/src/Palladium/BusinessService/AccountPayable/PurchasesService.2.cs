@@ -24,6 +24,7 @@ using GenLib = NorreLio.Obberen.Common.Settings.mSysFunctions;
 using PalEnums = NorreLio.Obberen.Common.Settings.mEnums;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using Palladium.Model;
 
 namespace Palladium.BusinessService.AccountPayable
 {
@@ -59,7 +60,7 @@ namespace Palladium.BusinessService.AccountPayable
                     // A single Build entry collects the inventory lines for all landed rows and is
                     // committed once after the loop.
                     var oItem = new HelperService.InvEntry(Common.Enums.InvEntryTypeEnum.Build, buildDate, false,           
-                                                          Entities.eTIMSStockType.PurchasesFromLocalTaxPayers);
+                                                          Entities.eTIMSStockType.Purchases);
                     //Get the landed unit value of inventory items, to calculate the cost                    
                     this.InventoryItemList.Clear();
                     // This replaces the shared InventoryItemList with StandardCost, LastPPUnit and
@@ -592,7 +593,7 @@ namespace Palladium.BusinessService.AccountPayable
                     // transaction carries the journal number from oGL.
                     var rtnInvPGLID = oGL.RETURNTransJournalNumber;
                     // need to commit the adjustment to inventory                
-                    oItem.uCommitInvTrans(rtnInvPGLID, InvTrackingModuleTypesEnum.Adjustment, source, comment, userName, false, false, false);
+                    oItem.uCommitInvTrans(rtnInvPGLID, InvTrackingModuleTypesEnum.AdjustmentsAndStockCount, source, comment, userName, false, false, false);
                     // Complete is reached only after the journal and the inventory transaction
                     // have both been committed. An exception at any earlier step skips it, so
                     // nothing from this call is kept.

@@ -163,7 +163,7 @@ namespace Palladium.BusinessService.AccountPayable
                 {
                     // For day-based terms, net days are counted either from the journal date or
                     // from the statement date.
-                    if (netCalcBy == (int)TermsInvoiceDaysIsEnum.InvoiceDays)
+                    if (netCalcBy == (int)TermsNetCalculatedFromEnum.InvoiceDate)
                     {
                         _dBContext.AddParameters("DueDate", purchasesHelper.JournalDate.AddDays(intNetDue));
                     }
@@ -247,7 +247,7 @@ namespace Palladium.BusinessService.AccountPayable
 
                     //***********Get the Vendor PayID ***********
                     var vendID = _dBContext.Repository<tblVendPay>().Table() != null
-                        ? (_dBContext.Repository<tblVendPay>().Table().Max(a => a.lngVendPayID) ?? 0) + 1
+                        ? (_dBContext.Repository<tblVendPay>().Table().Max(a => (long?)a.lngVendPayID) ?? 0) + 1
                         : 1;
 
                     decimal _Amount = 0;
@@ -498,7 +498,7 @@ namespace Palladium.BusinessService.AccountPayable
 
                                 // New remainders are written for every open line, including open
                                 // lines that are not on this invoice.
-                                foreach (var line in _dataLines)
+                                foreach (HelperService.clPOLines line in _dataLines)
                                 {
                                     _dBContext.ProcedureName = "UpdateOrderDocPDTData";
                                     _dBContext.CreateParameters();
@@ -672,7 +672,7 @@ namespace Palladium.BusinessService.AccountPayable
                                 }
                             }
 
-                            foreach (var line in _dataLines)
+                            foreach (HelperService.clPOLines line in _dataLines)
                             {
                                 _dBContext.ProcedureName = "UpdateOrderDocPGDTData";
                                 _dBContext.CreateParameters();

@@ -263,7 +263,7 @@ namespace Palladium.BusinessService.AccountPayable
                     ).ToList();
                 foreach (var snAdjust in purchasesHelper.SerialNumberAdjusts)
                 {
-                    if (snAdjust.SerialLotType == (byte)PlWayOfManageLot.Lot)
+                    if (snAdjust.SerialLotType == (byte)Common.Enums.SerialLotTypeEnum.Lot)
                     {
                         // A lot with no stored row gives 0 from FirstOrDefault and passes; only a
                         // stored negative quantity blocks the change.
@@ -281,7 +281,7 @@ namespace Palladium.BusinessService.AccountPayable
                         {
                             foreach (var serialData in item.UserData)
                             {
-                                if (serialData.SerialLotType == (byte)PlWayOfManageLot.Lot)
+                                if (serialData.SerialLotType == (byte)Common.Enums.SerialLotTypeEnum.Lot)
                                 {
                                     // Here the bin must match too, so the same lot in another bin
                                     // does not count. BinId is converted to decimal and throws if
@@ -308,7 +308,7 @@ namespace Palladium.BusinessService.AccountPayable
                 // A revision is written when converting received goods, when not converting, or
                 // for any invoice; the insert further down still runs only for invoices and credit
                 // notes.
-                if (purchasesHelper.IsConvertingGV || !isInvoiceConvert || purchasesHelper.TransactionType == (int)PL_AccPayableTransType.Invoice)
+                if (purchasesHelper.IsConvertingGV || !isInvoiceConvert || purchasesHelper.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseInvoice)
                 {
                     long newrevID = 0;
                     // New revision ID is one past the highest lngEntID in the whole table, not per
@@ -332,7 +332,7 @@ namespace Palladium.BusinessService.AccountPayable
 
                     if (isInvoiceConvert == false)
                     {
-                        if (purchasesHelper.TransactionType == (int)PL_AccPayableTransType.Invoice)
+                        if (purchasesHelper.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseInvoice)
                         {
                             // A debit note is filed under the purchase-order module only when its
                             // number also begins with "DN"; otherwise it stays under accounts
@@ -341,14 +341,14 @@ namespace Palladium.BusinessService.AccountPayable
                             moduleName = purchasesHelper.DocumentType == "DEBIT NOTE" && purchasesHelper.DocumentNumber.Substring(0, 2) == "DN" ? (int)PL_EntLevel.PurchaseOrder : (int)PL_EntLevel.AccountsPayable;//4 is for AccountsPayable
 
                         }
-                        else if (purchasesHelper.TransactionType == (int)PL_AccPayableTransType.CreditNote)
+                        else if (purchasesHelper.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseReturns)
                         {
                             moduleName = (int)PL_EntLevel.PurchaseOrder;
                         }
                     }
                     // Other transaction types fall through with no revision row even though an ID
                     // and reference number were computed.
-                    if (purchasesHelper.TransactionType == (int)PL_AccPayableTransType.Invoice || purchasesHelper.TransactionType == (int)PL_AccPayableTransType.CreditNote)
+                    if (purchasesHelper.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseInvoice || purchasesHelper.TransactionType == (int)Common.Enums.APPurchaseType.PurchaseReturns)
                     {
 
                         _dBContext.ProcedureName = "InsertInvoiceDocREVAndREVDTPurchase";
@@ -357,7 +357,7 @@ namespace Palladium.BusinessService.AccountPayable
                         _dBContext.AddParameters("RevID", newrevID);
                         _dBContext.AddParameters("ReferenceNumber", refNo);
                         _dBContext.AddParameters("Module", moduleName);
-                        _dBContext.AddParameters("RevisionNumberStatus", (mEntEnums.PL_DocumentRevisionStatus)PL_DocumentRevisionStatus.Committed);
+                        _dBContext.AddParameters("RevisionNumberStatus", mEntEnums.PL_DocumentRevisionStatus.ActualDocument);
                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                         _dBContext.Save();
                     }

@@ -184,7 +184,7 @@ namespace Palladium.BusinessService.AccountPayable
                         {
                             // Outside conversion, the ID is kept for process and post-process
                             // transactions.
-                            if (purchasesHelper.TransactionType == TransactionType.InvoieProcessTransaction || purchasesHelper.TransactionType == TransactionType.InvoicePostProcessTransaction)
+                            if (purchasesHelper.TransactionType == (byte)TransactionType.InvoieProcessTransaction || purchasesHelper.TransactionType == (byte)TransactionType.InvoicePostProcessTransaction)
                             {
                                 guidTransactionFieldID = purchasesHelper.PurchasesEntities[i].TransactionFieldGUID;
                                 guidTransactionFieldID = Guid.Parse(guidTransactionFieldID.ToString());
@@ -311,7 +311,7 @@ namespace Palladium.BusinessService.AccountPayable
                                     }
                                     else
                                     {
-                                        if (purchasesHelper.TransactionType == TransactionType.InvoicePostProcessTransaction)
+                                        if (purchasesHelper.TransactionType == (byte)TransactionType.InvoicePostProcessTransaction)
                                         {
                                             //There is not need to increasr the qty for credit note
                                             binQty = item.IssueQty < 0 ? item.IssueQty : (-item.IssueQty);
@@ -670,7 +670,7 @@ namespace Palladium.BusinessService.AccountPayable
                                 }
                                 // Next lot numbers advance only for process transactions, once per
                                 // line, after all of its serials are queued.
-                                if (purchasesHelper.TransactionType == TransactionType.InvoieProcessTransaction)
+                                if (purchasesHelper.TransactionType == (byte)TransactionType.InvoieProcessTransaction)
                                     UpdateNextLotNumber(serialUserData);
                             }
                         }
@@ -825,7 +825,7 @@ namespace Palladium.BusinessService.AccountPayable
                                         }
                                         // Child lists are walked only for LocalFix, LocalMarkup
                                         // and ConpanyFix parents.
-                                        if (item.PricelistType == Common.Enums.PricelistType.LocalFix || item.PricelistType == Common.Enums.PricelistType.LocalMarkup || item.PricelistType == Common.Enums.PricelistType.ConpanyFix)
+                                        if (item.PricelistType == (int)Common.Enums.PricelistType.LocalFix || item.PricelistType == (int)Common.Enums.PricelistType.LocalMarkup || item.PricelistType == (int)Common.Enums.PricelistType.ConpanyFix)
                                         {
 
                                             var invLevelLink = new List<PricelistDetailsEntity>();
@@ -1016,7 +1016,7 @@ namespace Palladium.BusinessService.AccountPayable
                 // process and post transactions. Post-process transactions skip this block.
                 if (purchasesHelper.OldPurchasePriceList != null && purchasesHelper.PurchasePriceList != null)
                 {
-                    if (purchasesHelper.TransactionType == TransactionType.InvoieProcessTransaction || purchasesHelper.TransactionType == TransactionType.InvoicePostTransaction)
+                    if (purchasesHelper.TransactionType == (byte)TransactionType.InvoieProcessTransaction || purchasesHelper.TransactionType == (byte)TransactionType.InvoicePostTransaction)
                     {
                         var pricelistTracking = new PricelistTracking();
                         foreach (var item in purchasesHelper.OldPurchasePriceList)

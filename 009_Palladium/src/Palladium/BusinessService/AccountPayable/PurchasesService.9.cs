@@ -82,8 +82,8 @@ namespace Palladium.BusinessService.AccountPayable
                     _dBContext.AddParameters("Amount", subTot);
                     _dBContext.AddParameters("VAT", totalVat);
                     _dBContext.AddParameters("Total", total);
-                    _dBContext.AddParameters("Module", TaxModuleEnum.AccountsPayable);
-                    _dBContext.AddParameters("Type", TaxModuleEnum.AccountsPayable);
+                    _dBContext.AddParameters("Module", TaxModuleEnum.Purchases);
+                    _dBContext.AddParameters("Type", TaxModuleEnum.Purchases);
                     _dBContext.AddParameters("Currency", purchasesHelper.IsForeign ? purchasesHelper.VendorCurrencyCode : purchasesHelper.PL_HomeCurrencyCode);
                     _dBContext.AddParameters("IsForeign",   purchasesHelper.IsForeign);
                     // The foreign columns hold the original vendor-currency amounts. For a home
@@ -178,7 +178,7 @@ namespace Palladium.BusinessService.AccountPayable
                                 _dBContext.AddParameters("Status", aTaxObject.get_DetailLine(i).Status);
                                 _dBContext.AddParameters("Rate", aTaxObject.get_DetailLine(i).Rate);
                                 _dBContext.AddParameters("Refundable", aTaxObject.get_DetailLine(i).Refundable);
-                                _dBContext.AddParameters("Type", TaxTypeEnum.AccountsReceivable);
+                                _dBContext.AddParameters("Type", TaxTypeEnum.Sales);
                                 _dBContext.AddParameters("SubTax", purchasesHelper.IsForeign ? subTotal * purchasesHelper.ExchangeValue : subTotal);
                                 _dBContext.AddParameters("TaxAmount", purchasesHelper.IsForeign ? totalTax * purchasesHelper.ExchangeValue : totalTax);
                                 _dBContext.AddParameters("TotalOthTax", purchasesHelper.IsForeign ? totalOthTax * purchasesHelper.ExchangeValue : totalOthTax);
@@ -387,14 +387,14 @@ namespace Palladium.BusinessService.AccountPayable
                 if (isInvoiceConvert)
                 {
                     _dBContext.AddParameters("RevisionNumber", 
-                        ((purchasesHelper.TransactionType == (int)TransactionTypeEnum.Invoice || 
-                        purchasesHelper.TransactionType == (int)TransactionTypeEnum.CreditNote || 
+                        ((purchasesHelper.TransactionType == (int)APPurchaseType.PurchaseInvoice || 
+                        purchasesHelper.TransactionType == (int)APPurchaseType.PurchaseReturns || 
                         purchasesHelper.IsConvertingGV) ? (object)Convert.ToInt16(purchasesHelper.SelectedRevisionNumber) ?? DBNull.Value : 1));
                 }
                 else
                 {
-                    _dBContext.AddParameters("RevisionNumber", purchasesHelper.TransactionType == (int)TransactionTypeEnum.Invoice 
-                        || purchasesHelper.TransactionType == (int)TransactionTypeEnum.GoodsReceived ? (object)Convert.ToInt16(purchasesHelper.SelectedRevisionNumber) ?? DBNull.Value : 1);
+                    _dBContext.AddParameters("RevisionNumber", purchasesHelper.TransactionType == (int)APPurchaseType.PurchaseInvoice 
+                        || purchasesHelper.TransactionType == (int)APPurchaseType.GoodsReceiving ? (object)Convert.ToInt16(purchasesHelper.SelectedRevisionNumber) ?? DBNull.Value : 1);
                 }
 
                 _dBContext.AddParameters("AccrualProcess", purchasesHelper.GRVAccrualType);

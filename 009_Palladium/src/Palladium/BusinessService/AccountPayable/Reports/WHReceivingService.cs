@@ -512,7 +512,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                 // The vendor row must exist; when it is missing, strVendDesc is read from null and
                 // the removal throws.
                 var vendDesc = _dBContext.Repository<tblVendor>().Table().FirstOrDefault(c => c.strVendName == vendorSetPGRemoveDocumentEntity.VendNumber).strVendDesc;
-                var glEntry = new GLEntry(vendorSetPGRemoveDocumentEntity.DocDate, vendorSetPGRemoveDocumentEntity.VendCurrencyCode, vendorSetPGRemoveDocumentEntity.ExchangeRate);
+                var glEntry = new GLEntry(vendorSetPGRemoveDocumentEntity.DocDate, vendorSetPGRemoveDocumentEntity.VendCurrencyCode, vendorSetPGRemoveDocumentEntity.ExchangeRate, false, vendorSetPGRemoveDocumentEntity.UserName);
                 glEntry.CallingModule = GLEntry.JournalModule.aecjm_VendorsAndPurchases;
                 glEntry.BankReconTransType = GLEntry.BankReconTransTransactionTypes.Purchases;
                 glEntry.BankReconType = GLEntry.BankReconTransModuleTypes.Vendor;
@@ -596,7 +596,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                 // The GL journal must be committed first, because its number is stamped on the
                 // inventory tracking. A null UserName is sent as empty.
                 var jourIDGL = glEntry.RETURNTransJournalNumber;
-                invEntries.uCommitInvTrans(jourIDGL, InvTrackingModuleTypesEnum.ittmPurch, vendorSetPGRemoveDocumentEntity.DocNumber, "Remove Doc", vendorSetPGRemoveDocumentEntity.UserName ?? string.Empty);
+                invEntries.uCommitInvTrans(jourIDGL, InvTrackingModuleTypesEnum.Purchases, vendorSetPGRemoveDocumentEntity.DocNumber, "Remove Doc", vendorSetPGRemoveDocumentEntity.UserName ?? string.Empty);
                 return vendorSetPGRemoveDocumentEntity;
             }
             catch (Exception ex)
@@ -712,7 +712,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                     {
                         Value = vendorSetPGRemoveDocumentEntity.DocNumber == null ? string.Empty : vendorSetPGRemoveDocumentEntity.DocNumber
                     },
-                    new SqlParameter("@SerialType", SqlDbType.TinyInt) { Value = (int)SerialNumberTypesEnum.Inventory },
+                    new SqlParameter("@SerialType", SqlDbType.TinyInt) { Value = (int)SerialNumberTypesEnum.GRV },
                     new SqlParameter("@SerialLotControlType", SqlDbType.TinyInt) { Value = (int)SerialLotTypeEnum.Lot },
                     new SqlParameter("@CurrentTime", SqlDbType.DateTime) { Value = DateTime.Now },
                     sqlParameter
@@ -770,7 +770,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                     ? SqlDateTime.Null
                     : Convert.ToDateTime(record.ExpiryDate));
                 // Every row is sent with the NewItem status, and the updated date is today.
-                fileRow.SetSqlByte(9, (byte)SerialLotStatuslEnum.NewItem);
+                fileRow.SetSqlByte(9, (byte)SerialNumberStatusEnum.StatusIn);
                 fileRow.SetSqlMoney(4, record.SerialLotQty);
                 fileRow.SetSqlBoolean(10, record.IsExpiryDate);
                 fileRow.SetSqlDateTime(13, SqlDateTime.Null);
@@ -969,7 +969,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                 // document. For example, revisions up to 2 give 3.
                 var RevisionNumber = Convert.ToInt32(_dBContext.Repository<tblInvoiceDocREV>().Table().Where(x => x.strInvDocID == wHReceiving.DocumentNumber).Max(a => a.intRevisionNumber));
                 RevisionNumber = RevisionNumber + 1;
-                int RevisionCreationModule = Convert.ToInt32(CommonStaticClass.__als_ModuleNumber.aslmPOReceivings);
+                int RevisionCreationModule = Convert.ToInt32(NorreLio.Obberen.Common.Settings.mEntEnums.PL_RevisionDocumentModuleType.GreenGRV);
 
                 _dBContext.ProcedureName = "InsertInvoiceDocREVAndREVDTREceiving";
                 _dBContext.CreateParameters();
@@ -1144,7 +1144,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                         // When partial deliveries are not accepted and any line still has buy
                         // quantity outstanding, the back order is marked for cancellation. The PO
                         // is then cleared below instead of being left open.
-                        if (convertLine.ReturnQtyRemainingBuy() > 0 && wHReceiving.PartDeliveriesRequired == PartDeliveriesRequiredEnum.sdrNo)
+                        if (convertLine.ReturnQtyRemainingBuy() > 0 && wHReceiving.PartDeliveriesRequired == (int)ARPartialBackordersEnum.Cancel)
                             if (!wHReceiving.isCancellBackOrder)
                                 wHReceiving.isCancellBackOrder = true;
                     }
@@ -1723,7 +1723,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                                             SerialNumber = serialUserData[j].SerialNumber,
                                             UserName = wHReceiving.UserName,
                                             UpdatedDate = DateTime.Today,
-                                            Type = (byte)SerialNumberTypesEnum.Inventory,
+                                            Type = (byte)SerialNumberTypesEnum.GRV,
                                             DocID = wHReceiving.DocumentNumber,
                                             LineNo = i + 1,
                                             Qty = serialUserData[j].Quantity,
@@ -2568,7 +2568,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                     // stamped with that journal's number.
                     glEntry.uCommit(glEntryHelper, true);
                     jourIDGL = glEntry.RETURNTransJournalNumber;
-                    invEntry.uCommitInvTrans(jourIDGL, InvTrackingModuleTypesEnum.ittmPurch, wHReceiving.DocumentNumber, wHReceiving.VendName, wHReceiving.UserName);
+                    invEntry.uCommitInvTrans(jourIDGL, InvTrackingModuleTypesEnum.Purchases, wHReceiving.DocumentNumber, wHReceiving.VendName, wHReceiving.UserName);
                 }
                 return jourIDGL;
             }
@@ -2699,7 +2699,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                 fileRow.SetSqlString(8, snAdjust.Location);
 
                 fileRow.SetSqlDateTime(11, snAdjust.ExpiryDate == null ? SqlDateTime.Null : Convert.ToDateTime(snAdjust.ExpiryDate));
-                fileRow.SetSqlByte(9, (byte)SerialLotStatuslEnum.NewItem);
+                fileRow.SetSqlByte(9, (byte)SerialNumberStatusEnum.StatusIn);
                 decimal qty;
                 // Lots carry their quantity negated in SerialLotQty, so 5 becomes -5. Serials send
                 // 0 there and rely on Qty.
@@ -2909,7 +2909,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
 
                     // Non-stock items are checked against the expense list before they are
                     // reversed. Stock items take the else branch.
-                    if (invEntryItem.Type == (int)StockType.itemTypeNonStockItem)
+                    if (invEntryItem.Type == (int)NorreLio.Obberen.Common.Settings.mEnums.PL_InvItemType.NonInventoryProduct)
                     {
                         // A non-stock line is left out of the reversal when that list already has
                         // a row for the corrected journal and this line's expense account. Stock
@@ -2970,7 +2970,7 @@ namespace Palladium.BusinessService.AccountPayable.Reports
                 // The reversing GL journal number is needed to commit inventory tracking, so
                 // tracking is only written once the GL entry has succeeded.
                 var jourIDGL = glEntry.RETURNTransJournalNumber;
-                invEntries.uCommitInvTrans(jourIDGL, InvTrackingModuleTypesEnum.ittmPurch, wHReceiving.DocumentNumber,
+                invEntries.uCommitInvTrans(jourIDGL, InvTrackingModuleTypesEnum.Purchases, wHReceiving.DocumentNumber,
                     wHReceiving.VendName, wHReceiving.UserName);
 
                 return jourIDGL;
