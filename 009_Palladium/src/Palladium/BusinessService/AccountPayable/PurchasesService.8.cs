@@ -426,116 +426,63 @@ namespace Palladium.BusinessService.AccountPayable
         }
 
         /// <summary>
-        /// Yields one row for each tax entry across all purchase lines. An entry is skipped when no
-        /// tax rate file exists for its TaxID. PurchasesEntities must not be null here.
+        /// One TaxDTTableType row for each detail line of each taxed purchase line, with the same
+        /// values the row-by-row TaxDTInsertData path writes when the database is not SQL Server:
+        /// the line number starts again at 0 for each purchase line, and unless tax is not set up
+        /// each row carries the whole line's amount and tax.
         /// </summary>
         private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForTaxDT(PurchasesHelperEntity purchasesHelper, long jourId, long? taxId)
         {
-            bool purchaseTransactionEntityCurrency = purchasesHelper.PurchaseTransactionEntity != null && !String.IsNullOrEmpty(purchasesHelper.PurchaseTransactionEntity.Currency);
-            // The foreign flag is taken from the first line only and applies to every tax row.
-            bool isForeignInvoice = purchasesHelper.PurchasesEntities != null && purchasesHelper.PurchasesEntities.Count > 0 && purchasesHelper.PurchasesEntities[0].IsForeign;
-            double exchangeRate = purchasesHelper.GetCurrencyExchangeRate();
-            
-            // Foreign amounts are rounded to the larger of the two decimal settings. With 2 and 4,
-            // the limit is 4, so 12.345678 becomes 12.3457.
-            int taxScaleLimit = Convert.ToInt32((SettingData.taxableValueDecimalLimit > SettingData.priceLimit) ? SettingData.taxableValueDecimalLimit : SettingData.priceLimit);
-
             SqlMetaData[] metaData = new SqlMetaData[] {
-                new SqlMetaData("JourID", SqlDbType.BigInt),
-                new SqlMetaData("LineNo", SqlDbType.Int),
-                new SqlMetaData("TaxType", SqlDbType.NVarChar, 4000),
-                new SqlMetaData("DCCode", SqlDbType.VarChar, 10),
-                new SqlMetaData("AccountID", SqlDbType.BigInt),
-                new SqlMetaData("LocalBaseValue", SqlDbType.Money),
-                new SqlMetaData("LocalLineNetAmt", SqlDbType.Money),
-                new SqlMetaData("LocalTaxAmt", SqlDbType.Money),
                 new SqlMetaData("TaxID", SqlDbType.BigInt),
-                new SqlMetaData("IsTaxSales", SqlDbType.Bit),
-                new SqlMetaData("BalanceTaxableAmt", SqlDbType.Money),
-                new SqlMetaData("IsExclusive", SqlDbType.Bit),
-                new SqlMetaData("ForeignBaseValue", SqlDbType.Money),
-                new SqlMetaData("ForeignTaxAmt", SqlDbType.Money),
-                new SqlMetaData("ForeignLineNetAmt", SqlDbType.Money),
-                new SqlMetaData("NumberOfDecimal", SqlDbType.Money),
-                new SqlMetaData("DocumentType", SqlDbType.NVarChar, 3),
-                new SqlMetaData("GSTTaxType", SqlDbType.TinyInt),
-                new SqlMetaData("MFRSTaxType", SqlDbType.NVarChar, 100),
-                new SqlMetaData("HSNCode", SqlDbType.NVarChar, 30),
-                new SqlMetaData("NatureOfSupply", SqlDbType.Int),
-                new SqlMetaData("TaxRate", SqlDbType.Money),
-                new SqlMetaData("TaxName", SqlDbType.NVarChar, 100),
-                new SqlMetaData("TaxNameInTaxObj", SqlDbType.NVarChar, 100)
-
+                new SqlMetaData("LineNo", SqlDbType.Int),
+                new SqlMetaData("TaxCode", SqlDbType.NVarChar, 50),
+                new SqlMetaData("DefinitionName", SqlDbType.NVarChar, 50),
+                new SqlMetaData("Status", SqlDbType.NVarChar, 10),
+                new SqlMetaData("Rate", SqlDbType.Decimal),
+                new SqlMetaData("Refundable", SqlDbType.Bit),
+                new SqlMetaData("Type", SqlDbType.TinyInt),
+                new SqlMetaData("SubTax", SqlDbType.Money),
+                new SqlMetaData("TaxAmount", SqlDbType.Money),
+                new SqlMetaData("TotalOthTax", SqlDbType.Money),
+                new SqlMetaData("Currency", SqlDbType.NVarChar, 10),
+                new SqlMetaData("IsForeign", SqlDbType.Bit),
+                new SqlMetaData("SubTaxF", SqlDbType.Money),
+                new SqlMetaData("TaxAmountF", SqlDbType.Money),
+                new SqlMetaData("TotalOthTaxF", SqlDbType.Money),
+                new SqlMetaData("PLSyncID", SqlDbType.UniqueIdentifier),
+                new SqlMetaData("PLLastUpdatedUserID", SqlDbType.NVarChar, 100)
             };
-
-            foreach (PurchasesEntity invoice in purchasesHelper.PurchasesEntities.Where(pe => pe.DTTaxEntity != null && pe.DTTaxEntity.Count > 0).SelectMany(p => p.DTTaxEntity))
+            decimal rate = purchasesHelper.IsForeign ? purchasesHelper.ExchangeValue : 1;
+            foreach (PurchasesEntity purchaseLine in purchasesHelper.PurchasesEntities.Where(s => s.TaxObject != null))
             {
-                if (File.Exists(AccountSettingData.BaseTaxRatesPath + invoice.TaxID + ".xml"))
+                int taxDTCount = 0;
+                var aTaxObject = (NorreLio.Obberen.Common.Tax.clTaxLine)purchaseLine.TaxObject;
+                for (int i = 0; i < aTaxObject.Count; i++)
                 {
-                    TaxRateEntity tax = new TaxRateEntity();
-                    tax = ObjSerialize.FromBXml<TaxRateEntity>(File.ReadAllText(AccountSettingData.BaseTaxRatesPath + invoice.TaxID + ".xml"));
-
-                    // For local purchase credits and debits, only entries that are tax on sales,
-                    // or that have a non-zero balance tax and a non-zero local base value, are
-                    // sent. Every other transaction type sends each entry that has a tax file.
-                    if (tax != null && ((purchasesHelper.TransactionType != (short)PL_TransactionTypes.PurchaseCreditLocal && purchasesHelper.TransactionType != (short)PL_TransactionTypes.PurchaseDebitLocal) || (invoice.IsTaxSales || (tax.BalanceTaxAmt != 0 && Math.Abs(invoice.LocalBaseValue) > 0))))
-                    {
-                        // Unlike the invoice line builder, this creates a new record for each row,
-                        // so these rows can be buffered safely.
-                        SqlDataRecord fileRow = new SqlDataRecord(metaData);
-                        fileRow.SetSqlInt64(0, jourId);
-                        fileRow.SetSqlInt32(1, invoice.LineNo);
-                        // A missing tax code or DC code is sent as an empty string, and a missing
-                        // account as 0.
-                        fileRow.SetSqlString(2, invoice.TaxCode ?? "");
-                        fileRow.SetSqlString(3, invoice.DCCode ?? "");
-                        fileRow.SetSqlInt64(4, invoice.AccountID ?? 0);
-                        fileRow.SetSqlMoney(5, invoice.LocalBaseValue);
-                        fileRow.SetSqlMoney(6, invoice.LocalLineTotAmt);
-                        fileRow.SetSqlMoney(7, invoice.LocalTaxAmt);
-                        // A journal-level tax ID, when given, replaces each entry's own TaxID.
-                        if(taxId!=null)
-                            fileRow.SetSqlInt64(8, taxId.Value);
-                        else
-                            fileRow.SetSqlInt64(8, invoice.TaxID);
-                        fileRow.SetSqlBoolean(9, invoice.IsTaxSales);
-                        fileRow.SetSqlMoney(10, tax.BalanceTaxAmt);
-                        fileRow.SetSqlBoolean(11, tax.IsExclusive);
-                        // A non-zero transaction DC code price means the foreign figures are
-                        // already known and are sent as they are. Otherwise they are derived from
-                        // the local amounts.
-                        if (invoice.TransactionDCCodePrice != 0)
-                        {
-                            fileRow.SetSqlMoney(12, invoice.TransactionDCCodePrice);
-                            fileRow.SetSqlMoney(13, invoice.DCCodePrice);
-                            fileRow.SetSqlMoney(14, invoice.DCCodeTotAmt);
-                        }
-                        else
-                        {
-                            // The helper's exchange rate is used when it is positive. Otherwise
-                            // the entry's own custom rate is used. Non-foreign invoices send NULL
-                            // for all three foreign amounts.
-                            decimal foreignRate = exchangeRate > 0 ? (decimal)exchangeRate : (decimal)invoice.CustomExchangeRate;
-                            fileRow.SetSqlMoney(12, isForeignInvoice ? Math.Round(purchasesHelper.GetTransactionTypePrice(invoice.LocalBaseValue, foreignRate), taxScaleLimit) : SqlMoney.Null);
-                            fileRow.SetSqlMoney(13, isForeignInvoice ? Math.Round(purchasesHelper.GetTransactionTypePrice(invoice.LocalTaxAmt, foreignRate), taxScaleLimit) : SqlMoney.Null);
-                            fileRow.SetSqlMoney(14, isForeignInvoice ? Math.Round(purchasesHelper.GetTransactionTypePrice(invoice.LocalLineTotAmt, foreignRate), taxScaleLimit) : SqlMoney.Null);
-                        }
-                        fileRow.SetSqlMoney(15, invoice.NumberOfDecimal);
-                        // The first three characters of the document number pick the document type
-                        // code. An unknown or empty code falls back to the purchase code.
-                        // DocumentNumber must be at least three characters long.
-                        fileRow.SetSqlString(16, string.IsNullOrEmpty(DocTypeCodes.GetValueOrDefault(purchasesHelper.DocumentNumber.Substring(0, 3))) == false ? DocTypeCodes[purchasesHelper.DocumentNumber.Substring(0, 3)] : NorreLio.Obberen.Common.Settings.Constants.PTNO_Purchase);
-                        // The tax rate file must carry GST data, since its tax type and MFRS type
-                        // are read without a check.
-                        fileRow.SetSqlByte(17, tax.GSTData.TaxType);
-                        fileRow.SetSqlString(18, tax.GSTData.MFRSTaxType);
-                        fileRow.SetSqlString(19, invoice.HSNCode);
-                        fileRow.SetSqlInt32(20, invoice.NatureOfSupply.HasValue ? new SqlInt32(invoice.NatureOfSupply.Value) : SqlInt32.Null);
-                        fileRow.SetSqlMoney(21, tax.TaxRate);
-                        fileRow.SetSqlString(22, tax.TaxName);
-                        fileRow.SetSqlString(23, invoice.TaxName);
-                        yield return fileRow;
-                    }
+                    decimal subTotal = purchasesHelper.TaxNotSetup ? aTaxObject.get_DetailLine(i).ReturnAmountSubjectToTax() : purchaseLine.Amount;
+                    decimal totalTax = purchasesHelper.TaxNotSetup ? aTaxObject.get_DetailLine(i).ReturnTaxAmount() : purchaseLine.Tax;
+                    decimal totalOthTax = purchasesHelper.TaxNotSetup ? aTaxObject.ReturnTotalTax() - aTaxObject.get_DetailLine(i).ReturnTaxAmount() : 0;
+                    SqlDataRecord fileRow = new SqlDataRecord(metaData);
+                    fileRow.SetSqlInt64(0, taxId.GetValueOrDefault());
+                    fileRow.SetSqlInt32(1, taxDTCount++);
+                    fileRow.SetSqlString(2, purchaseLine.TaxCode);
+                    fileRow.SetSqlString(3, aTaxObject.get_DetailLine(i).DefinitionName);
+                    fileRow.SetSqlString(4, Convert.ToString(aTaxObject.get_DetailLine(i).Status));
+                    fileRow.SetSqlDecimal(5, aTaxObject.get_DetailLine(i).Rate);
+                    fileRow.SetSqlBoolean(6, aTaxObject.get_DetailLine(i).Refundable);
+                    fileRow.SetSqlByte(7, (byte)Common.Enums.TaxTypeEnum.Sales);
+                    fileRow.SetSqlMoney(8, subTotal * rate);
+                    fileRow.SetSqlMoney(9, totalTax * rate);
+                    fileRow.SetSqlMoney(10, totalOthTax * rate);
+                    fileRow.SetSqlString(11, purchasesHelper.IsForeign ? purchasesHelper.VendorCurrencyCode : purchasesHelper.PL_HomeCurrencyCode);
+                    fileRow.SetSqlBoolean(12, purchasesHelper.IsForeign);
+                    fileRow.SetSqlMoney(13, subTotal * rate);
+                    fileRow.SetSqlMoney(14, totalTax * rate);
+                    fileRow.SetSqlMoney(15, totalOthTax * rate);
+                    fileRow.SetSqlGuid(16, Guid.NewGuid());
+                    fileRow.SetSqlString(17, purchasesHelper.UserName);
+                    yield return fileRow;
                 }
             }
         }

@@ -1,0 +1,53 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Palladium.Common.Enums;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.WebAPI;
+using Xunit;
+
+namespace Palladium.Tests
+{
+    public class PurchasesTests
+    {
+        // The GRV revision lines are asked for with a positional list; a location that is not a
+        // number is refused by the controller before any query is made.
+        [Fact]
+        public void GRVReceivingRevisionLines_RefuseALocationThatIsNotANumber_ThroughTheProgramsRoute()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/GRVReceiving/GetInvoiceDocREVDTGRV")
+                {
+                    Content = new StringContent(JsonConvert.SerializeObject(new object[] { "GR-000000001", "main", 0 }), Encoding.UTF8, "application/json")
+                };
+                request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
+                var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
+
+                Assert.False((bool)body["IsSuccess"]);
+                Assert.Contains("format", (string)body["ErrorMessage"]);
+            }
+        }
+
+        // The SOAP purchases import casts a document's TransactionType number to PurchasesType
+        // when the names match, and the revision count reads order rows for FromOrder..FromVendInv.
+        [Fact]
+        public void PurchasesTypeNumbers_MatchTheTransactionTypeNumbers_AndKeepFromInvoiceOutOfTheOrderRange()
+        {
+            foreach (var name in Enum.GetNames(typeof(PurchasesType)).Intersect(Enum.GetNames(typeof(APPurchaseType))))
+            {
+                Assert.Equal((int)Enum.Parse(typeof(APPurchaseType), name), (int)Enum.Parse(typeof(PurchasesType), name));
+            }
+            Assert.Equal((int)APPurchaseType.GoodsReceiving, (int)PurchasesType.GoodsReceivedVoucher);
+            Assert.Equal((int)APPurchaseType.PurchaseOrder, (int)TransactionType.PurchaseOrder);
+            Assert.True(PurchasesType.FromInvoice < PurchasesType.FromOrder && PurchasesType.FromOrder < PurchasesType.FromVendInv);
+        }
+    }
+}
