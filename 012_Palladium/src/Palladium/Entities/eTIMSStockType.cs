@@ -32,8 +32,10 @@ namespace Palladium.Entities
 		//
 		// Summary:
 		//      customer claim for refund - VAT applies
-		Credit=12
+		Credit=12,
 
+		// No eTIMS stock movement type given (the goods receiving journal).
+		eTS_Unknown = 0
 	}
 
 }

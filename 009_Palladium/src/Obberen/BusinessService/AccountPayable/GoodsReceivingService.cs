@@ -10,7 +10,9 @@ namespace Palladium.BusinessService.AccountPayable
     using Palladium.Entities.AccountsPayable;
     using Palladium.Entities.AccountsReceivable;
     using Palladium.Entities.CommonEntity;
+    using Palladium.Model;
     using Palladium.Model.DBContext;
+    using Settings = NorreLio.Obberen.Common.Settings;
     using Microsoft.SqlServer.Server;
     using System;
     using System.Collections;
@@ -683,7 +685,7 @@ namespace Palladium.BusinessService.AccountPayable
                 // anything is posted.
                 ValidateOverReceiving(grvDoc);
 
-                InvEntry invEntry = new InvEntry(Common.Enums.InvEntryTypeEnum.PurchaseInvoice, purchaseOrderDoc.JournalDate, false,
+                InvEntry invEntry = new InvEntry(Common.Enums.InvEntryTypeEnum.Purchases, purchaseOrderDoc.JournalDate, false,
                     eTIMSStockType.eTS_Unknown);
 
                 decimal subtotal = 0;
@@ -779,7 +781,7 @@ namespace Palladium.BusinessService.AccountPayable
                 // not be loaded and no ledger journal was written.
                 var jID = GLJournalEntry(grvDoc, invEntry, subtotal);
 
-                invEntry.uCommitInvTrans(jID, InvTrackingModuleTypesEnum.AccountsPaybale, grvDoc.GRVDocID,
+                invEntry.uCommitInvTrans(jID, InvTrackingModuleTypesEnum.Purchases, grvDoc.GRVDocID,
                     grvDoc.DeliveryNoteNumber, grvDoc.UserName,false, false,false);
 
                 // True means the header hit a duplicate GRV number. All remaining steps are
@@ -2937,7 +2939,7 @@ namespace Palladium.BusinessService.AccountPayable
                         foreach (clPOLines item in POConvert)
                         {
                             if (item.ReturnQtyRemainingBuy() > 0 && grvDoc.PartDeliveriesRequired ==
-                                (int)PartDeliveryOptions.AllowBackOrder && !grvDoc.CancelBackOrder)
+                                (int)ARPartialBackordersEnum.Allow && !grvDoc.CancelBackOrder)
                             {
                                 cancelBackOrder = true;
                             }

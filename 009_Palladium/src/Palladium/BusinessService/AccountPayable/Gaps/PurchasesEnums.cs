@@ -47,4 +47,13 @@ namespace Palladium.BusinessService.AccountPayable
         Inventory = 0,
         Inventory_Serial = 4
     }
+
+    /// <summary>
+    /// The module a tax calculation is made for (InputTaxData.ModuleType): TaxCodeService takes 2
+    /// as the vendor's tax type, which the goods received into inventory carry.
+    /// </summary>
+    public enum ModuleType
+    {
+        InventoryModule = 2
+    }
 }
