@@ -1297,7 +1297,7 @@ namespace Palladium.BusinessService.AccountPayable
             try
             {
                 //Get Type of Notification			
-                if (GetPurchaseRequisitionNotificationType(Convert.ToString(pQNotificationData.GroupId)) == Convert.ToInt32(PQApproverNotificationOrder.ConsecutiveEmailOrSMS))
+                if (GetPurchaseRequisitionNotificationType(Convert.ToString(pQNotificationData.GroupId)) == Convert.ToInt32(PQApproverNotificationOrder.Notify_Approvers_Consecutively))
                 {
                     string strPreferredNotification = GetPreferredNotificationMode(Convert.ToString(pQNotificationData.GroupId), pQNotificationData.strOrdPDocID);
                     if (!string.IsNullOrEmpty(strPreferredNotification))
