@@ -48,8 +48,10 @@ namespace Palladium.Entities
 
 		Manufactured = 14,
 
-		WorkInProgress = 15
+		WorkInProgress = 15,
 
+		// No eTIMS stock movement type given (the goods receiving journal).
+		eTS_Unknown = 0
 	}
 
 }
