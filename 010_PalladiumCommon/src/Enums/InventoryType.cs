@@ -23,6 +23,8 @@ namespace Palladium.Common.Enums
         Labour = 14,
 
         [Description("Recovery")]
-        Recovery = 15
+        Recovery = 15,
+
+        BoughtInPart = 13
     }
 }

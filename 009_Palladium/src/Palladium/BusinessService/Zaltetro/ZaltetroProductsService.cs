@@ -1,3 +1,4 @@
+using Palladium.Common.Enums;
 using Palladium.Model;
 using Palladium.Model.Zaltetro;
 using System;
@@ -41,13 +42,13 @@ namespace Palladium.BusinessService.Zaltetro
 				if (!serviceItem)
 				{
 					itemsQuery = itemsQuery
-						.Where(inventoryItem => inventoryItem.intType == (int)InventoryType.Parts);
+						.Where(inventoryItem => inventoryItem.intType == (int)InventoryType.Item);
 				}
 				else
 				{
 					itemsQuery = itemsQuery
 						.Where(inventoryItem => inventoryItem.intType == (int)InventoryType.BoughtInPart ||
-								inventoryItem.intType == (int)InventoryType.BuyOutPart);
+								inventoryItem.intType == (int)InventoryType.Buyout);
 				}
 
 				var inventoryItems = itemsQuery
@@ -57,7 +58,7 @@ namespace Palladium.BusinessService.Zaltetro
 						Description = inventoryItem.strPOSDesc,
 						PartNumber = inventoryItem.strPartNumber,
 						LastPPUnit = inventoryItem.decLastPPUnit,
-						BuyOut = inventoryItem.intType == (int)InventoryType.BuyOutPart,
+						BuyOut = inventoryItem.intType == (int)InventoryType.Buyout,
 						Type = inventoryItem.intType
 					}).ToList();
 
