@@ -3,17 +3,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
-using Palladium.Common.Xml;
 using System.Data.SqlClient;
 using Palladium.Entities;
 using Palladium.Common.Helpers;
 using Palladium.Entities.AccountsPayable;
 using NorreLio.Obberen.Common.Tax;
-using Palladium.Common.Validations;
 using Palladium.Common;
-using Palladium.Common.Email;
 using System.Data.Entity.Core.Metadata.Edm;
-using Palladium.Entities.CloudEcom;
 using Newtonsoft.Json.Linq;
 
 namespace Palladium.BusinessService.SoapAPI

@@ -4,16 +4,15 @@ using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Properties;
 using Palladium.Common.Shared;
-using GalsaVik;
 using Palladium.Entities;
 using Palladium.Entities.SoapAPI.AR;
-using PallComLibTx.Functions.ProjectFunctions;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web.UI;
+using ArgumentException = Palladium.Common.Helpers.ArgumentException;
 
 namespace Palladium.BusinessService.SoapAPI
 {
@@ -43,7 +42,7 @@ namespace Palladium.BusinessService.SoapAPI
                         // The prefix check ignores case, so "so123" stays as it is and "123"
                         // becomes "SO-123". A missing or empty number is left as null or empty,
                         // with no prefix.
-                        if (documentEnquiry.DocumentType == (byte)ARSalesType.Order && (!string.IsNullOrEmpty(docNo) && !docNo.ToUpper().StartsWith("SO")))
+                        if (documentEnquiry.DocumentType == (byte)ARSalesType.SalesOrder && (!string.IsNullOrEmpty(docNo) && !docNo.ToUpper().StartsWith("SO")))
                         {
                             docNo = $"SO-{docNo}";
                         }

@@ -6,7 +6,6 @@ using Palladium.Entities.SoapAPI.AR;
 using Palladium.Common;
 using Palladium.Model;
 using Newtonsoft.Json.Linq;
-using IMCTransactions;
 using System.Data.Common;
 
 namespace Palladium.BusinessService.SoapAPI

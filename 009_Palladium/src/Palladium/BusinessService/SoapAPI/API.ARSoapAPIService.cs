@@ -1,11 +1,7 @@
 using Newtonsoft.Json;
 using NorreLio.Obberen.Common.Tax;
 using Palladium.BusinessService.AccountsReceivable;
-using Palladium.BusinessService.AccountsReceivableDAL;
-using Palladium.BusinessService.DataAccessService;
 using Palladium.BusinessService.PointOfSale;
-using Palladium.BusinessService.PrintingServices;
-using Palladium.BusinessService.SetupFunction.GeneralLedger;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
@@ -16,7 +12,7 @@ using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.CommonEntity;
 using Palladium.Entities.SoapAPI.AP;
 using Palladium.Entities.SoapAPI.AR;
-using Palladium.Entities.SoapAPI.Common;
+using Customer = Palladium.Entities.SoapAPI.AR.Customer;
 using Palladium.Model;
 using System;
 using System.Collections.Generic;
@@ -76,14 +72,14 @@ namespace Palladium.BusinessService.SoapAPI
                         // A missing number starts as the empty string and is replaced from the
                         // number counters below.
                         mSalesHelperEntity.DocumentNumber = mSalesDocumentEntity.DocNo ?? string.Empty;
-                        mSalesHelperEntity.IsSalesOrder = documentType == ARSalesType.SO;
+                        mSalesHelperEntity.IsSalesOrder = documentType == ARSalesType.SalesOrder;
                         mSalesHelperEntity.PL_MulticurrencyEnabled = true;
                         mSalesHelperEntity.ListBOM = new List<InvBOMEntity>();
                         mSalesHelperEntity.ListInvBinExtRowIdBOM = new List<InvExtBinEntity>();
                         if (string.IsNullOrEmpty(mSalesDocumentEntity.DocNo))
                         {
                             #region Get Next Document Number
-                            if (documentType == ARSalesType.QS)
+                            if (documentType == ARSalesType.FreehandQoutes)
                             {
                                 // Quote system numbers have their own counter and take the "QS-"
                                 // prefix. All other types take their counters from
@@ -118,26 +114,26 @@ namespace Palladium.BusinessService.SoapAPI
                             mSalesHelperEntity.DocumentNumber = mSalesDocumentEntity.DocNo;
                             switch (documentType)
                             {
-                                case ARSalesType.CustomerInv:
+                                case ARSalesType.Invoice:
                                     // For a supplied document number, the value extracted from it
                                     // is stored as the next number for the matching document type
                                     // only. Types not listed in the switch leave every counter
                                     // unset.
                                     mSalesHelperEntity.NextInvoiceNumber = ExtractLastIDFromDocNumber(mSalesHelperEntity.DocumentNumber);
                                     break;
-                                case ARSalesType.SO:
+                                case ARSalesType.SalesOrder:
                                     mSalesHelperEntity.NextSONumber = ExtractLastIDFromDocNumber(mSalesHelperEntity.DocumentNumber);
                                     break;
                                 case ARSalesType.Quote:
                                     mSalesHelperEntity.NextQuoteNumber = ExtractLastIDFromDocNumber(mSalesHelperEntity.DocumentNumber);
                                     break;
-                                case ARSalesType.CR:
+                                case ARSalesType.CreditRequest:
                                     mSalesHelperEntity.NextCRNumber = ExtractLastIDFromDocNumber(mSalesHelperEntity.DocumentNumber);
                                     break;
-                                case ARSalesType.CN:
+                                case ARSalesType.CreditNote:
                                     mSalesHelperEntity.NextCNNumber = ExtractLastIDFromDocNumber(mSalesHelperEntity.DocumentNumber);
                                     break;
-                                case ARSalesType.QS:
+                                case ARSalesType.FreehandQoutes:
                                     mSalesHelperEntity.NextQuoteSystemNumber = ExtractLastIDFromDocNumber(mSalesHelperEntity.DocumentNumber);
                                     break;
                                 default:
@@ -168,7 +164,7 @@ namespace Palladium.BusinessService.SoapAPI
                         mSalesHelperEntity.Required = ReqDate;
                         #endregion ReqDate
                         #region CustomerDetails
-                        if (documentType != ARSalesType.QS && string.IsNullOrEmpty(mSalesDocumentEntity.CustNumber))
+                        if (documentType != ARSalesType.FreehandQoutes && string.IsNullOrEmpty(mSalesDocumentEntity.CustNumber))
                         {
                             throw new InvalidUserOperationException("Customer Number is required.");
                         }
@@ -309,7 +305,7 @@ namespace Palladium.BusinessService.SoapAPI
                         // credit note may only carry zero or negative subtotal, tax and total, so
                         // 0.004 rounds to 0.00 and passes.
                         subTotal = Math.Round(mSalesDocumentEntity.SubTotal, 2);
-                        if (documentType == ARSalesType.CN && subTotal > 0)
+                        if (documentType == ARSalesType.CreditNote && subTotal > 0)
                         {
                             throw new InvalidUserOperationException("Subtotal cannot be greater than zero.");
                         }
@@ -322,7 +318,7 @@ namespace Palladium.BusinessService.SoapAPI
                         #endregion DiscountPerc
                         #region Tax
                         Tax = Math.Round(mSalesDocumentEntity.Tax, 2);
-                        if (documentType == ARSalesType.CN && Tax > 0)
+                        if (documentType == ARSalesType.CreditNote && Tax > 0)
                         {
                             throw new InvalidUserOperationException("Tax cannot be greater than zero.");
                         }
@@ -330,7 +326,7 @@ namespace Palladium.BusinessService.SoapAPI
                         #endregion Tax
                         #region Total
                         Total = Math.Round(mSalesDocumentEntity.Total, 2);
-                        if (documentType == ARSalesType.CN && Total > 0)
+                        if (documentType == ARSalesType.CreditNote && Total > 0)
                         {
                             throw new InvalidUserOperationException("Total cannot be greater than zero.");
                         }
@@ -388,7 +384,7 @@ namespace Palladium.BusinessService.SoapAPI
                         // The credit note reason is checked only on credit notes that give one. It
                         // must match an existing reason code, and an empty list of reason codes
                         // rejects the document.
-                        if (documentType == ARSalesType.CN && !string.IsNullOrEmpty(mSalesDocumentEntity.CreditNoteReason))
+                        if (documentType == ARSalesType.CreditNote && !string.IsNullOrEmpty(mSalesDocumentEntity.CreditNoteReason))
                         {
                             if (!string.IsNullOrEmpty(mSalesDocumentEntity.CreditNoteReason) && mSalesDocumentEntity.CreditNoteReason.Length > 50)
                             {
@@ -634,7 +630,7 @@ namespace Palladium.BusinessService.SoapAPI
                         mSalesHelperEntity.GLHelper = mGLEntryHelperEntity;
                         #endregion HelperEntity
                         #region Quote
-                        if (documentType == ARSalesType.QS)
+                        if (documentType == ARSalesType.FreehandQoutes)
                         {
                             decimal itemTax = 0;
                             for (int i = 0; i < mSalesDocumentEntity.Lines.Count; i++)
@@ -755,13 +751,13 @@ namespace Palladium.BusinessService.SoapAPI
                                 }
                                 mCellLineSetup.DiscountPercentage = Line.LineDiscountPerc ?? 0;
                                 lineTax = Line.LineTax;
-                                if (documentType == ARSalesType.CN && lineTax > 0)
+                                if (documentType == ARSalesType.CreditNote && lineTax > 0)
                                 {
                                     throw new InvalidUserOperationException("Line tax cannot be greater than zero.");
                                 }
                                 itemTax += lineTax;
                                 lineTotal = Line.LineTotal;
-                                if (documentType == ARSalesType.CN && lineTotal > 0)
+                                if (documentType == ARSalesType.CreditNote && lineTotal > 0)
                                 {
                                     throw new InvalidUserOperationException("Line total cannot be greater than zero.");
                                 }
@@ -989,11 +985,11 @@ namespace Palladium.BusinessService.SoapAPI
                                 salesEntity.SellQty = Qty;
                                 // The sales order quantities are filled only on sales orders and
                                 // are 0 on every other type.
-                                salesEntity.SOQty = documentType == ARSalesType.SO ? Qty : 0;
-                                salesEntity.SOQtyRemain = documentType == ARSalesType.SO ? Qty : 0;
-                                salesEntity.OpenQty = documentType == ARSalesType.SO ? Qty : 0;
+                                salesEntity.SOQty = documentType == ARSalesType.SalesOrder ? Qty : 0;
+                                salesEntity.SOQtyRemain = documentType == ARSalesType.SalesOrder ? Qty : 0;
+                                salesEntity.OpenQty = documentType == ARSalesType.SalesOrder ? Qty : 0;
                                 // Credit note quantities must be negative.
-                                if (documentType == ARSalesType.CN && Qty > 0)
+                                if (documentType == ARSalesType.CreditNote && Qty > 0)
                                 {
                                     throw new InvalidUserOperationException("Quantity cannot be greater than zero.");
                                 }
@@ -1077,13 +1073,13 @@ namespace Palladium.BusinessService.SoapAPI
                                 }
                                 salesEntity.Discount = discount;
                                 lineTax = Line.LineTax;
-                                if (documentType == ARSalesType.CN && lineTax > 0)
+                                if (documentType == ARSalesType.CreditNote && lineTax > 0)
                                 {
                                     throw new InvalidUserOperationException("Line tax cannot be greater than zero.");
                                 }
                                 ItemTax += lineTax;
                                 lineTotal = Line.LineTotal;
-                                if (documentType == ARSalesType.CN && lineTotal > 0)
+                                if (documentType == ARSalesType.CreditNote && lineTotal > 0)
                                 {
                                     throw new InvalidUserOperationException("Line total cannot be greater than zero.");
                                 }
@@ -1159,7 +1155,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                                 // Bins, serials and lots are handled only for invoices and credit
                                 // notes. Other types skip straight to the unit of measure check.
-                                if (documentType == ARSalesType.CustomerInv || documentType == ARSalesType.CN)
+                                if (documentType == ARSalesType.Invoice || documentType == ARSalesType.CreditNote)
                                 {
                                     List<InvExtBinEntity> binDet = GetAllBinItems(salesEntity.Number, salesEntity.Location, salesEntity.LineNumber, salesEntity.Type, mSalesHelperEntity.UserName, string.Empty);
                                     decimal ItemBinQty = 0;

@@ -1,32 +1,22 @@
 using Palladium.Entities;
-using Palladium.Entities.AccountPayable;
 using System;
 using System.Collections.Generic;
 using Palladium.Entities.AccountsPayable;
 using System.Linq;
-using Palladium.Entities.MasterFiles;
 using System.Data.SqlTypes;
 using Palladium.Common.Helpers;
 using Palladium.Entities.Inventory;
 using Palladium.Common.Shared;
 using System.Threading.Tasks;
 using Palladium.BusinessService.ControlPanel;
-using Palladium.BusinessService.Purchase;
 using Palladium.BusinessService.AccountPayable;
-using Palladium.BusinessService.AccountPayable.Masters;
-using Palladium.BusinessService.Masters;
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.BusinessService.AccountPayable.Reports;
-using Palladium.BusinessService.Masters.GeneralLedger;
 using Palladium.BusinessService.AccountsReceivable;
-using Palladium.BusinessService.Wrehousing;
 using static Palladium.Common.Constants;
 using System.Linq.Expressions;
 using System.Data.Entity;
 using Palladium.Entities.SoapAPI.AP;
 using Palladium.Entities.SoapAPI;
-using Palladium.Entities.Sales;
-using Palladium.BusinessService.Sales;
 
 namespace Palladium.BusinessService.SoapAPI
 {

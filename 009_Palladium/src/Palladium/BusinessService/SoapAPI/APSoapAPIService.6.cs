@@ -7,25 +7,16 @@ using Palladium.Common.Helpers;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Entities.AccountsPayable;
-using NorreLio.Obberen.Common.BCApp;
 using Palladium.Entities;
 using System.Xml.Serialization;
-using NorreLio.Obberen.Common.BCUtils;
 using Palladium.Common.Shared;
-using Palladium.Entities.AddressMaint;
-using Palladium.Common.File;
 using System.Collections.ObjectModel;
 using System.Transactions;
-using Palladium.Entities.CountryCode;
-using Palladium.BusinessService.Company;
-using NorreLio.Obberen.Common.User;
 using NorreLio.Obberen.Common.Tax;
 using System.Data.SqlClient;
 using System.Data;
-using NorreLio.Obberen.Common.Security;
 using System.Web.Hosting;
 using MimeKit;
-using Palladium.Common.TransactionHelpers.AP;
 #endregion
 
 namespace Palladium.BusinessService.SoapAPI

@@ -2,11 +2,8 @@ using MimeKit;
 using Palladium.Common;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
-using Palladium.DataAccessLayer;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.Common;
-using Palladium.Entities.Masters;
 using NorreLio.Obberen.Common.Tax;
 using System;
 using System.Collections.Generic;
@@ -22,11 +19,6 @@ namespace Palladium.BusinessService.SoapAPI
 {
     public partial class APSoapAPIService : BaseService
     {
-        private readonly CommonService _objCommonService;
-        private readonly Palladium.BusinessService.AccountPayable.PurchasesService _objPurchasesService;
-        private readonly Palladium.BusinessService.AccountPayable.Reports.WHReceivingService _wHReceivingService;
-
-        private readonly CoOptEntity companyOptions;
         /// <summary>
         /// Builds the receiving view of one purchase order: the header totals, one receiving row
         /// per non-discount line, bin checks, dimension profiles, serial or lot numbers and rebuilt

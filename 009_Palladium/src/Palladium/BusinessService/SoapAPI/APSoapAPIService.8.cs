@@ -1,7 +1,5 @@
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.BankReconciliation;
-using Palladium.Entities.CustomerRefund;
 using Palladium.Entities.SoapAPI.AP;
 using Palladium.Entities.SoapAPI.AR;
 using System;

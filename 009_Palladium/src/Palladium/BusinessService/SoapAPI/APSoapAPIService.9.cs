@@ -4,8 +4,6 @@ using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.SoapAPI.AP;
-using Palladium.Entities.Soaps;
-using Palladium.Sql.DataAccess.Helpers;
 using NorreLio.Obberen.Common.Settings;
 using System;
 using System.Collections.Generic;

@@ -5,11 +5,9 @@ using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.SoapAPI;
 using Palladium.Entities.SoapAPI.AP;
-using Palladium.Entities.SoapAPI.Reports;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Palladium.Entities.Enums;
 using Palladium.Entities.Inventory;
 
 namespace Palladium.BusinessService.SoapAPI

@@ -4,6 +4,7 @@ using Palladium.BusinessService.GeneralLedger.Maintenance;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.Entities.SoapAPI.AR;
+using Receipt = Palladium.Entities.SoapAPI.AR.Receipt;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -12,8 +12,6 @@ using Palladium.Entities.SoapAPI.AR;
 using DocumentEnquiry = Palladium.Entities.SoapAPI.AR.DocumentEnquiry;
 using Customer = Palladium.Entities.SoapAPI.AR.Customer;
 using Receipt = Palladium.Entities.SoapAPI.AR.Receipt;
-using SalesOrder = Palladium.Entities.SoapAPI.AR.SalesOrder;
-using GeneralLedger;
 using Palladium.BusinessService.GeneralLedger;
 
 namespace Palladium.BusinessService.SoapAPI

@@ -1,16 +1,9 @@
-using Palladium.BusinessService.EntityServices;
-using Palladium.BusinessService.Helpers;
-using Palladium.BusinessService.SoapAPI.BA;
-using Palladium.BusinessService.Shared;
 using Palladium.Common;
-using Palladium.Common.Constants;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
-using Palladium.Common.Libraries;
 using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Model;
-using Palladium.Model.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,15 +1,10 @@
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.BusinessService.ControlPanel;
-using Palladium.BusinessService.Core;
-using Palladium.BusinessService.CreditNote;
 using Palladium.BusinessService.Inventory;
 using Palladium.Common;
 using Palladium.Entities;
-using Palladium.Entities.BillOfMaterials;
 using Palladium.Entities.SoapAPI.AR;
 using Palladium.Model;
-using PallComLibSt;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,6 @@ using Palladium.BusinessService.Inventory;
 using Palladium.Common;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
-using Palladium.Entities.Helper;
 using Palladium.Entities.Inventory;
 using Palladium.Entities.SoapAPI;
 using Palladium.Entities.SoapAPI.AR;
@@ -370,7 +369,7 @@ namespace Palladium.BusinessService.SoapAPI
                 List<SalesHelperEntity> missingCustomerAccountDocuments;
                 // Freehand quotes use their own sales type and are posted by FreehandQuotesService
                 // rather than SalesService.
-                var salesHelperEntity = MapSalesDocuments(documents, ARSalesType.FreehandQuoteAR, out missingCustomerAccountDocuments, customerEntityAndDocumentNumbers);
+                var salesHelperEntity = MapSalesDocuments(documents, ARSalesType.FreehandQoutes, out missingCustomerAccountDocuments, customerEntityAndDocumentNumbers);
                 var counter = 0;
                 foreach (var item in salesHelperEntity)
                 {

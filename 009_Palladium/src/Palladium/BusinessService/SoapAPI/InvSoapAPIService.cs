@@ -28,9 +28,9 @@ namespace Palladium.BusinessService.SoapAPI
         /// The base context is created without opening a connection, and the helper services are
         /// built the same way, each with its own instance.
         /// </summary>
-        public InvSoapAPIService() : base(isBaseOpenDBContext: false)
+        public InvSoapAPIService() : base(false)
         {
-            _objCommonService = new CommonService("", isOpenConnection: false);
+            _objCommonService = new CommonService("", false);
             _invCategoryService = new Inventory.InvCategoryService();
             _invLocationsService = new Inventory.InvLocationsService();
             _tenderTypeService = new ControlPanel.TenderTypesService();

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Common;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.GeneralLedger;
 using Palladium.BusinessService.Inventory;
@@ -11,7 +10,6 @@ using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Palladium.Entities.Inventory;
-using Palladium.Entities.SoapAPI.SO;
 using Palladium.Entities.SoapAPI.WH;
 using System;
 using System.Collections.Generic;
