@@ -720,7 +720,8 @@ namespace Palladium.Common.Enums
 		[Description("Distance To Client")]
 		DistanceToClient = 6,
 		[Description("Cost Per Pallet")]
-		CostPerPallet = 7
+		CostPerPallet = 7,
+		Large_Over_Sized = 8
 	}
 
 	public enum CashGuardAPIType

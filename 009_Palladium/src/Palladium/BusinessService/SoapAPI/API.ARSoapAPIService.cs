@@ -1042,7 +1042,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 decimal LineTotal;
                                 LDiscountPerc = salesEntity.DiscountPercentage;
                                 decimal limitLdiscountTo100 = 0;
-                                if (salesEntity.Type == (byte)ItemType.Serial)
+                                if (salesEntity.Type == (byte)InventoryItemTypes.SerialItem)
                                     limitLdiscountTo100 = salesEntity.Qty;
                                 else
                                     limitLdiscountTo100 = salesEntity.StockQty;
@@ -1251,7 +1251,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             // else to blanks. This replaces the bin chosen from
                                             // the request. The entries in ListInvBinExtRowid keep
                                             // the requested bin.
-                                            if (salesEntity.Type != (byte)ItemType.Serial)
+                                            if (salesEntity.Type != (byte)InventoryItemTypes.SerialItem)
                                             {
                                                 defaultBinIndex = binDet.FindIndex(x => x.LocName.Equals(salesEntity.Location) && x.PartNumber.Equals(salesEntity.Number) && x.StockingBin);
                                                 if (defaultBinIndex < 0)

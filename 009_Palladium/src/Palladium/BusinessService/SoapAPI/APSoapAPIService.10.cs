@@ -264,7 +264,7 @@ namespace Palladium.BusinessService.SoapAPI
                             // Enum.Parse ignores case here and also accepts a numeric string. An
                             // unknown name throws, which rejects the vendor. An empty value means
                             // Delivery.
-                            vendorDetails.DelMethod = !string.IsNullOrEmpty(vendor.DelMethod) ? (int)Enum.Parse(typeof(DelMethodEnum), vendor.DelMethod, true) : (int)DelMethodEnum.Delivery;
+                            vendorDetails.DelMethod = !string.IsNullOrEmpty(vendor.DelMethod) ? (int)Enum.Parse(typeof(DelMethodEnum), vendor.DelMethod, true) : (int)DelMethodEnum.Email;
 
                             vendorDetails.IsMatrixType = false;
 

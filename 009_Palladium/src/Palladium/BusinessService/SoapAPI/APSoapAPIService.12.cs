@@ -613,7 +613,7 @@ namespace Palladium.BusinessService.SoapAPI
             // digits get no padding. A type with no case returns "".
             switch (transactionType)
             {
-                case Common.Enums.APPurchaseType.PO:
+                case Common.Enums.APPurchaseType.PurchaseOrder:
                     _nextPONumber += addIncrement;
                     string paddingPoZeros = "";
                     int poPaddLength = 9 - _nextPONumber.ToString().Length;
@@ -623,7 +623,7 @@ namespace Palladium.BusinessService.SoapAPI
                     }
                     poNumber = "PO-" + paddingPoZeros + _nextPONumber.ToString();
                     return poNumber;
-                case Common.Enums.APPurchaseType.RQ:
+                case Common.Enums.APPurchaseType.Requisition:
                     _nextRQNumber += addIncrement;
                     string paddingRqZeros = "";
                     int poRqLength = 9 - _nextRQNumber.ToString().Length;
@@ -633,7 +633,7 @@ namespace Palladium.BusinessService.SoapAPI
                     }
                     poNumber = "RQ-" + paddingRqZeros + _nextRQNumber.ToString();
                     return poNumber;
-                case Common.Enums.APPurchaseType.DN:
+                case Common.Enums.APPurchaseType.PurchaseReturns:
                     _nextDNNumber += addIncrement;
                     string paddingDnZeros = "";
                     int poDnLength = 9 - _nextDNNumber.ToString().Length;
@@ -643,7 +643,7 @@ namespace Palladium.BusinessService.SoapAPI
                     }
                     poNumber = "DN-" + paddingDnZeros + _nextDNNumber.ToString();
                     return poNumber;
-                case Common.Enums.APPurchaseType.PI:
+                case Common.Enums.APPurchaseType.PurchaseInvoice:
                     _nextPINumber += addIncrement;
                     string paddingPiZeros = "";
                     int poPiLength = 9 - _nextPINumber.ToString().Length;
@@ -653,7 +653,7 @@ namespace Palladium.BusinessService.SoapAPI
                     }
                     poNumber = "PI-" + paddingPiZeros + _nextPINumber.ToString();
                     return poNumber;
-                case Common.Enums.APPurchaseType.GR:
+                case Common.Enums.APPurchaseType.GoodsReceiving:
                     string paddingGrZeros = string.Empty;
                     _nextGRNumber += addIncrement;
                     int poGrLength = 9 - _nextGRNumber.ToString().Length;

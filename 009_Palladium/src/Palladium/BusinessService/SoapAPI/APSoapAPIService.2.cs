@@ -128,11 +128,11 @@ namespace Palladium.BusinessService.SoapAPI
                                     purchaseHelper.NextPINumber = ExtractLastIDFromDocNumber(purchaseHelper.DocumentNumber);
                                     break;
 
-                                case APPurchaseType.CreditNote:
+                                case APPurchaseType.PurchaseReturns:
                                     purchaseHelper.NextDNNumber = ExtractLastIDFromDocNumber(purchaseHelper.DocumentNumber);
                                     break;
 
-                                case APPurchaseType.RequisitionNumber:
+                                case APPurchaseType.Requisition:
                                     purchaseHelper.NextRQNumber = ExtractLastIDFromDocNumber(purchaseHelper.DocumentNumber);
                                     break;
 
@@ -311,7 +311,7 @@ namespace Palladium.BusinessService.SoapAPI
                         // not trip the check.
                         if (!string.IsNullOrEmpty(doc.Reference) && doc.Reference.Length > 0 && companyOptions.APRefChk == 2)
                         {
-                            if (purchasesTypeEnum != null && purchasesTypeEnum != PurchasesType.CreditNote)
+                            if (purchasesTypeEnum != null && purchasesTypeEnum != PurchasesType.PurchaseReturns)
                             {
                                 try
                                 {
@@ -346,7 +346,7 @@ namespace Palladium.BusinessService.SoapAPI
                         purchaseHelper.Reference = doc.Reference;
 
                         // VendInvoiceNbr
-                        if (purchaseHelper.TransactionType == (byte)APPurchaseType.PurchaseInvoice || purchaseHelper.TransactionType == (byte)APPurchaseType.CreditNote)
+                        if (purchaseHelper.TransactionType == (byte)APPurchaseType.PurchaseInvoice || purchaseHelper.TransactionType == (byte)APPurchaseType.PurchaseReturns)
                         {
                             // Invoices and credit notes must carry a vendor invoice number. The
                             // message wording depends on whether the label is still the default
@@ -941,12 +941,12 @@ namespace Palladium.BusinessService.SoapAPI
                                 decimal dQty = docLine.Qty;
                                 if (dQty == 0)
                                 {
-                                    dQty = documentType == APPurchaseType.CreditNote ? -1 : 1;
+                                    dQty = documentType == APPurchaseType.PurchaseReturns ? -1 : 1;
                                 }
 
                                 // Credit notes need a negative quantity; a positive one fails
                                 // here.
-                                if (documentType == APPurchaseType.CreditNote && dQty > 0)
+                                if (documentType == APPurchaseType.PurchaseReturns && dQty > 0)
                                 {
                                     throw new InvalidUserOperationException("Quantity cannot be greater than zero.");
                                 }
@@ -1019,7 +1019,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 // Credit notes store the price as a positive number because the
                                 // negative quantity carries the sign. For example, -12.50 is
                                 // stored as 12.50.
-                                if (documentType == APPurchaseType.CreditNote)
+                                if (documentType == APPurchaseType.PurchaseReturns)
                                 {
                                     purchaseLine.Price = dUnitPrice > 0 ? Convert.ToDecimal(dUnitPrice) : Convert.ToDecimal(dUnitPrice) * -1;
                                 }
@@ -1258,7 +1258,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 // Bins, serials and lots are processed only for invoices and
                                 // credit notes. Purchase orders and requisitions keep their lines
                                 // without them.
-                                if (documentType == APPurchaseType.PurchaseInvoice || documentType == APPurchaseType.CreditNote)
+                                if (documentType == APPurchaseType.PurchaseInvoice || documentType == APPurchaseType.PurchaseReturns)
                                 {
                                     if (isGRVConversion)
                                     {
@@ -1521,7 +1521,7 @@ namespace Palladium.BusinessService.SoapAPI
                                                         // Outside credit notes every serial must carry
                                                         // quantity 1. Credit notes skip this check, but each
                                                         // serial still counts as one.
-                                                        if (serialItem.Quantity != 1 && documentType != APPurchaseType.CreditNote) // for Uniqueness - if type is serial then quantity must be 1
+                                                        if (serialItem.Quantity != 1 && documentType != APPurchaseType.PurchaseReturns) // for Uniqueness - if type is serial then quantity must be 1
                                                         {
                                                             throw new InvalidUserOperationException($"Quantity must be one for Serial Item - {Convert.ToString(serialItem.Serial)}");
                                                         }
@@ -1559,7 +1559,7 @@ namespace Palladium.BusinessService.SoapAPI
                                                 // credit-note bin of -3 needs three serials (3 × -1
                                                 // = -3). An invoice bin of 5 needs five serials, or
                                                 // lot quantities that add up to 5.
-                                                if (purchaseHelper.TransactionType == (byte)APPurchaseType.CreditNote)
+                                                if (purchaseHelper.TransactionType == (byte)APPurchaseType.PurchaseReturns)
                                                 {
                                                     if ((serialTotal * -1) != invBinExt.IssueQty)
                                                     {
@@ -1582,7 +1582,7 @@ namespace Palladium.BusinessService.SoapAPI
                                                 // the document fails.
                                                 if (purchaseLine.UserData == null || purchaseLine.SerialOrLot == "Unassigned")
                                                 {
-                                                    if (purchaseHelper.TransactionType == (byte)APPurchaseType.PurchaseInvoice || purchaseHelper.TransactionType == (byte)APPurchaseType.CreditNote)
+                                                    if (purchaseHelper.TransactionType == (byte)APPurchaseType.PurchaseInvoice || purchaseHelper.TransactionType == (byte)APPurchaseType.PurchaseReturns)
                                                     {
                                                         throw new InvalidUserOperationException(string.Format(ExceptionMessage.AssignedSerialLotNumbersBlank, purchaseLine.LineNumber));
                                                     }

@@ -95,7 +95,7 @@ namespace Palladium.BusinessService.SoapAPI
                 // other types get SellUnit or an empty string.
                 if (string.IsNullOrEmpty(PurhaceEntityList.ElementAt(addedIndex).Unit) && GainInventEntity != null)
                 {
-                    if (GainInventEntity.Type == (int)Model.InventoryType.Service)
+                    if (GainInventEntity.Type == (int)Palladium.Common.Enums.InventoryType.Service)
                     {
                         PurhaceEntityList.ElementAt(addedIndex).Unit = "Each";
                     }
@@ -298,7 +298,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 PurhaceEntityList.ElementAt(addedIndex).DiscountPercentage = Convert.ToDecimal(isDiscPerc);
                             }
                         }
-                        else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)Model.InventoryType.Serial)
+                        else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)InventoryItemTypes.SerialItem)
                         {
                             // The chained assignments leave Qty and StockQty both at -1, with no
                             // buy-to-stock conversion for this type.
@@ -367,7 +367,7 @@ namespace Palladium.BusinessService.SoapAPI
                             PurhaceEntityList.ElementAt(addedIndex).DiscountPercentage = Convert.ToDecimal(isDiscPerc);
                         }
                     }
-                    else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)Model.InventoryType.Serial)
+                    else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)InventoryItemTypes.SerialItem)
                     {
                         PurhaceEntityList.ElementAt(addedIndex).Qty = 1;
 

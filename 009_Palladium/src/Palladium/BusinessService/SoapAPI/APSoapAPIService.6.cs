@@ -94,7 +94,7 @@ namespace Palladium.BusinessService.SoapAPI
                         {
                             long nextDocId = _wHReceivingService.GetNextDocNumbersWHReceiving();
                             documentItem.NextGRNumber = nextDocId;
-                            string docNumber = GetNextDocNumber(APPurchaseType.Receiving, 0, 0, 0, 0, 0, nextDocId);
+                            string docNumber = GetNextDocNumber(APPurchaseType.GoodsReceiving, 0, 0, 0, 0, 0, nextDocId);
                             if (string.IsNullOrEmpty(docNumber))
                             {
                                 throw new InvalidUserOperationException("Can't able to get next document number.");
@@ -490,7 +490,7 @@ namespace Palladium.BusinessService.SoapAPI
                                     // The stored location name replaces the incoming text, so
                                     // later bin lookups and the Location saved on the line match
                                     // it.
-                                    InvLocationEntity locationEntity = GetInvItemLocation(purchasesEntity.PartNumber, location);
+                                    InventoryLocationEntity locationEntity = GetInvItemLocation(purchasesEntity.PartNumber, location);
                                     location = locationEntity.LocationName;
                                     purchasesEntity.Location = location;
                                 }

@@ -93,7 +93,7 @@ namespace Palladium.BusinessService.SoapAPI
                 // already failed and carry their own ExceptionMessage. It also fills
                 // documentVendors with document number to vendor number for each vendor created on
                 // the way, so they can be removed if their document fails.
-                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.Order, out failedEntities, documentVendors);
+                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.PurchaseOrder, out failedEntities, documentVendors);
                 int successCount = 0;
                 foreach (PurchasesHelperEntity order in purchaseDocuments)
                 {
@@ -179,7 +179,7 @@ namespace Palladium.BusinessService.SoapAPI
             {
                 Dictionary<string, string> documentVendors = new Dictionary<string, string>();
                 List<PurchasesHelperEntity> failedEntities = null;
-                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.Quotation, out failedEntities, documentVendors);
+                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.Requisition, out failedEntities, documentVendors);
                 int successCount = 0;
                 foreach (PurchasesHelperEntity quote in purchaseDocuments)
                 {
@@ -249,7 +249,7 @@ namespace Palladium.BusinessService.SoapAPI
             {
                 Dictionary<string, string> documentVendors = new Dictionary<string, string>();
                 List<PurchasesHelperEntity> failedEntities = null;
-                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.Invoice, out failedEntities, documentVendors);
+                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.PurchaseInvoice, out failedEntities, documentVendors);
                 int successCount = 0;
                 foreach (PurchasesHelperEntity invoice in purchaseDocuments)
                 {
@@ -330,7 +330,7 @@ namespace Palladium.BusinessService.SoapAPI
             {
                 Dictionary<string, string> documentVendors = new Dictionary<string, string>();
                 List<PurchasesHelperEntity> failedEntities = null;
-                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.DebitNote, out failedEntities, documentVendors);
+                var purchaseDocuments = MapPurchaseDocuments(documents, APPurchaseType.PurchaseReturns, out failedEntities, documentVendors);
                 int successCount = 0;
                 foreach (PurchasesHelperEntity debitNote in purchaseDocuments)
                 {

@@ -753,23 +753,23 @@ namespace Palladium.BusinessService.SoapAPI
                                 // with Amount 4 adds 50.
                                 switch ((DeliveryCostBillingMethodEnum)Billing.BillingMethods)
                                 {
-                                    case DeliveryCostBillingMethodEnum.Once_Off:
+                                    case DeliveryCostBillingMethodEnum.FixedRate:
                                         _DelCostValue += Billing.Amount;
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Per_Item:
+                                    case DeliveryCostBillingMethodEnum.TotalMass:
                                         if (_Weight >= Billing.From && _Weight <= Billing.To)
                                         {
 
                                             _DelCostValue += (Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * _Weight : 0));
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Per_Invoice:
+                                    case DeliveryCostBillingMethodEnum.VolumetricWeight:
                                         if (_Volumetric >= Billing.From && _Volumetric <= Billing.To)
                                         {
                                             _DelCostValue += (Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * _Volumetric : 0));
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Greater_Of:
+                                    case DeliveryCostBillingMethodEnum.GreaterOfMassOrVolumetricWeight:
                                         // When volumetric weight equals actual weight, the
                                         // volumetric figure is used.
                                         if (_Volumetric >= _Weight)
@@ -787,7 +787,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             }
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Line_Qty:
+                                    case DeliveryCostBillingMethodEnum.OrderUnits:
                                         if (qty >= Billing.From && qty <= Billing.To)
                                         {
                                             _DelCostValue += Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * qty : 0);
@@ -799,7 +799,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             _DelCostValue += (Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * overSizedHeightItemsCount : 0));
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Items_On_Pallet:
+                                    case DeliveryCostBillingMethodEnum.CostPerPallet:
                                         // A zero pallet count never charges, even when the band
                                         // starts at 0.
                                         if (nonPalletItemsCount != 0)

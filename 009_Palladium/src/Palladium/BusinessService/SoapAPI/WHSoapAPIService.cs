@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using EntitySoap = Palladium.Entities.SoapAPI;
+using InvTransferDocDTEntity = Palladium.Entities.Inventory.InvTransferDocDTEntity;
 
 namespace Palladium.BusinessService.SoapAPI
 {
@@ -114,8 +115,8 @@ namespace Palladium.BusinessService.SoapAPI
             List<CurrencyEntity> currencyList = _objCurrencyService.GetCurrenciesADO().ToList();
             var _currencyHomeCode = _objCommonService.GetHomeCurrency();
             bool autoAssignTransaction = false, IsManPromtRead = false, negativeInventory = false;
-            bool gpCalcLPP;
-            bool gpCalcInvLevel;
+            int gpCalcLPP;
+            int gpCalcInvLevel;
             var _companyOptions = new ObservableCollection<CoOptEntity>(_stockPickService.GetStockPickDefaultNotes()).FirstOrDefault();
             if (_companyOptions != null)
             {
