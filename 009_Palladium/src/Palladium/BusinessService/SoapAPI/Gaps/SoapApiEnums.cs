@@ -41,3 +41,39 @@ namespace Palladium.BusinessService.SoapAPI
         Kit = 3
     }
 }
+
+namespace Palladium.BusinessService.SoapAPI
+{
+    /// <summary>A code segment's character type as the company options store it ("A" or "N").</summary>
+    public enum CoaComboType
+    {
+        A,
+        N
+    }
+
+    /// <summary>Account code convention of the company options; 1 is the manual convention.</summary>
+    public enum AcctCodeConvention
+    {
+        Manual = 1
+    }
+
+    /// <summary>
+    /// Serial/lot type numbers: 0 for no serial type, 1 for a lot counted by quantity (the
+    /// InvSerialTypeEntity.Type the sales pieces test as 1).
+    /// </summary>
+    public static class ValidationValues
+    {
+        public const int InventorySerialNone = 0;
+        public const int InventorySerialQuantity = 1;
+    }
+
+    /// <summary>
+    /// Compared with the purchases TransactionType: Add is the invoice's number (0) and Save the
+    /// debit note's (3), the two kinds whose serial lines are posted.
+    /// </summary>
+    public enum ViewOption
+    {
+        Add = 0,
+        Save = 3
+    }
+}
