@@ -14,6 +14,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
+using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
+using Receipt = Palladium.Entities.SoapAPI.AR.Receipt;
 
 namespace Palladium.WebAPI.Controllers.SoapAPI
 {
