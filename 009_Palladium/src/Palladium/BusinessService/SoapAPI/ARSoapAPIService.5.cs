@@ -5,35 +5,20 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Entity;
 using System.Linq;
-using Palladium.BusinessService.AccountsPayable;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.Model;
-using Palladium.Model.AccountsPayable;
-using Palladium.Model.AccountsReceivable;
-using Palladium.Model.Sales;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities.AccountsReceivable;
 using Palladium.Entities.CommonEntity;
-using Palladium.Entities.Sales;
-using Palladium.Entities.Reports.Sales;
-using Palladium.Entities.Reports.WareHouse;
-using static Palladium.Entities.ResponseHelpers;
-using static Palladium.Model.CommonStrings;
-using static Palladium.Model.Helper.JobProgress;
 using NorreLio.Obberen.Common.Tax;
 using System.Net.Mail;
 using System.Transactions;
-using Palladium.Entities.PDC;
-using Palladium.Entities.Procurement;
-using Palladium.Entities.Report;
 using Newtonsoft.Json;
-using static Palladium.Entities.Reports.WareHouse.ReportAllocationReconciliationEntity;
 using System.Data.Entity.SqlServer;
-using Palladium.Entities.ADS;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
 using NorreLio.Obberen.Common;
 using System.Windows.Controls;
@@ -768,23 +753,23 @@ namespace Palladium.BusinessService.SoapAPI
                                 // with Amount 4 adds 50.
                                 switch ((DeliveryCostBillingMethodEnum)Billing.BillingMethods)
                                 {
-                                    case DeliveryCostBillingMethodEnum.Once_Off:
+                                    case DeliveryCostBillingMethodEnum.FixedRate:
                                         _DelCostValue += Billing.Amount;
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Per_Item:
+                                    case DeliveryCostBillingMethodEnum.TotalMass:
                                         if (_Weight >= Billing.From && _Weight <= Billing.To)
                                         {
 
                                             _DelCostValue += (Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * _Weight : 0));
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Per_Invoice:
+                                    case DeliveryCostBillingMethodEnum.VolumetricWeight:
                                         if (_Volumetric >= Billing.From && _Volumetric <= Billing.To)
                                         {
                                             _DelCostValue += (Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * _Volumetric : 0));
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Greater_Of:
+                                    case DeliveryCostBillingMethodEnum.GreaterOfMassOrVolumetricWeight:
                                         // When volumetric weight equals actual weight, the
                                         // volumetric figure is used.
                                         if (_Volumetric >= _Weight)
@@ -802,7 +787,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             }
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Line_Qty:
+                                    case DeliveryCostBillingMethodEnum.OrderUnits:
                                         if (qty >= Billing.From && qty <= Billing.To)
                                         {
                                             _DelCostValue += Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * qty : 0);
@@ -814,7 +799,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             _DelCostValue += (Billing.DeliveryRateType == 2 ? Billing.Amount : (Billing.DeliveryRateType == 3 ? Billing.Amount * overSizedHeightItemsCount : 0));
                                         }
                                         break;
-                                    case DeliveryCostBillingMethodEnum.Items_On_Pallet:
+                                    case DeliveryCostBillingMethodEnum.CostPerPallet:
                                         // A zero pallet count never charges, even when the band
                                         // starts at 0.
                                         if (nonPalletItemsCount != 0)
