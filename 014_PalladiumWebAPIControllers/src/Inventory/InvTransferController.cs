@@ -12,6 +12,7 @@ using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Web.Http;
 using InvTransferDocEntity = Palladium.Entities.Inventory.InvTransferDocEntity;
+using InvTransferDocDTEntity = Palladium.Entities.Inventory.InvTransferDocDTEntity;
 
 namespace Palladium.WebAPI.Controllers.Inventory
 {
