@@ -89,7 +89,7 @@ namespace Palladium.BusinessService.Inventory
 
                 // Get the next value
                 SalesHelperEntity helper = new SalesHelperEntity();
-                helper.TransactionType = (byte)TransactionTypeEnum.SalesOrder;
+                helper.TransactionType = (byte)ARSalesType.SalesOrder;
                 helper.NextSONumber = lastId.SONumber;
 
                 //Get the user name value
@@ -99,7 +99,7 @@ namespace Palladium.BusinessService.Inventory
                 helper.SONumber = user.SONumber;
 
                 // Get the next doc number
-                ArrayList nextDocNo = CommonFunctions.GetNextDocNumber(helper, 0, (int)TransactionTypeEnum.SalesOrder, null, false);
+                ArrayList nextDocNo = CommonFunctions.GetNextDocNumber(helper, 0, (int)ARSalesType.SalesOrder, null, false);
                 // DocumentNumber on the helper is set only when exactly one value comes back.
                 if (nextDocNo != null && nextDocNo.Count == 1)
                 {
