@@ -10,6 +10,12 @@ namespace Palladium.Common.Enums
         Adjustments,
         SalesDeliveryAdvice,
         WorkshopAdjustments,
+        ieAssembly = 5,
+        ManufacturedStock = 6,
+        intetInventory = 7,
+        // Purchases' landed-cost build and the warehouse receiving journal (PO in, adjustment out).
+        Build = 8,
+        ietPOPlusOrInAdjMinus = 9,
         ietStockCor = 10,
         ietCntraInvoiceJournal = 11
     }

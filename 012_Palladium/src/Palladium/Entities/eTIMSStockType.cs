@@ -34,12 +34,24 @@ namespace Palladium.Entities
 		//      customer claim for refund - VAT applies
 		Credit=12,
 
+		// Assembly: components used and assembled items
+		Asset_Codes = 13,
+
+		// Inventory transfer between locations
+		INVwpInvTransfer = 18,
+
 		eTIMSJournalReversal = 16,
 
 		eTIMSStockTypeCheck = 17,
 
-		Type22 = 22
+		Type22 = 22,
 
+		Manufactured = 14,
+
+		WorkInProgress = 15,
+
+		// No eTIMS stock movement type given (the goods receiving journal).
+		eTS_Unknown = 0
 	}
 
 }
