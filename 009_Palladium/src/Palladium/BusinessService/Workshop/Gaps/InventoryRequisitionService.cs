@@ -67,11 +67,12 @@ namespace Palladium.BusinessService.Workshop
         }
 
         /// <summary>
-        /// The stock lines of the process job (items, not services) with what was issued to it.
+        /// The stock lines of the process job (items, not labour, services or buyouts) with what was
+        /// issued to it.
         /// </summary>
         public IEnumerable<WorkshopWIPCompDTEntity> GetProcessDocDTDataForRequisition(string id)
         {
-            return JobLines(id, null).Where(l => l.ItemType == (int)NorreLio.Obberen.Common.Settings.mEnums.PL_InvItemType.InvItem).ToList();
+            return JobLines(id, null).Where(l => l.ItemType == (int)InvItemTypeEnum.Item).ToList();
         }
 
         /// <summary>
