@@ -1,13 +1,60 @@
+using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
+using Palladium.WebAPI;
 using Xunit;
 
 namespace Palladium.Tests
 {
     public class SalesTests
     {
+        // The company settings the service reads when it is created come from the session's
+        // cached dates, so no request here reaches SQL Server.
+        public SalesTests()
+        {
+            NorreLio.Obberen.Common.Settings.mSysVariables.dteSessionDate = DateTime.Today;
+        }
+
+        // An invoice with no part line fails before anything is posted: the failure comes back on
+        // the document and its discount line is taken off, through the program's route.
+        [Fact]
+        public void ProcessInvoice_HandsTheFailureBackOnTheDocument_ThroughTheProgramsRoute()
+        {
+            var invoice = new SalesHelperEntity { DocumentNumber = "IN-000000001", JournalDate = DateTime.Today,
+                SalesEntities = new ObservableCollection<SalesEntity> { new SalesEntity { IsDiscountTAX = true, Amount = -5m } } };
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/Sales/ProcessInvoice")
+                {
+                    Content = new StringContent(JsonConvert.SerializeObject(invoice), Encoding.UTF8, "application/json")
+                };
+                var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
+
+                Assert.True((bool)body["IsSuccess"]);
+                Assert.Empty((JArray)body["Data"]["SalesEntities"]);
+                Assert.NotEqual(JTokenType.Null, body["Data"]["ExceptionData"].Type);
+            }
+        }
+
+        [Fact]
+        public void GetNumberPartFromCreatedLotNumber_ReadsTheNumberOfEachLotFormat()
+        {
+            var sales = new SalesService();
+            Assert.Equal(124, sales.GetNumberPartFromCreatedLotNumber("000000123", 0));
+            Assert.Equal(46, sales.GetNumberPartFromCreatedLotNumber("000000123-045", 1));
+            Assert.Equal(124, sales.GetNumberPartFromCreatedLotNumber("000000123-045", 2));
+        }
+
         [Fact]
         public void CalcMarginTotals_IsTheMarginOfThePartLines()
         {
