@@ -1,4 +1,5 @@
 using Palladium.BusinessService.HelperService;
+using Palladium.BusinessService.PointOfSale;
 using Palladium.Common.Enums;
 using Palladium.Common.Shared;
 using Palladium.Entities;
@@ -23,7 +24,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
         /// <summary>
         /// Posts a new invoice (stock, ledger, header, lines, tax, customer transaction and terms)
-        /// in one transaction, then sends card payments and the Uganda fiscal document. Errors are
+        /// in one transaction, then sends card payments and fiscal documents. Errors are
         /// returned in ExceptionData after the discount line is removed, as ProcessInvoiceConvert does.
         /// </summary>
         public SalesHelperEntity ProcessInvoice(SalesHelperEntity salesHelperEntity, bool isLineSalesPerson = false)
@@ -35,15 +36,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted, Timeout = TimeSpan.FromSeconds(900) }))
                 {
                     InvenoryEntries(salesHelperEntity, isLineSalesPerson);
-                    if (salesHelperEntity.FEFTPaymentList != null)
-                    {
-                        var feftPaymentHelperService = new FEFTPaymentHelperService();
-                        if (!feftPaymentHelperService.ProcessFEFTTransaction(salesHelperEntity.FEFTPaymentList, DocumentSourceModules.AR))
-                        {
-                            throw new Exception(feftPaymentHelperService.PaymentMethod + " Payment Transaction Failed." + Environment.NewLine + "Details: " + feftPaymentHelperService.ExceptionDetails);
-                        }
-                    }
-                    ProcessUgandaCountryTransaction(salesHelperEntity);
+                    PostPaymentsAndFiscalDocuments(salesHelperEntity);
                     scope.Complete();
                 }
                 return salesHelperEntity;
@@ -54,6 +47,107 @@ namespace Palladium.BusinessService.AccountsReceivable
                 salesHelperEntity.ExceptionData = ex;
                 return salesHelperEntity;
             }
+        }
+
+        /// <summary>
+        /// Card payments and the country fiscal documents of an invoice, as ProcessInvoiceConvert
+        /// sends them; a failure throws, so the invoice's transaction rolls back.
+        /// </summary>
+        private void PostPaymentsAndFiscalDocuments(SalesHelperEntity salesHelperEntity)
+        {
+            #region EFD Posting
+
+            // A failed card payment throws, so the scope is not completed and all postings
+            // roll back.
+            if (salesHelperEntity.FEFTPaymentList != null)
+            {
+                var FEFTPaymentHelperService = new FEFTPaymentHelperService();
+                if (!FEFTPaymentHelperService.ProcessFEFTTransaction(salesHelperEntity.FEFTPaymentList, DocumentSourceModules.AR))
+                {
+                    throw new Exception(FEFTPaymentHelperService.PaymentMethod + " Payment Transaction Failed." + Environment.NewLine + "Details: " + FEFTPaymentHelperService.ExceptionDetails);
+                }
+            }
+
+            #endregion
+
+            #region Zambia Country Tax Saving Posting
+
+            if (salesHelperEntity.ZambiaCountryTransactionHelperEntity != null)
+            {
+                ZambiaSmartInvoiceHelper zambiaSmartInvoiceHelper = new ZambiaSmartInvoiceHelper();
+                salesHelperEntity.ZambiaCountryTransactionHelperEntity.DocNumber = salesHelperEntity.DocumentNumber;
+                // The document number is stamped first because the signing request carries
+                // it; a failed signing aborts the whole invoice.
+                if (zambiaSmartInvoiceHelper.ZambiaSaveSalesRequest(salesHelperEntity.ZambiaCountryTransactionHelperEntity))
+                {
+                    salesHelperEntity.EFDInvoiceEntity = salesHelperEntity.ZambiaCountryTransactionHelperEntity != null ? salesHelperEntity.ZambiaCountryTransactionHelperEntity.EFDInvoiceData : new EFDInvoiceEntity();
+                    salesHelperEntity.EFDInvoiceEntity.TransactionType = (int)EFDTransactionType.Normal;
+                    var service = new Workshop.CreateQuotationService();
+                    service.AddEFDInvoiceDetails(salesHelperEntity.EFDInvoiceEntity, salesHelperEntity.DocumentNumber);
+                }
+                else
+                {
+                    throw new Exception(SystemVariables.ESDSignedFailedMessage);
+                }
+            }
+
+            #endregion
+
+            #region Kenya Country Transaction
+
+            if (salesHelperEntity.KenyaCountryTransactionHelperEntity != null)
+            {
+                try
+                {
+                    var kenyaTaxHelper = new KenyaTaxHelper();
+                    salesHelperEntity.KenyaCountryTransactionHelperEntity.OriginalDocNumber = salesHelperEntity.KenyaCountryTransactionHelperEntity.DocNumber;
+                    var kenyaresult = kenyaTaxHelper.KenyaCountryTransaction(salesHelperEntity.KenyaCountryTransactionHelperEntity, false, KenyaTaxHelper.eTIMSDocType.SalesInvoice);
+                    if (kenyaresult != null)
+                    {
+                        var posDashboardService = new POSDashboardService();
+                        posDashboardService.AddEFDInvoiceDetailsKenya(salesHelperEntity.KenyaCountryTransactionHelperEntity, kenyaresult);
+                    }
+                    else
+                    {
+                        throw new Exception(SystemVariables.ESDSignedFailedMessage);
+                    }
+                }
+                catch (Exception)
+                {
+                    throw new Exception(SystemVariables.ESDSignedFailedMessage);
+                }
+            }
+
+            #endregion
+
+            #region Mauritius Country Transaction
+
+            if (salesHelperEntity.MauritiusCountryTransactionHelperEntity != null)
+            {
+                try
+                {
+                    var mauritiusTaxHelper = new MauritiusTaxHelper();
+                    salesHelperEntity.MauritiusCountryTransactionHelperEntity.OriginalDocNumber = salesHelperEntity.MauritiusCountryTransactionHelperEntity.DocNumber;
+                    var result = mauritiusTaxHelper.MauritiusCountryTransaction(salesHelperEntity.MauritiusCountryTransactionHelperEntity, false, null, false);
+
+                    if (result != null)
+                    {
+                        var posDashboardService = new POSDashboardService();
+                        posDashboardService.AddEFDInvoiceDetailsForMauritius(salesHelperEntity.MauritiusCountryTransactionHelperEntity, result);
+                    }
+                    else
+                    {
+                        throw new Exception(SystemVariables.ESDSignedFailedMessage);
+                    }
+                }
+                catch (Exception)
+                {
+                    throw new Exception(SystemVariables.ESDSignedFailedMessage);
+                }
+            }
+
+            #endregion
+            ProcessUgandaCountryTransaction(salesHelperEntity);
         }
 
         /// <summary>
