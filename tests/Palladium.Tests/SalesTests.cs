@@ -46,6 +46,24 @@ namespace Palladium.Tests
             }
         }
 
+        // Before a conversion the document's discount comes off the subtotal and the VAT, each
+        // rounded on its own, and the weights and margin are worked out again.
+        [Fact]
+        public void CalcTotalsForConvert_TakesTheDiscountOffSubtotalAndVat()
+        {
+            var document = new SalesHelperEntity { DocumentNumber = "IN-000000001", IsActivateProcessingDoc = true, DiscountTempPerc = 12.5m,
+                SubTotalTemp = 200m, VatTemp = 35m,
+                SalesEntities = new ObservableCollection<SalesEntity> { new SalesEntity { Number = "A1", Amount = 200m, Cost = 50m, Qty = 2, ItemWeight = 0.3333m } } };
+
+            new SalesService().CalcTotalsForConvert(document);
+
+            Assert.Equal(-25m, document.DiscountAmount);
+            Assert.Equal(175m, document.SubTotalTemp);
+            Assert.Equal(30.62m, document.VAT);
+            Assert.Equal(0.667m, document.TotalWeight);
+            Assert.Equal(50m, document.TotalMarginPercentage);
+        }
+
         [Fact]
         public void GetNumberPartFromCreatedLotNumber_ReadsTheNumberOfEachLotFormat()
         {
