@@ -166,6 +166,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         /// </summary>
         private void SaveDeliveryAdviceHeader(DAHelperEntity daHelper, long journalId, long invTrackId)
         {
+            string OrNull(string value) => string.IsNullOrEmpty(value) ? null : value;
             var header = _dBContext.Repository<tblOrderDocDA>().Get(d => d.strOrdDADocID == daHelper.DocNumber);
             bool isNew = header == null;
             if (isNew)
@@ -184,9 +185,9 @@ namespace Palladium.BusinessService.AccountsReceivable
             header.strNotes = daHelper.Notes;
             header.strAddInfo = daHelper.AddInfo;
             header.bitFromSO = !string.IsNullOrEmpty(daHelper.SONumber);
-            header.strOrdDocID = string.IsNullOrEmpty(daHelper.SONumber) ? null : daHelper.SONumber;
-            header.strOrdFQDocID = string.IsNullOrEmpty(daHelper.OrdFQDocID) ? null : daHelper.OrdFQDocID;
-            header.strCurrency = daHelper.CustomerCurrencyCode;
+            header.strOrdDocID = OrNull(daHelper.SONumber);
+            header.strOrdFQDocID = OrNull(daHelper.OrdFQDocID);
+            header.strCurrency = OrNull(daHelper.CustomerCurrencyCode);
             header.bitIsForeign = daHelper.IsForeign;
             header.decExchange = daHelper.ExchangeRate;
             header.decSubTotal = daHelper.SubTotal;
@@ -195,17 +196,17 @@ namespace Palladium.BusinessService.AccountsReceivable
             header.decDiscPerc = daHelper.DiscountPerc;
             header.decDiscAmt = daHelper.DiscAmt;
             header.decDeliveryCost = daHelper.DeliveryCost;
-            header.strTerm = daHelper.Term;
+            header.strTerm = OrNull(daHelper.Term);
             header.intDept = daHelper.DocumentDepartment == 0 ? (int?)null : daHelper.DocumentDepartment;
-            header.strSalesName = daHelper.SalesName;
-            header.strStatusTypeCode = string.IsNullOrEmpty(daHelper.StatusTypeCode) ? null : daHelper.StatusTypeCode;
+            header.strSalesName = OrNull(daHelper.SalesName);
+            header.strStatusTypeCode = OrNull(daHelper.StatusTypeCode);
             header.bitBookmark = daHelper.IsBookmark;
             header.strSubFormated = daHelper.SubFormatted;
             header.strVATFormatted = daHelper.VATFormatted;
             header.strTotFormatted = daHelper.TotalFormatted;
             header.strDiscFormatted = daHelper.DiscountFormatted;
             header.strDeliveryCostFormatted = daHelper.DeliveryCostFormatted;
-            header.strDelMethodCode = string.IsNullOrEmpty(daHelper.SelectedDeliveryMethod) ? null : daHelper.SelectedDeliveryMethod;
+            header.strDelMethodCode = OrNull(daHelper.SelectedDeliveryMethod);
             header.decTotalWeight = daHelper.WeightCL;
             header.decTotalVolWeight = daHelper.VolumetricCL;
             header.strStoreNumber = daHelper.StoreNumber;

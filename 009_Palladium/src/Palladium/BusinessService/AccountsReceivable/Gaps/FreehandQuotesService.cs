@@ -442,6 +442,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                 using (var transaction = new TransactionScope())
                 {
+                    string OrNull(string value) => string.IsNullOrEmpty(value) ? null : value;
                     var lastIDs = _dBContext.Repository<tblLastID>().Table().FirstOrDefault();
                     if (string.IsNullOrWhiteSpace(salesHelperEntity.DocumentNumber))
                     {
@@ -476,10 +477,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                     quote.strReference = salesHelperEntity.Reference;
                     quote.strNotes = salesHelperEntity.Notes;
                     quote.strAddInfo = salesHelperEntity.AdditionalInfo;
-                    quote.strSalesName = salesHelperEntity.SelectedSalesPerson;
+                    quote.strSalesName = OrNull(salesHelperEntity.SelectedSalesPerson);
                     quote.intDept = salesHelperEntity.Dept;
-                    quote.strTerm = salesHelperEntity.Term;
-                    quote.strCurrency = salesHelperEntity.CurrencyCode;
+                    quote.strTerm = OrNull(salesHelperEntity.Term);
+                    quote.strCurrency = OrNull(salesHelperEntity.CurrencyCode);
                     quote.bitIsForeign = salesHelperEntity.IsForeign;
                     quote.decExchange = salesHelperEntity.ExchangeValue;
                     quote.decSubTotal = salesHelperEntity.SubTotal;
@@ -493,8 +494,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                     quote.decDiscAmtF = salesHelperEntity.DiscountAmountForeign;
                     quote.decDeliveryCost = salesHelperEntity.DeliveryCost;
                     quote.decDeliveryCostF = salesHelperEntity.DeliveryCostForeign;
-                    quote.strDelMethodCode = string.IsNullOrEmpty(salesHelperEntity.SelectedDeliveryMethod) ? null : salesHelperEntity.SelectedDeliveryMethod;
-                    quote.strStatusTypeCode = string.IsNullOrEmpty(salesHelperEntity.StatusTypeCode) ? null : salesHelperEntity.StatusTypeCode;
+                    quote.strDelMethodCode = OrNull(salesHelperEntity.SelectedDeliveryMethod);
+                    quote.strStatusTypeCode = OrNull(salesHelperEntity.StatusTypeCode);
                     quote.strSubFormated = salesHelperEntity.SubFormatted;
                     quote.strVATFormatted = salesHelperEntity.VATFormatted;
                     quote.strTotFormatted = salesHelperEntity.TotalFormatted;
@@ -522,11 +523,11 @@ namespace Palladium.BusinessService.AccountsReceivable
                             strPartDesc = line.PartDesc, strPartExtendedDesc = line.PartExtendedDesc, decQty = line.Qty, strUnit = line.Unit,
                             decCost = line.Cost, decMarkUp = line.MarkUp, decPriceEaExc = line.PriceEaExc, decLineTotExc = line.LineTotExc,
                             decLineTaxAmt = line.LineTaxAmt, decPriceEaInc = line.PriceEaInc, decLineTotInc = line.LineTotInc,
-                            strTaxCode = line.TaxCode, strCurrency = salesHelperEntity.CurrencyCode, bitIsForeign = salesHelperEntity.IsForeign,
+                            strTaxCode = line.TaxCode, strCurrency = OrNull(salesHelperEntity.CurrencyCode), bitIsForeign = salesHelperEntity.IsForeign,
                             decPriceEaExcF = line.PriceEaExcF, decLineTotExcF = line.LineTotExcF, decLineTaxAmtF = line.LineTaxAmtF,
                             decEaIncTaxF = line.EaIncTaxF, decTotIncTaxF = line.TotIncTaxF, decTotalCost = line.Cost * line.Qty,
                             decLineDiscPerc = line.LineDiscPerc, decLineDiscAmt = line.LineDiscAmt, decLineDiscAmtF = line.LineDiscAmtF,
-                            strVendName = line.VendName, bitDiscountTax = line.IsDiscountTax, strSalesName = line.SalesName,
+                            strVendName = line.VendName, bitDiscountTax = line.IsDiscountTax, strSalesName = OrNull(line.SalesName),
                             decItemWeight = line.ItemWeight, decVolumetricWeight = line.VolumetricWeight, bitContainerItem = line.IsContainerItem,
                             bitDelCost = line.IsDelCost, intBillingMethod = line.BillingMethod, uidTransactionFieldID = line.TransactionFieldID
                         });
