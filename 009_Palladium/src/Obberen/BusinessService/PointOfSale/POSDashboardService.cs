@@ -286,14 +286,14 @@ namespace Palladium.BusinessService.PointOfSale
                             _dr[1] = partNumber.Location;
                             _dtRecord.Rows.Add(_dr);
                         }
-                        _invAllocated.SyncAllocated(true, AllocationSourceEnum.Clear, "", _dtRecord, _connectionString);
+                        _invAllocated.SyncAllocated(true, AllocationSourceEnum.OpenOrder, "", _dtRecord, _connectionString);
                     }
                     else
                     {
                         // A new sale re-syncs allocations by document number instead of by part
                         // list, then updates open orders and pick tickets for the customer.
                         HelperService.InvAllocated _invAllocated = new HelperService.InvAllocated();
-                        _invAllocated.SyncAllocated(false, AllocationSourceEnum.Clear, salesHelper.DocumentNumber, null, _connectionString);
+                        _invAllocated.SyncAllocated(false, AllocationSourceEnum.OpenOrder, salesHelper.DocumentNumber, null, _connectionString);
 
                         _dBContext.ProcedureName = "UpdateOpenOrdersAndPickTickets";
                         _dBContext.CreateParameters();

@@ -670,7 +670,7 @@ namespace Palladium.BusinessService.HelperService
             }
         }
 
-        private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForCustomerTransaction(ObservableCollection<CustTransEntity> customerTransactionTableEntities)
+        internal static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForCustomerTransaction(ObservableCollection<CustTransEntity> customerTransactionTableEntities)
         {
             // Same streaming pattern as the pay records. Column order must match
             // CustomerTransactionTableType, and the Set ordinals index this list.
@@ -737,7 +737,7 @@ namespace Palladium.BusinessService.HelperService
             }
         }
 
-        private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForCustomerTransactionDT(IEnumerable<CustTransDTEntity> customerTransactionDTTableEntities)
+        internal static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForCustomerTransactionDT(IEnumerable<CustTransDTEntity> customerTransactionDTTableEntities)
         {
             int count = 1;
             // The ID column is a 1-based counter within this batch only: 1, 2, 3 for three rows.

@@ -183,7 +183,7 @@ namespace Palladium.BusinessService.PointOfSale
                 #region Execute query
                 // Only the SQL Client provider writes anything. With any other provider the method
                 // still resets the retry counter and returns true.
-                if (_dBContext.ProviderType == DataProvider.SQLClient)
+                if (_dBContext.ProviderType == DataProvider.SqlServer)
                 {
                     SqlParameter customerPayParam = new SqlParameter();
                     customerPayParam.ParameterName = "@tblCustomerPayTableType";
@@ -234,7 +234,7 @@ namespace Palladium.BusinessService.PointOfSale
                     SqlParameter documentNumberP = new SqlParameter("DocumentNumber", System.Data.SqlDbType.NVarChar) { Value = salesHelperEntity.DocumentNumber };
                     // This is true only when ERP integration is active, the customer is ERP AR and
                     // the document is a sale.
-                    SqlParameter customerYTDFlagP = new SqlParameter("CustomerYTDFlag", System.Data.SqlDbType.Bit) { Value = (salesHelperEntity.IsActivateERPIntegration && salesHelperEntity.IsERPAR && salesHelperEntity.TransactionType == (byte)DocumentTransactionType.Sale) };
+                    SqlParameter customerYTDFlagP = new SqlParameter("CustomerYTDFlag", System.Data.SqlDbType.Bit) { Value = (salesHelperEntity.IsActivateERPIntegration && salesHelperEntity.IsERPAR && salesHelperEntity.TransactionType == (byte)ARSalesType.Invoice) };
                     SqlParameter custNameP = new SqlParameter("CustName", System.Data.SqlDbType.NVarChar) { Value = salesHelperEntity.CustName };
                     SqlParameter currentYrStartsP = new SqlParameter("CurrentYrStarts", System.Data.SqlDbType.DateTime) { Value = _mSysVariablesEntity.dteCurrentYearBegan };
                     SqlParameter IsProcessCreditNotesP = new SqlParameter("IsProcessCreditNotes", System.Data.SqlDbType.Bit) { Value = false };
@@ -470,7 +470,7 @@ namespace Palladium.BusinessService.PointOfSale
                         InvDocID = null,
                         InvDepNumber = "Deposit",
                         SoNumber = string.Empty,
-                        TransType = (byte)DocumentTransactionType.Deposit,
+                        TransType = (byte)CustTransTypeEnum.Deposit,
                         InvAmount = itemObject.PaidTotal * -1,
                         InvAmountF = 0,
                         Currency = SystemVariables.PL_HomeCurrencyCode,
@@ -517,7 +517,7 @@ namespace Palladium.BusinessService.PointOfSale
                         AmountF = !salesHelperEntity.IsForeign ? 0 : itemObject.PaidTotal * -1,
                         AmtOwingAtTimeF = !salesHelperEntity.IsForeign ? 0 : itemObject.PaidTotal,
                         IsForeign = salesHelperEntity.IsForeign,
-                        TransType = (byte)DocumentTransactionType.Deposit,
+                        TransType = (byte)CustTransTypeEnum.Deposit,
                         Reversed = false
                     });
                 }

@@ -317,9 +317,9 @@ namespace Palladium.BusinessService.PointOfSale
 
                 InvEntry invEntry;
                 if (!string.IsNullOrEmpty(_connectionString))
-                    invEntry = new InvEntry(InvEntryTypeEnum.aeietSalesInvoice, salesHelper.JournalDate, _connectionString, false);
+                    invEntry = new InvEntry(InvEntryTypeEnum.Sales, salesHelper.JournalDate, _connectionString, false);
                 else
-                    invEntry = new InvEntry(InvEntryTypeEnum.aeietSalesInvoice, salesHelper.JournalDate, false);
+                    invEntry = new InvEntry(InvEntryTypeEnum.Sales, salesHelper.JournalDate, false);
 
 
                 string invPartNumber = string.Empty;
@@ -490,7 +490,7 @@ namespace Palladium.BusinessService.PointOfSale
 
                 transJournalNumber = GLEntryJournal.RETURNTransJournalNumber;
 
-                invEntry.uCommitInvTrans(transJournalNumber, InvTrackingModuleTypesEnum.aeitm_PointOfSale, salesHelper.DocumentNumber, salesHelper.CustName, salesHelper.UserName, false, true, isSync);
+                invEntry.uCommitInvTrans(transJournalNumber, InvTrackingModuleTypesEnum.Sales, salesHelper.DocumentNumber, salesHelper.CustName, salesHelper.UserName, false, true, isSync);
 
                 return transJournalNumber;
             }

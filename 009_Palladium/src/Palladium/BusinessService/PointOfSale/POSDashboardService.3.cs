@@ -13,6 +13,7 @@ using Palladium.Entities.PointOfSale;
 using Palladium.Model;
 using Palladium.Model.DBContext;
 using NorreLio.Obberen.Common.Settings;
+using Settings = NorreLio.Obberen.Common.Settings;
 
 namespace Palladium.BusinessService.PointOfSale
 {

@@ -160,9 +160,9 @@ namespace Palladium.BusinessService.PointOfSale
             // is passed through when one is set, matching how AuthorizeTracking is built.
             InvAllocated invAllocated = new InvAllocated();
             if (!string.IsNullOrEmpty(_connectionString))
-                invAllocated.SyncAllocated(false, AllocationSourceEnum.SOAllocated, salesHelperEntity.ExistingSoNumber, null, _connectionString);
+                invAllocated.SyncAllocated(false, AllocationSourceEnum.OpenOrder, salesHelperEntity.ExistingSoNumber, null, _connectionString);
             else
-                invAllocated.SyncAllocated(false, AllocationSourceEnum.SOAllocated, salesHelperEntity.ExistingSoNumber, null);
+                invAllocated.SyncAllocated(false, AllocationSourceEnum.OpenOrder, salesHelperEntity.ExistingSoNumber, null);
 
             _dBContext.ProcedureName = "UpdateOpenOrdersAndPickTickets";
             _dBContext.CreateParameters();

@@ -162,14 +162,14 @@ namespace Palladium.BusinessService.PointOfSale
 
                         // An adjusted order resyncs allocation for the listed part/locations and
                         // passes no document number.
-                        invAllocated.SyncAllocated(true, AllocationSourceEnum.Order, "", dataTable, _connectionString);
+                        invAllocated.SyncAllocated(true, AllocationSourceEnum.OpenOrder, "", dataTable, _connectionString);
                     }
                     else
                     {
                         HelperService.InvAllocated invAllocated = new HelperService.InvAllocated();
                         // A new order resyncs allocation by document number instead of a
                         // part/location table.
-                        invAllocated.SyncAllocated(false, AllocationSourceEnum.Order, salesHelper.DocumentNumber, null, _connectionString);
+                        invAllocated.SyncAllocated(false, AllocationSourceEnum.OpenOrder, salesHelper.DocumentNumber, null, _connectionString);
 
                         _dBContext.ProcedureName = "UpdateOpenOrdersAndPickTickets";
                         _dBContext.CreateParameters();
@@ -227,7 +227,7 @@ namespace Palladium.BusinessService.PointOfSale
                     var customerDes = _dBContext.Repository<tblCustomer>().Table().FirstOrDefault(c => c.strCustName == salesHelper.CustName).strCustDesc;
 
                     // Order Doc
-                    InsertUpdateOrderDoc(salesHelper, OrderDocTypeEnum.SalesQuote);
+                    InsertUpdateOrderDoc(salesHelper, OrderDocTypeEnum.Quote);
 
                     // Insert Sales BOM
                     SaveSalesBOM(salesHelper.ListBOM, salesHelper.TransactionType, salesHelper.DocumentNumber, salesHelper.IsAdjusting, false);

@@ -1,3 +1,5 @@
+using Microsoft.SqlServer.Server;
+using Palladium.BusinessService.HelperService;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using System;
@@ -19,7 +21,7 @@ namespace Palladium.BusinessService.PointOfSale
         // The sale's working lists, as SalesService keeps them.
         private List<InvEntity> InventoryItemList = new List<InvEntity>();
         private List<InvTrackingDTEntity> InvTrackingDTList = new List<InvTrackingDTEntity>();
-        private readonly List<InvoiceDocSplitPmtEntity> _invoiceDocSplitPmtList = new List<InvoiceDocSplitPmtEntity>();
+        private List<InvoiceDocSplitPmtEntity> _invoiceDocSplitPmtList = new List<InvoiceDocSplitPmtEntity>();
 
         // The receipt's customer transaction rows, and how often a terminal's receipt sync retried.
         private ObservableCollection<CustTransEntity> _customerTransactionTableCollection = new ObservableCollection<CustTransEntity>();
@@ -68,6 +70,17 @@ namespace Palladium.BusinessService.PointOfSale
                 return Convert.ToInt32(setupDoc.DocumentElement.SelectSingleNode("/TerminalSetup/TerminalId").InnerText);
             }
             return 0;
+        }
+
+        // The receipt's customer transaction rows go to the procedure as SalesHelperService builds them.
+        private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForCustomerTransaction(ObservableCollection<CustTransEntity> rows)
+        {
+            return SalesHelperService.CreateSqlDataRecordsForCustomerTransaction(rows);
+        }
+
+        private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForCustomerTransactionDT(IEnumerable<CustTransDTEntity> rows)
+        {
+            return SalesHelperService.CreateSqlDataRecordsForCustomerTransactionDT(rows);
         }
 
         /// <summary>
