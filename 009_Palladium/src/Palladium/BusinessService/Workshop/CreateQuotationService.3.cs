@@ -289,9 +289,9 @@ namespace Palladium.BusinessService.Workshop
                 fileRow.SetSqlString(11, z.Technician);
                 fileRow.SetSqlString(12, z.SalesName);
                 fileRow.SetSqlInt32(13, Convert.ToInt32(z.Dept));
-                // The value comes from the Invoice constant rather than z.DocType, so a quotation
+                // The value comes from the invoice-job document type rather than z.DocType, so a quotation
                 // entity is stored as an invoice whatever its own type.
-                fileRow.SetSqlInt32(14, (int)Constants.ProcessDocType.Invoice); // auto set as invoice,rather than quotation
+                fileRow.SetSqlInt32(14, (int)Palladium.Common.Enums.WSTransactionType.InvoiceJob); // auto set as invoice,rather than quotation
                 fileRow.SetSqlMoney(15, z.InventoryTotal);
                 fileRow.SetSqlMoney(16, z.LabourTotal);
                 fileRow.SetSqlMoney(17, z.BuyOutsTotal);

@@ -301,7 +301,7 @@ namespace Palladium.BusinessService.Workshop
         {
             try
             {
-                if (_dBContext.Repository<Palladium.Model.tblWSProcessDoc>().Table().Where(i => i.ServiceableItemCode == serviceableItem && i.DocType == (int)EnumDocType.ProcessJob && i.Cleared == false).Count() > 0)
+                if (_dBContext.Repository<Palladium.Model.tblWSProcessDoc>().Table().Where(i => i.ServiceableItemCode == serviceableItem && i.DocType == (int)Palladium.Common.Enums.WSTransactionType.ProcessJob && i.Cleared == false).Count() > 0)
                 {
                     return false;
                 }
@@ -323,7 +323,7 @@ namespace Palladium.BusinessService.Workshop
         {
             try
             {
-                if (_dBContext.Repository<Palladium.Model.tblWSProcessDoc>().Table().Where(i => i.ServiceableItemCode == serviceableItem && i.DocType == (int)EnumDocType.Quotation && i.Cleared == false).Count() > 0)
+                if (_dBContext.Repository<Palladium.Model.tblWSProcessDoc>().Table().Where(i => i.ServiceableItemCode == serviceableItem && i.DocType == (int)Palladium.Common.Enums.WSTransactionType.Quotation && i.Cleared == false).Count() > 0)
                 {
                     return false;
                 }
