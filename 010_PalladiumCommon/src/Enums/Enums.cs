@@ -562,7 +562,8 @@ namespace Palladium.Common.Enums
 		ManufactureJobs = 3,
 		ManufactureWIP = 4,
 		OpenWSProcessJob = 5,
-		IBT = 6
+		IBT = 6,
+		None = 7
 	}
 
 	public enum ApproverType
@@ -720,7 +721,8 @@ namespace Palladium.Common.Enums
 		[Description("Distance To Client")]
 		DistanceToClient = 6,
 		[Description("Cost Per Pallet")]
-		CostPerPallet = 7
+		CostPerPallet = 7,
+		Large_Over_Sized = 8
 	}
 
 	public enum CashGuardAPIType
@@ -837,7 +839,17 @@ namespace Palladium.Common.Enums
 		[Description("UpdateActivityUpdateAction")]
 		UpdateActivityUpdateAction = 4,
 		[Description("Delete")]
-		Delete = 5
+		Delete = 5,
+		[Description("None")]
+		None = 6,
+		[Description("Blank")]
+		Blank = 7,
+		[Description("Update")]
+		Update = 8,
+		[Description("InsertOneTime")]
+		InsertOneTime = 9,
+		[Description("InsertIfHasValue")]
+		InsertIfHasValue = 10
 	}
 
 	/// <summary>

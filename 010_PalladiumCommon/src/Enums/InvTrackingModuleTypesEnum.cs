@@ -25,6 +25,11 @@ namespace Palladium.Common.Enums
 
         Manufacture = 10,
 
-        aeitmt_Manufacturing_WorkinProgress = 11
+        aeitmt_Manufacturing_WorkinProgress = 11,
+        invtmtCOR = 12,
+
+        eDeliveryAdvice = 13,
+
+        ReqDocument = 14
     }
 }

@@ -1,19 +1,8 @@
-using _3dCartIntegration.Integration;
 using CrystalDecisions.Shared;
 using Microsoft.VisualBasic.CompilerServices;
-using Palladium.BusinessService.PDFGenerator;
-using Palladium.CommonServices;
 using Palladium.Common;
-using Palladium.Common.Structure;
-using Palladium.DataBaseLayer;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
-using Palladium.Entities.Common;
-using Palladium.Entities.Sales.SalesQuote;
-using Palladium.Service;
-using NorreLio.COMLib;
-using NorreLio.COMLib.DB;
-using NorreLio.COMLib.Tx;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -21,30 +10,14 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using WorksheetCalculation;
-using static Palladium.BusinessService.SQLCMD.InvCMDService;
-using static Palladium.BusinessService.SQLCMD.APCMDService;
 using Palladium.Model;
-using Palladium.Model.SalesOrder;
-using Palladium.Model.AccountPayable;
 using NorreLio.Obberen.Common.Tax;
 using System.Windows.Documents;
-using System.Windows.Xps.Packaging;
-using System.Printing;
-using ActiveReportsLib;
 using System.Runtime.CompilerServices;
 using GrapeCity.ActiveReports;
 using System.Drawing.Printing;
 using System.Windows.Interop;
-using Palladium.Common.Filters.Pagging;
-using Palladium.Common.Filters.Support;
-using Palladium.Common.Filters.Sort;
-using Palladium.BussinessService.REP.Sales;
-using EMailManager = NorreLio.COMLib.EMailManager;
-using GrapeCity.ActiveReports.Document.Section;
 using System.Security.Policy;
-using Palladium.Model.Autorecon;
-using System.Windows.Xps;
 
 namespace Palladium.BusinessService.SoapAPI
 {
@@ -122,7 +95,7 @@ namespace Palladium.BusinessService.SoapAPI
                 // other types get SellUnit or an empty string.
                 if (string.IsNullOrEmpty(PurhaceEntityList.ElementAt(addedIndex).Unit) && GainInventEntity != null)
                 {
-                    if (GainInventEntity.Type == (int)Model.InventoryType.Service)
+                    if (GainInventEntity.Type == (int)Palladium.Common.Enums.InventoryType.Service)
                     {
                         PurhaceEntityList.ElementAt(addedIndex).Unit = "Each";
                     }
@@ -325,7 +298,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 PurhaceEntityList.ElementAt(addedIndex).DiscountPercentage = Convert.ToDecimal(isDiscPerc);
                             }
                         }
-                        else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)Model.InventoryType.Serial)
+                        else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)InventoryItemTypes.SerialItem)
                         {
                             // The chained assignments leave Qty and StockQty both at -1, with no
                             // buy-to-stock conversion for this type.
@@ -394,7 +367,7 @@ namespace Palladium.BusinessService.SoapAPI
                             PurhaceEntityList.ElementAt(addedIndex).DiscountPercentage = Convert.ToDecimal(isDiscPerc);
                         }
                     }
-                    else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)Model.InventoryType.Serial)
+                    else if (PurhaceEntityList.ElementAt(addedIndex).Type == (int)InventoryItemTypes.SerialItem)
                     {
                         PurhaceEntityList.ElementAt(addedIndex).Qty = 1;
 

@@ -7,25 +7,16 @@ using Palladium.Common.Helpers;
 using Palladium.Common;
 using Palladium.Common.Enums;
 using Palladium.Entities.AccountsPayable;
-using NorreLio.Obberen.Common.BCApp;
 using Palladium.Entities;
 using System.Xml.Serialization;
-using NorreLio.Obberen.Common.BCUtils;
 using Palladium.Common.Shared;
-using Palladium.Entities.AddressMaint;
-using Palladium.Common.File;
 using System.Collections.ObjectModel;
 using System.Transactions;
-using Palladium.Entities.CountryCode;
-using Palladium.BusinessService.Company;
-using NorreLio.Obberen.Common.User;
 using NorreLio.Obberen.Common.Tax;
 using System.Data.SqlClient;
 using System.Data;
-using NorreLio.Obberen.Common.Security;
 using System.Web.Hosting;
 using MimeKit;
-using Palladium.Common.TransactionHelpers.AP;
 #endregion
 
 namespace Palladium.BusinessService.SoapAPI
@@ -103,7 +94,7 @@ namespace Palladium.BusinessService.SoapAPI
                         {
                             long nextDocId = _wHReceivingService.GetNextDocNumbersWHReceiving();
                             documentItem.NextGRNumber = nextDocId;
-                            string docNumber = GetNextDocNumber(APPurchaseType.Receiving, 0, 0, 0, 0, 0, nextDocId);
+                            string docNumber = GetNextDocNumber(APPurchaseType.GoodsReceiving, 0, 0, 0, 0, 0, nextDocId);
                             if (string.IsNullOrEmpty(docNumber))
                             {
                                 throw new InvalidUserOperationException("Can't able to get next document number.");
@@ -499,7 +490,7 @@ namespace Palladium.BusinessService.SoapAPI
                                     // The stored location name replaces the incoming text, so
                                     // later bin lookups and the Location saved on the line match
                                     // it.
-                                    InvLocationEntity locationEntity = GetInvItemLocation(purchasesEntity.PartNumber, location);
+                                    InventoryLocationEntity locationEntity = GetInvItemLocation(purchasesEntity.PartNumber, location);
                                     location = locationEntity.LocationName;
                                     purchasesEntity.Location = location;
                                 }
