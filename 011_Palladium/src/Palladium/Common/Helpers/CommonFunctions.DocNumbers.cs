@@ -9,13 +9,32 @@ namespace Palladium.Common.Helpers
     {
         /// <summary>
         /// A document number as every service writes it: the document prefix, then the user's (or
-        /// terminal's) own prefix and a dash when there is one, then the number zero-padded to nine
-        /// digits. For example 42 with "AB" gives "SO-AB-000000042".
+        /// terminal's) own prefix and a dash when there is one, then the counter plus addIncrement
+        /// zero-padded to nine digits. For example 41 + 1 with "AB" gives "SO-AB-000000042".
         /// </summary>
         private static string FormatDocNumber(string docPrefix, string userPrefix, long number)
         {
             string prefix = !string.IsNullOrWhiteSpace(userPrefix) ? userPrefix + "-" : string.Empty;
             return docPrefix + prefix + number.ToString().PadLeft(9, '0');
+        }
+
+        /// <summary>
+        /// The next number of one document kind: element 0 is the number, element 1 the counter it
+        /// used. The module and document names of the kind are not needed to build it.
+        /// </summary>
+        public static ArrayList GetDocumentNumber(long nextNumber, string userPrefix, string docPrefix, string moduleName, string documentName, long addIncrement = 0)
+        {
+            long number = nextNumber + addIncrement;
+            return new ArrayList { FormatDocNumber(docPrefix, userPrefix, number), number };
+        }
+
+        /// <summary>
+        /// The receipt number ("RC-") of the counter plus addIncrement, with the user's or
+        /// terminal's receipt prefix.
+        /// </summary>
+        public static string GetNextDocNumberReceipt(long addIncrement, long nextRCNumber, string userRCNumber = "")
+        {
+            return FormatDocNumber("RC-", userRCNumber, nextRCNumber + addIncrement);
         }
 
         /// <summary>
@@ -62,27 +81,22 @@ namespace Palladium.Common.Helpers
             switch ((APPurchaseType)docNumberHelper.TransactionType)
             {
                 case APPurchaseType.PurchaseOrder:
-                    return PurchaseDocNumber("PO-", terminal ?? docNumberHelper.PONumber, docNumberHelper.NextPONumber + addIncrement);
+                    return GetDocumentNumber(docNumberHelper.NextPONumber, terminal ?? docNumberHelper.PONumber, "PO-", "PurchaseOrder", "PurchaseOrder", addIncrement);
                 case APPurchaseType.Requisition:
-                    return PurchaseDocNumber("RQ-", terminal ?? docNumberHelper.RQNumber, docNumberHelper.NextRQNumber + addIncrement);
+                    return GetDocumentNumber(docNumberHelper.NextRQNumber, terminal ?? docNumberHelper.RQNumber, "RQ-", "Requisition", "Requisition", addIncrement);
                 case APPurchaseType.GoodsReceiving:
-                    return PurchaseDocNumber("GR-", terminal ?? docNumberHelper.GRVNumber, docNumberHelper.NextGRVNumber + addIncrement);
+                    return GetDocumentNumber(docNumberHelper.NextGRVNumber, terminal ?? docNumberHelper.GRVNumber, "GR-", "GoodsReceiving", "GoodsReceiving", addIncrement);
                 case APPurchaseType.PurchaseInvoice:
                     if (purchases == null) return null;
                     return docNumberHelper.Total < 0
-                        ? PurchaseDocNumber("DN-", terminal ?? purchases.DNNumber, purchases.NextDNNumber + addIncrement)
-                        : PurchaseDocNumber("PI-", terminal ?? purchases.PINumber, purchases.NextPINumber + addIncrement);
+                        ? GetDocumentNumber(purchases.NextDNNumber, terminal ?? purchases.DNNumber, "DN-", "PurchaseReturns", "PurchaseReturns", addIncrement)
+                        : GetDocumentNumber(purchases.NextPINumber, terminal ?? purchases.PINumber, "PI-", "PurchaseInvoice", "PurchaseInvoice", addIncrement);
                 case APPurchaseType.PurchaseReturns:
                     if (purchases == null) return null;
-                    return PurchaseDocNumber("DN-", terminal ?? purchases.DNNumber, purchases.NextDNNumber + addIncrement);
+                    return GetDocumentNumber(purchases.NextDNNumber, terminal ?? purchases.DNNumber, "DN-", "PurchaseReturns", "PurchaseReturns", addIncrement);
                 default:
                     return null;
             }
-        }
-
-        private static ArrayList PurchaseDocNumber(string docPrefix, string userPrefix, long number)
-        {
-            return new ArrayList { FormatDocNumber(docPrefix, userPrefix, number), number };
         }
     }
 }
