@@ -251,7 +251,7 @@ namespace Palladium.BusinessService.GeneralLedger
         {
             try
             {
-                return _dBContext.Repository<tblVendors>().Table().Where(x => x.strVendName == intAccount).Select(c => c.strVendName).Count();
+                return _dBContext.Repository<tblVendor>().Table().Where(x => x.strVendName == intAccount).Select(c => c.strVendName).Count();
             }
             catch (Exception e)
             {
