@@ -89,6 +89,13 @@ namespace Palladium.WebAPI.Controllers.CRM
             });
 
         }
+        [HttpPost]
+        public HttpResponseMessage GetCRMActivityNotificationFilter(ArrayList paramList)
+        {
+            return this.HandleException<IEnumerable<CRMActivityEntity>>(() =>
+                _cRMActivityService.GetCRMActivityNotificationFilter((string)paramList[0], (string)paramList[1], (string)paramList[2], (string)paramList[3], (string)paramList[4],
+                    (string)paramList[5], (string)paramList[6], (string)paramList[7], (string)paramList[8], (string)paramList[9], (string)paramList[10]));
+        }
         public HttpResponseMessage GetActivityListByIDCRM(long activityID, string userName)
         {
             return this.HandleException<IEnumerable<CRMActivityEntity>>(() =>
