@@ -9,6 +9,7 @@ using Palladium.Common.Helpers;
 using Palladium.Entities.AccountsPayable;
 using NorreLio.Obberen.Common.Tax;
 using Palladium.Common;
+using Palladium.Common.Enums;
 using System.Data.Entity.Core.Metadata.Edm;
 using Newtonsoft.Json.Linq;
 
