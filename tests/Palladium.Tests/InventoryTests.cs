@@ -127,5 +127,20 @@ namespace Palladium.Tests
             Assert.Equal(10m, InventoryPickerService.PriceOn(10m, 8m, true, start, end, new DateTime(2024, 4, 1)));
             Assert.Equal(10m, InventoryPickerService.PriceOn(10m, 8m, false, start, end, new DateTime(2024, 3, 15)));
         }
+
+        [Fact]
+        public void WebStoreType_IsBusinessToBusiness_ThroughTheProgramsRoute()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var body = JObject.Parse(client.GetStringAsync("http://localhost/api/MagentoWebStore/GetWebStoreType").Result);
+
+                Assert.True((bool)body["IsSuccess"]);
+                Assert.True((bool)body["Data"]["IsB2B"]);
+                Assert.False((bool)body["Data"]["IsB2C"]);
+            }
+        }
     }
 }
