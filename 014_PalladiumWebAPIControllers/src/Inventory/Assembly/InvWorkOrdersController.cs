@@ -277,7 +277,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
         {
             return HandleException(() =>
             {
-                // Indices 0 to 12 are read in the order of the service's parameters. A missing
+                // Indices 0 to 15 are read in the order of the service's parameters. A missing
                 // entry throws ArgumentOutOfRangeException inside the wrapper.
                 bool isNewRecord = Convert.ToBoolean(paramList[0]);
                 string workOrderNumber = Convert.ToString(paramList[1]);
@@ -294,9 +294,9 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
                 ObservableCollection < WorkOrderEntity > lstWorkOrder = JsonConvert.DeserializeObject<ObservableCollection<WorkOrderEntity>>(Convert.ToString(paramList[10]));
                 ObservableCollection<InvBOMEntity> obsBOMCollection = JsonConvert.DeserializeObject<ObservableCollection<InvBOMEntity>>(Convert.ToString(paramList[11]));
                 string workOrderPrefix = Convert.ToString(paramList[12]);
-                long lastAssignedCounter = Convert.ToInt64(paramList[7]);
-                long docNumber = Convert.ToInt64(paramList[7]);
-                string docType = Convert.ToString(paramList[7]);
+                long lastAssignedCounter = Convert.ToInt64(paramList[13]);
+                long docNumber = Convert.ToInt64(paramList[14]);
+                string docType = Convert.ToString(paramList[15]);
                 return _invWorkOrdersService.InsertUpdateInvWorkOrder(isNewRecord,workOrderNumber,dueDate,startDate,
                     invoiceDate,closeDate,workCentreCode,status,qtyUOM,isCompleted,lstWorkOrder,obsBOMCollection,
                     workOrderPrefix,lastAssignedCounter,docNumber,docType);
