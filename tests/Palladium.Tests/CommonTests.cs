@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Web.Http;
 using Microsoft.SqlServer.Server;
 using Newtonsoft.Json;
@@ -10,7 +13,9 @@ using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
+using Palladium.BusinessService.HelperService;
 using Palladium.Entities.CommonEntity;
+using Palladium.Entities.CommonEntity.ZambiaEntity;
 using Palladium.WebAPI;
 using Xunit;
 
@@ -121,6 +126,37 @@ namespace Palladium.Tests
             sale.DocumentNumber = "IN-KEEP";
             Assert.Equal("IN-KEEP", CommonFunctions.GetNextDocNumber(sale)[0]);
             Assert.Equal("RC-000000101", CommonFunctions.GetNextDocNumberReceipt(1, 100, ""));
+        }
+
+        [Fact]
+        public void ZambiaStandardCodes_ArePostedAndReadInTheSmartInvoiceServicesFieldNames()
+        {
+            var port = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(url + "/");
+                listener.Start();
+                var served = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    string posted = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    byte[] reply = System.Text.Encoding.UTF8.GetBytes("{\"resultCd\":\"000\",\"data\":{\"clsList\":[{\"cdCls\":\"04\",\"dtlList\":[{\"cd\":\"A\",\"cdNm\":\"Standard\"}]}]}}");
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                    return context.Request.Url.AbsolutePath + " " + posted;
+                });
+
+                var codes = ZambiaSmartInvoiceHelper.ZambiaGetStandardCodes(new ZambiaCommonRequestEntity { tpin = "1000000000", bhfId = "000", lastReqDt = "20231215000000" }, url);
+
+                Assert.Equal("A", codes.clsList.Single(c => c.cdCls == "04").dtlList[0].cd);
+                var request = served.Result.Split(new[] { ' ' }, 2);
+                Assert.Equal("/code/selectCodes", request[0]);
+                Assert.Equal("1000000000", (string)JObject.Parse(request[1])["tpin"]);
+                Assert.Equal("20231215000000", (string)JObject.Parse(request[1])["lastReqDt"]);
+            }
         }
     }
 }
