@@ -562,7 +562,8 @@ namespace Palladium.Common.Enums
 		ManufactureJobs = 3,
 		ManufactureWIP = 4,
 		OpenWSProcessJob = 5,
-		IBT = 6
+		IBT = 6,
+		None = 7
 	}
 
 	public enum ApproverType
@@ -720,7 +721,8 @@ namespace Palladium.Common.Enums
 		[Description("Distance To Client")]
 		DistanceToClient = 6,
 		[Description("Cost Per Pallet")]
-		CostPerPallet = 7
+		CostPerPallet = 7,
+		Large_Over_Sized = 8
 	}
 
 	public enum CashGuardAPIType

@@ -9,6 +9,14 @@ namespace Palladium.Common.Enums
         Sales,
         Adjustments,
         SalesDeliveryAdvice,
-        WorkshopAdjustments
+        WorkshopAdjustments,
+        ieAssembly = 5,
+        ManufacturedStock = 6,
+        intetInventory = 7,
+        // Purchases' landed-cost build and the warehouse receiving journal (PO in, adjustment out).
+        Build = 8,
+        ietPOPlusOrInAdjMinus = 9,
+        ietStockCor = 10,
+        ietCntraInvoiceJournal = 11
     }
 }

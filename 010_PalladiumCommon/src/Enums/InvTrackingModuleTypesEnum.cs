@@ -21,6 +21,15 @@ namespace Palladium.Common.Enums
 
         SalesDocsAdjEntries,
 
-        ImportItems
+        ImportItems,
+
+        Manufacture = 10,
+
+        aeitmt_Manufacturing_WorkinProgress = 11,
+        invtmtCOR = 12,
+
+        eDeliveryAdvice = 13,
+
+        ReqDocument = 14
     }
 }

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.Common;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.GeneralLedger;
 using Palladium.BusinessService.Inventory;
@@ -11,13 +10,13 @@ using Palladium.Common.Shared;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Palladium.Entities.Inventory;
-using Palladium.Entities.SoapAPI.SO;
 using Palladium.Entities.SoapAPI.WH;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using EntitySoap = Palladium.Entities.SoapAPI;
+using InvTransferDocDTEntity = Palladium.Entities.Inventory.InvTransferDocDTEntity;
 
 namespace Palladium.BusinessService.SoapAPI
 {
@@ -116,8 +115,8 @@ namespace Palladium.BusinessService.SoapAPI
             List<CurrencyEntity> currencyList = _objCurrencyService.GetCurrenciesADO().ToList();
             var _currencyHomeCode = _objCommonService.GetHomeCurrency();
             bool autoAssignTransaction = false, IsManPromtRead = false, negativeInventory = false;
-            bool gpCalcLPP;
-            bool gpCalcInvLevel;
+            int gpCalcLPP;
+            int gpCalcInvLevel;
             var _companyOptions = new ObservableCollection<CoOptEntity>(_stockPickService.GetStockPickDefaultNotes()).FirstOrDefault();
             if (_companyOptions != null)
             {

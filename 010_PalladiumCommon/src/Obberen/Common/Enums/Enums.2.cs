@@ -168,7 +168,8 @@ namespace Palladium.Common.Enums
     public enum SerialNumberStatusEnum
     {
         StatusIn = 1,
-        StatusOut = 2
+        StatusOut = 2,
+        New = 3
     }
 
     /// <summary>
@@ -193,7 +194,12 @@ namespace Palladium.Common.Enums
         [System.ComponentModel.Description("Serial")]
         SerialNumber,
         [System.ComponentModel.Description("Lot")]
-        LotControl
+        LotControl,
+        // The stock states the serial number export filters on; Both is All.
+        [System.ComponentModel.Description("All")]
+        Both = All,
+        InInventory = 3,
+        OutofInventory = 4
     }
 
     public enum SerialLotTypeEnum
@@ -530,7 +536,8 @@ namespace Palladium.Common.Enums
         JobTemplate,
         Requisition,
         WSWorkInProgress,
-        QuotationAndProcessJob
+        QuotationAndProcessJob,
+        SalesDocument = 8
     }
 
     /// <summary>
@@ -988,7 +995,14 @@ namespace Palladium.Common.Enums
         [System.ComponentModel.Description("Sales Journals")]
         SalesJournals,
         [System.ComponentModel.Description("Purchases Journals")]
-        PurchasesJournals
+        PurchasesJournals,
+        // The names the Simply Accounting import uses.
+        [System.ComponentModel.Description("All Journals")]
+        BothUsed = AllJournals,
+        [System.ComponentModel.Description("Sales Journals")]
+        JustSalesUsed = SalesJournals,
+        [System.ComponentModel.Description("Purchases Journals")]
+        JustPurchaseUsed = PurchasesJournals
     }
 
     /// <summary>

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Palladium.BusinessService.AccountsReceivable;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.WebAPI;
+using Xunit;
+
+namespace Palladium.Tests
+{
+    public class SalesTests
+    {
+        // The company settings the service reads when it is created come from the session's
+        // cached dates, so no request here reaches SQL Server.
+        public SalesTests()
+        {
+            NorreLio.Obberen.Common.Settings.mSysVariables.dteSessionDate = DateTime.Today;
+        }
+
+        // An invoice with no part line fails before anything is posted: the failure comes back on
+        // the document and its discount line is taken off, through the program's route.
+        [Fact]
+        public void ProcessInvoice_HandsTheFailureBackOnTheDocument_ThroughTheProgramsRoute()
+        {
+            var invoice = new SalesHelperEntity { DocumentNumber = "IN-000000001", JournalDate = DateTime.Today,
+                SalesEntities = new ObservableCollection<SalesEntity> { new SalesEntity { IsDiscountTAX = true, Amount = -5m } } };
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/Sales/ProcessInvoice")
+                {
+                    Content = new StringContent(JsonConvert.SerializeObject(invoice), Encoding.UTF8, "application/json")
+                };
+                var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
+
+                Assert.True((bool)body["IsSuccess"]);
+                Assert.Empty((JArray)body["Data"]["SalesEntities"]);
+                Assert.NotEqual(JTokenType.Null, body["Data"]["ExceptionData"].Type);
+            }
+        }
+
+        // Before a conversion the document's discount comes off the subtotal and the VAT, each
+        // rounded on its own, and the weights and margin are worked out again.
+        [Fact]
+        public void CalcTotalsForConvert_TakesTheDiscountOffSubtotalAndVat()
+        {
+            var document = new SalesHelperEntity { DocumentNumber = "IN-000000001", IsActivateProcessingDoc = true, DiscountTempPerc = 12.5m,
+                SubTotalTemp = 200m, VatTemp = 35m,
+                SalesEntities = new ObservableCollection<SalesEntity> { new SalesEntity { Number = "A1", Amount = 200m, Cost = 50m, Qty = 2, ItemWeight = 0.3333m } } };
+
+            new SalesService().CalcTotalsForConvert(document);
+
+            Assert.Equal(-25m, document.DiscountAmount);
+            Assert.Equal(175m, document.SubTotalTemp);
+            Assert.Equal(30.62m, document.VAT);
+            Assert.Equal(0.667m, document.TotalWeight);
+            Assert.Equal(50m, document.TotalMarginPercentage);
+        }
+
+        [Fact]
+        public void GetNumberPartFromCreatedLotNumber_ReadsTheNumberOfEachLotFormat()
+        {
+            var sales = new SalesService();
+            Assert.Equal(124, sales.GetNumberPartFromCreatedLotNumber("000000123", 0));
+            Assert.Equal(46, sales.GetNumberPartFromCreatedLotNumber("000000123-045", 1));
+            Assert.Equal(124, sales.GetNumberPartFromCreatedLotNumber("000000123-045", 2));
+        }
+
+        [Fact]
+        public void CalcMarginTotals_IsTheMarginOfThePartLines()
+        {
+            var lines = new List<SalesEntity>
+            {
+                new SalesEntity { Number = "A1", Amount = 200m, Cost = 60m, Qty = 2 },
+                new SalesEntity { Number = "", Amount = 500m, Cost = 1m, Qty = 1 }
+            };
+            Assert.Equal(40m, CommonFunctions.CalcMarginTotals(lines, null, 1m, false, Palladium.Common.Enums.WSTransactionType.SalesDocument, 0, "", null));
+            Assert.Equal(0m, CommonFunctions.CalcMarginTotals(new List<SalesEntity>(), null, 1m, false, Palladium.Common.Enums.WSTransactionType.SalesDocument, 0, "", null));
+        }
+
+        [Fact]
+        public void GetFormattedLayawayNumber_ReadsTheSalesOrderAsLayBy()
+        {
+            Assert.Equal("LB-000000012", LayawayHelpers.GetFormattedLayawayNumber(null, new SalesHelperEntity { ExistingSoNumber = "SO-000000012" }));
+        }
+    }
+}
