@@ -342,8 +342,8 @@ namespace Palladium.BusinessService.HelperService
                     }
                 }
 
-                // Any transaction type other than Debit, including an unset one, is stored as
-                // Credit.
+                // Any transaction type other than Normal (a sale, also the unset 0) is stored as
+                // CreditNote.
                 zambiaCountryTransactionHelperEntity.EFDInvoiceData.TransactionType = signInvoiceReqEntit.TransactionType == (int)EFDTransactionType.Normal ? (int)EFDTransactionType.Normal : (int)Palladium.Common.Enums.EFDTransactionType.CreditNote;
                 // Request and response are stored as JSON. GetOrigionalEFDDocumentNumbers later
                 // reads them back to find original codes.
