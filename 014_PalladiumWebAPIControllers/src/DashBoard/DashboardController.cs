@@ -18,6 +18,9 @@ using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
 using Palladium.Entities.Home;
 using Palladium.WebAPI.Infrastructure;
+using Palladium.WebAPI.Helpers;
+using Palladium.WebAPI.Models;
+using CompanyBulletinsEntity = Palladium.Entities.CompanyBulletinsEntity;
 
 namespace Palladium.WebAPI.Controllers.DashBoard
 {
@@ -76,7 +79,7 @@ namespace Palladium.WebAPI.Controllers.DashBoard
             model.userDetailLists = _dashBoardService.GetUserTimeAndDistanceDetails(DateTime.UtcNow, DateTime.UtcNow);
             model.SalesPurchaseDocumentCount = _dashBoardService.GetTotalInvoices(DateTime.UtcNow, DateTime.UtcNow, "");
             model.appointmentDetailsEntity = _dashBoardService.GetAppointmentDetails("User1");
-            Session["GroupType"] = Convert.ToInt32(SchedulerGroupType.Users);
+            Session["GroupType"] = Convert.ToInt32(SchedulerGroupType.Resource);
             List<SelectListItem> source = new List<SelectListItem>();
             foreach (var item in Enum.GetValues(typeof(SchedulerGroupType)).Cast<SchedulerGroupType>().Select(e => new { ID = (int)e, Name = e.ToString() }))
             {
@@ -177,7 +180,7 @@ namespace Palladium.WebAPI.Controllers.DashBoard
             UserLocationModel model = new UserLocationModel();
             model.SelectedDate = DateTime.Today.Date;
             model.UserNameList = _dashBoardService.GetUserName();
-            Session["GroupType"] = Convert.ToInt32(SchedulerGroupType.Users);
+            Session["GroupType"] = Convert.ToInt32(SchedulerGroupType.Resource);
             List<SelectListItem> source = new List<SelectListItem>();
             foreach (var item in Enum.GetValues(typeof(SchedulerGroupType)).Cast<SchedulerGroupType>().Select(e => new { ID = (int)e, Name = e.ToString() }))
             {
@@ -333,7 +336,7 @@ namespace Palladium.WebAPI.Controllers.DashBoard
             UserLocationModel model = new UserLocationModel();
             model.SelectedDate = DateTime.Today.Date;
             model.UserNameList = _dashBoardService.GetUserName();
-            Session["GroupType"] = Convert.ToInt32(SchedulerGroupType.Users);
+            Session["GroupType"] = Convert.ToInt32(SchedulerGroupType.Resource);
             List<SelectListItem> source = new List<SelectListItem>();
             foreach (var item in Enum.GetValues(typeof(SchedulerGroupType)).Cast<SchedulerGroupType>().Select(e => new { ID = (int)e, Name = e.ToString() }))
             {

@@ -6,8 +6,8 @@ using Palladium.Entities.CommonEntity;
 namespace Palladium.WebAPI.Models
 {
     /// <summary>
-    /// The model of the login history page: the users to pick from and the chosen user's clock
-    /// times.
+    /// The model of the dashboard and login history pages: the users to pick from, the chosen
+    /// user's clock times and the dashboard's figures.
     /// </summary>
     public class UserLocationModel
     {
@@ -22,6 +22,39 @@ namespace Palladium.WebAPI.Models
         public LoginHistoryModel LoginHistory { get; set; }
         public string DefaultUserName { get; set; }
         public int DefaultUserEntry { get; set; }
+        public List<UserInfoEntity> UserNameList { get; set; }
+        public List<UserTimeAndDistanceEntity> userDetailLists { get; set; }
+        public SalesDocumentCountEntity SalesPurchaseDocumentCount { get; set; }
+        public List<AppointmentDetailsEntity> appointmentDetailsEntity { get; set; }
+    }
+
+    /// <summary>The dashboard's bar chart of the documents of the chosen users.</summary>
+    public class ChartPopUpModel
+    {
+        public string Type { get; set; }
+        public List<BarChartEntity> barChartEntities { get; set; }
+        public List<UserInfoEntity> UserNameList { get; set; }
+    }
+
+    /// <summary>
+    /// The documents of the chosen users (GetUserDetailsGrid's four tables: invoices, orders,
+    /// quotes, quote-system quotes).
+    /// </summary>
+    public class UserDetailGrid
+    {
+        public List<InvoiceDoc> UserDetailsInvoice { get; set; }
+        public List<InvoiceDoc> UserDetailsOrder { get; set; }
+        public List<InvoiceDoc> UserDetailsQuote { get; set; }
+        public List<InvoiceDoc> UserDetailsQS { get; set; }
+        public string UserName { get; set; }
+    }
+
+    /// <summary>
+    /// One row of those tables. Only the page (not in the repository) reads its columns, so it
+    /// declares none.
+    /// </summary>
+    public class InvoiceDoc
+    {
     }
 
     public class LoginHistoryModel
