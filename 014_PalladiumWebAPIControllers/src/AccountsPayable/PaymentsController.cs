@@ -80,6 +80,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         }
 
         [HttpGet]
+        [System.Web.Http.ActionName("GetJournalIdFrom")]
         public HttpResponseMessage GetJournalIdFromCode(long id1)
         {
             return HandleException(() =>

@@ -27,6 +27,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
 
         #region GET List of Terms,Buyers,TransactionType:Service,GetCurrent month of docnumber
 
+        [System.Web.Http.ActionName("GetNextDocNumbers")]
         public HttpResponseMessage GetNextDocNumbersPurchases()
         {
             return HandleException(() =>
@@ -71,6 +72,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
 
         #region Get the Navigation Objects
 
+        [System.Web.Http.ActionName("NavigateDocumentNumberByVendor")]
         public HttpResponseMessage NavigateSalesByCustomer(ArrayList paramList)
         {
             return HandleException(() =>
@@ -169,6 +171,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         #region sales Info Save
         
         [HttpPost]
+        [System.Web.Http.ActionName("UpdateSalesDocNo")]
         public HttpResponseMessage UpdateCustomers(ArrayList paramList)
         {
             return HandleException(() =>
@@ -1177,6 +1180,15 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         }
 
         [HttpGet]
+        public HttpResponseMessage GetExpAccNumber(string partNumber)
+        {
+            return HandleException(() =>
+            {
+                return _purchasesService.GetExpAccNumber(partNumber);
+            });
+        }
+
+        [HttpGet]
         public HttpResponseMessage GetInvoiceDocPDTBin(string docId)
         {
             return HandleException(() =>
@@ -1526,6 +1538,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
 
         #region Get the DimPro Flag
         
+            [System.Web.Http.ActionName("GetDimProPurchases")]
             public HttpResponseMessage GetDimProSales(string id)
             {
                 return HandleException(() =>
