@@ -3,6 +3,8 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Hosting;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Palladium.Common.Enums;
@@ -34,6 +36,26 @@ namespace Palladium.Tests
                 Assert.False((bool)body["IsSuccess"]);
                 Assert.Contains("format", (string)body["ErrorMessage"]);
             }
+        }
+
+        // The payments screen asks for a payment's journal at Payments/GetJournalIdFrom; the route
+        // has to reach the journal look-up (selected without running it, so no database is used).
+        [Fact]
+        public void PaymentsClientRoute_GetJournalIdFrom_SelectsTheJournalLookUp()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            config.EnsureInitialized();
+            var request = new HttpRequestMessage(HttpMethod.Get, "http://localhost/api/Payments/GetJournalIdFrom?id1=7");
+            var routeData = config.Routes.GetRouteData(request);
+            request.SetRouteData(routeData);
+            request.SetConfiguration(config);
+            var controller = config.Services.GetHttpControllerSelector().SelectController(request);
+            var context = new HttpControllerContext(config, routeData, request) { ControllerDescriptor = controller };
+
+            var action = config.Services.GetActionSelector().SelectAction(context);
+
+            Assert.Equal("GetJournalIdFromCode", ((System.Web.Http.Controllers.ReflectedHttpActionDescriptor)action).MethodInfo.Name);
         }
 
         // The SOAP purchases import casts a document's TransactionType number to PurchasesType
