@@ -171,10 +171,12 @@ namespace Palladium.BusinessService.AccountPayable
         }
 
         /// <summary>
-        /// Removes what the invoice's earlier posting left behind before it is posted again: its
-        /// document lines, the stock tracking of its old journal and, unless the cost-centre
-        /// allocations are kept (and moved to the new journal afterwards), the old journal's
-        /// centre entries of its year. Returns the number of centre entries removed.
+        /// Removes what the invoice's earlier posting left behind before it is posted again, as
+        /// the GRV's RemoveInvDoc_InvTracking does: its document lines, its stock tracking (by
+        /// UpdatePurchaseInventoryTracking), the journal allocations of the reversing and the old
+        /// journal and, unless the cost-centre allocations are kept (UpdateAllocatCenters moves
+        /// them to the new journal afterwards), the old journal's centre entries of its year.
+        /// Returns the number of centre entries removed.
         /// </summary>
         private int RemoveInvDoc_InvTracking_CenterEnt(string documentNumber, long returnJournalId, long oldJournalId, bool isMaintainCenters, bool isCurrentYearAdj)
         {
@@ -182,29 +184,29 @@ namespace Palladium.BusinessService.AccountPayable
             _dBContext.Repository<tblInvoiceDocPDimension>().Delete(x => x.strInvPDocID == documentNumber);
             _dBContext.Repository<tblInvoiceDocPDTPrj>().Delete(x => x.strInvPDocID == documentNumber);
             _dBContext.Repository<tblInvoiceDocPDT>().Delete(x => x.strInvPDocID == documentNumber);
-            _dBContext.Repository<tblInvoiceDocP>().Delete(x => x.strInvPDocID == documentNumber);
+            _dBContext.Save();
 
-            List<long> trackings = _dBContext.Repository<tblInvTracking>().Table()
-                .Where(x => x.lngJourID == oldJournalId && x.strSource == documentNumber).Select(x => x.lngInvTrackID).ToList();
-            foreach (long tracking in trackings)
+            _dBContext.ProcedureName = "UpdatePurchaseInventoryTracking";
+            _dBContext.CreateParameters();
+            _dBContext.AddParameters("Source", documentNumber);
+            _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+            foreach (long journal in new[] { returnJournalId, oldJournalId })
             {
-                _dBContext.Repository<tblInvTrackingDT>().Delete(x => x.lngInvTrackID == tracking);
-                _dBContext.Repository<tblInvTracking>().Delete(x => x.lngInvTrackID == tracking);
+                _dBContext.ProcedureName = "UPDATEJournalEnt";
+                _dBContext.CreateParameters();
+                _dBContext.AddParameters("lngJourID", journal);
+                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
             }
 
             int removed = 0;
             if (!isMaintainCenters)
             {
-                if (isCurrentYearAdj)
-                {
-                    removed = _dBContext.Repository<tblCenterEnt>().Table().Count(c => c.lngJourID == oldJournalId);
-                    _dBContext.Repository<tblCenterEnt>().Delete(c => c.lngJourID == oldJournalId);
-                }
-                else
-                {
-                    removed = _dBContext.Repository<tblCenterEntLY>().Table().Count(c => c.lngJourID == oldJournalId);
-                    _dBContext.Repository<tblCenterEntLY>().Delete(c => c.lngJourID == oldJournalId);
-                }
+                removed = isCurrentYearAdj ? _dBContext.Repository<tblCenterEnt>().Table().Count(c => c.lngJourID == oldJournalId)
+                    : _dBContext.Repository<tblCenterEntLY>().Table().Count(c => c.lngJourID == oldJournalId);
+                _dBContext.ProcedureName = isCurrentYearAdj ? "DeleteCenterEntForJournalID" : "DeleteCenterEntLYForJournalID";
+                _dBContext.CreateParameters();
+                _dBContext.AddParameters("JournalID", oldJournalId);
+                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
             }
             _dBContext.Save();
             return removed;
