@@ -652,7 +652,7 @@ namespace Palladium.BusinessService.AccountPayable
             _dBContext.ProcedureName = "UpdateVendYTDBal";
             _dBContext.CreateParameters();
             _dBContext.AddParameters("Vendor", vendorCode);
-            _dBContext.AddParameters("CurrentYrStarts", currentYearBegan);
+            _dBContext.AddParameters("CurrentYrStarts", currentYearBegan == default(DateTime) ? mSysVariables.dteCurrentYearBegan : currentYearBegan);
             _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
         }
     }
