@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Palladium.BusinessService.SoapAPI;
 using Palladium.BusinessService.WebstoreAPI;
 using Palladium.BusinessService.Zaltetro.Helper;
 using Palladium.Model;
@@ -20,15 +19,6 @@ namespace Palladium.Tests
             Assert.Single(table.Rows);
             Assert.Equal("IN0001", table.Rows[0]["DocNumber"]);
             Assert.Equal("100", table.Rows[0]["Amount1"]);
-        }
-
-        [Fact]
-        public void SoapApi_DocNumber_GivesItsLastNumericSegment()
-        {
-            var service = new APSoapAPIService();
-
-            Assert.Equal(42, service.ExtractLastIDFromDocNumber("PO-7-0042"));
-            Assert.Equal(0, service.ExtractLastIDFromDocNumber("PO-"));
         }
 
         [Fact]

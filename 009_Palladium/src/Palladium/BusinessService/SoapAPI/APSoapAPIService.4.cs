@@ -89,7 +89,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                 // When this returns null, the line keeps the discount description, location, tax
                 // code and DiscountAmount price. Amount is not set until the final overwrite.
-                var GainInventEntity = _objPurchasesService.GetPurchasesInventoryData(purchasesHelperEntity.UserName, isDiscountAccountPartNumber, purchasesHelperEntity.VendName, "Purchases", PurhaceEntityList.ElementAt(addedIndex).Unit, purchasesHelperEntity.JournalDate);
+                var GainInventEntity = _objPurchasesService.GetPurchasesInventoryData(purchasesHelperEntity.UserName, isDiscountAccountPartNumber, purchasesHelperEntity.VendName, "Purchases", PurhaceEntityList.ElementAt(addedIndex).Unit, purchasesHelperEntity.JournalDate, false, false);
 
                 // The unit is filled only when the line has none. Service items get "Each", and
                 // other types get SellUnit or an empty string.

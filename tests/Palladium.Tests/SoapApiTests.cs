@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json.Linq;
+using Palladium.BusinessService.SoapAPI;
+using Palladium.Common.Enums;
+using Palladium.Entities;
+using Xunit;
+
+namespace Palladium.Tests
+{
+    // The SOAP services read the company options from SQL Server in their constructors, so these
+    // rules run on instances made without the constructor (the rules themselves touch no field).
+    public class SoapApiTests
+    {
+        private static T Service<T>() => (T)FormatterServices.GetUninitializedObject(typeof(T));
+
+        [Fact]
+        public void DocNumber_GivesItsLastNumericSegment()
+        {
+            var service = Service<APSoapAPIService>();
+
+            Assert.Equal(42, service.ExtractLastIDFromDocNumber("PO-7-0042"));
+            Assert.Equal(0, service.ExtractLastIDFromDocNumber("PO-"));
+        }
+
+        [Fact]
+        public void SalesEnquiry_NumbersGetTheirPrefix_AndABadDocumentIsLeftOut()
+        {
+            var service = Service<ARSoapAPIService>();
+            var orders = new List<JObject>
+            {
+                new JObject { ["DocNo"] = "123" },
+                new JObject { ["DocNo"] = "so9" },
+                new JObject { ["DocNo"] = "5", ["CurrencyCode"] = "RAND" }
+            };
+
+            var mapped = service.MapSalesEnquiryDocuments(orders, ARSalesType.SalesOrder);
+            var invoices = service.MapSalesEnquiryDocuments(new List<JObject> { new JObject { ["DocNo"] = "77" } }, ARSalesType.Invoice);
+
+            Assert.Equal(new[] { "SO-123", "so9" }, mapped.ConvertAll(d => d.DocumentNumber));
+            Assert.Equal((byte)ARSalesType.SalesOrder, mapped[0].DocumentType);
+            Assert.Equal("IN-77", invoices[0].DocumentNumber);
+        }
+
+        [Fact]
+        public void Amounts_AreFormattedWithTheCurrencysOwnSymbols()
+        {
+            var service = Service<ARSoapAPIService>();
+            var rand = new CurrencyEntity { CurrencyCode = "ZAR", CurrencySymbol = "R", ThousandSymbol = " ", DecimalSymbol = ",", DecimalPlaces = 2 };
+            var euro = new CurrencyEntity { CurrencyCode = "EUR", CurrencySymbol = "EUR", DecimalPlaces = 1, IsTrailing = true };
+            var currencies = new List<CurrencyEntity> { rand, euro };
+
+            Assert.Equal("-R 1 234 567,89", service.FormatNumberToCurrency(-1234567.891m, "ZAR", currencies));
+            Assert.Equal("12.3 EUR", service.FormatNumberToCurrency(12.34m, "EUR", currencies));
+        }
+    }
+}
