@@ -371,11 +371,15 @@ namespace Palladium.BusinessService.SoapAPI
                         mSalesHelperEntity.CustomerCurrencyCode = customer.Currency;
                         mSalesHelperEntity.IsForeign = mSalesHelperEntity.CurrencyCode != currentCurrency;
                         mSalesHelperEntity.SelectedCurrencyCode = mSalesHelperEntity.CurrencyCode;
-                        // A rate is looked up for the journal date only when the currency is
-                        // foreign and the request gives no rate or a rate of zero.
+                        // A foreign document uses the sent rate when it is non-zero, and otherwise
+                        // the stored rate for the journal date.
                         if (mSalesHelperEntity.IsForeign && ((mSalesDocumentEntity.ExchangeRate == null || mSalesDocumentEntity.ExchangeRate == 0)))
                         {
                             mExchangeRate = Convert.ToDecimal(_objCommonService.GetExchangeRate(mSalesHelperEntity.CurrencyCode, Convert.ToDateTime(mSalesHelperEntity.JournalDate)));
+                        }
+                        else if (mSalesHelperEntity.IsForeign)
+                        {
+                            mExchangeRate = mSalesDocumentEntity.ExchangeRate.Value;
                         }
                         mSalesHelperEntity.ExchangeValue = mExchangeRate;
                         #endregion CurrencyDetails

@@ -215,7 +215,7 @@ namespace Palladium.BusinessService.SoapAPI
                     {
                         // A validation error on one sales person is recorded under its name and
                         // does not stop the rest of the batch.
-                        invalidSalesPersonDictionary.Add(salesPerson.SalesName, ex.Message);
+                        invalidSalesPersonDictionary.Add(salesPerson.SalesName ?? string.Empty, ex.Message);
                     }
                 }
             }

@@ -12,7 +12,8 @@ namespace Palladium.BusinessService.SoapAPI
         Invoice = ARSalesType.Invoice,
         SalesInvoice = ARSalesType.Invoice,
         Orders = ARSalesType.SalesOrder,
-        Quote = ARSalesType.Quote,
+        // The freehand quote: API.ARSoapAPIService rates a Quote's delivery on its freehand lines.
+        Quote = ARSalesType.FreehandQoutes,
         CrReturn = ARSalesType.CreditRequest,
         CN = ARSalesType.CreditNote,
         CrNote = ARSalesType.CreditNote,
