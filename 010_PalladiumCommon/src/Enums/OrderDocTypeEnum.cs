@@ -11,6 +11,8 @@ namespace Palladium.Common.Enums
 
         Layby,
 
-        RepairJob = 4
+        RepairJob = 4,
+
+        Invoice = 5
     }
 }

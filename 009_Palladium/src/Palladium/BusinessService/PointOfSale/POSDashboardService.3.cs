@@ -192,7 +192,7 @@ namespace Palladium.BusinessService.PointOfSale
                 _dBContext.AddParameters("StoreNumber", DBNull.Value);
                 _dBContext.AddParameters("EDI", DBNull.Value);
                 _dBContext.AddParameters("IsFromWorkshop", false);
-                _dBContext.AddParameters("DocumentSourceModules", (int)Common.GeneralTypes.SourceModules.Dashboard);
+                _dBContext.AddParameters("DocumentSourceModules", (int)Palladium.Common.Enums.DocumentSourceModules.POS);
                 _dBContext.AddParameters("LPO", salesHelperEntity.LPO);
                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
             }

@@ -18,7 +18,7 @@ namespace Palladium.BusinessService.PointOfSale
         /// component, serial and lot records. isInvoiceConvert chooses between the conversion rules
         /// and the direct-sale rules for serial and lot stock.
         /// </summary>
-        private void InvoiceDetailRecord(SalesHelperEntity salesHelperEntity, InvEntry invEntries, bool isInvoiceConvert)
+        private void InvoiceDetailRecord(SalesHelperEntity salesHelperEntity, InvEntry invEntries, bool isInvoiceConvert = false)
         {
             // Reads the whole serial and lot tables into memory once, before any line. The exists
             // and status checks below look up part and serial or lot in these lists, and they are
@@ -439,7 +439,7 @@ namespace Palladium.BusinessService.PointOfSale
                                         SerialNumber = transactionserialation[serialListIndex].SerialNumber,
                                         UserName = salesHelperEntity.UserName,
                                         UpdatedDate = System.DateTime.Today,
-                                        Type = (byte)SerialNumberTrackingEntity.TransactionType.Sale,
+                                        Type = (byte)Palladium.Common.Enums.SerialNumberTypesEnum.Sales,
                                         DocID = salesHelperEntity.DocumentNumber,
                                         LineNo = invoiceDocIndex + 1,
                                         Qty = transactionserialation[serialListIndex].Quantity,
@@ -525,7 +525,7 @@ namespace Palladium.BusinessService.PointOfSale
                                     // A selected credit button or a negative quantity means
                                     // CreditMemo; otherwise the status is SOShipped. The check
                                     // below compares this status against the stored serial.
-                                    status = (salesHelperEntity.IsCreditBtnSelected || salesHelperEntity.SalesEntities[invoiceDocIndex].Qty < 0) ? (int)SerialNumberTrackingEntity.SerialLotUsageStatus.CreditMemo : (int)SerialNumberTrackingEntity.SerialLotUsageStatus.SOShipped;
+                                    status = (salesHelperEntity.IsCreditBtnSelected || salesHelperEntity.SalesEntities[invoiceDocIndex].Qty < 0) ? (int)Palladium.Common.Enums.SerialNumberStatusEnum.StatusOut : (int)Palladium.Common.Enums.SerialNumberStatusEnum.StatusIn;
                                     if (transactionserialation[serialListIndex].SerialLotType == 0 && invSerialExtEntityList != null && invSerialExtEntityList.Count > 0)
                                     {
                                         var invSerial = invSerialExtEntityList.Where(x => x.PartNumber == salesHelperEntity.SalesEntities[invoiceDocIndex].Number && x.SerialNumber == transactionserialation[serialListIndex].SerialNumber).FirstOrDefault();
@@ -552,12 +552,12 @@ namespace Palladium.BusinessService.PointOfSale
 
                                     if (salesHelperEntity.IsCreditBtnSelected || salesHelperEntity.SalesEntities[invoiceDocIndex].Qty < 0)
                                     {
-                                        updateStatus = (int)SerialNumberTrackingEntity.SerialLotUsageStatus.CreditMemo;
+                                        updateStatus = (int)Palladium.Common.Enums.SerialNumberStatusEnum.StatusOut;
                                         serialQty = transactionserialation[serialListIndex].Quantity;
                                     }
                                     else
                                     {
-                                        updateStatus = (int)SerialNumberTrackingEntity.SerialLotUsageStatus.SOShipped;
+                                        updateStatus = (int)Palladium.Common.Enums.SerialNumberStatusEnum.StatusIn;
                                         serialQty = transactionserialation[serialListIndex].SerialLotType == SerialLotType.Lot ? transactionserialation[serialListIndex].Quantity * -1 : 0;
                                     }
                                     invoiceSeialLotExtEntity.SerialNumberTrackingEntity.Add(new SerialNumberTrackingEntity
@@ -566,7 +566,7 @@ namespace Palladium.BusinessService.PointOfSale
                                         SerialNumber = transactionserialation[serialListIndex].SerialNumber,
                                         UserName = salesHelperEntity.UserName,
                                         UpdatedDate = System.DateTime.Today,
-                                        Type = (byte)SerialNumberTrackingEntity.TransactionType.Sale,
+                                        Type = (byte)Palladium.Common.Enums.SerialNumberTypesEnum.Sales,
                                         DocID = salesHelperEntity.DocumentNumber,
                                         LineNo = invoiceDocIndex + 1,
                                         Qty = transactionserialation[serialListIndex].Quantity,
