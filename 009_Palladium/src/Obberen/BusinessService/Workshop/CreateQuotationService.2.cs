@@ -340,7 +340,7 @@ namespace Palladium.BusinessService.Workshop
                     }
 
                     HelperService.InvAllocated invAllocated = new HelperService.InvAllocated();
-                    invAllocated.SyncAllocated(false, AllocationSourceEnum.WorkShop, workshopHelperEntity.ExistingJobNumber, null);
+                    invAllocated.SyncAllocated(false, AllocationSourceEnum.OpenWSProcessJob, workshopHelperEntity.ExistingJobNumber, null);
 
                 }
             }

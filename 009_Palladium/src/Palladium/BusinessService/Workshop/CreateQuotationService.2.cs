@@ -125,7 +125,7 @@ namespace Palladium.BusinessService.Workshop
                                         else
                                         {
                                             invSerial1.Quantity = serialUserFromRequisitionData[i].Quantity;
-                                            invSerial1.Status = Convert.ToInt32(SerialNumberStatusEnum.INSTOCK);
+                                            invSerial1.Status = Convert.ToInt32(SerialNumberStatusEnum.StatusIn);
                                         }
                                         invSerial1.DocID = workshopHelperEntity.ProcessDocEntity.ProcessDocID;
                                         invSerial1.UpdatedDate = DateTime.Now;

@@ -132,8 +132,8 @@ namespace Palladium.BusinessService.Workshop
                 // status is InStock and the quantity passes through unchanged, so 5 stays 5.
                 if (row.Quantity < 0)
                 {
-                    lineRow.SetSqlByte(9, Convert.ToByte(SerialNumberStatusEnum.Sold));
-                    if (row.SerialLotType == (int)Types.Lot)
+                    lineRow.SetSqlByte(9, Convert.ToByte(Palladium.Common.Enums.SerialNumberStatusEnum.StatusOut));
+                    if (row.SerialLotType == (int)Palladium.Common.Enums.SerialLotTypeEnum.Lot)
                     {
                         serialQty = (row.Quantity * -1);
                     }
@@ -144,7 +144,7 @@ namespace Palladium.BusinessService.Workshop
                 }
                 else
                 {
-                    lineRow.SetSqlByte(9,  Convert.ToByte(SerialNumberStatusEnum.InStock));
+                    lineRow.SetSqlByte(9,  Convert.ToByte(Palladium.Common.Enums.SerialNumberStatusEnum.StatusIn));
                     serialQty = row.Quantity;
                 }
 
@@ -478,7 +478,7 @@ namespace Palladium.BusinessService.Workshop
         /// payment, there is one entry per tender type that has a non-zero amount. When split
         /// payment is not used but IsISTerm is true, nothing is added.
         /// </summary>
-        private void InsertSplitPayments(WorkshopHelperEntity workshopHelperEntity, int jourIDGL, bool isInvoiceConvert)
+        private void InsertSplitPayments(WorkshopHelperEntity workshopHelperEntity, int jourIDGL, bool isInvoiceConvert = false)
         {
             try
             {

@@ -222,8 +222,8 @@ namespace Palladium.BusinessService.Workshop
                     _dBContext.AddParameters("Amount", totExc);
                     _dBContext.AddParameters("VAT", totTax);
                     _dBContext.AddParameters("Total", totInc);
-                    _dBContext.AddParameters("Module", TaxModuleEnum.Invoice);
-                    _dBContext.AddParameters("Type", TaxModuleEnum.Invoice);
+                    _dBContext.AddParameters("Module", TaxModuleEnum.Sales);
+                    _dBContext.AddParameters("Type", TaxModuleEnum.Sales);
                     // Foreign documents are recorded in the customer's currency and all others in
                     // the home currency.
                     _dBContext.AddParameters("Currency", workshopHelper.ProcessDocEntity.IsForeign ? workshopHelper.CustomerCurrencyCode : workshopHelper.PL_HomeCurrencyCode);

@@ -14,6 +14,7 @@ using Palladium.Model;
 using Palladium.Model.DBContext;
 using Palladium.Common.Helpers;
 using Palladium.BusinessService.PointOfSale;
+using Palladium.BusinessService.AccountsReceivable;
 
 namespace Palladium.BusinessService.Workshop
 {
@@ -294,7 +295,7 @@ namespace Palladium.BusinessService.Workshop
                                 jobRow[1] = (object)jobPartLocation.Location;
                                 jobPartLocationTable.Rows.Add(jobRow);
                             }
-                            jobInvAllocated.SyncAllocated(true, AllocationSourceEnum.Workshop, "", jobPartLocationTable, "", false);
+                            jobInvAllocated.SyncAllocated(true, AllocationSourceEnum.OpenWSProcessJob, "", jobPartLocationTable, "", false);
                         }
 
                         if (workshopHelperEntity.Module == 2)
@@ -321,13 +322,13 @@ namespace Palladium.BusinessService.Workshop
                                 }
                                 // Updated jobs resync allocation by part and location, read back
                                 // after the save.
-                                invAllocated.SyncAllocated(true, AllocationSourceEnum.Workshop, "", partLocationTable, "", false);
+                                invAllocated.SyncAllocated(true, AllocationSourceEnum.OpenWSProcessJob, "", partLocationTable, "", false);
                             }
                             else
                             {
                                 InvAllocated invAllocated = new InvAllocated();
                                 // New jobs resync allocation by document number only.
-                                invAllocated.SyncAllocated(false, AllocationSourceEnum.Workshop, workshopHelperEntity.ProcessDocEntity.ProcessDocID, null, "", false);
+                                invAllocated.SyncAllocated(false, AllocationSourceEnum.OpenWSProcessJob, workshopHelperEntity.ProcessDocEntity.ProcessDocID, null, "", false);
                             }
                         }
 
