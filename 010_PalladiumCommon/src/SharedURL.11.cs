@@ -247,13 +247,7 @@ namespace Palladium.Common
         public static string LoadJobTitle { get { return SharedConstants.WebAPIHostURL + "/RptVendContacts/LoadJobTitle"; } }
         public static string LoadJobTitleId { get { return SharedConstants.WebAPIHostURL + "/RptVendContacts/LoadJobTitleId"; } }
 
-        /// <summary>
-        /// The controller segment is RptCancelledSalesDocuments but the action segment is
-        /// GetRptContractReconciliationReportData, the same action name
-        /// GetRptContractReconciliationReportData uses under its own controller. A property name
-        /// here need not match the path it sends to.
-        /// </summary>
-        public static string GetRptCancelledSalesDocumentsReportData { get { return SharedConstants.WebAPIHostURL + "/RptCancelledSalesDocuments/GetRptContractReconciliationReportData"; } }
+        public static string GetRptCancelledSalesDocumentsReportData { get { return SharedConstants.WebAPIHostURL + "/RptCancelledSalesDocuments/GetCancelledSalesDocumentsReportData"; } }
         public static string LoadSalesCustomer { get { return SharedConstants.WebAPIHostURL + "/RptCancelledSalesDocuments/LoadSalesCustomer"; } }
 
         public static string LoadGPCustomers { get { return SharedConstants.WebAPIHostURL + "/RptGPbyInv/LoadGPCustomers"; } }

@@ -505,15 +505,11 @@ namespace Palladium.Common
                 return SharedConstants.WebAPIHostURL + "/RptOrigInv/ucRptOrigInvNewDT";
             }
         }
-        /// <summary>
-        /// This one is under the general Reports controller, unlike the other customer report
-        /// routes, which each have their own Rpt controller.
-        /// </summary>
         public static string GetCustomerSalesTargetReportData
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/Reports/GetCustomerSalesTargetReportData";
+                return SharedConstants.WebAPIHostURL + "/RptCustSalesTargets/GetCustomerSalesTargetReportData";
             }
         }
         public static string GetCustAgedData

@@ -344,7 +344,7 @@ namespace Palladium.Common
 
         public static string SalesPersonsPerfSumReport { get { return SharedConstants.WebAPIHostURL + "" + "/RptSalesPersonsPerformance/SalesPersonsPerfSumReport"; } }
 
-        public static string SalesPersonsPrefGSumEReport { get { return SharedConstants.WebAPIHostURL + "" + "/RptSalesPersonsPerformance/SalesPersonsPrefGSumEReport"; } }
+        public static string SalesPersonsPrefGSumEReport { get { return SharedConstants.WebAPIHostURL + "" + "/RptSalesPersonsPerformance/SalesPersonsPrefGSumReport"; } }
 
         public static string SalesPersonsPrefReport { get { return SharedConstants.WebAPIHostURL + "" + "/RptSalesPersonsPerformance/SalesPersonsPrefReport"; } }
 
@@ -366,12 +366,7 @@ namespace Palladium.Common
 
         public static string SummaryReport { get { return SharedConstants.WebAPIHostURL + "" + "/RptSalesPersonsSales/SummaryReport"; } }
         
-        /// <summary>
-        /// This address also uses the RptContractExpiry controller, although it appears among the
-        /// project and business reports. Grouping in this file does not reflect which controller
-        /// serves a call.
-        /// </summary>
-        public static string rptBusinessMissingAllocations { get { return SharedConstants.WebAPIHostURL + "" + "/RptContractExpiry/rptBusinessMissingAllocations"; } }
+        public static string rptBusinessMissingAllocations { get { return SharedConstants.WebAPIHostURL + "" + "/RptMissingAllocations/rptBusinessMissingAllocations"; } }
 
         public static string RptProjectMatrixGrid { get { return SharedConstants.WebAPIHostURL + "" + "/RptProjectMatrix/RptProjectMatrixGrid"; } }
 
@@ -389,11 +384,6 @@ namespace Palladium.Common
 
         public static string RptBusinessCheckListReport { get { return SharedConstants.WebAPIHostURL + "" + "/RptCheckList/RptBusinessCheckListReport"; } }
 
-        /// <summary>
-        /// The members from here to ProjectsNewOptLineFieldList use the ProjectsAdd controller. The
-        /// ones after use ProjectAdd. Requests go to whichever controller each path names, so
-        /// copying a path between the two groups changes its target.
-        /// </summary>
         public static string ProjectLoad { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectLoad"; } }
 
         public static string ProjectsRefreshForm { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsRefreshForm"; } }
@@ -409,71 +399,71 @@ namespace Palladium.Common
         /// jump from 9 to 17, so there is no ProjectsNewcmd10 to ProjectsNewcmd16 here. Adding one
         /// means adding both the property and a matching server action.
         /// </summary>
-        public static string ProjectsNewcmd2 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd2"; } }
+        public static string ProjectsNewcmd2 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd2"; } }
 
-        public static string ProjectsNewStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewStages"; } }
+        public static string ProjectsNewStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewStages"; } }
 
-        public static string ProjectsNewPStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewPStages"; } }
+        public static string ProjectsNewPStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewPStages"; } }
 
-        public static string ProjectsNewBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewBudget"; } }
+        public static string ProjectsNewBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewBudget"; } }
 
-        public static string ProjectsNewStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewStageBudget"; } }
+        public static string ProjectsNewStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewStageBudget"; } }
 
         /// <summary>
         /// The Edit and New variants of a step are distinct actions. A caller editing an existing
         /// project must use the Edit address, because the New address is a different server action.
         /// </summary>
-        public static string ProjectEditStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectEditStageBudget"; } }
+        public static string ProjectEditStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectEditStageBudget"; } }
 
-        public static string ProjectsNewcmd3 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd3"; } }
+        public static string ProjectsNewcmd3 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd3"; } }
 
-        public static string ProjectEditcmd3 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectEditcmd3"; } }
+        public static string ProjectEditcmd3 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectEditcmd3"; } }
 
-        public static string ProjectsNewcmd4 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd4"; } }
+        public static string ProjectsNewcmd4 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd4"; } }
 
-        public static string ProjectEditcmd4 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectEditcmd4"; } }
+        public static string ProjectEditcmd4 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectEditcmd4"; } }
 
-        public static string ProjectsNewcmd5 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd5"; } }
+        public static string ProjectsNewcmd5 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd5"; } }
 
-        public static string ProjectsNewcmd6 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd6"; } }
+        public static string ProjectsNewcmd6 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd6"; } }
 
-        public static string ProjectsNewcmd7 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd7"; } }
+        public static string ProjectsNewcmd7 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd7"; } }
 
-        public static string ProjectsNewcmd8 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd8"; } }
+        public static string ProjectsNewcmd8 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd8"; } }
 
-        public static string ProjectsNewcmd9 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd9"; } }
+        public static string ProjectsNewcmd9 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd9"; } }
 
-        public static string ProjectsNewcmd17 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd17"; } }
+        public static string ProjectsNewcmd17 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd17"; } }
 
-        public static string ProjectsNewcmd18 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsNewcmd18"; } }
+        public static string ProjectsNewcmd18 { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsNewcmd18"; } }
 
-        public static string ProjectsEditProjectsTable { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditProjectsTable"; } }
+        public static string ProjectsEditProjectsTable { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditProjectsTable"; } }
 
-        public static string ProjectsEditLoadCenter { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditLoadCenter"; } }
+        public static string ProjectsEditLoadCenter { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditLoadCenter"; } }
 
-        public static string ProjectsEditPAYMENTSCHEDULE { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditPAYMENTSCHEDULE"; } }
+        public static string ProjectsEditPAYMENTSCHEDULE { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditPAYMENTSCHEDULE"; } }
 
-        public static string ProjectsEditPStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditPStages"; } }
+        public static string ProjectsEditPStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditPStages"; } }
 
-        public static string ProjectsEditStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditStages"; } }
+        public static string ProjectsEditStages { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditStages"; } }
 
-        public static string ProjectsEditBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditBudget"; } }
+        public static string ProjectsEditBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditBudget"; } }
 
         /// <summary>
         /// ProjectsEditStageBudgetM and ProjectsEditStageBudget differ only by the trailing M and
         /// reach different actions. ProjectEditStageBudget, defined earlier, is a third distinct
         /// address.
         /// </summary>
-        public static string ProjectsEditStageBudgetM { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditStageBudgetM"; } }
+        public static string ProjectsEditStageBudgetM { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditStageBudgetM"; } }
 
-        public static string ProjectsEditStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsEditStageBudget"; } }
+        public static string ProjectsEditStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsEditStageBudget"; } }
 
         /// <summary>
         /// The Copy addresses are separate from the Edit and New ones. Each maps to its own
-        /// ProjectAdd action.
+        /// ProjectsAdd action.
         /// </summary>
-        public static string ProjectsCopyRESOURCES { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsCopyRESOURCES"; } }
+        public static string ProjectsCopyRESOURCES { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsCopyRESOURCES"; } }
 
-        public static string ProjectsCopyStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectAdd/ProjectsCopyStageBudget"; } }
+        public static string ProjectsCopyStageBudget { get { return SharedConstants.WebAPIHostURL + "" + "/ProjectsAdd/ProjectsCopyStageBudget"; } }
     }
 }

@@ -11,9 +11,9 @@ namespace Palladium.Common
             get
             {
                 // The path starts with "/", so the base address is expected to have no trailing
-                // slash. A base of B gives "B/ProjectAdd/ProjectsEditCONTACTS". A base of "B/"
-                // gives "B//ProjectAdd/ProjectsEditCONTACTS".
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditCONTACTS";
+                // slash. A base of B gives "B/ProjectsAdd/ProjectsEditCONTACTS". A base of "B/"
+                // gives "B//ProjectsAdd/ProjectsEditCONTACTS".
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditCONTACTS";
             }
         }
 
@@ -21,7 +21,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditPROBLEMLOG";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditPROBLEMLOG";
             }
         }
 
@@ -29,7 +29,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditPROJECTLOG";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditPROJECTLOG";
             }
         }
 
@@ -37,7 +37,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditFiles";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditFiles";
             }
         }
         
@@ -45,7 +45,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditRESOURCES";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditRESOURCES";
             }
         }
         
@@ -53,7 +53,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditINSURANCE";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditINSURANCE";
             }
         }
         
@@ -61,7 +61,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditGUARANTEES";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditGUARANTEES";
             }
         }
         
@@ -69,7 +69,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditOTHERFINANCIAL";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditOTHERFINANCIAL";
             }
         }
         
@@ -77,7 +77,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditCHECKLIST";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditCHECKLIST";
             }
         }
 
@@ -85,7 +85,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditCHECKLISTLineFieldList";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditCHECKLISTLineFieldList";
             }
         }
         
@@ -97,7 +97,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditPStagesD";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditPStagesD";
             }
         }
         
@@ -105,7 +105,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditPStagesInsert";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditPStagesInsert";
             }
         }
         
@@ -113,7 +113,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditStagesD";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditStagesD";
             }
         }
 
@@ -121,19 +121,19 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditStagesInsert";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditStagesInsert";
             }
         }
 
         /// <summary>
-        /// BudgetD has no "Projects" prefix, but it still goes to the ProjectAdd controller like
+        /// BudgetD has no "Projects" prefix, but it still goes to the ProjectsAdd controller like
         /// the other entries in this group.
         /// </summary>
         public static string BudgetD
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/BudgetD";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/BudgetD";
             }
         }
         
@@ -141,7 +141,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditStageBudgetD";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditStageBudgetD";
             }
         }
 
@@ -149,7 +149,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditBudget";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditBudget";
             }
         }
         /// <summary>
@@ -160,7 +160,7 @@ namespace Palladium.Common
         {   
             get
                   {
-                      return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd3d";
+                      return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd3d";
                   }
         }
 
@@ -168,7 +168,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd4d";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd4d";
             }
         }
 
@@ -176,7 +176,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd5d";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd5d";
             }
         }
         
@@ -184,7 +184,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd6d";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd6d";
             }
         }
 
@@ -192,7 +192,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd7d";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd7d";
             }
         }
 
@@ -200,7 +200,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd8d";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd8d";
             }
         }
 
@@ -208,7 +208,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd9d";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd9d";
             }
         }
 
@@ -216,7 +216,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditcmd17";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditcmd17";
             }
         }
 
@@ -225,7 +225,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsEditPaymentStagesD";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsEditPaymentStagesD";
             }
         }
 
@@ -233,7 +233,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectDeleteClick";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectDeleteClick";
             }
         }
 
@@ -241,7 +241,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectEditRemoveFiles";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectEditRemoveFiles";
             }
         }
 
@@ -253,7 +253,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsAfterEditResources";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsAfterEditResources";
             }
         }
       
@@ -261,19 +261,19 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/ProjectsAfterEditBudget";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/ProjectsAfterEditBudget";
             }
         }
       
         /// <summary>
-        /// This endpoint lives under ProjectAdd even though its name speaks of inventory data. Its
+        /// This endpoint lives under ProjectsAdd even though its name speaks of inventory data. Its
         /// controller segment follows the server route, not the name.
         /// </summary>
         public static string GetInventoryDataForProjectBudget
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/ProjectAdd/GetInventoryDataForProjectBudget";
+                return SharedConstants.WebAPIHostURL + "/ProjectsAdd/GetInventoryDataForProjectBudget";
             }
         }
 

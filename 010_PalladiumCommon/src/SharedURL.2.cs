@@ -14,10 +14,10 @@ namespace Palladium.Common
             // Every getter here rebuilds its string on each read, so a change to
             // SharedConstants.WebAPIHostURL at run time shows up on the next read. Nothing is
             // cached. The host value should not end with a slash, because each path already starts
-            // with one. For example, a host of "X" gives "X/ContractType/AddContractType", while
-            // "X/" would give "X//ContractType/AddContractType". If the host is null, C#
+            // with one. For example, a host of "X" gives "X/ContractType/AddContractTypes", while
+            // "X/" would give "X//ContractType/AddContractTypes". If the host is null, C#
             // concatenation treats it as empty and only the relative path is returned.
-            get { return SharedConstants.WebAPIHostURL + "/ContractType/AddContractType"; }
+            get { return SharedConstants.WebAPIHostURL + "/ContractType/AddContractTypes"; }
         }
 
         /// <summary>
@@ -25,10 +25,7 @@ namespace Palladium.Common
         /// </summary>
         public static string EditContractTypes
         {
-            // The property names use the plural "Types", but the route segment is singular.
-            // Callers depend on the property name and the server depends on the path, so the two
-            // can be renamed separately.
-            get { return SharedConstants.WebAPIHostURL + "/ContractType/EditContractType"; }
+            get { return SharedConstants.WebAPIHostURL + "/ContractType/EditContractTypes"; }
         }
 
         /// <summary>
@@ -36,7 +33,7 @@ namespace Palladium.Common
         /// </summary>
         public static string DeleteContractType
         {
-            get { return SharedConstants.WebAPIHostURL + "/ContractType/DeleteContractType"; }
+            get { return SharedConstants.WebAPIHostURL + "/ContractType/DeleteContractTypes"; }
         }
 
         #endregion Contract Types
@@ -439,9 +436,7 @@ namespace Palladium.Common
         /// </summary>
         public static string GetCashGuardSettingsList
         {
-            // The Cash Guard settings endpoints are grouped under the TenderTypes controller, not
-            // under a controller of their own.
-            get { return SharedConstants.WebAPIHostURL + "/TenderTypes/GetCashGuardSettingsList"; }
+            get { return SharedConstants.WebAPIHostURL + "/CashGuardSetting/GetCashGuardSettingsList"; }
         }
 
         /// <summary>
@@ -449,7 +444,7 @@ namespace Palladium.Common
         /// </summary>
         public static string GetCashGuardSettingsListByUserName
         {
-            get { return SharedConstants.WebAPIHostURL + "/TenderTypes/GetCashGuardSettingsListByUserName"; }
+            get { return SharedConstants.WebAPIHostURL + "/CashGuardSetting/GetCashGuardSettingsListByUserName"; }
         }
 
         /// <summary>
@@ -457,7 +452,7 @@ namespace Palladium.Common
         /// </summary>
         public static string DeleteCashGuardSetting
         {
-            get { return SharedConstants.WebAPIHostURL + "/TenderTypes/DeleteCashGuardSetting"; }
+            get { return SharedConstants.WebAPIHostURL + "/CashGuardSetting/DeleteCashGuardSetting"; }
         }
 
         /// <summary>
@@ -465,7 +460,7 @@ namespace Palladium.Common
         /// </summary>
         public static string InsertCashGuardSetting
         {
-            get { return SharedConstants.WebAPIHostURL + "/TenderTypes/InsertCashGuardSetting"; }
+            get { return SharedConstants.WebAPIHostURL + "/CashGuardSetting/InsertCashGuardSetting"; }
         }
 
         /// <summary>
@@ -473,7 +468,7 @@ namespace Palladium.Common
         /// </summary>
         public static string UpdateCashGuardSetting
         {
-            get { return SharedConstants.WebAPIHostURL + "/TenderTypes/UpdateCashGuardSetting"; }
+            get { return SharedConstants.WebAPIHostURL + "/CashGuardSetting/UpdateCashGuardSetting"; }
         }
 
         /// <summary>
@@ -481,7 +476,7 @@ namespace Palladium.Common
         /// </summary>
         public static string GetUserListForCashGuard
         {
-            get { return SharedConstants.WebAPIHostURL + "/TenderTypes/GetUserListForCashGuard"; }
+            get { return SharedConstants.WebAPIHostURL + "/CashGuardSetting/GetUserListForCashGuard"; }
         }
 
         #endregion Tender types

@@ -98,16 +98,16 @@ namespace Palladium.Common
         /// The serial and non-serial item lookups are separate server actions. Each one has its own
         /// address.
         /// </summary>
-        public static string GetBulkLabelPrintingItemsSerial { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetBulkLabelPrintingItemsSerial"; } }
-        public static string GetBulkLabelPrintingItems { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetBulkLabelPrintingItems"; } }
-        public static string GetPriceListForPriceData { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetPriceListForPriceData"; } }
-        public static string GetBinLocation { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetBinLocation"; } }
-        public static string GetLocationForBulkPrinting { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetLocationForBulkPrinting"; } }
-        public static string GetCategoryForBulkPrinting { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetCategoryForBulkPrinting"; } }
-        public static string GetSubCategory { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetSubCategory"; } }
-        public static string FillDataProdLabels { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/FillDataProdLabels"; } }
-        public static string GetSerialTypesDetails { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetSerialTypesDetails"; } }
-        public static string GetCompanyDataForCompany { get { return SharedConstants.WebAPIHostURL + "/BulkLabelPrinting/GetCompanyDataForCompany"; } }
+        public static string GetBulkLabelPrintingItemsSerial { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetBulkLabelPrintingItemsSerial"; } }
+        public static string GetBulkLabelPrintingItems { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetBulkLabelPrintingItems"; } }
+        public static string GetPriceListForPriceData { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetPriceListForPriceData"; } }
+        public static string GetBinLocation { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetBinLocation"; } }
+        public static string GetLocationForBulkPrinting { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetLocationForBulkPrinting"; } }
+        public static string GetCategoryForBulkPrinting { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetCategoryForBulkPrinting"; } }
+        public static string GetSubCategory { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetSubCategory"; } }
+        public static string FillDataProdLabels { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/FillDataProdLabels"; } }
+        public static string GetSerialTypesDetails { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetSerialTypesDetails"; } }
+        public static string GetCompanyDataForCompany { get { return SharedConstants.WebAPIHostURL + "/InvBulkLabelPrinting/GetCompanyDataForCompany"; } }
 
         #endregion
 

@@ -607,7 +607,7 @@ namespace Palladium.Common
         /// <summary>
         /// To AddEFTTransactionDetails.
         /// </summary>
-        public static string AddEFTTransactionDetails => SharedConstants.WebAPIHostURL + "/EFTTransactions/AddEFTTransactionDetails";
+        public static string AddEFTTransactionDetails => SharedConstants.WebAPIHostURL + "/EFTTransactionDetails/AddEFTTransactionDetails";
 
         /// <summary>
         /// To get the Rebate ID's Count.

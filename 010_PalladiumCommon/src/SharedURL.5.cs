@@ -72,7 +72,7 @@ namespace Palladium.Common
         public static string GetFinishEnteringHistoryData { get { return SharedConstants.WebAPIHostURL + "/HistoryClear/GetFinishEnteringHistoryData"; } }
         public static string GetInventoryClearHistoryData { get { return SharedConstants.WebAPIHostURL + "/HistoryClear/GetInventoryClearHistoryData"; } }
         public static string UpdateHistory { get { return SharedConstants.WebAPIHostURL + "/HistoryClear/UpdateHistory"; } }
-        public static string GetDefaultAccounts1 { get { return SharedConstants.WebAPIHostURL + "/HistoryClear/GetDefaultAccounts1"; } }
+        public static string GetDefaultAccounts1 { get { return SharedConstants.WebAPIHostURL + "/HistoryClear/GetDefaultAccounts"; } }
         /// <summary>
         /// ClearData routes delete stored history and documents. The property name and the path
         /// action must stay paired one to one, because a swapped string deletes a different set of
@@ -114,10 +114,10 @@ namespace Palladium.Common
         public static string ImportAccounts { get { return SharedConstants.WebAPIHostURL + "/AccountsImport/ImportAccounts"; } }
         public static string GetAccountsClass { get { return SharedConstants.WebAPIHostURL + "/AccountsImport/GetAccountsClass"; } }
         public static string GetAllAccountsList { get { return SharedConstants.WebAPIHostURL + "/AccountsImport/GetAllAccountsList"; } }
-        public static string ImportAccountBudget{get{return SharedConstants.WebAPIHostURL + "/AccountBudgetsImport/ImportAccountBudget";}}
-        public static string IsGLNumberExist { get { return SharedConstants.WebAPIHostURL + "/AccountBudgetsImport/IsGLNumberExist"; } }
-        public static string ImportDepartmentBudget { get { return SharedConstants.WebAPIHostURL + "/DepartmentBudgetsImport/ImportDepartmentBudget"; } }
-        public static string GetDepartmentBudgets { get { return SharedConstants.WebAPIHostURL + "/DepartmentBudgetsImport/GetDepartmentBudgets"; } }
+        public static string ImportAccountBudget{get{return SharedConstants.WebAPIHostURL + "/AccountBudgetsImportExport/ImportAccountBudget";}}
+        public static string IsGLNumberExist { get { return SharedConstants.WebAPIHostURL + "/AccountBudgetsImportExport/IsGLNumberExist"; } }
+        public static string ImportDepartmentBudget { get { return SharedConstants.WebAPIHostURL + "/DeptBudgetsImportExport/ImportDepartmentBudget"; } }
+        public static string GetDepartmentBudgets { get { return SharedConstants.WebAPIHostURL + "/DeptBudgetsImportExport/GetDepartmentBudgets"; } }
         public static string GetAccountBudgets{get{return SharedConstants.WebAPIHostURL + "/AccountBudgetsImportExport/GetAccountBudgets";}}
         /// <summary>
         /// This property and UpdateAccountsFlags below produce the identical URL. Both names are in
@@ -237,15 +237,15 @@ namespace Palladium.Common
         /// DeleteImagesByPartName and DeleteImagesById are separate actions keyed differently on
         /// the server. The caller chooses the key by choosing the property.
         /// </summary>
-        public static string DeleteImagesByPartName{get{return SharedConstants.WebAPIHostURL + "/InvImport/DeleteImagesByPartName";}}
-        public static string DeleteImagesById{get{return SharedConstants.WebAPIHostURL + "/InvImport/DeleteImagesById";}}
+        public static string DeleteImagesByPartName{get{return SharedConstants.WebAPIHostURL + "/InvImportImages/DeleteImagesByPartName";}}
+        public static string DeleteImagesById{get{return SharedConstants.WebAPIHostURL + "/InvImportImages/DeleteImagesById";}}
         public static string GetInventoryPartNumber{get{return SharedConstants.WebAPIHostURL + "/InvImportImages/GetInventoryPartNumber";}}
         public static string SaveInventoryImages{get{return SharedConstants.WebAPIHostURL + "/InvImportImages/SaveInventoryImages";}}
         /// <summary>
         /// This images lookup goes to InvImport, not InvImportImages where SaveInventoryImages
         /// lives, so reading and saving images use different controllers.
         /// </summary>
-        public static string GetImagesByPartNumber{get{return SharedConstants.WebAPIHostURL + "/InvImport/GetImagesByPartNumber";}}
+        public static string GetImagesByPartNumber{get{return SharedConstants.WebAPIHostURL + "/InvImportImages/GetImagesByPartNumber";}}
         public static string GetInvLocation{get{return SharedConstants.WebAPIHostURL + "/InvLocImport/GetInvLocation";}}
         public static string GetInventoryLocData{get{return SharedConstants.WebAPIHostURL + "/InvLocImport/GetInventoryLocData";}}
         public static string ImportInventoryLocation{get{return SharedConstants.WebAPIHostURL + "/InvLocImport/ImportInventoryLocation";}}

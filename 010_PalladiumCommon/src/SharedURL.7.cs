@@ -495,7 +495,7 @@ namespace Palladium.Common
         }
         public static string GetVendorGridData
         {
-            get { return SharedConstants.WebAPIHostURL + "/Vendor/GetVendorGridData"; }
+            get { return SharedConstants.WebAPIHostURL + "/Vendor/GetVendorsGridData"; }
         }
         public static string DeleteVendor
         {

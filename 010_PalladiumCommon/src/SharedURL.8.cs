@@ -135,11 +135,7 @@ namespace Palladium.Common
         //RptAssetDepreciation
         public static String GetRptAssetDepreciationAssetData { get { return SharedConstants.WebAPIHostURL + "/RptAssetDepreciation/GetRptAssetDepreciationAssetData"; } }
         public static String GetRptDepreciationReportData { get { return SharedConstants.WebAPIHostURL + "/RptAssetDepreciation/GetRptDepreciationReportData"; } }
-        /// <summary>
-        /// The asset register report is served by the RptAssetDepreciation controller, not by
-        /// RptAssets.
-        /// </summary>
-        public static String GetRptAssetRegisterReportData { get { return SharedConstants.WebAPIHostURL + "/RptAssetDepreciation/GetRptAssetRegisterReportData"; } }
+        public static String GetRptAssetRegisterReportData { get { return SharedConstants.WebAPIHostURL + "/RptAssetRegister/GetRptAssetRegisterReportData"; } }
 
         #region [CRM]
         //[ActivityGroup]

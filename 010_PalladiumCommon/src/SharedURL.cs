@@ -139,7 +139,7 @@ namespace Palladium.Common
 
         public static string AccountSelect => $"{SharedConstants.WebAPIHostURL}/Common/AccountSelect";
 
-        public static string AccountSearch => $"{SharedConstants.WebAPIHostURL}/Common/AccountSearch";
+        public static string AccountSearch => $"{SharedConstants.WebAPIHostURL}/Common/AccountsSearch";
 
         /// <summary>
         /// The route name is kept exactly as the server exposes it. Only the string decides which

@@ -363,7 +363,7 @@ namespace Palladium.WebAPI.Controllers
             return HandleException(delegate() { return _commonService.GetHomeCurrency(); });
         }
 
-        public HttpResponseMessage GetOrderRecieptCount(string id)
+        public HttpResponseMessage GetOrderReceiptCount(string id)
         {
             return HandleException(delegate() { return _commonService.GetOrderReceiptCount(id); });
         }
@@ -665,13 +665,13 @@ namespace Palladium.WebAPI.Controllers
             return HandleException(delegate() { return _commonService.GetTaxInvName(id); });
         }
 
-        public HttpResponseMessage GetTaxInvNameForPartNnumbers(string id)
+        public HttpResponseMessage GetTaxInvNameForPartNumbers(string id)
         {
             return HandleException(delegate() { return _commonService.GetTaxInvNameForPartNnumbers(id); });
         }
 
         [HttpPost]
-        public HttpResponseMessage GetTaxInvNameForPartNnumbers(ArrayList paramList)
+        public HttpResponseMessage GetTaxInvNameForPartNumbers(ArrayList paramList)
         {
             return HandleException(delegate() { return _commonService.GetTaxInvNameForPartNnumbers(Convert.ToString(paramList[0])); });
         }

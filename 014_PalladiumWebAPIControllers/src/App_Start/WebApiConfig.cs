@@ -46,7 +46,7 @@ namespace Palladium.WebAPI
                     var name = (string)controllerContext.RouteData.Values["action"];
                     var method = controllerContext.ControllerDescriptor.ControllerType
                         .GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-                        .FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));
+                        .FirstOrDefault(m => string.Equals(m.GetCustomAttribute<ActionNameAttribute>()?.Name ?? m.Name, name, StringComparison.OrdinalIgnoreCase));
                     if (method == null)
                     {
                         throw;
