@@ -673,6 +673,20 @@ namespace Palladium.Entities
 
         public MSysVariablesEntity MSysVariablesEntityMobile { get; set; } = null;
 
+        /// <summary>
+        /// The document's tax row as the point of sale sends it (POSDashboardService's tax records):
+        /// the sales control account (the default one when none is set), the rate, the tax and
+        /// taxed totals in home and foreign currency, and the tax authority's description.
+        /// </summary>
+        public long? SalesControlAccount { get; set; }
+        public long? DefiSalesControlAccount { get; set; }
+        public decimal TaxPerc { get; set; }
+        public decimal TaxAmt { get; set; }
+        public decimal TaxTotalAmt { get; set; }
+        public decimal TaxAmtF { get; set; }
+        public decimal TaxTotalAmtF { get; set; }
+        public string TaxAuthDesc { get; set; }
+
 
     }
 }

@@ -292,7 +292,7 @@ namespace Palladium.BusinessService.PointOfSale
                 // both are null, the cast to long throws an InvalidOperationException.
                 fileRow.SetSqlInt64(1, salesHelper.SalesControlAccount == null ? (long)salesHelper.DefiSalesControlAccount : (long)salesHelper.SalesControlAccount);
                 // The tax code is limited to two characters by its metadata.
-                fileRow.SetSqlString(2, (SqlString)salesHelper.TaxCode);
+                fileRow.SetSqlString(2, (SqlString)salesHelper.SalesEntities.Where(s => s.TaxObject != null).Select(s => s.TaxCode).FirstOrDefault());
                 fileRow.SetSqlMoney(3, (SqlMoney)salesHelper.TaxPerc);
                 fileRow.SetSqlMoney(4, (SqlMoney)salesHelper.TaxAmt);
                 fileRow.SetSqlMoney(5, (SqlMoney)salesHelper.TaxTotalAmt);
