@@ -1,7 +1,11 @@
+using Palladium.BusinessService.AccountsReceivable;
+using Palladium.Entities;
 using Palladium.Model;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Transactions;
 
 namespace Palladium.BusinessService.PointOfSale
 {
@@ -12,6 +16,40 @@ namespace Palladium.BusinessService.PointOfSale
     /// </summary>
     public partial class POSDashboardService
     {
+        /// <summary>
+        /// Records a dashboard invoice (stock, ledger, header, lines, tax, terms and receipts, in
+        /// InventoryEntries' order) in one transaction, as RecordOrder and RecordQuote record theirs:
+        /// a failure is handed back in ExceptionData and everything rolls back.
+        /// </summary>
+        public SalesHelperEntity ProcessInvoice(SalesHelperEntity salesHelperEntity, bool isSync, bool isTerminal)
+        {
+            using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted, Timeout = TimeSpan.FromSeconds(900) }))
+            {
+                try
+                {
+                    InventoryEntries(salesHelperEntity, isSync, isTerminal);
+                    if (isSync)
+                    {
+                        InsertPOSDocumentSyncedStatus(salesHelperEntity);
+                    }
+                    scope.Complete();
+                }
+                catch (Exception ex)
+                {
+                    salesHelperEntity.ExceptionData = ex;
+                }
+                return salesHelperEntity;
+            }
+        }
+
+        /// <summary>
+        /// The active sales people (workshop technicians aside).
+        /// </summary>
+        public IEnumerable<SalesPersonEntity> GetSalesPersonList()
+        {
+            return new SalesPersonsService().GetSalesPersonList(true, false);
+        }
+
         /// <summary>
         /// Whether an invoice (isInvoice) or an order or quote of that number exists.
         /// </summary>
