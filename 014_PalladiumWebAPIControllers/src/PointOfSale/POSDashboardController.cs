@@ -270,7 +270,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         /// <param name="docNumber"></param>
         /// <returns></returns>
         [HttpGet]
-        public HttpResponseMessage CheckReceiptByDocumentNo(string docNumber)
+        public HttpResponseMessage CheckDocumentReceiptIsAvailable(string docNumber)
         {
             return HandleException<bool>(() =>
             {
@@ -614,7 +614,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         /// <param name="syncDate"></param>
         /// <returns></returns>
         [HttpGet]
-        public HttpResponseMessage GetLaybyForSync(DateTime? syncDate)
+        public HttpResponseMessage GetOpenLaybyForSync(DateTime? syncDate)
         {
             return HandleException<DataTable>(() =>
             {
@@ -944,7 +944,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         /// <param name="salesHelper"></param>
         /// <returns></returns>
         [HttpPost]
-        public HttpResponseMessage RecordLyby(SalesHelperEntity salesHelper, bool isPOSSync)
+        public HttpResponseMessage RecordLayby(SalesHelperEntity salesHelper, bool isPOSSync)
         {
             return HandleException<SalesHelperEntity>(() =>
             {
