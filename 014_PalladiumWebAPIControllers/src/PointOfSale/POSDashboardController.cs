@@ -1,4 +1,8 @@
 using Palladium.BusinessService.PointOfSale;
+using Palladium.Entities.CommonEntity;
+using Palladium.BusinessService.AccountsReceivable;
+using Palladium.BusinessService.ControlPanel;
+using Palladium.BusinessService;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using Palladium.Entities.PointOfSale;
@@ -2035,5 +2039,175 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             });
         }
 
+    
+        #region Actions the clients call at api/POSDashboard, handed on as the configuration, drawer, tender, receipt and customer controllers hand them on
+
+        [System.Web.Mvc.HttpPost]
+        public HttpResponseMessage AddUpdateESDUserMapping(ArrayList paramList)
+        {
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().AddUpdateESDUserMapping((ESDUserMappingEntity)paramList[0]));
+
+        }
+
+        [System.Web.Mvc.HttpPost]
+        public HttpResponseMessage DeleteEFDRegisterConfig(ArrayList paramList)
+        {
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().DeleteEFDRegisterConfig((int)paramList[0]));
+
+        }
+
+        [System.Web.Mvc.HttpPost]
+        public HttpResponseMessage DeleteESDUserMapping(ArrayList paramList)
+        {
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().DeleteESDUserMapping((int)paramList[0]));
+
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetAllEFDRegisterConfig()
+        {
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetAllEFDRegisterConfig());
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetAllESDUserMappingList()
+        {
+
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetAllESDUserMappingList());
+
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetEFDInvoiceDoc(string invoiceDoc)
+        {
+
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetEFDInvoiceDoc(invoiceDoc));
+
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetEFDRegisterConfig()
+        {
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetEFDRegisterConfig());
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetEFDRegisterSettings()
+        {
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetEFDRegisterSettings());
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetESDSettingsByUser(string userName)
+        {
+
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetESDSettingsByUser(userName));
+
+        }
+
+        public HttpResponseMessage GetInvItemTax()
+        {
+
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetInvItemTax());
+
+        }
+
+        [System.Web.Mvc.HttpGet]
+        public HttpResponseMessage GetUserListForESD()
+        {
+
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().GetUserListForESD());
+
+        }
+
+        [HttpPost]
+        public HttpResponseMessage AddUpdateEFDRegisterConfigKenya(ArrayList paramList)
+        {
+            return HandleException(() =>
+            {
+                EFDRegisterConfigKenyaEntity regmodel = (EFDRegisterConfigKenyaEntity)paramList[0];
+                return new KenyaEFDRegisterConfigService().AddUpdateEFDRegisterConfigKenya(regmodel);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetEFDRegisterKenyaSettings()
+        {
+            return HandleException(() =>
+            {
+                return new KenyaEFDRegisterConfigService().GetEFDRegisterKenyaSettings();
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetCashDropForTenderType(string cashTenderName, string drawerName)
+        {
+            return HandleException(() =>
+            {
+                return new POSDrawersService().GetCashDropForTenderType(cashTenderName, drawerName);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage UpdateOfflineDrawersDTSyncError(int Id, string syncError, int syncErrorCode, string syncDrawerName, int syncErrorType, bool requiredAdminAction, string displayErrorMessage)
+        {
+            return HandleException(() =>
+            {
+                return new POSDrawersService().UpdateOfflineDrawersDTSyncError(Id, syncError, syncErrorCode, syncDrawerName, syncErrorType, requiredAdminAction, displayErrorMessage);
+            });
+        }
+
+        [HttpPost]
+        public HttpResponseMessage UpdateOfflineDrawersDTSyncStatus(int status , int id,string errorMessage)
+        {
+            return HandleException(() =>
+            {
+                return new POSDrawersService().UpdateOfflineDrawersDTSyncStatus(status, id, errorMessage);
+            });
+        }
+
+        public HttpResponseMessage GetEFTSettings()
+        {
+            return HandleException<IEnumerable<TenderTypesEntity>>(() =>
+            {
+                return new TenderTypesService().GetEFTSettings();
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetMGASettings()
+        {
+            return HandleException<IEnumerable<TenderTypesEntity>>(() =>
+            {
+                return new TenderTypesService().GetMGASettings();
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetSIAndLbCount(string docType)
+        {
+            return HandleException<long>(() =>
+            {
+                return new TenderTypesService().GetSIAndLbCount(docType);
+            });
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetOfflineReceiptsData()
+        {
+            return HandleException<List<OfflineReceiptsDTEntity>>(() =>
+            {
+                return new ReceiptsService().GetOfflineReceiptsData();
+            });
+
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetOfflineCustomerData()
+        {
+            return HandleException(() => new CustomerService().GetOfflineCustomerData()); ;
+        }
+
+        #endregion
     }
 }
