@@ -2208,6 +2208,36 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             return HandleException(() => new CustomerService().GetOfflineCustomerData()); ;
         }
 
+
+        [HttpPost]
+        public HttpResponseMessage AddEFDInvoiceDetails(ArrayList paramList)
+        {
+            return HandleException(() => new ZambiaEFDRegisterConfigService().AddEFDInvoiceDetails((EFDInvoiceEntity)paramList[0]));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetOfflineDrawersData()
+        {
+            return HandleException(() => new POSDrawersService().GetOfflineDrawersData());
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetFEFTSettings(string settingName)
+        {
+            return HandleException(() => new TenderTypesService().GetFEFTSettings(settingName));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetPEDId(string posDrawer)
+        {
+            return HandleException(() => new TenderTypesService().GetPEDId(posDrawer));
+        }
+
+        [HttpGet]
+        public HttpResponseMessage GetFailedAPIRequestsData(DateTime startDate, DateTime endDate, string searchText)
+        {
+            return HandleException(() => new ZambiaVSDCRegisterConfigService().GetFailedAPIRequestsData(startDate, endDate, searchText));
+        }
         #endregion
     }
 }
