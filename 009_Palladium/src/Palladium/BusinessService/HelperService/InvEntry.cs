@@ -55,7 +55,18 @@ namespace Palladium.BusinessService.HelperService
         }
 
         /// <summary>
-        /// Adds a stock line; a negative quantity takes stock out. A kit's bill of materials adds
+        /// The stock-in quantity of a line. The sales kinds (invoices, delivery advices and their
+        /// stock corrections) add the issued quantity positive, as their callers do; the other
+        /// kinds add stock in positive and stock out negative.
+        /// </summary>
+        private decimal QtyIn(decimal qty)
+        {
+            bool issues = _entryType == InvEntryTypeEnum.Sales || _entryType == InvEntryTypeEnum.SalesDeliveryAdvice || _entryType == InvEntryTypeEnum.ietStockCor;
+            return issues ? -qty : qty;
+        }
+
+        /// <summary>
+        /// Adds a stock line; a negative quantity takes stock out (for the sales kinds, a positive one). A kit's bill of materials adds
         /// its components (QtyToUse per kit) under the kit's position.
         /// </summary>
         public void Add(string partNumber, string location, decimal qty, int lineNo, bool specifyValue = false, decimal specifiedValue = 0,
@@ -108,7 +119,7 @@ namespace Palladium.BusinessService.HelperService
                 ValueLine(line, _revalueEntries.Contains(line) || (isRevaluation && line.Qty == 0));
                 if (line.MainLineNo == 0)
                 {
-                    (line.Qty < 0 || (line.Qty == 0 && line.AmountAssetIsCredit) ? _removingEntries : _addingEntries).Add(line);
+                    (QtyIn(line.Qty) < 0 || (line.Qty == 0 && line.AmountAssetIsCredit) ? _removingEntries : _addingEntries).Add(line);
                 }
             }
             InvTrackingID = 0;
@@ -130,7 +141,7 @@ namespace Palladium.BusinessService.HelperService
             {
                 value = 0;
             }
-            bool isOut = revalue ? value < 0 : line.Qty < 0 || (line.Qty == 0 && value < 0);
+            bool isOut = revalue ? value < 0 : QtyIn(line.Qty) < 0 || (line.Qty == 0 && value < 0);
             line.SpecifiedValue = Math.Abs(value);
             line.AmountAsset = line.SpecifiedValue;
             line.AmountAssetIsCredit = isOut;
@@ -187,15 +198,15 @@ namespace Palladium.BusinessService.HelperService
                 _dBContext.Repository<tblInvTrackingDT>().Insert(new tblInvTrackingDT
                 {
                     lngInvTrackID = InvTrackingID, strPartNumber = line.PartNumber, strLocName = line.Location, intLineNo = line.LineNo, strSource = source,
-                    decQty = line.Qty, decQtyIn = Math.Max(line.Qty, 0), decQtyOut = Math.Max(-line.Qty, 0), decValue = signedValue,
+                    decQty = QtyIn(line.Qty), decQtyIn = Math.Max(QtyIn(line.Qty), 0), decQtyOut = Math.Max(-QtyIn(line.Qty), 0), decValue = signedValue,
                     decValueIn = Math.Max(signedValue, 0), decValueOut = Math.Max(-signedValue, 0), decRevenue = line.AmountRevenue, decCOGS = line.AmountCOGS,
-                    decVariance = line.AmountVariance, bitService = line.IsService(), decOnHand = line.OnHandQty, decNewOnHand = line.OnHandQty + line.Qty,
-                    bitNegTrans = line.OnHandQty + line.Qty < 0, bitDiscountTax = line.DiscountTax, decStandardCost = line.StandardCost, decLastPPUnit = line.LastReceivedCost
+                    decVariance = line.AmountVariance, bitService = line.IsService(), decOnHand = line.OnHandQty, decNewOnHand = line.OnHandQty + QtyIn(line.Qty),
+                    bitNegTrans = line.OnHandQty + QtyIn(line.Qty) < 0, bitDiscountTax = line.DiscountTax, decStandardCost = line.StandardCost, decLastPPUnit = line.LastReceivedCost
                 });
                 var stock = _dBContext.Repository<tblInvExt>().Table().FirstOrDefault(x => x.strPartNumber == line.PartNumber && x.strLocName == line.Location);
                 if (stock != null && !line.IsService())
                 {
-                    stock.decOnHand += line.Qty;
+                    stock.decOnHand += QtyIn(line.Qty);
                     stock.decValue += signedValue;
                 }
             }
@@ -204,7 +215,7 @@ namespace Palladium.BusinessService.HelperService
                 var binStock = _dBContext.Repository<tblInvExtBin>().Table().FirstOrDefault(x => x.strPartNumber == bin.PartNumber && x.strLocName == bin.Location && x.lngBinID == bin.BinId);
                 if (binStock != null)
                 {
-                    binStock.decOnHand += bin.Qty;
+                    binStock.decOnHand += QtyIn(bin.Qty);
                 }
             }
             _dBContext.Save();
