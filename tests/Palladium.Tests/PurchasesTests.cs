@@ -1,15 +1,19 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Net.Http;
 using System.Text;
 using System.Web.Http;
 using System.Web.Http.Controllers;
-using System.Web.Http.Hosting;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Palladium.BusinessService.AccountPayable;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
 using Palladium.WebAPI;
 using Xunit;
 
@@ -56,6 +60,29 @@ namespace Palladium.Tests
             var action = config.Services.GetActionSelector().SelectAction(context);
 
             Assert.Equal("GetJournalIdFromCode", ((System.Web.Http.Controllers.ReflectedHttpActionDescriptor)action).MethodInfo.Name);
+        }
+
+        // A purchase document's number: orders, requisitions and debit notes take their own
+        // counters; an invoice with a negative total (or a zero total whose first line takes
+        // stock back) is numbered as a debit note. Runs the service's own numbering without its
+        // constructor, which reads the company settings from the database.
+        [Fact]
+        public void PurchaseDocumentNumbers_FollowTheTransactionType_AndTheSignOfAnInvoice()
+        {
+            var service = FormatterServices.GetUninitializedObject(typeof(PurchasesService));
+            var number = typeof(PurchasesService).GetMethod("GetNextDocNumber", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(long), typeof(PurchasesHelperEntity) }, null);
+            Func<byte, decimal, decimal, string> next = (type, total, firstQty) => (string)number.Invoke(service, new object[] { 1L, new PurchasesHelperEntity
+            {
+                TransactionType = type, Total = total, NextPONumber = 41, NextRQNumber = 7, NextDNNumber = 5, NextPINumber = 99,
+                PurchasesEntities = new ObservableCollection<PurchasesEntity> { new PurchasesEntity { Qty = firstQty } }
+            } });
+
+            Assert.Equal("PO-000000042", next((byte)TransactionType.PurchaseOrder, 10, 1));
+            Assert.Equal("RQ-000000008", next((byte)TransactionType.Requisition, 10, 1));
+            Assert.Equal("DN-000000006", next((byte)TransactionType.Debit_Note, 10, 1));
+            Assert.Equal("PI-000000100", next((byte)TransactionType.InvoieProcessTransaction, 10, 1));
+            Assert.Equal("DN-000000006", next((byte)TransactionType.InvoieProcessTransaction, -10, 1));
+            Assert.Equal("DN-000000006", next((byte)TransactionType.InvoieProcessTransaction, 0, -2));
         }
 
         // The SOAP purchases import casts a document's TransactionType number to PurchasesType
