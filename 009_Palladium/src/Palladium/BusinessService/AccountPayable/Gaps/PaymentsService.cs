@@ -109,18 +109,48 @@ namespace Palladium.BusinessService.AccountPayable
         }
 
         /// <summary>
-        /// Open transactions of a supplier of one master type (mEnums.MasterTrans) as at a date.
+        /// A supplier's transactions still open at a date, of one master type (mEnums.MasterTrans:
+        /// invoices and journals owed, or deposits paid in advance), with what is still owed on
+        /// each (the transaction less the payment lines against it that are not reversed) and the
+        /// invoice's VAT.
         /// </summary>
         public IEnumerable<PaymentsEntity> GetPaymentsData(string vendName, int transType, DateTime journalDate)
         {
             try
             {
-                _dBContext.ProcedureName = "GetPaymentsData";
-                _dBContext.CreateParameters();
-                _dBContext.AddParameters("VendName", vendName);
-                _dBContext.AddParameters("TransType", transType);
-                _dBContext.AddParameters("DocDate", journalDate);
-                return _dBContext.ExecWithStoreProcedure<PaymentsEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
+                byte payment = (byte)mEnums.PL_VendTransType.Payment;
+                bool deposits = transType == (int)mEnums.MasterTrans.Deposit;
+                var open = from tr in _dBContext.Repository<tblVendTran>().Table()
+                           where tr.strVendName == vendName && !tr.bitSettled && tr.dteJournalDate <= journalDate
+                                 && (deposits ? tr.intTransType == payment : tr.intTransType != payment)
+                           let paid = _dBContext.Repository<tblVendTransDT>().Table().Where(dt => dt.lngVendTrID == tr.lngVendTrID && !dt.bitReversed)
+                           let invoice = _dBContext.Repository<tblInvoiceDocP>().Table().FirstOrDefault(i => i.strInvPDocID == tr.strInvPDocID)
+                           orderby tr.dteJournalDate
+                           select new PaymentsEntity
+                           {
+                               VendTrID = tr.lngVendTrID,
+                               LngID = tr.lngVendTrID,
+                               TransactionType = tr.intTransType,
+                               TransType = tr.intTransType,
+                               DocumentNumber = tr.strInvPDocID,
+                               JEDocID = tr.strJEDocID,
+                               InvDepNumber = tr.strInvDepNumber,
+                               Reference = tr.strInvDepNumber,
+                               PONumber = tr.strPoNumber,
+                               JournalDate = tr.dteJournalDate,
+                               DiscExpires = tr.dteDiscExpires,
+                               DiscAvailable = tr.decDiscAvail,
+                               DiscAvailF = tr.decDiscAvailF,
+                               InvAmount = tr.decInvAmount,
+                               InvAmountF = tr.decInvAmountF,
+                               Amount = tr.decInvAmount + (paid.Sum(dt => (decimal?)dt.decAmount) ?? 0),
+                               AmountF = tr.decInvAmountF + (paid.Sum(dt => (decimal?)dt.decAmountF) ?? 0),
+                               VAT = invoice == null ? 0 : invoice.decVAT,
+                               VATF = invoice == null ? 0 : invoice.decVATF,
+                               IsForeign = tr.bitIsForeign,
+                               Currency = tr.strCurrency
+                           };
+                return open.ToList();
             }
             catch (Exception ex)
             {
