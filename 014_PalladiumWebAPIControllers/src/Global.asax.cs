@@ -2,6 +2,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.WebHost;
+using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.SessionState;
 using Palladium.WebAPI.Infrastructure;
@@ -9,7 +10,7 @@ using Palladium.WebAPI.Infrastructure;
 namespace Palladium.WebAPI
 {
     /// <summary>
-    /// The web program: registers the Web API configuration and gives every Web API request a
+    /// The web program: registers the Web API configuration and the MVC pages, and gives every Web API request a
     /// session, whose "dbName" the services read, taken from the caller's login token.
     /// </summary>
     public class WebApiApplication : HttpApplication
@@ -21,6 +22,8 @@ namespace Palladium.WebAPI
             {
                 route.RouteHandler = new SessionRouteHandler();
             }
+            // The dashboard and login-history pages are MVC controllers: they answer at {controller}/{action}.
+            RouteTable.Routes.MapRoute("Pages", "{controller}/{action}/{id}", new { id = UrlParameter.Optional });
         }
 
         protected void Application_PostAcquireRequestState()
