@@ -50,8 +50,8 @@ namespace Palladium.BusinessService.AccountsReceivable
         }
 
         /// <summary>
-        /// Card payments and the country fiscal documents of an invoice, as ProcessInvoiceConvert
-        /// sends them; a failure throws, so the invoice's transaction rolls back.
+        /// Card payments and the country fiscal documents of an invoice (new or converted); a
+        /// failure throws, so the invoice's transaction rolls back.
         /// </summary>
         private void PostPaymentsAndFiscalDocuments(SalesHelperEntity salesHelperEntity)
         {
