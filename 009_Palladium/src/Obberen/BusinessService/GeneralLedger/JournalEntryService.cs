@@ -58,6 +58,7 @@ namespace Palladium.BusinessService.GeneralLedger
             // IsReversingChecked is false.
             theEntryObj.IsReversed = journalEntryHelperEntitity.IsReversingChecked;
             theEntryObj.ReverseDate = journalEntryHelperEntitity.ReversingDate;
+            _builtEntry = theEntryObj;
 
 
             // A null or empty EntriesList posts nothing. GetCreditDebitEntries still runs and
