@@ -1775,6 +1775,7 @@ namespace Palladium.BusinessService.GeneralLedger
             // lstEntries is replaced rather than appended to, so any earlier list on the object is
             // discarded.
             journalEntryHelperEntitity.lstEntries = aLst;
+            _builtDepartment = depID;
 
             // Returns the same instance that was passed in, so the caller's reference already
             // shows the new lstEntries and any trimmed contra accounts.

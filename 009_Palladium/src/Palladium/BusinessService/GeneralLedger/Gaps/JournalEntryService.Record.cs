@@ -18,6 +18,11 @@ namespace Palladium.BusinessService.GeneralLedger
         private HelperService.GLEntry _builtEntry;
 
         /// <summary>
+        /// The department JournalEntryHelperEntitys last settled on for AP/AR lines (0 for none).
+        /// </summary>
+        private int _builtDepartment;
+
+        /// <summary>
         /// Records the journal in one transaction: an adjusting entry first reverses and removes
         /// the document's old journal, then the lines are posted through GLEntry, the header,
         /// detail (with vendor/customer transactions) and tax rows are written and the JE counter
@@ -47,7 +52,7 @@ namespace Palladium.BusinessService.GeneralLedger
                         reversal.PayType = HelperService.GLEntry.JournalEntryPayType.Unclassifed;
                         reversal.Comment = "Correcting J" + entry.JournalIDOld;
                         reversal.Source = entry.DocumentNumber;
-                        reversal.LoadReversalEntryIntoObject(entry.JournalIDOld, true);
+                        reversal.LoadReversalEntryIntoObject(entry.JournalIDOld, false, false, null, false, true);
                         reversal.uCommit(entry.GLHelper);
 
                         DeleteCustomerVendorPay(entry.JournalIDOld, oldDate);
@@ -61,6 +66,12 @@ namespace Palladium.BusinessService.GeneralLedger
                             DeleteCenterEntLYForJournalID(entry.JournalIDOld);
                         }
                         DeleteJornalEntryDoc(entry.DocumentNumber);
+                    }
+
+                    // Lines without an account are dropped, as SaveRecord and SaveRecordApproval do.
+                    foreach (var blank in entry.EntriesList.Where(l => string.IsNullOrEmpty(l.Account)).ToList())
+                    {
+                        entry.EntriesList.Remove(blank);
                     }
 
                     JournalEntryHelperEntitys(entry);
@@ -81,13 +92,13 @@ namespace Palladium.BusinessService.GeneralLedger
                     });
                     _dBContext.Save();
 
-                    InsertDetailsRecord(entry, 0);
+                    InsertDetailsRecord(entry, _builtDepartment);
 
                     var lines = entry.EntriesList.Where(l => l.TaxObj != null).ToList();
                     var ap = TaxTotals(lines.Where(l => l.SelectedModule == "AP"), -1, false);
-                    if (ap != null) SaveTaxForAP(entry, ap[0], ap[1], ap[2], 0);
+                    if (ap != null) SaveTaxForAP(entry, ap[0], ap[1], ap[2], _builtDepartment);
                     var ar = TaxTotals(lines.Where(l => l.SelectedModule == "AR"), 1, false);
-                    if (ar != null) SaveTaxForAR(entry, ar[0], ar[1], ar[2], 0);
+                    if (ar != null) SaveTaxForAR(entry, ar[0], ar[1], ar[2], _builtDepartment);
                     var glAP = TaxTotals(lines.Where(l => l.SelectedModule == "GL" && l.TaxType == 1), -1, true);
                     if (glAP != null) SaveTaxForGL_AP(entry, glAP[0], glAP[1], glAP[2]);
                     var glAR = TaxTotals(lines.Where(l => l.SelectedModule == "GL" && l.TaxType == 2), 1, true);
