@@ -141,7 +141,7 @@ namespace Palladium.BusinessService.GeneralLedger
         /// lines take LineTotInc less tax and reverse the sign on account class 15 (tax).
         /// Null when no line is taxed.
         /// </summary>
-        public static decimal[] TaxTotals(IEnumerable<JournalEntryEntity> lines, int debitSign, bool isGL)
+        private static decimal[] TaxTotals(IEnumerable<JournalEntryEntity> lines, int debitSign, bool isGL)
         {
             decimal[] totals = null;
             foreach (var line in lines)
