@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.Serialization;
 using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.SoapAPI;
 using Palladium.Common.Enums;
 using Palladium.Entities;
+using Palladium.Entities.SoapAPI.AP;
 using Xunit;
 
 namespace Palladium.Tests
@@ -52,6 +54,24 @@ namespace Palladium.Tests
 
             Assert.Equal("-R 1 234 567,89", service.FormatNumberToCurrency(-1234567.891m, "ZAR", currencies));
             Assert.Equal("12.3 EUR", service.FormatNumberToCurrency(12.34m, "EUR", currencies));
+        }
+
+        [Fact]
+        public void Vendors_WithoutANumberOrOffTheCodingConvention_ComeBackFailed()
+        {
+            var service = Service<APSoapAPIService>();
+            typeof(APSoapAPIService).GetField("companyOptions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service,
+                new CoOptEntity { PayCodeConvention = 1, PayCodeConSeg1CharCount = 3, PayCodeConSeg1CharType = "A", PayCodeConSeg2CharType = "N" });
+
+            var response = service.Vendors(new List<Vendor> { new Vendor(), new Vendor { Number = "AB1234" }, new Vendor { Number = "ABC12X" } });
+
+            var errors = response.Vendors.ConvertAll(v => v.ErrorMessage);
+            Assert.Equal(0, response.Success);
+            Assert.Equal(3, response.Total);
+            Assert.Equal("Vendor Number is required.", errors[0]);
+            Assert.StartsWith("Manual - Format: Alpha Character Places: 3; Format: Numeric", errors[1]);
+            Assert.EndsWith("Vendor Number AB1234 segment 1 doesn't comply with the Coding Convention Specified in Company Options", errors[1]);
+            Assert.EndsWith("Vendor Number ABC12X segment 2 doesn't comply with the Coding Convention Specified in Company Options", errors[2]);
         }
     }
 }

@@ -132,7 +132,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 // segments is put in front of the message.
                                 if (error.Length > 0)
                                 {
-                                    var format = companyOptions.RecCodeConvention == (int)AcctCodeConvention.Manual ? "Manual" : "System Generated";
+                                    var format = companyOptions.PayCodeConvention == (int)AcctCodeConvention.Manual ? "Manual" : "System Generated";
                                     var formatSeg1 = string.Format("Format: {0} Character Places: {1}", companyOptions.PayCodeConSeg1CharType == CoaComboType.A.ToString() ? "Alpha" : "Numeric", companyOptions.PayCodeConSeg1CharCount);
                                     var formatSeg2 = string.Format("Format: {0} Character Places: {1}", companyOptions.PayCodeConSeg2CharType == CoaComboType.A.ToString() ? "Alpha" : "Numeric", companyOptions.PayCodeConSeg2CharCount);
                                     throw new InvalidUserOperationException(string.Format("{0} - {1}", string.Format("{0} - {1}; {2}", format, formatSeg1, formatSeg2), error));
@@ -567,7 +567,7 @@ namespace Palladium.BusinessService.SoapAPI
                         }
                         catch (Exception ex)
                         {
-                            invalidVendors.Add(vendor.Number, ex.Message);
+                            invalidVendors.Add(vendor.Number ?? string.Empty, ex.Message);
                         }
                     }
                 }
