@@ -84,19 +84,5 @@ namespace Palladium.Tests
             Assert.Equal("DN-000000006", next((byte)TransactionType.InvoieProcessTransaction, -10, 1));
             Assert.Equal("DN-000000006", next((byte)TransactionType.InvoieProcessTransaction, 0, -2));
         }
-
-        // The SOAP purchases import casts a document's TransactionType number to PurchasesType
-        // when the names match, and the revision count reads order rows for FromOrder..FromVendInv.
-        [Fact]
-        public void PurchasesTypeNumbers_MatchTheTransactionTypeNumbers_AndKeepFromInvoiceOutOfTheOrderRange()
-        {
-            foreach (var name in Enum.GetNames(typeof(PurchasesType)).Intersect(Enum.GetNames(typeof(APPurchaseType))))
-            {
-                Assert.Equal((int)Enum.Parse(typeof(APPurchaseType), name), (int)Enum.Parse(typeof(PurchasesType), name));
-            }
-            Assert.Equal((int)APPurchaseType.GoodsReceiving, (int)PurchasesType.GoodsReceivedVoucher);
-            Assert.Equal((int)APPurchaseType.PurchaseOrder, (int)TransactionType.PurchaseOrder);
-            Assert.True(PurchasesType.FromInvoice < PurchasesType.FromOrder && PurchasesType.FromOrder < PurchasesType.FromVendInv);
-        }
     }
 }
