@@ -47,6 +47,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         }
 
         [HttpPost]
+        [ActionName("InsertViewCube")]
         public HttpResponseMessage AddTradeDiscountMatrix(BusinessIntelligenceEntity businessIntelligenceEntity)
         {
             return HandleException(() =>
