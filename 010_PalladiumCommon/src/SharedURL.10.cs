@@ -99,14 +99,14 @@ namespace Palladium.Common
         }
 
         /// <summary>
-        /// Targets the PurchasesReOrderPicker controller rather than Purchases. The reorder
+        /// Targets the PurchaseReorder controller rather than Purchases. The reorder
         /// addresses further down, such as GetReOrderDocP, go to Purchases instead.
         /// </summary>
         public static string GetPurchaseReorderDocData
         {
             get
             {
-                return string.Concat(SharedConstants.WebAPIHostURL, "/PurchasesReOrderPicker/GetPurchaseReorderDocData");
+                return string.Concat(SharedConstants.WebAPIHostURL, "/PurchaseReorder/GetPurchaseReorderDocData");
             }
         }
 

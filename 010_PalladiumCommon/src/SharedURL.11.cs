@@ -9,7 +9,7 @@ namespace Palladium.Common
         /// the result would hold a double slash.
         /// </summary>
         public static string CheckCreditRequestAlreadyApprovedSales { get { return SharedConstants.WebAPIHostURL + "/Purchases/CheckCreditRequestAlreadyApprovedSales"; } }
-        public static string GetInvoiceDocPData { get { return SharedConstants.WebAPIHostURL + "/Purchases/GetInvoiceDocPData"; } }
+        public static string GetInvoiceDocPData { get { return SharedConstants.WebAPIHostURL + "/Purchases/GetInvoiceDocP"; } }
         /// <summary>
         /// The upper-case GET prefix is part of the action segment, not an HTTP verb. It must stay
         /// as written.
@@ -153,28 +153,28 @@ namespace Palladium.Common
         public static string GetCountPartNo { get { return SharedConstants.WebAPIHostURL + "/WHReceiving/GetCountPartNo"; } }
         public static string GetOrderDocPDTSerialAndOrderDocPGDTSerialDataForGRV { get { return SharedConstants.WebAPIHostURL + "/WHReceiving/GetOrderDocPDTSerialAndOrderDocPGDTSerialDataForGRV"; } }
 
-        public static string GetPurchasesReOrderData { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetPurchasesReOrderData"; } }
-        public static string GetPurchaseReOrderDocData { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetPurchaseReOrderDocData"; } }
-        public static string GetPurchaseReOrderDocDTData { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetPurchaseReOrderDocDTData"; } }
-        public static string InsertPurchaseReOrderData { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/InsertPurchaseReOrderData"; } }
-        public static string UpdateLastPRONumber { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/UpdateLastPRONumber"; } }
-        public static string GetReOrderVendorData { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetReOrderVendorData"; } }
-        public static string GetWSProcessLocation { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetWSProcessLocation"; } }
-        public static string GetDataForProcessJob { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetDataForProcessJob"; } }
+        public static string GetPurchasesReOrderData { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetPurchasesReOrderData"; } }
+        public static string GetPurchaseReOrderDocData { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetPurchaseReOrderDocData"; } }
+        public static string GetPurchaseReOrderDocDTData { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetPurchaseReOrderDocDTData"; } }
+        public static string InsertPurchaseReOrderData { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/InsertPurchaseReOrderData"; } }
+        public static string UpdateLastPRONumber { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/UpdateLastPRONumber"; } }
+        public static string GetReOrderVendorData { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetReOrderVendorData"; } }
+        public static string GetWSProcessLocation { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetWSProcessLocation"; } }
+        public static string GetDataForProcessJob { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetDataForProcessJob"; } }
         /// <summary>
         /// The property ends in 1 but the path does not: it calls UpdateLastIdForManufJob. The
         /// suffix only keeps the property name apart from others in this partial class and changes
         /// nothing in the URL.
         /// </summary>
-        public static string UpdateLastIdForManufJob1 { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/UpdateLastIdForManufJob"; } }
-        public static string GetPurchaseReorderDocumentCount { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetDocumentCount"; } }
-        public static string PurchasesReOrderNavigateDocumentNumberByNumberAP { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/NavigateDocumentNumberByNumberAP"; } }
-        public static string GetPurchasesReOrderWarehouseDetails { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetWarehouseDetails"; } }
-        public static string GetPurchaseReOrderFillPrintData { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetPurchaseReOrderFillPrintData"; } }
-        public static string PurchaseReOrderCheckItemValid { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/PurchaseReOrderCheckItemValid"; } }
-        public static string GetPurchasesReOrderItem { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetPurchasesReOrderItem"; } }
-        public static string GetPORInvoiceDoc { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetPORInvoiceDoc"; } }
-        public static string GetVendorTaxCodeName { get { return SharedConstants.WebAPIHostURL + "/PurchasesReOrder/GetVendorTaxCodeName"; } }
+        public static string UpdateLastIdForManufJob1 { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/UpdateLastIdForManufJob"; } }
+        public static string GetPurchaseReorderDocumentCount { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetDocumentCount"; } }
+        public static string PurchasesReOrderNavigateDocumentNumberByNumberAP { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/NavigateDocumentNumberByNumber"; } }
+        public static string GetPurchasesReOrderWarehouseDetails { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetWarehouseDetails"; } }
+        public static string GetPurchaseReOrderFillPrintData { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetPurchaseReOrderFillPrintData"; } }
+        public static string PurchaseReOrderCheckItemValid { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/PurchaseReOrderCheckItemValid"; } }
+        public static string GetPurchasesReOrderItem { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetPurchasesReOrderItem"; } }
+        public static string GetPORInvoiceDoc { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetPORInvoiceDoc"; } }
+        public static string GetVendorTaxCodeName { get { return SharedConstants.WebAPIHostURL + "/PurchaseReorder/GetVendorTaxCodeName"; } }
 
         public static string GetPurchasesDocInfoVendorDescription { get { return SharedConstants.WebAPIHostURL + "/PurchasesDocInfo/GetVendorDescription"; } }
         public static string GetPurchasesDocInfoOverdueInvoices { get { return SharedConstants.WebAPIHostURL + "/PurchasesDocInfo/GetOverdueInvoices"; } }

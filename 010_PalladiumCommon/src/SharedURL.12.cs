@@ -156,15 +156,10 @@ namespace Palladium.Common
                 return SharedConstants.WebAPIHostURL + "/VendorReconciliation/DeleteVendorReconREData";
             }
         }
-        /// <summary>
-        /// This count and VendorReconREDataDocumentSearch below both act on the RE documents. They
-        /// are paired by name only. The search route is plain "DocumentSearch" under
-        /// VendorReconciliation.
-        /// </summary>
         public static string VendorReconREDataGetDocumentCount
         {
             get {
-                return SharedConstants.WebAPIHostURL + "/VendorReconciliation/VendorReconREDataGetDocumentCount";
+                return SharedConstants.WebAPIHostURL + "/VendorReconciliation/GetDocumentCount";
             }
         }
         /// <summary>

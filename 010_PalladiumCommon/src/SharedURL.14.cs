@@ -91,29 +91,29 @@ namespace Palladium.Common
         #endregion
         #region --------Const URLs of Inv.PriceUpdater--------
         /// <summary>
-        /// From here the InvPriceUpdater controller is used. The property names carry an
+        /// From here the InvPricelistUpdater controller is used. The property names carry an
         /// "InvPriceUpdater" prefix the route itself does not have.
         /// </summary>
-        public static string GetSellingPrice => SharedConstants.WebAPIHostURL + "/InvPriceUpdater/GetSellingPrice";
+        public static string GetSellingPrice => SharedConstants.WebAPIHostURL + "/InvPricelistUpdater/GetSellingPrice";
         /// <summary>
         /// The property is GetInvPriceUpdaterInvCategory, but the route is
-        /// "/InvPriceUpdater/GetInvCategory". The prefix keeps the property name apart from other
+        /// "/InvPricelistUpdater/GetInvCategory". The prefix keeps the property name apart from other
         /// category lookups in this partial class.
         /// </summary>
-        public static string GetInvPriceUpdaterInvCategory => SharedConstants.WebAPIHostURL + "/InvPriceUpdater/GetInvCategory";
+        public static string GetInvPriceUpdaterInvCategory => SharedConstants.WebAPIHostURL + "/InvPricelistUpdater/GetInvCategory";
         /// <summary>
-        /// The route is "/InvPriceUpdater/GetPriceList". Only the property name carries the prefix.
+        /// The route is "/InvPricelistUpdater/GetPriceList". Only the property name carries the prefix.
         /// </summary>
-        public static string GetInvPriceUpdaterPriceList => SharedConstants.WebAPIHostURL + "/InvPriceUpdater/GetPriceList";
+        public static string GetInvPriceUpdaterPriceList => SharedConstants.WebAPIHostURL + "/InvPricelistUpdater/GetPriceList";
         /// <summary>
         /// This is the date-filtered form of the price list above, sent to its own route
         /// "GetPriceListByDate".
         /// </summary>
-        public static string GetInvPriceUpdaterPriceListByDate => SharedConstants.WebAPIHostURL + "/InvPriceUpdater/GetPriceListByDate";
+        public static string GetInvPriceUpdaterPriceListByDate => SharedConstants.WebAPIHostURL + "/InvPricelistUpdater/GetPriceListByDate";
         /// <summary>
         /// This is the write route for the price updater. The others in this region only read.
         /// </summary>
-        public static string UpdateInvPrice => SharedConstants.WebAPIHostURL + "/InvPriceUpdater/UpdateInvPrice";
+        public static string UpdateInvPrice => SharedConstants.WebAPIHostURL + "/InvPricelistUpdater/UpdateInvPrice";
         #endregion
         #region --------Const URLs of Inv.Inventory Control--------
         /// <summary>

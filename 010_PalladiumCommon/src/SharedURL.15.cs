@@ -493,14 +493,14 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/RptShipmentDB/rptShipmentRefreshForm";
+                return SharedConstants.WebAPIHostURL + @"/RptShipment/rptShipmentRefreshForm";
             }
         }
         public static string RptShipmentSummaryReportData
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/RptShipmentDB/RptShipmentSummaryReportData";
+                return SharedConstants.WebAPIHostURL + @"/RptShipment/RptShipmentSummaryReportData";
             }
         }
 
@@ -508,14 +508,14 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/RptShipmentDB/RptShipmentDetailReportData";
+                return SharedConstants.WebAPIHostURL + @"/RptShipment/RptShipmentDetailReportData";
             }
         }
         public static string RptShipmentDetail2ReportData
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/RptShipmentDB/RptShipmentDetail2ReportData";
+                return SharedConstants.WebAPIHostURL + @"/RptShipment/RptShipmentDetail2ReportData";
             }
         }
         #endregion
@@ -696,7 +696,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/ServiceableItems/GetOwnersListData";
+                return SharedConstants.WebAPIHostURL + @"/Owners/GetOwnersListData";
             }
         }
         #endregion
@@ -1370,15 +1370,11 @@ namespace Palladium.Common
             }
         }
 
-        /// <summary>
-        /// This is on InvCountPDTImport, not InvCountPDT like the neighbouring bin and location
-        /// lookups.
-        /// </summary>
         public static string GetStockCountPDTInvData
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/InvCountPDTImport/GetStockCountPDTInvData";
+                return SharedConstants.WebAPIHostURL + @"/InvCountPDT/GetStockCountPDTInvData";
             }
         }
 
@@ -1386,7 +1382,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/InvCountPDTImport/InvStockCountPDTInsertUpdate";
+                return SharedConstants.WebAPIHostURL + @"/InvCountPDT/InvStockCountPDTInsertUpdate";
             }
         }
 
@@ -1394,7 +1390,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + @"/InvCountPDTImport/GetInvStockCountPDTReportData";
+                return SharedConstants.WebAPIHostURL + @"/InvCountPDT/GetInvStockCountPDTReportData";
             }
         }
 

@@ -801,13 +801,9 @@ namespace Palladium.Common
       get { return SharedConstants.WebAPIHostURL + "/WSWorkInProgressReport/LoadJobs"; }
     }
     
-    /// <summary>
-    /// Job profitability report data is served by WSWorkInProgressReport, not
-    /// JobProfitabilityReport. The other job profitability loaders use that second controller.
-    /// </summary>
     public static string GetJobProfitabilityReportData
     {
-      get { return SharedConstants.WebAPIHostURL + "/WSWorkInProgressReport/GetJobProfitabilityReportData"; }
+      get { return SharedConstants.WebAPIHostURL + "/JobProfitabilityReport/GetJobProfitabilityReportData"; }
     }
 
     public static string GetWSWorkInprogressReportData

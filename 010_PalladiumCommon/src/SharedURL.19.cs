@@ -1344,7 +1344,7 @@ namespace Palladium.Common
         {
             get
             {
-                return SharedConstants.WebAPIHostURL + "/RptIncomeStatementVSContracts/SPRptContractIncomeSetupLoadQuery_1";
+                return SharedConstants.WebAPIHostURL + "/RptIncomeStatementsVSContracts/SPRptContractIncomeSetupLoadQuery_1";
             }
         }
     }

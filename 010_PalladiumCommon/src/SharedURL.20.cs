@@ -6,15 +6,15 @@ namespace Palladium.Common
     public static partial class SharedURL
     {
         //_____________________________________________________________Contracts_____________________________________________________________
-        public static string SPRptContractIncomeSetupLoadQuery_2 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementVSContracts/{nameof(SPRptContractIncomeSetupLoadQuery_2)}"; }
+        public static string SPRptContractIncomeSetupLoadQuery_2 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementsVSContracts/{nameof(SPRptContractIncomeSetupLoadQuery_2)}"; }
         /// <summary>
         /// Each getter rebuilds its address on every read, so a change to
         /// SharedConstants.WebAPIHostURL applies to later calls. The action segment comes from
         /// nameof, so renaming a property also renames the route it calls.
         /// </summary>
-        public static string SPRptFilterOptYearBusinessLogicContract_1 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementVSContracts/{nameof(SPRptFilterOptYearBusinessLogicContract_1)}"; }
-        public static string SPRptFilterOptYearBusinessLogicContract_2 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementVSContracts/{nameof(SPRptFilterOptYearBusinessLogicContract_2)}"; }
-        public static string SPRptFilterSubAccountsBusinessLogicContracts_1 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementVSContracts/{nameof(SPRptFilterSubAccountsBusinessLogicContracts_1)}"; }
+        public static string SPRptFilterOptYearBusinessLogicContract_1 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementsVSContracts/{nameof(SPRptFilterOptYearBusinessLogicContract_1)}"; }
+        public static string SPRptFilterOptYearBusinessLogicContract_2 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementsVSContracts/{nameof(SPRptFilterOptYearBusinessLogicContract_2)}"; }
+        public static string SPRptFilterSubAccountsBusinessLogicContracts_1 { get => SharedConstants.WebAPIHostURL + $"/RptIncomeStatementsVSContracts/{nameof(SPRptFilterSubAccountsBusinessLogicContracts_1)}"; }
 
         //_____________________________________________________________RptJournalEnt_____________________________________________________________
         public static string GetBusinessLogicHistoryYear { get => SharedConstants.WebAPIHostURL + $"/RptJournalEnt/{nameof(GetBusinessLogicHistoryYear)}"; }
@@ -89,11 +89,7 @@ namespace Palladium.Common
 
         public static string GetRptTaxeSummaryDetails { get => SharedConstants.WebAPIHostURL + $"/RptTaxesetup/{nameof(GetRptTaxeSummaryDetails)}"; }
 
-        /// <summary>
-        /// The _7 suffix is part of the action name. This is a separate endpoint from
-        /// GetRptTaxeDetails below.
-        /// </summary>
-        public static string GetRptTaxeDetails_7 { get => SharedConstants.WebAPIHostURL + $"/RptTaxesetup/{nameof(GetRptTaxeDetails_7)}"; }
+        public static string GetRptTaxeDetails_7 { get => SharedConstants.WebAPIHostURL + $"/RptTaxesetup/{nameof(GetRptTaxeDetails)}"; }
         public static string GetRptTaxeDetails { get => SharedConstants.WebAPIHostURL + $"/RptTaxesetup/{nameof(GetRptTaxeDetails)}"; }
 
         //_____________________________________________________________RptTrialBalDept_____________________________________________________________
@@ -351,37 +347,23 @@ namespace Palladium.Common
         /// </summary>
         public static string GetInvNumConvList
         { get => SharedConstants.WebAPIHostURL + $"/InvNumConventions/{nameof(GetInvNumConvList)}"; }
-        /// <summary>
-        /// Uses the InvItemNumberingLookUpSetup controller despite the section heading.
-        /// </summary>
         public static string GetItemSegmentFormatSetupSelectAllList
-        { get => SharedConstants.WebAPIHostURL + $"/InvItemNumberingLookUpSetup/{nameof(GetItemSegmentFormatSetupSelectAllList)}"; }
+        { get => SharedConstants.WebAPIHostURL + $"/InvNumConventions/{nameof(GetItemSegmentFormatSetupSelectAllList)}"; }
         /// <summary>
         /// Same controller as the address above.
         /// </summary>
         public static string GetItemSegmentSetupSearch
-        { get => SharedConstants.WebAPIHostURL + $"/InvItemNumberingLookUpSetup/{nameof(GetItemSegmentSetupSearch)}"; }
-        /// <summary>
-        /// The action segment comes from GetItemSegmentSetupSearch, not from this property's name.
-        /// The result is /InvItemSegmentCodeUpdate/GetItemSegmentSetupSearch. Renaming that
-        /// property changes this address.
-        /// </summary>
+        { get => SharedConstants.WebAPIHostURL + $"/InvNumConventions/{nameof(GetItemSegmentSetupSearch)}"; }
         public static string GetItemSegmentFormatSetupSelect
-        { get => SharedConstants.WebAPIHostURL + $"/InvItemSegmentCodeUpdate/{nameof(GetItemSegmentSetupSearch)}"; }
-        /// <summary>
-        /// Back on the InvItemNumberingLookUpSetup controller.
-        /// </summary>
+        { get => SharedConstants.WebAPIHostURL + $"/InvNumConventions/{nameof(GetItemSegmentFormatSetupSelect)}"; }
         public static string GetItemSegmentSetupSearchBinding
-        { get => SharedConstants.WebAPIHostURL + $"/InvItemNumberingLookUpSetup/{nameof(GetItemSegmentSetupSearchBinding)}"; }
+        { get => SharedConstants.WebAPIHostURL + $"/InvNumConventions/{nameof(GetItemSegmentSetupSearchBinding)}"; }
 
         //_____________________________________________________________InvNumConvention_____________________________________________________________
         public static string GettblInvNumConvDetails
-        { get => SharedConstants.WebAPIHostURL + $"/InvNumConvention/{nameof(GettblInvNumConvDetails)}"; }
-        /// <summary>
-        /// InvNumConvention, singular.
-        /// </summary>
+        { get => SharedConstants.WebAPIHostURL + $"/InvNumConventions/{nameof(GettblInvNumConvDetails)}"; }
         public static string GetInvNumConvListData
-        { get => SharedConstants.WebAPIHostURL + $"/InvNumConvention/{nameof(GetInvNumConvListData)}"; }
+        { get => SharedConstants.WebAPIHostURL + $"/InvNumConventions/{nameof(GetInvNumConvListData)}"; }
 
         //_____________________________________________________________InvNumConventions_____________________________________________________________
         public static string DeleteItemSegmentSetupBySetupId

@@ -128,7 +128,7 @@ namespace Palladium.Common
         /// written, because the property name cannot be relied on to rebuild it.
         /// </summary>
         public static string GetBrowserOptFieldsForAP { get { return SharedConstants.WebAPIHostURL + "/BrowserAP/GetBrowserOptFieldsFORAP"; } }
-        public static string GetVendorContactsAP { get { return SharedConstants.WebAPIHostURL + "/BrowserAP/GetVendorContactsAP"; } }
+        public static string GetVendorContactsAP { get { return SharedConstants.WebAPIHostURL + "/BrowserAP/GetVendorContacts"; } }
         public static string GetInvVendPriceListsByDate { get { return SharedConstants.WebAPIHostURL + "/BrowserAP/GetInvVendPriceListsByDate"; } }
         public static string GetRebateAP { get { return SharedConstants.WebAPIHostURL + "/BrowserAP/GetRebateAP"; } }        
         public static string GetRebateSummaryAP { get { return SharedConstants.WebAPIHostURL + "/BrowserAP/GetRebateSummaryAP"; } }

@@ -220,7 +220,7 @@ namespace Palladium.Common
         /// <summary>
         /// API URL Used To Fetch Profile Items.
         /// </summary>
-        public static string GetPOSDrsProfileItems => SharedConstants.WebAPIHostURL + "/POSDrawers/GetProfileItems";
+        public static string GetPOSDrsProfileItems => SharedConstants.WebAPIHostURL + "/POSDrawers/GetPOSDrsProfileItems";
 
         // SharedURL for SalesBOM
         /// <summary>
@@ -405,52 +405,52 @@ namespace Palladium.Common
         /// <summary>
         /// Fetch All Tender Types.
         /// </summary>
-        public static string GetAllTenderTypesName => SharedConstants.WebAPIHostURL + "/POSDrawer/GetAllTenderTypesName";
+        public static string GetAllTenderTypesName => SharedConstants.WebAPIHostURL + "/POSDrawers/GetAllTenderTypesName";
 
         /// <summary>
         /// To Fetch POS Drawer Locations.
         /// </summary>
-        public static string GetPOSDrsLocations => SharedConstants.WebAPIHostURL + "/POSDrawer/GetPOSDrsLocations";
+        public static string GetPOSDrsLocations => SharedConstants.WebAPIHostURL + "/POSDrawers/GetPOSDrsLocations";
 
         /// <summary>
         /// To Save POS Drawer Data.
         /// </summary>
-        public static string SavePOSDrawerData => SharedConstants.WebAPIHostURL + "/POSDrawer/SavePOSDrawerData";
+        public static string SavePOSDrawerData => SharedConstants.WebAPIHostURL + "/POSDrawers/SavePOSDrawerData";
 
         /// <summary>
         /// To Update POS Drawer Data.
         /// </summary>
-        public static string UpdatePOSDrawerData => SharedConstants.WebAPIHostURL + "/POSDrawer/UpdatePOSDrawerData";
+        public static string UpdatePOSDrawerData => SharedConstants.WebAPIHostURL + "/POSDrawers/UpdatePOSDrawerData";
 
         /// <summary>
         /// Fetch POS Drawer Data.
         /// </summary>
-        public static string GetPOSDrByDrName => SharedConstants.WebAPIHostURL + "/POSDrawer/GetPOSDrByDrName";
+        public static string GetPOSDrByDrName => SharedConstants.WebAPIHostURL + "/POSDrawers/GetPOSDrByDrName";
 
         /// <summary>
         /// Fetch Profit Center Id.
         /// </summary>
-        public static string GetProfitCentersByCenterId => SharedConstants.WebAPIHostURL + "/POSDrawer/GetProfitCentersByCenterId";
+        public static string GetProfitCentersByCenterId => SharedConstants.WebAPIHostURL + "/POSDrawers/GetProfitCentersByCenterId";
 
         /// <summary>
         /// To Fetch PED ID.
         /// </summary>
-        public static string GetPEDIdByTenderType => SharedConstants.WebAPIHostURL + "/POSDrawer/GetPEDIdByTenderType";
+        public static string GetPEDIdByTenderType => SharedConstants.WebAPIHostURL + "/POSDrawers/GetPEDIdByTenderType";
 
         /// <summary>
         /// To Fetch Tender Types Based On PosDrName.
         /// </summary>
-        public static string GetPOSDrTenderTypesByDrawerName => SharedConstants.WebAPIHostURL + "/POSDrawer/GetPOSDrTenderTypesByDrawerName";
+        public static string GetPOSDrTenderTypesByDrawerName => SharedConstants.WebAPIHostURL + "/POSDrawers/GetPOSDrTenderTypesByDrawerName";
 
         /// <summary>
         /// To Assign Drawer.
         /// </summary>
-        public static string SavePOSDrawerAssign => SharedConstants.WebAPIHostURL + "/POSDrawer/SavePOSDrawerAssign";
+        public static string SavePOSDrawerAssign => SharedConstants.WebAPIHostURL + "/POSDrawers/SavePOSDrawerAssign";
 
         /// <summary>
         /// Save offline Drawer Data.
         /// </summary>
-        public static string SaveOfflineDrawerData => SharedConstants.WebAPIHostURL + "/POSDrawer/SaveOfflineDrawerData";
+        public static string SaveOfflineDrawerData => SharedConstants.WebAPIHostURL + "/POSDrawers/SaveOfflineDrawerData";
 
         /// <summary>
         /// For Fetching Rebate Report
@@ -464,12 +464,12 @@ namespace Palladium.Common
         /// <summary>
         /// For Fetching Inventory Purchase Budget Report
         /// </summary>
-        public static string GetRptInvPurchaseBudgetReportData => SharedConstants.WebAPIHostURL + "/RptInvPurchaseBudgetReport/GetRptInvPurchaseBudgetReportData";
+        public static string GetRptInvPurchaseBudgetReportData => SharedConstants.WebAPIHostURL + "/RptInvPurchaseBudget/GetRptInvPurchaseBudgetReportData";
 
         /// <summary>
         /// For Load Vendors in Inventory Purchase Budget Report
         /// </summary>
-        public static string GetRptInvPurchaseBudgetReportLoadVendors => SharedConstants.WebAPIHostURL + "/RptInvPurchaseBudgetReport/LoadVendors";
+        public static string GetRptInvPurchaseBudgetReportLoadVendors => SharedConstants.WebAPIHostURL + "/RptInvPurchaseBudget/LoadVendors";
         /// <summary>
         /// For Load Rebates in Rebate
         /// </summary>

@@ -40,11 +40,7 @@ namespace Palladium.Common
         #endregion
 
         #region Inventory Adjust
-        /// <summary>
-        /// This is the only address under the InventoryAdjust controller, and callers reach
-        /// approval limits through it alone.
-        /// </summary>
-        public static string GetApprovalsDocLimitByLimit { get { return Common.SharedConstants.WebAPIHostURL + "/InventoryAdjust/GetApprovalsDocLimitByLimit"; } }
+        public static string GetApprovalsDocLimitByLimit { get { return Common.SharedConstants.WebAPIHostURL + "/InvAdjustments/GetApprovalsDocLimitByLimit"; } }
         #endregion
 
 

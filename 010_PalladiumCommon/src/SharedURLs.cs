@@ -71,11 +71,7 @@ namespace Palladium.Common
 
         public static string DepositeSlipLoadData2 { get { return SharedConstants.WebAPIHostURL + "/DepositSlips/DepositeSlipLoadData2"; } }
 
-        /// <summary>
-        /// DepositeSlipFileRecord1 and DepositeSlipsFileRecord1 differ only by the "s" in "Slips".
-        /// They are two distinct routes, so pick the one the caller's server action expects.
-        /// </summary>
-        public static string DepositeSlipFileRecord1 { get { return SharedConstants.WebAPIHostURL + "/DepositSlips/DepositeSlipFileRecord1"; } }
+        public static string DepositeSlipFileRecord1 { get { return SharedConstants.WebAPIHostURL + "/DepositSlips/DepositeSlipsFileRecord1"; } }
 
         public static string DepositeSlipsFileRecord1 { get { return SharedConstants.WebAPIHostURL + "/DepositSlips/DepositeSlipsFileRecord1"; } }
 

@@ -28,7 +28,7 @@ namespace Palladium.WebAPI.Controllers
         }
 
         [HttpPost]
-        public HttpResponseMessage GetPurchasesCopySOSearch(ArrayList paramList)
+        public HttpResponseMessage CopySO_AfterEdit(ArrayList paramList)
         {
             string SQstrOrdPDocID = Convert.ToString(paramList[0]);
             string SQstrPartNumber = Convert.ToString(paramList[1]);

@@ -170,15 +170,7 @@ namespace Palladium.Common
         /// ProcessShipmentDocument and ProcessContainerDocument cover the other controllers.
         /// </summary>
         public static string ProcessDocument { get { return SharedConstants.WebAPIHostURL + "/StockPick/ProcessDocument"; } }
-        /// <summary>
-        /// The property name adds "ForStockPick", but the server action is
-        /// NavigateDocumentNumberByCustomer on StockPick. The Shipments action of that name sits
-        /// above.
-        /// </summary>
-        public static string NavigateDocumentNumberByCustomerForStockPick { get { return SharedConstants.WebAPIHostURL + "/StockPick/NavigateDocumentNumberByCustomer"; } }
-        /// <summary>
-        /// Unlike the entry above, this server action itself ends in "ForStockPick".
-        /// </summary>
+        public static string NavigateDocumentNumberByCustomerForStockPick { get { return SharedConstants.WebAPIHostURL + "/StockPick/NavigateDocumentNumberByCustomerForStockPick"; } }
         public static string NavigateDocumentNumberByNumberForStockPick { get { return SharedConstants.WebAPIHostURL + "/StockPick/NavigateDocumentNumberByNumberForStockPick"; } }
         public static string RemoveStockPick { get { return SharedConstants.WebAPIHostURL + "/StockPick/RemoveStockPick"; } }
         public static string GetInventorySerialTypeData { get { return SharedConstants.WebAPIHostURL + "/StockPick/GetInventorySerialTypeData"; } }
