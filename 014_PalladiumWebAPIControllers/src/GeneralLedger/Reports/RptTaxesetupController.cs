@@ -59,9 +59,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             });
         }
 
-        /// <summary>
-        /// Reads entries up to index 4, so the list must have at least five entries.
-        /// </summary>
         [System.Web.Mvc.HttpPost]
         public System.Net.Http.HttpResponseMessage GetRptTaxeDetails(ArrayList paramList)
         {
@@ -72,8 +69,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                     Convert.ToString(paramList[1]),
                     Convert.ToDateTime(paramList[2]),
                     Convert.ToDateTime(paramList[3]),
-                    Convert.ToBoolean(paramList[3]),
-                    Convert.ToBoolean(paramList[4])
+                    Convert.ToBoolean(paramList[4]),
+                    Convert.ToBoolean(paramList[5])
                 );
             });
 
