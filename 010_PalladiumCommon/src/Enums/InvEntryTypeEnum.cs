@@ -17,6 +17,8 @@ namespace Palladium.Common.Enums
         Build = 8,
         ietPOPlusOrInAdjMinus = 9,
         ietStockCor = 10,
-        ietCntraInvoiceJournal = 11
+        ietCntraInvoiceJournal = 11,
+        // Workshop used stock (a process job closing onto an invoice job): used quantity positive.
+        eijc_ProcessDocIJ = 12
     }
 }

@@ -8,6 +8,7 @@ namespace Palladium.Entities
     public class ProcessDocEntity : BaseEntity
     {
         public string ProcessDocID { get; set; }
+        public System.Collections.Generic.List<ProcessDocTaxEntity> Taxes { get; set; } = new System.Collections.Generic.List<ProcessDocTaxEntity>();
         public string ServiceableItemCode { get; set; }
         public long? JobTemplateID { get; set; }
         public string OwnerCode { get; set; }

@@ -51,7 +51,8 @@ namespace Palladium.Entities
 		WorkInProgress = 15,
 
 		// No eTIMS stock movement type given (the goods receiving journal).
-		eTS_Unknown = 0
+		eTS_Unknown = 0,
+		eijc_UsedStock = 19
 	}
 
 }

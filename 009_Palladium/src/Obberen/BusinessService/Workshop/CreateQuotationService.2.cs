@@ -30,11 +30,11 @@ namespace Palladium.BusinessService.Workshop
                 Decimal adjustment;
                 int counter = 0;
                 GetInventoryEntriesDataForPayment(workshopHelper);
-                HelperService.InvEntry invEntry1 = new HelperService.InvEntry(InvEntryTypeEnum.CS, workshopHelper.ProcessDocEntity.JournalDate, true, eTIMSStockType.Model_3);
+                HelperService.InvEntry invEntry1 = new HelperService.InvEntry(InvEntryTypeEnum.Sales, workshopHelper.ProcessDocEntity.JournalDate, true, eTIMSStockType.Sales);
 
-                HelperService.InvEntry invEntry2 = new HelperService.InvEntry(InvEntryTypeEnum.RV, workshopHelper.ProcessDocEntity.JournalDate, true, eTIMSStockType.Model_3);
+                HelperService.InvEntry invEntry2 = new HelperService.InvEntry(InvEntryTypeEnum.Sales, workshopHelper.ProcessDocEntity.JournalDate, true, eTIMSStockType.Sales);
 
-                HelperService.InvEntry invEntry3 = new HelperService.InvEntry(InvEntryTypeEnum.CS, workshopHelper.ProcessDocEntity.JournalDate, true, eTIMSStockType.Model_3);
+                HelperService.InvEntry invEntry3 = new HelperService.InvEntry(InvEntryTypeEnum.Sales, workshopHelper.ProcessDocEntity.JournalDate, true, eTIMSStockType.Sales);
 
                 string parts = string.Empty;
 

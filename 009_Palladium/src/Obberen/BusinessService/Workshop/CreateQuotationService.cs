@@ -128,7 +128,7 @@ namespace Palladium.BusinessService.Workshop
                 glEntryDepJournal.uCommit(helperEntity, true, false, 0, false, 0);
                 // The returned transaction journal number is read but not used further in this
                 // method.
-                int RETURNTransID = glEntryDepJournal.RETURNTransJournalNumber;
+                long RETURNTransID = glEntryDepJournal.RETURNTransJournalNumber;
 
                 #region - Post Invoice Settlement (Post Dep Receipt) -
 

@@ -457,7 +457,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 throw ex;
             }
         }
-        private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForPaymentPlan(IEnumerable<TenderTypesEntity> tenderTypes, SalesHelperEntity salesHelper, bool isForeign)
+        internal static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForPaymentPlan(IEnumerable<TenderTypesEntity> tenderTypes, SalesHelperEntity salesHelper, bool isForeign)
         {
             SqlMetaData[] metaData = new SqlMetaData[]
             {

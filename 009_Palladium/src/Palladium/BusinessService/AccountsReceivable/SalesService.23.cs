@@ -296,7 +296,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         /// Builds serial and lot rows for invoice lines. Lines with a zero quantity are skipped, so
         /// an all-zero input gives an empty sequence.
         /// </summary>
-        private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForInvoiceDocDTSerial(IEnumerable<InvoiceOrderDocDTSerialEntity> invoiceDocDTSerialEntityList)
+        internal static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForInvoiceDocDTSerial(IEnumerable<InvoiceOrderDocDTSerialEntity> invoiceDocDTSerialEntityList)
         {
             var fileSchema = new[]
             {

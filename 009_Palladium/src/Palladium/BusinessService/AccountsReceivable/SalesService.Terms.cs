@@ -22,7 +22,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         /// credit notes. Whenever a receipt step reports failure, the whole invoice processing is
         /// rerun through the entry point that matches the convert flags.
         /// </summary>
-        private void FindTermsForInvoice(SalesHelperEntity salesHelperEntity, bool isCustTransUpdate, long jourIDGL, bool isInvoiceConvert)
+        internal void FindTermsForInvoice(SalesHelperEntity salesHelperEntity, bool isCustTransUpdate, long jourIDGL, bool isInvoiceConvert)
         {
             try
             {

@@ -61,7 +61,7 @@ namespace Palladium.BusinessService.HelperService
         /// </summary>
         private decimal QtyIn(decimal qty)
         {
-            bool issues = _entryType == InvEntryTypeEnum.Sales || _entryType == InvEntryTypeEnum.SalesDeliveryAdvice || _entryType == InvEntryTypeEnum.ietStockCor;
+            bool issues = _entryType == InvEntryTypeEnum.Sales || _entryType == InvEntryTypeEnum.SalesDeliveryAdvice || _entryType == InvEntryTypeEnum.ietStockCor || _entryType == InvEntryTypeEnum.eijc_ProcessDocIJ;
             return issues ? -qty : qty;
         }
 

@@ -345,7 +345,7 @@ namespace Palladium.BusinessService.Workshop
         {
             try
             {
-                if (_dBContext.ProviderType == DBContext.DataProvider.Sql)
+                if (_dBContext.ProviderType == Model.DBContext.DataProvider.SqlServer)
                 {
                     SqlParameter invoiceDocDT = new SqlParameter();
                     invoiceDocDT.ParameterName = "@InvoiceDocDTData";

@@ -306,7 +306,7 @@ namespace Palladium.BusinessService.Workshop
                                     _dBContext.AddParameters("Status", objTax.get_DetailLine(i).Status);
                                     _dBContext.AddParameters("Rate", objTax.get_DetailLine(i).Rate);
                                     _dBContext.AddParameters("Refundable", objTax.get_DetailLine(i).Refundable);
-                                    _dBContext.AddParameters("Type", TaxTypeEnum.Tax);
+                                    _dBContext.AddParameters("Type", TaxTypeEnum.Sales);
                                     _dBContext.AddParameters("SubTax", lineTotInc);
                                     _dBContext.AddParameters("TaxAmount", lineTaxAmt);
                                     _dBContext.AddParameters("TotalOthTax", lineOtherTaxAmt);

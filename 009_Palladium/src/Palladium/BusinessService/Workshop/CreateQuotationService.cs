@@ -539,7 +539,7 @@ namespace Palladium.BusinessService.Workshop
                         if (workshopHelperEntity.IsUgandaCountryTransaction)
                         {
                             UgandaEFRISTaxHelper ugandaEfrisTaxHelper = new UgandaEFRISTaxHelper(null, null, true);
-                            UgandaEFRISReturnEntity ugandaEfrisReturnEntity = ugandaEfrisTaxHelper.ProcessUgandaEFRISTransactions(UgandaEFRISTransactionType.SaveXmlToAgent, workshopHelperEntity.ProcessDocEntity.ProcessDocID, "");
+                            UgandaEFRISReturnEntity ugandaEfrisReturnEntity = ugandaEfrisTaxHelper.ProcessUgandaEFRISTransactions(UgandaEFRISTransactionType.Invoice, workshopHelperEntity.ProcessDocEntity.ProcessDocID, "");
                             // Both a null result and an unsuccessful result abort the posting. The
                             // error text is appended when it is available.
                             if (ugandaEfrisReturnEntity == null)

@@ -34,13 +34,13 @@ namespace Palladium.Entities
         public ObservableCollection<TenderTypesEntity> SplitPaymentTenderTypeEntities { get; set; }
         public string SelectedDepartment { get; set; }
         public SOConvert SOClear { get; set; }
-        public string InvoiceData { get; set; }
+        public InvoiceDocEntity InvoiceData { get; set; }
         public Exception ExceptionData { get; set; }
         public List<AuthorizeTrackingEntity> AuthorizeTrackingList { get; set; }
         public string TempGuid { get; set; }
         public decimal SplitPaymentChangeAmount { get; set; }
         public decimal SplitPaymentCashAmount { get; set; }
-        public StatusTypesEntity SelectedStatusType { get; set; }
+        public string SelectedStatusType { get; set; }
         public List<TenderTypesEntity> PaymentPlanTenderTypeEntities { get; set; }
         public decimal PaymentPlanChangeAmount { get; set; }
         public long NextDocNumber { get; set; }
@@ -71,5 +71,7 @@ namespace Palladium.Entities
         public string ExistingQuoteNumber { get; set; }
         public string CurrentUserRCNumber { get; set; }
         public int CentersRemoved { get; set; }
+        public string PartNumber { get; set; }
+        public string Location { get; set; }
     }
 }
