@@ -288,6 +288,14 @@ namespace Palladium.WebAPI.Controllers.Workshop
             });
         }
         [HttpGet]
+        public HttpResponseMessage GetRevisionNumber(string id, int id1)
+        {
+            return HandleException<string>(() =>
+            {
+                return new Palladium.BusinessService.CommonWorkshopService().GetRevisionNumberWorkshop(id, id1);
+            });
+        }
+        [HttpGet, ActionName("GetEFDInvoiceDocumentCountWS")]
         public HttpResponseMessage GetEFDInvoiceDocumentCount(string DocNumber)
         {
             return HandleException<int>(() =>
