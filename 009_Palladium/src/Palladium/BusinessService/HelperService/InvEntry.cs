@@ -56,7 +56,7 @@ namespace Palladium.BusinessService.HelperService
 
         /// <summary>
         /// The stock-in quantity of a line. The sales kinds (invoices, delivery advices and their
-        /// stock corrections) add the issued quantity positive, as their callers do; the other
+        /// stock corrections) and the workshop's used stock add the issued quantity positive, as their callers do; the other
         /// kinds add stock in positive and stock out negative.
         /// </summary>
         private decimal QtyIn(decimal qty)
