@@ -81,6 +81,7 @@ namespace Palladium.BusinessService.Workshop
                 IsISTerm = workshopHelper.IsISTerm, AccountNumber = workshopHelper.AccountNumber, IsSplitPmtUsed = workshopHelper.IsSplitPmtUsed,
                 SplitPaymentCashAmount = workshopHelper.SplitPaymentCashAmount, SplitPaymentChangeAmount = workshopHelper.SplitPaymentChangeAmount,
                 SplitPaymentTenderTypeEntities = workshopHelper.SplitPaymentTenderTypeEntities, SelectedPayment = workshopHelper.SelectedPayment,
+                PaymentPlanTenderTypeEntities = workshopHelper.PaymentPlanTenderTypeEntities, PaymentPlanChangeAmount = workshopHelper.PaymentPlanChangeAmount,
                 LinkedAccountSession_AcctNo = workshopHelper.LinkedAccountSession_AcctNo, GLHelper = workshopHelper.GLHelper,
                 ExistingSoNumber = workshopHelper.ExistingJobNumber, IsSoToInvoice = workshopHelper.IsPJBToIJB, TransactionType = 0
             };
