@@ -153,33 +153,11 @@ namespace Palladium.BusinessService.PointOfSale
         }
 
         /// <summary>
-        /// Serial and lot rows of the invoice lines; lines with a zero quantity are skipped.
+        /// Serial and lot rows of the invoice lines, built as the sales service builds them.
         /// </summary>
         private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForInvoiceDocDTSerial(IEnumerable<InvoiceOrderDocDTSerialEntity> invoiceDocDTSerialEntityList)
         {
-            var fileRow = new SqlDataRecord(
-                new SqlMetaData("InvDocID", SqlDbType.NVarChar, 50),
-                new SqlMetaData("LineNo", SqlDbType.Int),
-                new SqlMetaData("SerialNumber", SqlDbType.NVarChar, 100),
-                new SqlMetaData("Qty", SqlDbType.Money),
-                new SqlMetaData("Unit", SqlDbType.NVarChar, 15),
-                new SqlMetaData("IsExpiryDate", SqlDbType.Bit),
-                new SqlMetaData("ExpiryDate", SqlDbType.SmallDateTime),
-                new SqlMetaData("SerialLotType", SqlDbType.Int),
-                new SqlMetaData("BinID", SqlDbType.BigInt));
-            foreach (InvoiceOrderDocDTSerialEntity serial in invoiceDocDTSerialEntityList.Where(s => s.Qty != 0))
-            {
-                fileRow.SetSqlString(0, serial.InvDocID);
-                fileRow.SetSqlInt32(1, serial.LineNo);
-                fileRow.SetSqlString(2, serial.SerialNumber);
-                fileRow.SetSqlMoney(3, serial.Qty);
-                fileRow.SetSqlString(4, serial.Unit);
-                fileRow.SetSqlBoolean(5, serial.IsExpiryDate);
-                fileRow.SetSqlDateTime(6, !serial.ExpiryDate.HasValue ? SqlDateTime.Null : Convert.ToDateTime(serial.ExpiryDate));
-                fileRow.SetSqlInt32(7, serial.SerialLotType);
-                fileRow.SetSqlInt64(8, Convert.ToInt64(serial.BinID));
-                yield return fileRow;
-            }
+            return SalesService.CreateSqlDataRecordsForInvoiceDocDTSerial(invoiceDocDTSerialEntityList);
         }
     }
 }
