@@ -158,19 +158,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             auth.NotificationJsonData = Newtonsoft.Json.JsonConvert.SerializeObject(notificationData);
             if (!string.IsNullOrEmpty(auth.ApproverName))
             {
-                _dBContext.ProcedureName = "AddUpdateNotificationData";
-                _dBContext.CreateParameters();
-                _dBContext.AddParameters("NotificationID", auth.NotificationID);
-                _dBContext.AddParameters("SenderName", auth.SenderName);
-                _dBContext.AddParameters("ApproverName", auth.ApproverName);
-                _dBContext.AddParameters("NotificationType", auth.NotificationType);
-                _dBContext.AddParameters("NotificationData", auth.NotificationJsonData);
-                _dBContext.AddParameters("ApprovalStatus", auth.ApprovalStatus);
-                _dBContext.AddParameters("CreatedDateTime", auth.CreatedDateTime);
-                _dBContext.AddParameters("UpdatedDateTime", auth.UpdatedDateTime);
-                _dBContext.AddParameters("IsAdjusting", auth.IsAdjusting);
-                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-                _dBContext.Save();
+                _objCommonService.AddUpdateNotificationData(auth);
             }
             return "Done";
         }
