@@ -219,6 +219,7 @@ namespace Palladium.WebAPI.Controllers.DashBoard
             companyMessage.UserList = userlist + ",";
             companyMessage.CRMGroup = "";
             companyMessage.IsInactive = false;
+            _companyBulletinsService.SavePUSHNotification(companyMessage);
 
             return Json(entity);
         }

@@ -1458,12 +1458,12 @@ namespace Palladium.BusinessService.ControlPanel
                         if (strSalesType == System.Convert.ToString((int)ARSalesType.SalesOrder))
                         {
                             _dBContext.AddParameters("NextSONumber", SONumber);
-                            _dBContext.AddParameters("DocType", OrderDocTypeEnum.Quote);
+                            _dBContext.AddParameters("DocType", OrderDocTypeEnum.SalesOrder);
                         }
                         else if (strSalesType == System.Convert.ToString((int)ARSalesType.Quote))
                         {
                             _dBContext.AddParameters("NextSONumber", QuoteNumber);
-                            _dBContext.AddParameters("DocType", OrderDocTypeEnum.SalesOrder);
+                            _dBContext.AddParameters("DocType", OrderDocTypeEnum.Quote);
                         }
                         _dBContext.AddParameters("OrderDocID", orderDocID);
                         _dBContext.AddParameters("SystemDate", System.DateTime.Now);
