@@ -286,14 +286,14 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
            => HandleException(() =>
            {
                return _salesService.UpdateCustomerInfo(Convert.ToDecimal(paramList[0]),
-                                                   (string[][])paramList[1], paramList[2].ToString());
+                                                   JsonConvert.DeserializeObject<string[][]>(Convert.ToString(paramList[1])), paramList[2].ToString());
            });
 
         [HttpPost]
         public HttpResponseMessage ProcessInvoiceConvertReq(ArrayList paramList)
           => HandleException(() =>
           {
-              return _salesService.ProcessInvoiceConvertReq((SalesHelperEntity)paramList[0]);
+              return _salesService.ProcessInvoiceConvertReq(JsonConvert.DeserializeObject<SalesHelperEntity>(Convert.ToString(paramList[0])));
           });
 
         // Get inventory details
@@ -381,7 +381,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
            => HandleException(() =>
            {
                return _salesService.GetInvUpsellList(paramList[0].ToString(), paramList[1].ToString(),
-                                          (ARSalesType)paramList[2], (decimal)paramList[3]);
+                                          (ARSalesType)Convert.ToInt32(paramList[2]), Convert.ToDecimal(paramList[3]));
            });
 
         public HttpResponseMessage GetMarginPercentage(string id)
@@ -463,7 +463,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         public HttpResponseMessage NavigateSalesByCustomer(ArrayList paramList)
            => HandleException(() =>
            {
-               var arSalesType = (ARSalesType)paramList[0];
+               var arSalesType = (ARSalesType)Convert.ToInt32(paramList[0]);
                var customerID = (string)paramList[1];
                var custName = (string)paramList[2];
                bool _isAutoTransition = false, _isOrder = false;
@@ -479,7 +479,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         public HttpResponseMessage NavigateSalesByNumber(ArrayList paramList)
           => HandleException(() =>
           {
-              var arSalesType = (ARSalesType)paramList[0];
+              var arSalesType = (ARSalesType)Convert.ToInt32(paramList[0]);
               var strDocID = (string)paramList[1];
               bool _isOrder = false, _isAutoTransaction = false;
               _isOrder = Convert.ToBoolean(paramList[2]);
@@ -736,8 +736,8 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
               //arraylist(0 = strDocID,1= Invoice,2= gpCalcInvLevel,3= lppGPcalc)
               var _invoice = ((JObject)paramList[1]).ToObject<InvoiceDocEntity>();
               var _strDocID = Convert.ToString(paramList[0]);
-              var _invoiceGPCal = (GPCalcInvLevelEnum)paramList[2];
-              var _lppGPCalcMethod = (GPCalcLPPEnum)paramList[3];
+              var _invoiceGPCal = (GPCalcInvLevelEnum)Convert.ToInt32(paramList[2]);
+              var _lppGPCalcMethod = (GPCalcLPPEnum)Convert.ToInt32(paramList[3]);
 
               return _salesService.GetOrderDocDTForLoadDocConversion(_strDocID, _invoiceGPCal, _lppGPCalcMethod);
           });

@@ -40,7 +40,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool IncludeAR = Convert.ToBoolean(paramList[2]);
                 // A direct cast, not a conversion: the element must already be a boxed Guid, and
                 // null or a string throws here.
-                Guid currencyId = (Guid)paramList[3];
+                Guid currencyId = Guid.Parse(Convert.ToString(paramList[3]));
                 return _RptDepartmentalIncomeStatementsComparativeService.SPRptListIncomeDeptCLoadQuery_1(IncludeJE, IncludeAP, IncludeAR, currencyId);
             });
         }
@@ -53,7 +53,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool IncludeJE = Convert.ToBoolean(paramList[0]);
                 bool IncludeAP = Convert.ToBoolean(paramList[1]);
                 bool IncludeAR = Convert.ToBoolean(paramList[2]);
-                Guid currencyId = (Guid)paramList[3];
+                Guid currencyId = Guid.Parse(Convert.ToString(paramList[3]));
                 // Convert.ToDateTime returns DateTime.MinValue for null, so a missing date still
                 // reaches the service as a date.
                 DateTime dtpRptPeriodSelect = Convert.ToDateTime(paramList[4]);
@@ -70,7 +70,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool IncludeJE = Convert.ToBoolean(paramList[0]);
                 bool IncludeAP = Convert.ToBoolean(paramList[1]);
                 bool IncludeAR = Convert.ToBoolean(paramList[2]);
-                Guid currencyId = (Guid)paramList[3];
+                Guid currencyId = Guid.Parse(Convert.ToString(paramList[3]));
                 return _RptDepartmentalIncomeStatementsComparativeService.SPRptListIncomeDeptCLoadQuery_3(IncludeJE, IncludeAP, IncludeAR, currencyId);
             });
         }

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.GeneralLedger;
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
@@ -171,7 +172,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             {
                 // A direct cast: the element must deserialize as a GLSegmentSetupEntity, or this
                 // throws an invalid cast.
-                GLSegmentSetupEntity criteria = (GLSegmentSetupEntity)paramList[0];
+                GLSegmentSetupEntity criteria = JsonConvert.DeserializeObject<GLSegmentSetupEntity>(Convert.ToString(paramList[0]));
                 return _rptGLBalSheetCompService.prGLSegmentSetup_Search(criteria);
             });
         }

@@ -30,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool Totals = Convert.ToBoolean(paramList[1]);
                 string Text = Convert.ToString(paramList[2]);
                 // Must be a boxed Guid; null throws instead of falling back to a default currency.
-                Guid SBTCCurrencyId = (Guid)paramList[3];
+                Guid SBTCCurrencyId = Guid.Parse(Convert.ToString(paramList[3]));
                 return _RptGLTransactionsService.RptGLTransactions(strAccount,Totals,Text,SBTCCurrencyId);
             });
    
@@ -42,7 +42,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(() =>
             {
                 // The currency Guid is the only input; a non-Guid element throws an invalid cast.
-                Guid currencyId = (Guid)paramList[0];
+                Guid currencyId = Guid.Parse(Convert.ToString(paramList[0]));
                 return _RptGLTransactionsService.GetYearStartDate(currencyId);
             });
         }
@@ -97,7 +97,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 DateTime PeriodStartYear = Convert.ToDateTime(paramList[5]);
                 DateTime FromPeriod = Convert.ToDateTime(paramList[6]);
                 // Only this action reads index 7, which must be a boxed Guid.
-                Guid Guid = (Guid)paramList[7];
+                Guid Guid = Guid.Parse(Convert.ToString(paramList[7]));
                 return _RptGLTransactionsService.GLTransactionsLoad4(IncludeAll, PerdStartDate, PerdEndDate, Account, FiscalYear, PeriodStartYear, FromPeriod,Guid);
             });
         }

@@ -38,7 +38,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 string strDeptRange = Convert.ToString(paramList[5]);
                 string strPerdRange = Convert.ToString(paramList[6]);
                 // Must be a boxed Guid; a null or string element throws an invalid cast.
-                Guid ssCurrencyId = (Guid)paramList[7];
+                Guid ssCurrencyId = Guid.Parse(Convert.ToString(paramList[7]));
                 return _rptGeneralService.GetGeneralRefreshData(IncludeJE, includeAR, includeAP, IncludeSales, IncludeInv, strDeptRange, strPerdRange,ssCurrencyId);
             });
         }
@@ -52,7 +52,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 // index and must change the client in step.
                 string strDeptId = Convert.ToString(paramList[0]);
                 string strPerdRange = Convert.ToString(paramList[1]);
-                Guid ssCurrencyId = (Guid)paramList[2];
+                Guid ssCurrencyId = Guid.Parse(Convert.ToString(paramList[2]));
                 DateTime dtpBdgPeriodSelect = Convert.ToDateTime(paramList[3]);
                 DateTime PerdStartDate = Convert.ToDateTime(paramList[4]);
                 // Convert.ToInt32 gives 0 for null, so a missing budget year or period reaches the

@@ -30,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 string IncludeAccount = Convert.ToString(paramList[1]);
                 int PeriodStartYear = Convert.ToInt32(paramList[0]);
                 // Index 5 must hold a boxed Guid; any other type throws here.
-                Guid CurrencyId = (Guid)paramList[5];
+                Guid CurrencyId = Guid.Parse(Convert.ToString(paramList[5]));
                 DateTime DtPeriodStartYear = Convert.ToDateTime(paramList[3]);
                 DateTime PerdStartDate = Convert.ToDateTime(paramList[6]);
                 // Read as decimal, although other actions read period numbers as int.
@@ -56,7 +56,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 string strPerdRange = Convert.ToString(paramList[2]);
                 DateTime PerdStartDate = Convert.ToDateTime(paramList[3]);
                 string strAccountRange = Convert.ToString(paramList[4]);
-                Guid ssCurrencyId = (Guid)paramList[5];
+                Guid ssCurrencyId = Guid.Parse(Convert.ToString(paramList[5]));
                 DateTime PeriodStartYear = Convert.ToDateTime(paramList[6]);
                 // The fiscal period is converted to decimal here and the start date to int at
                 // index 8; both are passed on as read.
@@ -77,7 +77,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool includeSal = Convert.ToBoolean(paramList[3]);
                 // Convert.ToInt32 gives 0 for null and throws on text that is not a whole number.
                 int FiscalYear = Convert.ToInt32(paramList[4]);
-                Guid ssCurrencyId = (Guid)paramList[5];
+                Guid ssCurrencyId = Guid.Parse(Convert.ToString(paramList[5]));
                 return _rptGeneralDptService.ucRptGLGeneralDptRefreshForm_1( includeJE,  includeAR,  includeAP,  includeSal,  FiscalYear, ssCurrencyId);
             });
         }

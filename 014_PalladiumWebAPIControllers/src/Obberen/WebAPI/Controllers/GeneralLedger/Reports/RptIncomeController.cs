@@ -77,14 +77,14 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                mEnums.PL_AccountClass accountClassID1 = (mEnums.PL_AccountClass)paramList[3];
-                mEnums.PL_AccountClass accountClassID2 = (mEnums.PL_AccountClass)paramList[4];
-                mEnums.PL_AccountClass accountClassID3 = (mEnums.PL_AccountClass)paramList[5];
-                mEnums.PL_AccountType accountTypeID1 = (mEnums.PL_AccountType)paramList[6];
-                mEnums.PL_AccountClass accountClassID4 = (mEnums.PL_AccountClass)paramList[7];
+                mEnums.PL_AccountClass accountClassID1 = (mEnums.PL_AccountClass)Convert.ToInt32(paramList[3]);
+                mEnums.PL_AccountClass accountClassID2 = (mEnums.PL_AccountClass)Convert.ToInt32(paramList[4]);
+                mEnums.PL_AccountClass accountClassID3 = (mEnums.PL_AccountClass)Convert.ToInt32(paramList[5]);
+                mEnums.PL_AccountType accountTypeID1 = (mEnums.PL_AccountType)Convert.ToInt32(paramList[6]);
+                mEnums.PL_AccountClass accountClassID4 = (mEnums.PL_AccountClass)Convert.ToInt32(paramList[7]);
                 string accountID = Convert.ToString(paramList[8]);
-                mEnums.PL_AccountType accountTypeID2 = (mEnums.PL_AccountType)paramList[9];
-                Guid accountMasterFileID = (Guid)paramList[10];
+                mEnums.PL_AccountType accountTypeID2 = (mEnums.PL_AccountType)Convert.ToInt32(paramList[9]);
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[10]));
 
                 return _rptIncomeService.ucRptIncomeLoadQuery_1_1(isMultiSegment, isParent, isDetailed, accountClassID1, accountClassID2, accountClassID3, accountTypeID1, accountClassID4, accountID, accountTypeID2, accountMasterFileID);
             });
@@ -117,7 +117,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool accountID1 = Convert.ToBoolean(paramList[0]);
                 bool accountID2 = Convert.ToBoolean(paramList[1]);
                 bool accountID3 = Convert.ToBoolean(paramList[2]);
-                Guid accountID4 = (Guid)paramList[3];
+                Guid accountID4 = Guid.Parse(Convert.ToString(paramList[3]));
 
                 return _rptIncomeService.ucRptIncomeGPLoadQuery_1(accountID1, accountID2, accountID3, accountID4);
             });
@@ -131,7 +131,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool accountID1 = Convert.ToBoolean(paramList[0]);
                 bool accountID2 = Convert.ToBoolean(paramList[1]);
                 bool accountID3 = Convert.ToBoolean(paramList[2]);
-                Guid accountID4 = (Guid)paramList[3];
+                Guid accountID4 = Guid.Parse(Convert.ToString(paramList[3]));
                 DateTime transactionDateFrom = Convert.ToDateTime(paramList[4]);
                 DateTime transactionDateTo = Convert.ToDateTime(paramList[5]);
 
@@ -147,7 +147,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
                 DateTime transactionDateFrom = Convert.ToDateTime(paramList[4]);
                 DateTime transactionDateTo = Convert.ToDateTime(paramList[5]);
 
@@ -223,7 +223,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
                 DateTime transactionDateFrom = Convert.ToDateTime(paramList[4]);
                 DateTime transactionDateTo = Convert.ToDateTime(paramList[5]);
 
@@ -238,7 +238,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
                 DateTime transactionDateFrom = Convert.ToDateTime(paramList[4]);
                 DateTime transactionDateTo = Convert.ToDateTime(paramList[5]);
 

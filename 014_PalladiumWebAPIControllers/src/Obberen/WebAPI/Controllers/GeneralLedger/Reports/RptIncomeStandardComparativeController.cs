@@ -65,8 +65,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 int prevYear = Convert.ToInt32(paramList[10]);
                 string multiDep = Convert.ToString(paramList[11]);
                 int budgetYear = Convert.ToInt32(paramList[12]);
-                Guid ScenarioMasterFileID = (Guid)paramList[13];
-                Guid masterfileIdInforGov = (Guid)paramList[14];
+                Guid ScenarioMasterFileID = Guid.Parse(Convert.ToString(paramList[13]));
+                Guid masterfileIdInforGov = Guid.Parse(Convert.ToString(paramList[14]));
 
                 return _RptComparativeStatementService.SPRptIncomeCompSetupLoadQuery_1_1(isMultiSegment, isParent, isDetailed, ExcludeSubAccount, YTDDisplay, PeriodDisplay, Currency1, Currency2, DepartmentID, currentYear, prevYear, multiDep, budgetYear, ScenarioMasterFileID, masterfileIdInforGov);
             });
@@ -82,7 +82,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
                 DateTime transactionDateF = Convert.ToDateTime(paramList[3]);
                 DateTime transactionDateT = Convert.ToDateTime(paramList[4]);
-                Guid MasterfileID = (Guid)paramList[5];
+                Guid MasterfileID = Guid.Parse(Convert.ToString(paramList[5]));
 
                 return _RptComparativeStatementService.SPRptIncomeCompSetupLoadQuery_1_2(isMultiSegment, isParent, isDetailed, transactionDateF, transactionDateT, MasterfileID);
             });

@@ -25,7 +25,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
                 bool ExcludeSubAccount = Convert.ToBoolean(paramList[4]);
 
                 return _RptIncomeStatementMiniService.SPRptIncomeMiniRefreshForm_1(isMultiSegment, isParent, isDetailed, accountMasterFileID, ExcludeSubAccount);
@@ -40,7 +40,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
                 bool ExcludeSubAccount = Convert.ToBoolean(paramList[4]);
 
                 return _RptIncomeStatementMiniService.SPRptIncomeMiniRefreshForm_2(isMultiSegment, isParent, isDetailed, accountMasterFileID, ExcludeSubAccount);
@@ -55,7 +55,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
 
                 return _RptIncomeStatementMiniService.SPRptIncomeMiniLoadQuery_1(isMultiSegment, isParent, isDetailed, accountMasterFileID);
             });
@@ -69,7 +69,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
                 DateTime transactionDateF = Convert.ToDateTime(paramList[4]);
                 DateTime transactionDateT = Convert.ToDateTime(paramList[5]);
 

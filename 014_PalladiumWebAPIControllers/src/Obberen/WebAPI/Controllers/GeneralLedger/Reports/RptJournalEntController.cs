@@ -38,7 +38,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool isMultiSegment = Convert.ToBoolean(paramList[0]);
                 bool isParent = Convert.ToBoolean(paramList[1]);
                 bool isDetailed = Convert.ToBoolean(paramList[2]);
-                Guid accountMasterFileID = (Guid)paramList[3];
+                Guid accountMasterFileID = Guid.Parse(Convert.ToString(paramList[3]));
                 DateTime transactionDateFrom = Convert.ToDateTime(paramList[4]);
                 DateTime transactionDateTo = Convert.ToDateTime(paramList[5]);
                 decimal ledgerAmountFrom = Convert.ToDecimal(paramList[6]);
@@ -52,14 +52,14 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 Boolean isCLSGGroup = Convert.ToBoolean(paramList[14]);
                 Boolean isCommercialDiff = Convert.ToBoolean(paramList[15]);
                 Boolean isBoth = Convert.ToBoolean(paramList[16]);
-                JournalEntryType BALForward = (JournalEntryType)paramList[17];
-                JournalEntryType YTD = (JournalEntryType)paramList[18];
-                JournalEntryType FTD = (JournalEntryType)paramList[19];
-                JournalEntryType Commercial = (JournalEntryType)paramList[20];
-                JournalEntryType INMOD = (JournalEntryType)paramList[21];
-                JournalEntryType Budget = (JournalEntryType)paramList[22];
-                JournalEntryType CLSG = (JournalEntryType)paramList[23];
-                JournalEntryType CommercialDiff = (JournalEntryType)paramList[24];
+                JournalEntryType BALForward = (JournalEntryType)Convert.ToInt32(paramList[17]);
+                JournalEntryType YTD = (JournalEntryType)Convert.ToInt32(paramList[18]);
+                JournalEntryType FTD = (JournalEntryType)Convert.ToInt32(paramList[19]);
+                JournalEntryType Commercial = (JournalEntryType)Convert.ToInt32(paramList[20]);
+                JournalEntryType INMOD = (JournalEntryType)Convert.ToInt32(paramList[21]);
+                JournalEntryType Budget = (JournalEntryType)Convert.ToInt32(paramList[22]);
+                JournalEntryType CLSG = (JournalEntryType)Convert.ToInt32(paramList[23]);
+                JournalEntryType CommercialDiff = (JournalEntryType)Convert.ToInt32(paramList[24]);
                 Boolean SortMonthType = Convert.ToBoolean(paramList[25]);
 
 
