@@ -38,8 +38,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 bool IncludeJE = Convert.ToBoolean(paramList[0]);
                 bool IncludeAP = Convert.ToBoolean(paramList[1]);
                 bool IncludeAR = Convert.ToBoolean(paramList[2]);
-                // A direct cast, not a conversion: the element must already be a boxed Guid, and
-                // null or a string throws here.
                 Guid currencyId = Guid.Parse(Convert.ToString(paramList[3]));
                 return _RptDepartmentalIncomeStatementsComparativeService.SPRptListIncomeDeptCLoadQuery_1(IncludeJE, IncludeAP, IncludeAR, currencyId);
             });

@@ -170,8 +170,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         {
             return HandleException(() =>
             {
-                // A direct cast: the element must deserialize as a GLSegmentSetupEntity, or this
-                // throws an invalid cast.
                 GLSegmentSetupEntity criteria = JsonConvert.DeserializeObject<GLSegmentSetupEntity>(Convert.ToString(paramList[0]));
                 return _rptGLBalSheetCompService.prGLSegmentSetup_Search(criteria);
             });

@@ -29,7 +29,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 // A missing Totals flag becomes false.
                 bool Totals = Convert.ToBoolean(paramList[1]);
                 string Text = Convert.ToString(paramList[2]);
-                // Must be a boxed Guid; null throws instead of falling back to a default currency.
                 Guid SBTCCurrencyId = Guid.Parse(Convert.ToString(paramList[3]));
                 return _RptGLTransactionsService.RptGLTransactions(strAccount,Totals,Text,SBTCCurrencyId);
             });
@@ -41,7 +40,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         {
             return HandleException(() =>
             {
-                // The currency Guid is the only input; a non-Guid element throws an invalid cast.
+                // The currency Guid is the only input.
                 Guid currencyId = Guid.Parse(Convert.ToString(paramList[0]));
                 return _RptGLTransactionsService.GetYearStartDate(currencyId);
             });
@@ -96,7 +95,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 int FiscalYear = Convert.ToInt32(paramList[4]);
                 DateTime PeriodStartYear = Convert.ToDateTime(paramList[5]);
                 DateTime FromPeriod = Convert.ToDateTime(paramList[6]);
-                // Only this action reads index 7, which must be a boxed Guid.
+                // Only this action reads index 7.
                 Guid Guid = Guid.Parse(Convert.ToString(paramList[7]));
                 return _RptGLTransactionsService.GLTransactionsLoad4(IncludeAll, PerdStartDate, PerdEndDate, Account, FiscalYear, PeriodStartYear, FromPeriod,Guid);
             });

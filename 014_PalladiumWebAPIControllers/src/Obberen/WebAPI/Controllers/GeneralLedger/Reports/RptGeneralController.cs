@@ -37,7 +37,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 // an empty string for null.
                 string strDeptRange = Convert.ToString(paramList[5]);
                 string strPerdRange = Convert.ToString(paramList[6]);
-                // Must be a boxed Guid; a null or string element throws an invalid cast.
                 Guid ssCurrencyId = Guid.Parse(Convert.ToString(paramList[7]));
                 return _rptGeneralService.GetGeneralRefreshData(IncludeJE, includeAR, includeAP, IncludeSales, IncludeInv, strDeptRange, strPerdRange,ssCurrencyId);
             });

@@ -29,7 +29,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 // must still hold at least nine items.
                 string IncludeAccount = Convert.ToString(paramList[1]);
                 int PeriodStartYear = Convert.ToInt32(paramList[0]);
-                // Index 5 must hold a boxed Guid; any other type throws here.
                 Guid CurrencyId = Guid.Parse(Convert.ToString(paramList[5]));
                 DateTime DtPeriodStartYear = Convert.ToDateTime(paramList[3]);
                 DateTime PerdStartDate = Convert.ToDateTime(paramList[6]);
