@@ -40,7 +40,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
                 {
                     // paramList[0] must unbox directly to PL_TaxType; an integer-valued element
                     // from JSON deserialization will fail this cast.
-                    var v_TaxType = (modTxFunctions.PL_TaxType)paramList[0];
+                    var v_TaxType = (modTxFunctions.PL_TaxType)Convert.ToInt32(paramList[0]);
 
                     return _discountService.GetTblAccountsByFormDiscountType(v_TaxType);
                 });

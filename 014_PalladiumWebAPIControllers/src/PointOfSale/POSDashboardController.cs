@@ -17,6 +17,7 @@ using System.Data;
 using System.Collections;
 using System.Linq;
 using NorreLio.Obberen.Common.Tax;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.PointOfSale
 {
@@ -1211,8 +1212,8 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
                 // InvalidCastException or NullReferenceException inside the wrapper. The list must
                 // hold at least two items, status first and then id, or indexing throws
                 // ArgumentOutOfRangeException.
-                int status = (int)paramList[0];
-                int id = (int)paramList[1];
+                int status = Convert.ToInt32(paramList[0]);
+                int id = Convert.ToInt32(paramList[1]);
                 // status and id are taken only from the list. No other request parameters are
                 // read.
                 return _posDashboardService.UpdateOfflineInvoiceDTSyncStatus(status, id);
@@ -1231,8 +1232,8 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             {
                 // The order is the same as in the invoice variant: index 0 is the status and index
                 // 1 is the id. Both must be boxed ints, and fewer than two elements throws.
-                int status = (int)paramList[0];
-                int id = (int)paramList[1];
+                int status = Convert.ToInt32(paramList[0]);
+                int id = Convert.ToInt32(paramList[1]);
                 return _posDashboardService.UpdateOfflineOrderAndQuoteDTSyncStatus(status, id);
             });
         }
@@ -1250,7 +1251,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
                 // Index 0 must already be a List<AutoCompleteEntity> instance. Any other runtime
                 // type fails this cast. A null element passes the cast as null and goes on to the
                 // service.
-                List<AutoCompleteEntity> objLstSalesAutoComplete = (List<AutoCompleteEntity>)paramList[0];
+                List<AutoCompleteEntity> objLstSalesAutoComplete = JsonConvert.DeserializeObject<List<AutoCompleteEntity>>(Convert.ToString(paramList[0]));
                 return _posDashboardService.SaveOptionalFieldsAutoComplete(objLstSalesAutoComplete);
             });
         }
@@ -1885,8 +1886,8 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             {
                 // Index 0 must be a SalesHelperEntity and index 1 a boxed int document type.
                 // Swapping the order or sending another numeric type makes the cast throw.
-                SalesHelperEntity salesHelperEntity = (SalesHelperEntity)paramList[0];
-                int docType = (int)paramList[1];
+                SalesHelperEntity salesHelperEntity = JsonConvert.DeserializeObject<SalesHelperEntity>(Convert.ToString(paramList[0]));
+                int docType = Convert.ToInt32(paramList[1]);
                 return _posDashboardService.UpdateLastIdsForTerminalOrderQuoteLayby(salesHelperEntity, docType);
             });
         }
@@ -2045,21 +2046,21 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage AddUpdateESDUserMapping(ArrayList paramList)
         {
-            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().AddUpdateESDUserMapping((ESDUserMappingEntity)paramList[0]));
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().AddUpdateESDUserMapping(JsonConvert.DeserializeObject<ESDUserMappingEntity>(Convert.ToString(paramList[0]))));
 
         }
 
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage DeleteEFDRegisterConfig(ArrayList paramList)
         {
-            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().DeleteEFDRegisterConfig((int)paramList[0]));
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().DeleteEFDRegisterConfig(Convert.ToInt32(paramList[0])));
 
         }
 
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage DeleteESDUserMapping(ArrayList paramList)
         {
-            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().DeleteESDUserMapping((int)paramList[0]));
+            return HandleException(() => new Palladium.BusinessService.ZambiaEFDRegisterConfigService().DeleteESDUserMapping(Convert.ToInt32(paramList[0])));
 
         }
 
@@ -2125,7 +2126,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                EFDRegisterConfigKenyaEntity regmodel = (EFDRegisterConfigKenyaEntity)paramList[0];
+                EFDRegisterConfigKenyaEntity regmodel = JsonConvert.DeserializeObject<EFDRegisterConfigKenyaEntity>(Convert.ToString(paramList[0]));
                 return new KenyaEFDRegisterConfigService().AddUpdateEFDRegisterConfigKenya(regmodel);
             });
         }
@@ -2212,7 +2213,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         [HttpPost]
         public HttpResponseMessage AddEFDInvoiceDetails(ArrayList paramList)
         {
-            return HandleException(() => new ZambiaEFDRegisterConfigService().AddEFDInvoiceDetails((EFDInvoiceEntity)paramList[0]));
+            return HandleException(() => new ZambiaEFDRegisterConfigService().AddEFDInvoiceDetails(JsonConvert.DeserializeObject<EFDInvoiceEntity>(Convert.ToString(paramList[0]))));
         }
 
         [HttpGet]

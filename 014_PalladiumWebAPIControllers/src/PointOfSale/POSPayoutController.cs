@@ -3,6 +3,7 @@ using System.Collections;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 using Palladium.BusinessService.PointOfSale;
 using Palladium.Entities;
 using Palladium.Entities.PointOfSale;
@@ -89,7 +90,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                POSPayoutEntity paramsPayoutEntity = (POSPayoutEntity)paramList[0];
+                POSPayoutEntity paramsPayoutEntity = JsonConvert.DeserializeObject<POSPayoutEntity>(Convert.ToString(paramList[0]));
                 return _pOSPayoutService.RecordPaymentProcess(paramsPayoutEntity);
             });
         }

@@ -1,7 +1,9 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Web.Http;
+using Newtonsoft.Json;
 using Palladium.BusinessService.PointOfSale;
 using Palladium.Entities.PointOfSale;
 using Palladium.WebAPI.Controllers.Common;
@@ -49,8 +51,8 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                ProfileEntity profileHelper = (ProfileEntity)paramList[0];
-                List<ProfileItemEntity> profileItems = (List<ProfileItemEntity>)paramList[1];
+                ProfileEntity profileHelper = JsonConvert.DeserializeObject<ProfileEntity>(Convert.ToString(paramList[0]));
+                List<ProfileItemEntity> profileItems = JsonConvert.DeserializeObject<List<ProfileItemEntity>>(Convert.ToString(paramList[1]));
                 return _profileService.AddProfile(profileHelper, profileItems);
             });
         }

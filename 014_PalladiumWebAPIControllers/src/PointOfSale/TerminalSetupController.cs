@@ -8,6 +8,7 @@ using System.Collections;
 using System.Data;
 using System.Net.Http;
 using System.Web.Http;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.PointOfSale
 {
@@ -223,7 +224,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                TerminalSetupEntity terminalSetupEntity = (TerminalSetupEntity)paramList[0];
+                TerminalSetupEntity terminalSetupEntity = JsonConvert.DeserializeObject<TerminalSetupEntity>(Convert.ToString(paramList[0]));
                 return _terminalSetupService.CheckDatabaseExists(terminalSetupEntity);
             });
         }
@@ -238,7 +239,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                TerminalSetupEntity terminalSetupEntity = (TerminalSetupEntity)paramList[0];
+                TerminalSetupEntity terminalSetupEntity = JsonConvert.DeserializeObject<TerminalSetupEntity>(Convert.ToString(paramList[0]));
                 return _terminalSetupService.DeleteTerminalSetupDb(terminalSetupEntity);
             });
         }
@@ -253,7 +254,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                TerminalSetupEntity terminalSetupEntity = (TerminalSetupEntity)paramList[0];
+                TerminalSetupEntity terminalSetupEntity = JsonConvert.DeserializeObject<TerminalSetupEntity>(Convert.ToString(paramList[0]));
                 return _terminalSetupService.CreateOfflinePOSDb(terminalSetupEntity);
             });
         }
@@ -313,8 +314,8 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                TerminalSetupEntity terminalSetupEntity = (TerminalSetupEntity)paramList[0];
-                DataTable dataTable = (DataTable)paramList[1];
+                TerminalSetupEntity terminalSetupEntity = JsonConvert.DeserializeObject<TerminalSetupEntity>(Convert.ToString(paramList[0]));
+                DataTable dataTable = JsonConvert.DeserializeObject<DataTable>(Convert.ToString(paramList[1]));
                 return _terminalSetupService.SyncDefaultDataMainServerToLocalServer(terminalSetupEntity, dataTable);
             });
         }
@@ -338,7 +339,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                TerminalSetupEntity terminalSetupEntity = (TerminalSetupEntity)paramList[0];
+                TerminalSetupEntity terminalSetupEntity = JsonConvert.DeserializeObject<TerminalSetupEntity>(Convert.ToString(paramList[0]));
                 string tableName = (string)paramList[1];
                 string status = (string)paramList[2];
                 DateTime synDateTime = (DateTime)paramList[3];
@@ -358,7 +359,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException(() =>
             {
-                TerminalSetupEntity terminalSetupEntity = (TerminalSetupEntity)paramList[0];
+                TerminalSetupEntity terminalSetupEntity = JsonConvert.DeserializeObject<TerminalSetupEntity>(Convert.ToString(paramList[0]));
 
                 return _terminalSetupService.AddServerConnectionString(terminalSetupEntity);
             });
