@@ -38,8 +38,6 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             {
                 return HandleException<DiscountEntity>(() =>
                 {
-                    // paramList[0] must unbox directly to PL_TaxType; an integer-valued element
-                    // from JSON deserialization will fail this cast.
                     var v_TaxType = (modTxFunctions.PL_TaxType)Convert.ToInt32(paramList[0]);
 
                     return _discountService.GetTblAccountsByFormDiscountType(v_TaxType);

@@ -1207,10 +1207,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException<string>(() =>
             {
-                // The ArrayList elements are cast with an unboxing cast, which needs each element
-                // to be a boxed int exactly. A boxed long, a string or a null throws
-                // InvalidCastException or NullReferenceException inside the wrapper. The list must
-                // hold at least two items, status first and then id, or indexing throws
+                // The list must hold at least two items, status first and then id, or indexing throws
                 // ArgumentOutOfRangeException.
                 int status = Convert.ToInt32(paramList[0]);
                 int id = Convert.ToInt32(paramList[1]);
@@ -1231,7 +1228,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             return HandleException<string>(() =>
             {
                 // The order is the same as in the invoice variant: index 0 is the status and index
-                // 1 is the id. Both must be boxed ints, and fewer than two elements throws.
+                // 1 is the id. Fewer than two elements throws.
                 int status = Convert.ToInt32(paramList[0]);
                 int id = Convert.ToInt32(paramList[1]);
                 return _posDashboardService.UpdateOfflineOrderAndQuoteDTSyncStatus(status, id);
@@ -1248,9 +1245,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException<string>(() =>
             {
-                // Index 0 must already be a List<AutoCompleteEntity> instance. Any other runtime
-                // type fails this cast. A null element passes the cast as null and goes on to the
-                // service.
+                // A null element gives a null list, which goes on to the service.
                 List<AutoCompleteEntity> objLstSalesAutoComplete = JsonConvert.DeserializeObject<List<AutoCompleteEntity>>(Convert.ToString(paramList[0]));
                 return _posDashboardService.SaveOptionalFieldsAutoComplete(objLstSalesAutoComplete);
             });
@@ -1884,8 +1879,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         {
             return HandleException<string>(() =>
             {
-                // Index 0 must be a SalesHelperEntity and index 1 a boxed int document type.
-                // Swapping the order or sending another numeric type makes the cast throw.
+                // Index 0 is the SalesHelperEntity and index 1 the document type.
                 SalesHelperEntity salesHelperEntity = JsonConvert.DeserializeObject<SalesHelperEntity>(Convert.ToString(paramList[0]));
                 int docType = Convert.ToInt32(paramList[1]);
                 return _posDashboardService.UpdateLastIdsForTerminalOrderQuoteLayby(salesHelperEntity, docType);
