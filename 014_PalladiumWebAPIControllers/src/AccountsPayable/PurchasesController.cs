@@ -13,6 +13,7 @@ using Palladium.BusinessService;
 using Palladium.BusinessService.AccountPayable;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
+using Newtonsoft.Json.Linq;
 namespace Palladium.WebAPI.Controllers.AccountsPayable
 {
     public class PurchasesController : Common.ApiController
@@ -77,7 +78,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         {
             return HandleException(() =>
             {
-                var transactionType = (PurchasesType)paramList[0];
+                var transactionType = (PurchasesType)Convert.ToInt32(paramList[0]);
                 var vendName = (string)paramList[1];
                 var docNumber = (string)paramList[2];
                 var direction = Convert.ToBoolean(paramList[3]);
@@ -91,7 +92,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         {
             return HandleException(() =>
             {
-                var transactionType = (PurchasesType) paramList[0];
+                var transactionType = (PurchasesType) Convert.ToInt32(paramList[0]);
                 var docNumber = (string) paramList[1];
                 var direction = Convert.ToBoolean(paramList[2]);
                 
@@ -351,9 +352,9 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         [HttpPost]
         public HttpResponseMessage SaveAdditionalCosts(ArrayList paramList)
         {
-            var purchasesHelper = (PurchasesHelperEntity)paramList[0];
+            var purchasesHelper = ((JObject)paramList[0]).ToObject<PurchasesHelperEntity>();
             var buildDate = Convert.ToDateTime(paramList[1]);
-            var purchasesLandedEntities = (ObservableCollection<PurchasesLandedEntity>)paramList[2];
+            var purchasesLandedEntities = ((JArray)paramList[2]).ToObject<ObservableCollection<PurchasesLandedEntity>>();
             var source = Convert.ToString(paramList[3]);
             var comment = Convert.ToString(paramList[4]);
             var acctNo = Convert.ToString(paramList[5]);
@@ -419,7 +420,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         public HttpResponseMessage RemovePurchasesDocument(ArrayList paramList)
         {
             var userName = Convert.ToString(paramList[0]);
-            var transactionType = (PurchasesType) paramList[1];
+            var transactionType = (PurchasesType) Convert.ToInt32(paramList[1]);
             var vendorNumber = Convert.ToString(paramList[2]);
             var docNumber = Convert.ToString(paramList[3]);
             var updateOnOrderCall = Convert.ToBoolean(paramList[4]);
@@ -509,7 +510,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         [HttpPost]
         public HttpResponseMessage SavePurchasesClickOperation(ArrayList paramList)
         {
-            var purchasesSaveDocSetEntity = (PurchasesSaveDocSetEntity)paramList[0];
+            var purchasesSaveDocSetEntity = ((JObject)paramList[0]).ToObject<PurchasesSaveDocSetEntity>();
             return HandleException(() =>
             {
                 return _purchasesService.SavePurchasesClickOperation(purchasesSaveDocSetEntity);
@@ -523,7 +524,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable
         [HttpPost]
         public HttpResponseMessage GetPurchasesCenters(ArrayList paramList)
         {
-            Guid? centerID = (Guid)paramList[0];
+            Guid? centerID = paramList[0] == null ? (Guid?)null : Guid.Parse(Convert.ToString(paramList[0]));
             return HandleException(() =>
             {
                 return _purchasesService.GetPurchasesCenters(centerID);

@@ -2,6 +2,7 @@ using Palladium.BusinessService.AccountPayable;
 using Palladium.Entities;
 using Palladium.Entities.AccountsPayable;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json.Linq;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
@@ -203,7 +204,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             {
                 // The element must already be a PurchasesReorderSaveDocSetEntity or null. Any
                 // other runtime type throws InvalidCastException before the service is called.
-                PurchasesReorderSaveDocSetEntity purchasesReorderSaveDocSetEntity = (PurchasesReorderSaveDocSetEntity)paramList[0];
+                PurchasesReorderSaveDocSetEntity purchasesReorderSaveDocSetEntity = ((JObject)paramList[0]).ToObject<PurchasesReorderSaveDocSetEntity>();
                 return _purchaseReorderService.InsertPurchaseReOrderData(purchasesReorderSaveDocSetEntity);
             });
         }
@@ -214,7 +215,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             {
                 // The same rule applies here: only a PurchaseReorderEntity or null gets past this
                 // cast.
-                PurchaseReorderEntity purchaseReorderDTEntity = (PurchaseReorderEntity)paramList[0];
+                PurchaseReorderEntity purchaseReorderDTEntity = ((JObject)paramList[0]).ToObject<PurchaseReorderEntity>();
                 return _purchaseReorderService.InsertPurchaseReOrderDTData(purchaseReorderDTEntity);
             });
         }

@@ -90,7 +90,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Reports
                 // This is an unboxing cast, not a conversion. It succeeds only if the element is
                 // boxed as FilterItemsEnum or its underlying integral type. A string, a null, or a
                 // number boxed as another integral type throws.
-                FilterItemsEnum filterByItems = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterByItems = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 DateTime fromDate = Convert.ToDateTime(paramList[3]);
                 DateTime toDate = Convert.ToDateTime(paramList[4]);
                 bool showInactiveItems = Convert.ToBoolean(paramList[5]);
@@ -118,7 +118,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Reports
                 string vendorBusiness = Convert.ToString(paramList[1]);
                 // Same unboxing rule as the other filter reads: the element's runtime type must
                 // match the enum's underlying type.
-                FilterItemsEnum filterByItems = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterByItems = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 DateTime fromDate = Convert.ToDateTime(paramList[3]);
                 DateTime toDate = Convert.ToDateTime(paramList[4]);
                 bool showInactiveItems = Convert.ToBoolean(paramList[5]);
@@ -148,7 +148,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Reports
                 bool showInactItems = Convert.ToBoolean(paramList[1]);
                 // The unboxing cast requires an exact boxed type, unlike the Convert calls beside
                 // it.
-                FilterItemsEnum filterByItems = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterByItems = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string progeneItemRec = Convert.ToString(paramList[3]);
 
                 return _rptVendorPurchServices.LoadItems(defItemBusinessName,
