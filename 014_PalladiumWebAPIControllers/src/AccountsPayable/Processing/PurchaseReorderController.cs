@@ -202,8 +202,6 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
         {
             return HandleException(() =>
             {
-                // The element must already be a PurchasesReorderSaveDocSetEntity or null. Any
-                // other runtime type throws InvalidCastException before the service is called.
                 PurchasesReorderSaveDocSetEntity purchasesReorderSaveDocSetEntity = ((JObject)paramList[0]).ToObject<PurchasesReorderSaveDocSetEntity>();
                 return _purchaseReorderService.InsertPurchaseReOrderData(purchasesReorderSaveDocSetEntity);
             });
@@ -213,8 +211,6 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
         {
             return HandleException(() =>
             {
-                // The same rule applies here: only a PurchaseReorderEntity or null gets past this
-                // cast.
                 PurchaseReorderEntity purchaseReorderDTEntity = ((JObject)paramList[0]).ToObject<PurchaseReorderEntity>();
                 return _purchaseReorderService.InsertPurchaseReOrderDTData(purchaseReorderDTEntity);
             });

@@ -127,8 +127,6 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             return HandleException(() =>
             {
                 string vendorsName = System.Convert.ToString(paramList[0]);
-                // Unboxing to the enum only works if the element is that enum or a boxed value of
-                // its underlying type. A boxed long or a string throws InvalidCastException.
                 mEntEnums.PL_GPCalcLPP GPCalcLPP = (mEntEnums.PL_GPCalcLPP)System.Convert.ToInt32(paramList[1]);
                 mEntEnums.PL_GPCalcInvLevel GPCalcInvLevel = (mEntEnums.PL_GPCalcInvLevel)System.Convert.ToInt32(paramList[2]);
                 // This list uses four elements, so the date format sits at index 3 here, not index
@@ -144,7 +142,6 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             return HandleException(() =>
             {
                 string vendorsName = System.Convert.ToString(paramList[0]);
-                // The same unboxing rule applies to both enum elements in this action.
                 mEntEnums.PL_GPCalcLPP GPCalcLPP = (mEntEnums.PL_GPCalcLPP)System.Convert.ToInt32(paramList[1]);
                 mEntEnums.PL_GPCalcInvLevel GPCalcInvLevel = (mEntEnums.PL_GPCalcInvLevel)System.Convert.ToInt32(paramList[2]);
                 int DateFormat = System.Convert.ToInt32(paramList[3]);

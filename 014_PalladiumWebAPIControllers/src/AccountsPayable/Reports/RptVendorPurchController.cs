@@ -87,9 +87,6 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Reports
             {
                 string defaultBusiness = Convert.ToString(paramList[0]);
                 string vendorBusiness = Convert.ToString(paramList[1]);
-                // This is an unboxing cast, not a conversion. It succeeds only if the element is
-                // boxed as FilterItemsEnum or its underlying integral type. A string, a null, or a
-                // number boxed as another integral type throws.
                 FilterItemsEnum filterByItems = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 DateTime fromDate = Convert.ToDateTime(paramList[3]);
                 DateTime toDate = Convert.ToDateTime(paramList[4]);
@@ -116,8 +113,6 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Reports
             {
                 string defaultBusiness = Convert.ToString(paramList[0]);
                 string vendorBusiness = Convert.ToString(paramList[1]);
-                // Same unboxing rule as the other filter reads: the element's runtime type must
-                // match the enum's underlying type.
                 FilterItemsEnum filterByItems = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 DateTime fromDate = Convert.ToDateTime(paramList[3]);
                 DateTime toDate = Convert.ToDateTime(paramList[4]);
@@ -146,8 +141,6 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Reports
             {               
                 string defItemBusinessName = Convert.ToString(paramList[0]);
                 bool showInactItems = Convert.ToBoolean(paramList[1]);
-                // The unboxing cast requires an exact boxed type, unlike the Convert calls beside
-                // it.
                 FilterItemsEnum filterByItems = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string progeneItemRec = Convert.ToString(paramList[3]);
 
