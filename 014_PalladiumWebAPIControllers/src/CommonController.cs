@@ -994,8 +994,8 @@ namespace Palladium.WebAPI.Controllers
                         * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
             string docNumber = (string)param[0];
-            int module = (int)param[1];
-            int revisionNumber = (int)param[2];
+            int module = Convert.ToInt32(param[1]);
+            int revisionNumber = Convert.ToInt32(param[2]);
             //====================================================
             return HandleException(delegate() { return _commonService.GetInvoiceDocREV(docNumber, module, revisionNumber); });
         }
@@ -1007,8 +1007,8 @@ namespace Palladium.WebAPI.Controllers
                         * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
             string docNumber = (string)param[0];
-            int module = (int)param[1];
-            int revisionNumber = (int)param[2];
+            int module = Convert.ToInt32(param[1]);
+            int revisionNumber = Convert.ToInt32(param[2]);
             //====================================================
             return HandleException(delegate() { return _commonService.GetInvoiceDocREVDT(docNumber, module, revisionNumber); });
         }
@@ -1029,7 +1029,7 @@ namespace Palladium.WebAPI.Controllers
                         * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
             string docNumber = (string)param[0];
-            int revisionNumber = (int)param[1];
+            int revisionNumber = Convert.ToInt32(param[1]);
             //====================================================
             return HandleException(delegate() { return _commonService.GetInvoiceDocREVForUserEnter(docNumber, revisionNumber); });
         }
@@ -1069,7 +1069,7 @@ namespace Palladium.WebAPI.Controllers
             /*=====================================================
                             * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
-            InvLocationBinEntity invLocationBin = (InvLocationBinEntity)param[0];
+            InvLocationBinEntity invLocationBin = JsonConvert.DeserializeObject<InvLocationBinEntity>(Convert.ToString(param[0]));
             string searchText = (string)param[1];
             //====================================================
             return HandleException(delegate() { return _commonService.BinLocationSearch(invLocationBin, searchText); });
@@ -1102,7 +1102,7 @@ namespace Palladium.WebAPI.Controllers
             /*=====================================================
                             * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
-            InvExtBinEntity invBinExt = (InvExtBinEntity)param[0];
+            InvExtBinEntity invBinExt = JsonConvert.DeserializeObject<InvExtBinEntity>(Convert.ToString(param[0]));
             string searchText = (string)param[1];
             //====================================================
             return HandleException(delegate() { return _commonService.BinExt_SearchTrans(invBinExt, searchText); });
@@ -1775,7 +1775,7 @@ namespace Palladium.WebAPI.Controllers
             /*=====================================================
                             * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
-            InvExtBinEntity invBinExt = (InvExtBinEntity)paramList[0];
+            InvExtBinEntity invBinExt = JsonConvert.DeserializeObject<InvExtBinEntity>(Convert.ToString(paramList[0]));
             string searchText = (string)paramList[1];
             //====================================================
             return HandleException(delegate() { return _commonService.BinExtReceiving_Search(invBinExt, searchText); });
@@ -1852,8 +1852,8 @@ namespace Palladium.WebAPI.Controllers
                          * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
             string docNumber = (string)paramList[0];
-            int module = (int)paramList[1];
-            int revisionNumber = (int)paramList[2];
+            int module = Convert.ToInt32(paramList[1]);
+            int revisionNumber = Convert.ToInt32(paramList[2]);
             //====================================================
             return HandleException(delegate() { return _commonService.GetInvoiceDocREVSales(docNumber, module, revisionNumber); });
         }
@@ -1865,8 +1865,8 @@ namespace Palladium.WebAPI.Controllers
                             * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
             string docNumber = (string)paramList[0];
-            int module = (int)paramList[1];
-            int revisionNumber = (int)paramList[2];
+            int module = Convert.ToInt32(paramList[1]);
+            int revisionNumber = Convert.ToInt32(paramList[2]);
             //====================================================
             return HandleException(delegate() { return _commonService.GetInvoiceDocREVDTSales(docNumber, module, revisionNumber); });
         }
@@ -1906,7 +1906,7 @@ namespace Palladium.WebAPI.Controllers
             /*=====================================================
                          * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
-            InventoryDataEntity inventoryData = (InventoryDataEntity)paramList[0];
+            InventoryDataEntity inventoryData = JsonConvert.DeserializeObject<InventoryDataEntity>(Convert.ToString(paramList[0]));
             //====================================================
             return HandleException(delegate() { return _commonService.GetInventoryDataForPartNumber(inventoryData); });
         }
@@ -1928,14 +1928,14 @@ namespace Palladium.WebAPI.Controllers
             /*=====================================================
                          * ARRAY LIST PARAMETERS DECLARATION *
              =====================================================*/
-            decimal amtChange = (decimal)paramList[0];
-            decimal amtChange1 = (decimal)paramList[1];
-            decimal amtChange2 = (decimal)paramList[2];
-            decimal amtChange3 = (decimal)paramList[3];
-            decimal amtChangef = (decimal)paramList[4];
-            decimal amtChange1f = (decimal)paramList[5];
-            decimal amtChange2f = (decimal)paramList[6];
-            decimal amtChange3f = (decimal)paramList[7];
+            decimal amtChange = Convert.ToDecimal(paramList[0]);
+            decimal amtChange1 = Convert.ToDecimal(paramList[1]);
+            decimal amtChange2 = Convert.ToDecimal(paramList[2]);
+            decimal amtChange3 = Convert.ToDecimal(paramList[3]);
+            decimal amtChangef = Convert.ToDecimal(paramList[4]);
+            decimal amtChange1f = Convert.ToDecimal(paramList[5]);
+            decimal amtChange2f = Convert.ToDecimal(paramList[6]);
+            decimal amtChange3f = Convert.ToDecimal(paramList[7]);
             string gLNumber = (string)paramList[8];
             bool isReverse = (bool)paramList[9];
             //====================================================

@@ -60,7 +60,7 @@ namespace Palladium.WebAPI.Controllers
                 var exchangeServer = (string)paramList[0];
                 var emailList = ((JArray)paramList[1]).ToObject<ObservableCollection<string>>();
                 var isSendEmail = (bool)paramList[2];
-                var scope = (int)paramList[3];
+                var scope = System.Convert.ToInt32(paramList[3]);
 
                 var isSaveAsPdf = (bool)paramList[4];
                 var emailSubject = (string)paramList[5];
