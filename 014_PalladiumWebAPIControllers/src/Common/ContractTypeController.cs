@@ -1,5 +1,7 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService;
 using Palladium.WebAPI.Controllers.Common;
+using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
@@ -57,7 +59,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                ContractTypeEntity contractTypeEntity = (ContractTypeEntity)paramList[0];
+                ContractTypeEntity contractTypeEntity = JsonConvert.DeserializeObject<ContractTypeEntity>(Convert.ToString(paramList[0]));
                 return _contractTypeService.AddContractTypes(contractTypeEntity);
             });
         }
@@ -66,7 +68,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                ContractTypeEntity contractTypeEntity = (ContractTypeEntity)paramList[0];
+                ContractTypeEntity contractTypeEntity = JsonConvert.DeserializeObject<ContractTypeEntity>(Convert.ToString(paramList[0]));
                 return _contractTypeService.EditContractTypes(contractTypeEntity);
             });
         }

@@ -1,6 +1,8 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;
+using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
@@ -39,7 +41,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                EFTTransactionDetailsEntity eFTTransactionDetailsEntity = (EFTTransactionDetailsEntity)paramList[0];
+                EFTTransactionDetailsEntity eFTTransactionDetailsEntity = JsonConvert.DeserializeObject<EFTTransactionDetailsEntity>(Convert.ToString(paramList[0]));
                 return _eFTTransactionDetailsService.AddEFTTransactionDetails(eFTTransactionDetailsEntity);
             });
         }

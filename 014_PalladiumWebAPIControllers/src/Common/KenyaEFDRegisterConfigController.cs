@@ -1,6 +1,8 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
+using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
@@ -41,7 +43,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                EFDRegisterConfigKenyaEntity regmodel = (EFDRegisterConfigKenyaEntity)paramList[0];
+                EFDRegisterConfigKenyaEntity regmodel = JsonConvert.DeserializeObject<EFDRegisterConfigKenyaEntity>(Convert.ToString(paramList[0]));
                 return _kenyaEFDRegisterConfigService.AddUpdateEFDRegisterConfigKenya(regmodel);
             });
         }

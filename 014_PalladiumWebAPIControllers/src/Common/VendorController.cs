@@ -171,7 +171,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                VendorEntity vendorDr = (VendorEntity)paramList[0];
+                VendorEntity vendorDr = JsonConvert.DeserializeObject<VendorEntity>(Convert.ToString(paramList[0]));
                 return _vendorService.GetCustomers(vendorDr);
             });
         }
@@ -200,7 +200,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                GetCustomerPickerFormDataSetEntity pickerdr = (GetCustomerPickerFormDataSetEntity)paramList[0];
+                GetCustomerPickerFormDataSetEntity pickerdr = JsonConvert.DeserializeObject<GetCustomerPickerFormDataSetEntity>(Convert.ToString(paramList[0]));
                 return _vendorService.GetCustomerList(pickerdr);
             });
         }
@@ -221,7 +221,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                VendorContactsEntity vendorContactsEntity = (VendorContactsEntity)paramList[0];
+                VendorContactsEntity vendorContactsEntity = JsonConvert.DeserializeObject<VendorContactsEntity>(Convert.ToString(paramList[0]));
 
                 return _vendorService.InsertUpdateVendorContacts(vendorContactsEntity);
             });
@@ -238,7 +238,7 @@ namespace Palladium.WebAPI.Controllers.Common
         {
             return HandleException(() =>
             {
-                GetVendorDataSetEntity getVendorDataSetEntity = (GetVendorDataSetEntity)paramList[0];
+                GetVendorDataSetEntity getVendorDataSetEntity = JsonConvert.DeserializeObject<GetVendorDataSetEntity>(Convert.ToString(paramList[0]));
                 return _vendorService.FetchVendorDetails(getVendorDataSetEntity);
             });
         }

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService;
 using Palladium.Entities;
 using Palladium.Entities.CommonEntity;
@@ -94,7 +95,7 @@ namespace Palladium.WebAPI.Controllers.Common
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage AddUpdateEFDRegisterConfig(ArrayList paramList)
         {
-            return HandleException(() => _zambiaEFDRegisterConfigService.AddUpdateEFDRegisterConfig((EFDRegisterSettingsEntity)paramList[0]));
+            return HandleException(() => _zambiaEFDRegisterConfigService.AddUpdateEFDRegisterConfig(JsonConvert.DeserializeObject<EFDRegisterSettingsEntity>(Convert.ToString(paramList[0]))));
 
         }
         #endregion 
@@ -103,7 +104,7 @@ namespace Palladium.WebAPI.Controllers.Common
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage AddUpdateESDRegisterConfig(ArrayList paramList)
         {
-            return HandleException(() => _zambiaEFDRegisterConfigService.AddUpdateESDRegisterConfig((ZambiaEFDRegisterConfigEntity)paramList[0]));
+            return HandleException(() => _zambiaEFDRegisterConfigService.AddUpdateESDRegisterConfig(JsonConvert.DeserializeObject<ZambiaEFDRegisterConfigEntity>(Convert.ToString(paramList[0]))));
 
         }
         #endregion
@@ -123,7 +124,7 @@ namespace Palladium.WebAPI.Controllers.Common
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage AddEFDInvoiceDetails(ArrayList paramList)
         {
-            return HandleException(() => _zambiaEFDRegisterConfigService.AddEFDInvoiceDetails((EFDInvoiceEntity)paramList[0]));
+            return HandleException(() => _zambiaEFDRegisterConfigService.AddEFDInvoiceDetails(JsonConvert.DeserializeObject<EFDInvoiceEntity>(Convert.ToString(paramList[0]))));
 
         }
         #endregion
@@ -131,7 +132,7 @@ namespace Palladium.WebAPI.Controllers.Common
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage UpdateTransactionOrderNumberData(ArrayList paramList)
         {
-            return HandleException(() => _zambiaEFDRegisterConfigService.UpdateTransactionOrderNumberData((TaxCodeEntity)paramList[0]));
+            return HandleException(() => _zambiaEFDRegisterConfigService.UpdateTransactionOrderNumberData(JsonConvert.DeserializeObject<TaxCodeEntity>(Convert.ToString(paramList[0]))));
 
         }
         #endregion
@@ -140,7 +141,7 @@ namespace Palladium.WebAPI.Controllers.Common
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage DeleteEFDRegisterConfig(ArrayList paramList)
         {
-            return HandleException(() => _zambiaEFDRegisterConfigService.DeleteEFDRegisterConfig((int)paramList[0]));
+            return HandleException(() => _zambiaEFDRegisterConfigService.DeleteEFDRegisterConfig(Convert.ToInt32(paramList[0])));
 
         }
         #endregion
@@ -160,7 +161,7 @@ namespace Palladium.WebAPI.Controllers.Common
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage AddUpdateESDUserMapping(ArrayList paramList)
         {
-            return HandleException(() => _zambiaEFDRegisterConfigService.AddUpdateESDUserMapping((ESDUserMappingEntity)paramList[0]));
+            return HandleException(() => _zambiaEFDRegisterConfigService.AddUpdateESDUserMapping(JsonConvert.DeserializeObject<ESDUserMappingEntity>(Convert.ToString(paramList[0]))));
 
         }
         #endregion
@@ -169,7 +170,7 @@ namespace Palladium.WebAPI.Controllers.Common
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage DeleteESDUserMapping(ArrayList paramList)
         {
-            return HandleException(() => _zambiaEFDRegisterConfigService.DeleteESDUserMapping((int)paramList[0]));
+            return HandleException(() => _zambiaEFDRegisterConfigService.DeleteESDUserMapping(Convert.ToInt32(paramList[0])));
 
         }
         #endregion
