@@ -1,5 +1,7 @@
 using Palladium.BusinessService.Business.BankManager;
 using Palladium.Entities.Yodlee;
+using Newtonsoft.Json;
+using System;
 using System.Net.Http;
 using System.Collections;
 using System.Web.Mvc;
@@ -56,14 +58,13 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
 
         /// <summary>
         /// The body is read as an untyped list and only its first element is used; an empty list
-        /// throws on the index and any other element type throws on the cast, both inside
-        /// HandleException.
+        /// throws on the index inside HandleException.
         /// </summary>
         [HttpPost]
         public HttpResponseMessage SaveBankConfiguration(ArrayList paramList)
         {
             return HandleException(() => {
-                BankConfigurationEntity BankConfigurationEntity = (BankConfigurationEntity)paramList[0];
+                BankConfigurationEntity BankConfigurationEntity = JsonConvert.DeserializeObject<BankConfigurationEntity>(Convert.ToString(paramList[0]));
 
                 return _bankConfigurationService.SaveBankConfiguration(BankConfigurationEntity);
             });
@@ -73,7 +74,7 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
         public HttpResponseMessage UpdateBankConfiguration(ArrayList paramList)
         {
             return HandleException(() => {
-                BankConfigurationEntity BankConfigurationEntity = (BankConfigurationEntity)paramList[0];
+                BankConfigurationEntity BankConfigurationEntity = JsonConvert.DeserializeObject<BankConfigurationEntity>(Convert.ToString(paramList[0]));
 
                 return _bankConfigurationService.UpdateBankConfiguration(BankConfigurationEntity);
             });
@@ -87,7 +88,7 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
         public HttpResponseMessage SaveAccountTransactions(ArrayList paramList)
         {
             return HandleException(() => {
-                StatementImportEntity BankConfigurationEntity = (StatementImportEntity)paramList[0];
+                StatementImportEntity BankConfigurationEntity = JsonConvert.DeserializeObject<StatementImportEntity>(Convert.ToString(paramList[0]));
 
                 return _bankConfigurationService.SaveAccountTransactions(BankConfigurationEntity);
             });

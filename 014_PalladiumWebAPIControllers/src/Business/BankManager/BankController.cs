@@ -1,5 +1,7 @@
 using Palladium.BusinessService.Business.BankManager;
 using Palladium.Entities.Yodlee;
+using Newtonsoft.Json;
+using System;
 using System.Net.Http;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,9 +24,8 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
         public HttpResponseMessage SaveBankDetails(ArrayList paramList)
         {
             return HandleException(() => {
-                // The first element must already be a List of BankEntity; anything else fails the
-                // cast inside HandleException.
-                List<BankEntity> bankEntity = (List<BankEntity>)paramList[0];
+                // The first element is the posted list of BankEntity.
+                List<BankEntity> bankEntity = JsonConvert.DeserializeObject<List<BankEntity>>(Convert.ToString(paramList[0]));
 
                 return _bankService.SaveBankDetails(bankEntity);
             });

@@ -7,6 +7,7 @@ using System.Data;
 using Palladium.Entities;
 using Palladium.Entities.Business;
 using Palladium.BusinessService.Business.BankManager;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Business.BankManager
 {
@@ -80,10 +81,8 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
         {
             return HandleException(() =>
             {
-                // The cast assumes the deserialized first element is already a DataTable; any
-                // other runtime type throws InvalidCastException, which HandleException then
-                // handles.
-                DataTable sData = (DataTable)paramList[0];
+                // The first element is the posted DataTable.
+                DataTable sData = JsonConvert.DeserializeObject<DataTable>(Convert.ToString(paramList[0]));
                 // Convert.ToBoolean accepts bool or "true"/"false" strings; a null element becomes
                 // false.
                 Boolean IsProcNotify = Convert.ToBoolean(paramList[1]);
@@ -142,9 +141,8 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
             {
                 Int64 ID = Convert.ToInt64(paramList[0]);
                 string AccountCode = Convert.ToString(paramList[1]);
-                // The third element must deserialize as a BankManagerSetupEntity for this cast to
-                // succeed.
-                BankManagerSetupEntity bmSetupEntity = (BankManagerSetupEntity)paramList[2];
+                // The third element is the posted BankManagerSetupEntity.
+                BankManagerSetupEntity bmSetupEntity = JsonConvert.DeserializeObject<BankManagerSetupEntity>(Convert.ToString(paramList[2]));
                 return _bankManagerStatementPreviewService.UpdateBMPreviewStatementData(ID, AccountCode, bmSetupEntity);
             });
         }
@@ -156,7 +154,7 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
             {
                 // Seven positional values are expected; a shorter list throws
                 // ArgumentOutOfRangeException when a missing index is read.
-                ObservableCollection<BankManagerSetupEntity> sData = (ObservableCollection<BankManagerSetupEntity>)paramList[0];
+                ObservableCollection<BankManagerSetupEntity> sData = JsonConvert.DeserializeObject<ObservableCollection<BankManagerSetupEntity>>(Convert.ToString(paramList[0]));
                 Int64 ImportId = Convert.ToInt64(paramList[1]);
                 Int64 AccountingYear = Convert.ToInt64(paramList[2]);
                 String ReceiptPayment = Convert.ToString(paramList[3]);

@@ -6,6 +6,8 @@ using Palladium.Entities.YodleeEntities;
 using Palladium.Entities.Yodlee;
 using Palladium.Entities.Business;
 using Palladium.BusinessService.Yodlee;
+using Newtonsoft.Json;
+using System;
 
 namespace Palladium.WebAPI.Controllers.Business.BankManager
 {
@@ -39,9 +41,8 @@ namespace Palladium.WebAPI.Controllers.Business.BankManager
         {
             return HandleException(() =>
             {
-                // The first list element must deserialize as a YodleeUserEntity; other types fail
-                // the cast.
-                YodleeUserEntity YodleeUserEntities = (YodleeUserEntity)paramList[0];
+                // The first list element is the posted YodleeUserEntity.
+                YodleeUserEntity YodleeUserEntities = JsonConvert.DeserializeObject<YodleeUserEntity>(Convert.ToString(paramList[0]));
                 return _developerConfigurationService.UpdateYodleeUser(YodleeUserEntities);
             });
         }

@@ -124,9 +124,7 @@ namespace Palladium.WebAPI.Controllers.Business.Projects
                 string PROJID = Convert.ToString(paramList[0]);
                 string PROJDesc = Convert.ToString(paramList[1]);
                 string PROJStatus = Convert.ToString(paramList[2]);
-                // This is a direct unboxing cast, not a conversion. The element must already be a
-                // boxed Guid, so a null or a Guid sent as text fails the cast.
-                Guid PROJState = (Guid)paramList[3];
+                Guid PROJState = Guid.Parse(Convert.ToString(paramList[3]));
                 int PROJGrade = Convert.ToInt32(paramList[4]);
                 int PROJBL = Convert.ToInt32(paramList[5]);
                 // The date positions go through Convert.ToDateTime. A null element becomes
@@ -855,15 +853,14 @@ namespace Palladium.WebAPI.Controllers.Business.Projects
 
         #region MEETINGS: EDIT 
         /// <summary>
-        /// The centre code must arrive as a boxed Guid. The direct cast fails for a null or a text
-        /// value.
+        /// The centre code arrives as Guid text and is parsed; a null value fails the parse.
         /// </summary>
         [HttpPost]
         public HttpResponseMessage ProjectsEditLoadCenter(ArrayList paramList)
         {
             return HandleException(() =>
             {
-                Guid CENTCODE = (Guid)paramList[0];
+                Guid CENTCODE = Guid.Parse(Convert.ToString(paramList[0]));
 
                 return _projectsAddService.ProjectsEditLoadCenter(CENTCODE);
             });
@@ -884,7 +881,7 @@ namespace Palladium.WebAPI.Controllers.Business.Projects
                 string PROJID = Convert.ToString(paramList[0]);
                 string PROJDesc = Convert.ToString(paramList[1]);
                 string PROJStatus = Convert.ToString(paramList[2]);
-                Guid PROJState = (Guid)paramList[3];
+                Guid PROJState = Guid.Parse(Convert.ToString(paramList[3]));
                 int PROJGrade = Convert.ToInt32(paramList[4]);
                 int PROJBL = Convert.ToInt32(paramList[5]);
                 DateTime PROJST = Convert.ToDateTime(paramList[6]);
