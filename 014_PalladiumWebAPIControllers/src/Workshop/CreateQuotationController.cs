@@ -173,10 +173,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
         {
             return HandleException<string>(() =>
             {
-                // A direct (int) unbox only succeeds when the element is a boxed Int32. A long or
-                // string in that position throws InvalidCastException, unlike the Convert calls
-                // used elsewhere.
-                return _createQuotationService.InsertToProceeDocREVAndProcessDocREVDT(paramList[0].ToString(), (int)paramList[1]); ;
+                return _createQuotationService.InsertToProceeDocREVAndProcessDocREVDT(paramList[0].ToString(), Convert.ToInt32(paramList[1])); ;
             });
         }
         [HttpGet]
@@ -259,9 +256,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
         {
             return HandleException<bool>(() =>
             {
-                // A direct cast, so the first element must already be a ProcessDocEntity instance.
-                // A deserialized JSON object of another runtime type fails the cast.
-                return _createQuotationService.UpdateProcessDocData((ProcessDocEntity)paramList[0]); ;
+                return _createQuotationService.UpdateProcessDocData(JsonConvert.DeserializeObject<ProcessDocEntity>(Convert.ToString(paramList[0]))); ;
             });
         }
         [HttpPost]
@@ -280,9 +275,9 @@ namespace Palladium.WebAPI.Controllers.Workshop
 
             return HandleException<string>(() =>
             {
-                // Like the cast above, this needs an EFDInvoiceEntity instance at index 0. The job
-                // document number is read from index 1.
-                EFDInvoiceEntity eFDInvoiceEntity = (EFDInvoiceEntity)paramList[0];
+                // The EFDInvoiceEntity arrives as JSON at index 0. The job document number is read
+                // from index 1.
+                EFDInvoiceEntity eFDInvoiceEntity = JsonConvert.DeserializeObject<EFDInvoiceEntity>(Convert.ToString(paramList[0]));
                 string jonDocNumber = Convert.ToString(paramList[1]);
                 return _createQuotationService.AddEFDInvoiceDetails(eFDInvoiceEntity, jonDocNumber);
             });

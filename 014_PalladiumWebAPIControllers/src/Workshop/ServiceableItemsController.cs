@@ -103,10 +103,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
         {
             return HandleException<String>(() =>
                 {
-                    // The first element is a direct cast, not Convert, so it must already box the
-                    // enum or its exact underlying type; a JSON number boxed as Int64 fails the
-                    // cast.
-                    return _serviceableItemsService.NavigateServiceItemByNumber((Palladium.Common.Enums.WSTransactionType)(paramList[0]), Convert.ToString(paramList[1]), Convert.ToBoolean(paramList[2]));
+                    return _serviceableItemsService.NavigateServiceItemByNumber((Palladium.Common.Enums.WSTransactionType)Convert.ToInt32(paramList[0]), Convert.ToString(paramList[1]), Convert.ToBoolean(paramList[2]));
                 }
             );
         }

@@ -44,9 +44,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
                 string ItemNumberFrom = (string)paramList[0];
                 string ItemNumberTo = (string)paramList[1];
                 bool IsFromCustomer = Convert.ToBoolean(paramList[2]);
-                // A direct enum cast from the boxed element; it works only when the element
-                // already boxes the enum or its exact underlying type.
-                FilterItemsEnum FilterItems = (FilterItemsEnum)paramList[3];
+                FilterItemsEnum FilterItems = (FilterItemsEnum)Convert.ToInt32(paramList[3]);
                 // Dates are always converted, whether or not UseDate is set.
                 DateTime FromDate = Convert.ToDateTime(paramList[4]);
                 DateTime ToDate = Convert.ToDateTime(paramList[5]);

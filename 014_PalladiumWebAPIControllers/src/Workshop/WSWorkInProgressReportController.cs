@@ -29,9 +29,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
             {
                 string searchText = (string)paramList[0];
                 bool fromCustomer = Convert.ToBoolean(paramList[1]);
-                // Same boxing constraint as other FilterItemsEnum casts: a JSON integer boxed as
-                // Int64 will not unbox to the enum.
-                FilterItemsEnum filterItem = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterItem = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string storeWhGroupCode = (string)paramList[3];
 
                 return _WSWorkInProgressReportService.LoadItems(searchText, fromCustomer, filterItem, storeWhGroupCode);
@@ -86,7 +84,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
                 // Both dates must parse even when UseDate is false.
                 DateTime FromDate = Convert.ToDateTime(paramList[5]);
                 DateTime ToDate = Convert.ToDateTime(paramList[6]);
-                FilterItemsEnum FilterItems = (FilterItemsEnum)paramList[7];
+                FilterItemsEnum FilterItems = (FilterItemsEnum)Convert.ToInt32(paramList[7]);
                 bool IsFromCustomer = Convert.ToBoolean(paramList[8]);
 
                 return _WSWorkInProgressReportService.GetWSWorkInprogressReportData(ItemNumberFrom, ItemNumberTo, TechnicianCode, JobDocNumber, UseDate, FromDate, ToDate, FilterItems, IsFromCustomer);
