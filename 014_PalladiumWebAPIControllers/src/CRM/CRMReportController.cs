@@ -124,7 +124,7 @@ namespace Palladium.WebAPI.Controllers.CRM
                 string notes = (string)paramList[7];
                 string reminder = (string)paramList[8];
                 string actionStatus = (string)paramList[9];
-                int status = (int)paramList[10];
+                int status = Convert.ToInt32(paramList[10]);
                 return _cRMReportService.GetTaskListData(userID, vendorID, customerID, inventoryID, activityID, fromDate, toDate, notes, reminder, actionStatus, status);
             });
         }
@@ -144,7 +144,7 @@ namespace Palladium.WebAPI.Controllers.CRM
                 string reminder = (string)paramList[7];
                 DateTime fromDate = (DateTime)paramList[8];
                 DateTime toDate = (DateTime)paramList[9];
-                int status = (int)paramList[10];
+                int status = Convert.ToInt32(paramList[10]);
                 return _cRMReportService.GetCRMProductivityTask(userID, vendorID, customerID, inventoryID, activityID, activityGroupID, notes, reminder, fromDate, toDate, status);
             });
         }
@@ -179,7 +179,7 @@ namespace Palladium.WebAPI.Controllers.CRM
                 string notes = (string)paramList[5];
                 DateTime fromdate = (DateTime)paramList[6];
                 DateTime todate = (DateTime)paramList[7];
-                int status = (int)paramList[8];
+                int status = Convert.ToInt32(paramList[8]);
                 return _cRMReportService.GetCRMStatusGroupTask(user, vendor, customer, inventory, activity, notes, fromdate, todate, status);
             });
         }
