@@ -302,7 +302,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
             {
                 // Element 0 is cast directly, not converted, so it must already be a
                 // List<InvBOMEntity>. Any other runtime type throws InvalidCastException.
-                List<InvBOMEntity> objBOM = (List<InvBOMEntity>)paramList[0];
+                List<InvBOMEntity> objBOM = JsonConvert.DeserializeObject<List<InvBOMEntity>>(Convert.ToString(paramList[0]));
                 string productionNumber = Convert.ToString(paramList[1]);
                 decimal headerQuantity = Convert.ToDecimal(paramList[2]);
                 return _invProductionScheduleService.InsertProductionScheduleDT(objBOM, productionNumber, headerQuantity);

@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Collections.ObjectModel;
 using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
 {
@@ -64,7 +65,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
                 bool isItemLoad = Convert.ToBoolean(paramList[0]);
                 // This is a direct cast, so element 1 must already be this collection type; a
                 // value of any other type throws InvalidCastException.
-                ObservableCollection<Entities.AccountsReceivable.IncompatibleStorageSubCatEntity> incompatibleStorageSubCatEntityList = (ObservableCollection<Entities.AccountsReceivable.IncompatibleStorageSubCatEntity>)paramList[1];
+                ObservableCollection<Entities.AccountsReceivable.IncompatibleStorageSubCatEntity> incompatibleStorageSubCatEntityList = JsonConvert.DeserializeObject<ObservableCollection<Entities.AccountsReceivable.IncompatibleStorageSubCatEntity>>(Convert.ToString(paramList[1]));
                 // Convert.ToString returns an empty string for a null element, so missing text
                 // arguments reach the service as empty rather than null.
                 string strCmbxSearch = Convert.ToString(paramList[2]);

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Web.Http;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
 {
@@ -135,7 +136,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             {
                 // Element 0 must already be an InvBinLocEntity; a direct cast throws on anything
                 // else, including raw deserialized JSON.
-                InvBinLocEntity invBinLocation = (InvBinLocEntity)paramList[0];
+                InvBinLocEntity invBinLocation = JsonConvert.DeserializeObject<InvBinLocEntity>(Convert.ToString(paramList[0]));
                 return _invLocationsService.AddUpdateInvBinLocation(invBinLocation);
             });
         }

@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
 {
@@ -236,7 +237,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
                 // A direct cast, not a conversion: it succeeds only if the deserializer produced
                 // an ItemSegmentSetupEntity, and throws InvalidCastException for a JSON object
                 // deserialized into another type.
-                ItemSegmentSetupEntity ItemSegmentSetupDetails = (ItemSegmentSetupEntity)paramList[0];
+                ItemSegmentSetupEntity ItemSegmentSetupDetails = JsonConvert.DeserializeObject<ItemSegmentSetupEntity>(Convert.ToString(paramList[0]));
                 string guid = Convert.ToString(paramList[1]);
 
                 return _invNumConventionsService.InvItemSegmentSetupSave(ItemSegmentSetupDetails,guid);

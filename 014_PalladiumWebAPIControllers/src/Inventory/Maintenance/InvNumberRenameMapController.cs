@@ -6,6 +6,7 @@ using System.Web.Mvc;
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.Entities.Inventory;
 using System.Collections.ObjectModel;
+using Newtonsoft.Json.Linq;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
 {
@@ -45,7 +46,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             {
                 // Element 0 must already be this collection type; the direct cast throws on
                 // anything else.
-                ObservableCollection<InvNumberRenameMapEntity> invNumberRenameEntity = (ObservableCollection<InvNumberRenameMapEntity>)paramList[0];
+                ObservableCollection<InvNumberRenameMapEntity> invNumberRenameEntity = ((JArray)paramList[0]).ToObject<ObservableCollection<InvNumberRenameMapEntity>>();
                 return _invNumberRenameMapService.UpdateInvoiceDocPDTMapItems(invNumberRenameEntity);
             });
         }

@@ -7,6 +7,7 @@ using Palladium.Entities;
 using Palladium.Entities.Inventory;
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.Entities.CommonEntity;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
 {
@@ -62,7 +63,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
                 string SQstrPriceList = Convert.ToString(paramList[0]);
                 // Unlike the Convert calls, this cast requires the element to already be a Guid
                 // instance; a string guid throws InvalidCastException.
-                Guid PriceBasedID = (Guid)paramList[1];
+                Guid PriceBasedID = Guid.Parse(Convert.ToString(paramList[1]));
                 string PriceDescription = Convert.ToString(paramList[2]);
                 // FromDate and ToDate are passed as given; no check here that FromDate does not
                 // fall after ToDate.
@@ -130,7 +131,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             {
                 string PriceDescription = Convert.ToString(paramList[0]);
                 // Same Guid unboxing rule as above; a string value here throws.
-                Guid PriceBasedID = (Guid)(paramList[1]);
+                Guid PriceBasedID = Guid.Parse(Convert.ToString(paramList[1]));
                 string PriceList = Convert.ToString(paramList[2]);
                 decimal Price = Convert.ToDecimal(paramList[3]);
 
@@ -144,7 +145,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             return HandleException(() =>
             {
                 // Cast requires element 0 to already be a PricelistDetailsEntity instance.
-                PricelistDetailsEntity pricelistDetailsDataEntity = (PricelistDetailsEntity)(paramList[0]);
+                PricelistDetailsEntity pricelistDetailsDataEntity = JsonConvert.DeserializeObject<PricelistDetailsEntity>(Convert.ToString(paramList[0]));
                 bool chkState = Convert.ToBoolean(paramList[1]);
 
                 return _invPricelistUpdaterSetService.GetPricelistsLinkDetails(pricelistDetailsDataEntity, chkState);

@@ -8,6 +8,7 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
@@ -299,31 +300,31 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         [System.Web.Http.HttpPost]
         public HttpResponseMessage InsertUpdateMarkupOnCostByCategory(ArrayList paramList)
         {
-            return HandleException(() => this._invPriceListsService.InsertUpdateMarkupOnCostByCategory(Convert.ToBoolean(paramList[0]), Convert.ToString(paramList[1]), Convert.ToDecimal(paramList[2]), (Guid)paramList[3], Convert.ToString(paramList[4]), Convert.ToString(paramList[5])));
+            return HandleException(() => this._invPriceListsService.InsertUpdateMarkupOnCostByCategory(Convert.ToBoolean(paramList[0]), Convert.ToString(paramList[1]), Convert.ToDecimal(paramList[2]), Guid.Parse(Convert.ToString(paramList[3])), Convert.ToString(paramList[4]), Convert.ToString(paramList[5])));
         }
 
         [System.Web.Http.HttpPost]
         public HttpResponseMessage InsertUpdatePriceListMaster(ArrayList paramList)
         {
-            return HandleException(() => this._invPriceListsService.InsertUpdatePriceListMaster((Guid)paramList[0], Convert.ToString(paramList[1]), Convert.ToInt32(paramList[2]), Convert.ToInt32(paramList[3]), Convert.ToString(paramList[4]), Convert.ToDecimal(paramList[5]), Convert.ToString(paramList[6])));
+            return HandleException(() => this._invPriceListsService.InsertUpdatePriceListMaster(Guid.Parse(Convert.ToString(paramList[0])), Convert.ToString(paramList[1]), Convert.ToInt32(paramList[2]), Convert.ToInt32(paramList[3]), Convert.ToString(paramList[4]), Convert.ToDecimal(paramList[5]), Convert.ToString(paramList[6])));
         }
 
         [System.Web.Http.HttpPost]
         public HttpResponseMessage InsertUpdatePricelistsCatBuyout(ArrayList paramList)
         {
-            return HandleException(() => this._invPriceListsService.InsertUpdatePricelistsCatBuyout(Convert.ToBoolean(paramList[0]), (Guid)paramList[1], Convert.ToString(paramList[2]), Convert.ToString(paramList[3]), Convert.ToString(paramList[4]), Convert.ToDecimal(paramList[5])));
+            return HandleException(() => this._invPriceListsService.InsertUpdatePricelistsCatBuyout(Convert.ToBoolean(paramList[0]), Guid.Parse(Convert.ToString(paramList[1])), Convert.ToString(paramList[2]), Convert.ToString(paramList[3]), Convert.ToString(paramList[4]), Convert.ToDecimal(paramList[5])));
         }
 
         [System.Web.Http.HttpPost]
         public HttpResponseMessage InvPriceListInsertUpdateQuery(ArrayList paramList)
         {
-            return HandleException(() => this._invPriceListsService.InvPriceListInsertUpdateQuery((InvPriceListHelperDataEntity)paramList[0], Convert.ToBoolean(paramList[1]), Convert.ToBoolean(paramList[2]), Convert.ToBoolean(paramList[3]), Convert.ToBoolean(paramList[4])));
+            return HandleException(() => this._invPriceListsService.InvPriceListInsertUpdateQuery(JsonConvert.DeserializeObject<InvPriceListHelperDataEntity>(Convert.ToString(paramList[0])), Convert.ToBoolean(paramList[1]), Convert.ToBoolean(paramList[2]), Convert.ToBoolean(paramList[3]), Convert.ToBoolean(paramList[4])));
         }
 
         [System.Web.Http.HttpPost]
         public HttpResponseMessage UpdateMarkupOnCostByCategory(ArrayList paramList)
         {
-            return HandleException(() => this._invPriceListsService.UpdateMarkupOnCostByCategory((Guid)paramList[0], Convert.ToString(paramList[1])));
+            return HandleException(() => this._invPriceListsService.UpdateMarkupOnCostByCategory(Guid.Parse(Convert.ToString(paramList[0])), Convert.ToString(paramList[1])));
         }
 
 
@@ -348,7 +349,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             {
                 // The cast needs element 0 to already be an InvPriceListHelperDataEntity; anything
                 // else throws InvalidCastException, caught by HandleException.
-                InvPriceListHelperDataEntity invData = (InvPriceListHelperDataEntity)paramList[0];
+                InvPriceListHelperDataEntity invData = JsonConvert.DeserializeObject<InvPriceListHelperDataEntity>(Convert.ToString(paramList[0]));
                 return _invPriceListsService.InsertUpdatePriceListProcess(invData);
             });
         }
@@ -375,7 +376,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
                 // Unboxing to Guid throws when the element is a string, which is how JSON text
                 // usually arrives in an untyped ArrayList; it succeeds only if the element is
                 // already a boxed Guid.
-                Guid uidPriceBasedID = (Guid)paramList[1];
+                Guid uidPriceBasedID = Guid.Parse(Convert.ToString(paramList[1]));
                 return _invPriceListsService.GetInvPriceListsData(pricelist, uidPriceBasedID);
             });
         }
@@ -387,7 +388,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             {
                 // Here the Guid comes first and the name second, the reverse of
                 // GetInvPriceListsData; clients must match each action's order.
-                Guid uidPriceBasedID = (Guid)paramList[0];
+                Guid uidPriceBasedID = Guid.Parse(Convert.ToString(paramList[0]));
                 string Category = Convert.ToString(paramList[1]);
                 return _invPriceListsService.GetInvPriceListCatBuyOut(uidPriceBasedID, Category);
             });
@@ -400,7 +401,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             {
                 // Same Guid-first order and same unboxing rule as the action above; a null element
                 // throws NullReferenceException.
-                Guid uidPriceBasedID = (Guid)paramList[0];
+                Guid uidPriceBasedID = Guid.Parse(Convert.ToString(paramList[0]));
                 string pricelist = Convert.ToString(paramList[1]);
                 return _invPriceListsService.GetInvSpecialPricing(uidPriceBasedID, pricelist);
             });
@@ -411,7 +412,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                Guid uidPriceBasedID = (Guid)paramList[0];
+                Guid uidPriceBasedID = Guid.Parse(Convert.ToString(paramList[0]));
                 string pricelist = Convert.ToString(paramList[1]);
                 return _invPriceListsService.GetInvPriceListCashOnTenderData(uidPriceBasedID, pricelist);
             });
@@ -424,7 +425,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             {
                 // Insert and update both cast element 0 to InvPriceListsEntity, so the client has
                 // to send the same shape to both.
-                InvPriceListsEntity priceData = (InvPriceListsEntity)paramList[0];
+                InvPriceListsEntity priceData = JsonConvert.DeserializeObject<InvPriceListsEntity>(Convert.ToString(paramList[0]));
                 return _invPriceListsService.InsertInvPriceData(priceData);
             });
         }
@@ -434,7 +435,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                InvPriceListsEntity priceData = (InvPriceListsEntity)paramList[0];
+                InvPriceListsEntity priceData = JsonConvert.DeserializeObject<InvPriceListsEntity>(Convert.ToString(paramList[0]));
                 // The second element picks a rate update; null converts to false, and text other
                 // than true or false throws FormatException.
                 bool blnIsRateUpdate = Convert.ToBoolean(paramList[1]);

@@ -58,7 +58,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
                 string invCategory = Convert.ToString(paramList[2]);
                 // An unboxing cast: it succeeds only when the element is already a Guid, not a
                 // string holding one.
-                Guid priceID = (Guid)paramList[3];
+                Guid priceID = Guid.Parse(Convert.ToString(paramList[3]));
 
                 return _invPriceUpdaterService.UpdateInvPrice(percentValue, priceCol, invCategory,priceID);
             });

@@ -7,6 +7,7 @@ using System.Web;
 using System.Web.Mvc;
 using Palladium.WebAPI.Controllers.Common;
 using Palladium.Entities;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
 {
@@ -123,7 +124,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var uidValueBasedId = (Guid)paramList[0];
+                var uidValueBasedId = Guid.Parse(Convert.ToString(paramList[0]));
                 return (_invValueBasedPricingsService.GetInvValueBasedPricingAddRefreshData(uidValueBasedId));
             });
         }
@@ -185,7 +186,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var uidValueBasedId = (Guid)paramList[0];
+                var uidValueBasedId = Guid.Parse(Convert.ToString(paramList[0]));
                 var cValueBasedPricingID = Convert.ToString(paramList[1]);
                 var dEffectiveDate = Convert.ToDateTime(paramList[2]);
                 var dExpirationDate = Convert.ToDateTime(paramList[3]);
@@ -201,10 +202,10 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var colInvValueBasedPricingDT = (ObservableCollection<ValueBasedPricingDTEntity>)paramList[0];
-                var colInvValueBasedPricingDT1 = (ObservableCollection<ValueBasedPricingDTEntity>)paramList[1];
-                var colInvValueBasedDeletedPricingDT = (ObservableCollection<ValueBasedPricingDTEntity>)paramList[2];
-                var uidValueBasedPricingId = (Guid)paramList[3];
+                var colInvValueBasedPricingDT = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[0]));
+                var colInvValueBasedPricingDT1 = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[1]));
+                var colInvValueBasedDeletedPricingDT = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[2]));
+                var uidValueBasedPricingId = Guid.Parse(Convert.ToString(paramList[3]));
                 var cValueBasedId = Convert.ToString(paramList[4]);
                 var cValueBasedPricingID = Convert.ToString(paramList[5]);
                 var updatedBy = Convert.ToString(paramList[6]);

@@ -63,7 +63,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var invVoucherCodesEntity = (ObservableCollection<InvVoucherCodesEntity>)paramList[0];
+                var invVoucherCodesEntity = ((JArray)paramList[0]).ToObject<ObservableCollection<InvVoucherCodesEntity>>();
                 return _invVoucherCodesService.UpdateInvVoucherCode(invVoucherCodesEntity);
             });
 

@@ -35,7 +35,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var invWebStoreSetUpEntityArrayList = (ObservableCollection<InvWebStoreSetUpEntity>)paramList[0];
+                var invWebStoreSetUpEntityArrayList = ((JArray)paramList[0]).ToObject<ObservableCollection<InvWebStoreSetUpEntity>>();
 
                 return _invWebStoreSetUpService.UpdateToInvItem(invWebStoreSetUpEntityArrayList);
             });

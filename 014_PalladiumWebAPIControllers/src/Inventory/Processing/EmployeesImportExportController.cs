@@ -5,6 +5,7 @@ using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
 using System.Net.Http;
 using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
+using Newtonsoft.Json.Linq;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Processing
 {
@@ -36,7 +37,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
                 // Casts the element directly, so the first list element must already be an
                 // EmployeeEntity; any other type throws InvalidCastException inside the delegate
                 // passed to HandleException.
-                var employeeEntities = (EmployeeEntity)paramList[0];
+                var employeeEntities = ((JObject)paramList[0]).ToObject<EmployeeEntity>();
                 return _employeesImportExportService.ImportEmployees(employeeEntities);
             });
         }

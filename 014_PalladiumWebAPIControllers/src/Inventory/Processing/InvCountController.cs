@@ -14,6 +14,7 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Mvc;
 using System.Windows.Forms;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Processing
 {
@@ -295,7 +296,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
                 // A direct cast only works if the deserialized element is already an
                 // ObservableCollection<StockCountItemEntity>; anything else throws
                 // InvalidCastException, which HandleException catches.
-                ObservableCollection<StockCountItemEntity> entityList = (ObservableCollection<StockCountItemEntity>)paramList[0];
+                ObservableCollection<StockCountItemEntity> entityList = JsonConvert.DeserializeObject<ObservableCollection<StockCountItemEntity>>(Convert.ToString(paramList[0]));
                 // Convert.ToDateTime parses strings using the current culture, so the client's
                 // date format has to match the server culture.
                 DateTime entryDate = Convert.ToDateTime(paramList[1]);

@@ -4,6 +4,7 @@ using System.Collections;
 using Palladium.BusinessService.Inventory.Reports;
 using Palladium.Entities;
 using System.Collections.ObjectModel;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -90,8 +91,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 // Positions 0 and 1 are cast directly, not converted. Each element must already be
                 // an ObservableCollection of InventoryEntity, or an InvalidCastException is
                 // thrown. A null element passes through as null.
-                ObservableCollection<InventoryEntity> invColBins = (ObservableCollection<InventoryEntity>)paramList[0];
-                ObservableCollection<InventoryEntity> invColItems = (ObservableCollection<InventoryEntity>)paramList[1];
+                ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
+                ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[1]));
 
                 // Positions 2 to 9 are from/to flag pairs in the order department, zone, shelf,
                 // bin. Swapping pairs changes the filter without raising any error.
@@ -125,8 +126,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // Same layout as the current report. Collections sit at positions 0 and 1 and must
                 // already have their runtime type.
-                ObservableCollection<InventoryEntity> invColBins = (ObservableCollection<InventoryEntity>)paramList[0];
-                ObservableCollection<InventoryEntity> invColItems = (ObservableCollection<InventoryEntity>)paramList[1];
+                ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
+                ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[1]));
 
                 bool isDeptFr = Convert.ToBoolean(paramList[2]);
                 bool isDeptTo = Convert.ToBoolean(paramList[3]);

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.ObjectModel;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -87,7 +88,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // Position 0 must already be an ObservableCollection of InventoryEntity, because
                 // it is cast directly.
-                ObservableCollection<InventoryEntity> invColBins = (ObservableCollection<InventoryEntity>)paramList[0];
+                ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 bool isMissingOnly = Convert.ToBoolean(paramList[1]);
                 bool isShowFrozen = Convert.ToBoolean(paramList[2]);
                 bool isExtraPage = Convert.ToBoolean(paramList[3]);

@@ -39,7 +39,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 // This is a direct cast from object, so the element must be a boxed value of this
                 // enum or of its underlying type. A string or a differently typed number throws
                 // InvalidCastException.
-                InvTrackingModuleTypesEnum moduleTypeEnum = (InvTrackingModuleTypesEnum)paramList[2];
+                InvTrackingModuleTypesEnum moduleTypeEnum = (InvTrackingModuleTypesEnum)Convert.ToInt32(paramList[2]);
                 string referenceNo = Convert.ToString(paramList[3]);
                 bool chkStrSNWithLot = Convert.ToBoolean(paramList[4]);
                 bool chkstrSNOq = Convert.ToBoolean(paramList[5]);

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.ObjectModel;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -69,7 +70,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // Position 0 is cast directly and must already be an ObservableCollection of
                 // InventoryEntity.
-                ObservableCollection<InventoryEntity> invColItems = (ObservableCollection<InventoryEntity>)paramList[0];
+                ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 // Positions 1 to 8 are eight booleans in a fixed order. A misplaced one changes
                 // the report without raising any error.
                 bool isDispItmNo = Convert.ToBoolean(paramList[1]);

@@ -4,6 +4,7 @@ using System.Collections;
 using Palladium.BusinessService.Inventory.Reports;
 using Palladium.Entities;
 using System.Collections.ObjectModel;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -55,7 +56,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // The summary and detail actions share one layout: collection, item number flag,
                 // from date, to date, page count.
-                ObservableCollection<InventoryEntity> invColItems = (ObservableCollection<InventoryEntity>)paramList[0];
+                ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 bool isDispItmNo = Convert.ToBoolean(paramList[1]);
                 DateTime dtFrmDate = Convert.ToDateTime(paramList[2]);
                 DateTime dtToDate = Convert.ToDateTime(paramList[3]);
@@ -73,7 +74,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // Position 0 must already be an ObservableCollection of InventoryEntity, because
                 // it is cast directly.
-                ObservableCollection<InventoryEntity> invColItems = (ObservableCollection<InventoryEntity>)paramList[0];
+                ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 bool isDispItmNo = Convert.ToBoolean(paramList[1]);
                 DateTime dtFrmDate = Convert.ToDateTime(paramList[2]);
                 DateTime dtToDate = Convert.ToDateTime(paramList[3]);

@@ -41,7 +41,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 bool showInvItems = Convert.ToBoolean(paramList[1]);
                 // Direct unboxing cast: the element must be a boxed FilterItemsEnum or its
                 // underlying type.
-                FilterItemsEnum entCboFilterItems= (FilterItemsEnum)paramList[2];
+                FilterItemsEnum entCboFilterItems= (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string Location = Convert.ToString(paramList[3]);
                 return _rptInvLedgerLocService.LoadItems(SearchText, showInvItems, entCboFilterItems, Location);
 
@@ -58,7 +58,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 // This list needs nine elements. The date flag at position 3 comes before both
                 // dates.
                 string SelectInvNo = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItems = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItems = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 bool AllLoc = Convert.ToBoolean(paramList[2]);
                 bool chkdate = Convert.ToBoolean(paramList[3]);
                 // Both dates are always converted, whatever the date flag says, so each must still

@@ -31,7 +31,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 // A direct cast rather than Convert, so the element must already be a boxed
                 // FilterItemsEnum; a boxed int or long from deserialization throws
                 // InvalidCastException.
-                var filterItemsEnum = (FilterItemsEnum)paramList[2];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var cboCoID = Convert.ToString(paramList[3]);
 
                 return _rptInvLedgerSetupService.LoadItems(strCriteria, BhideInActive, filterItemsEnum, cboCoID);
@@ -46,7 +46,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 // Company ID comes first here, while the sort variant below reads it fourth; the
                 // two actions do not share a layout.
                 var cboCoID = Convert.ToString(paramList[0]);
-                var filterItemsEnum = (FilterItemsEnum)paramList[1];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 var optAll = Convert.ToBoolean(paramList[2]);
                 var bIncludeUnPostedTransaction = Convert.ToBoolean(paramList[3]);
                 // Convert.ToDateTime parses strings with the server's current culture, so the
@@ -65,7 +65,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 var cboCoID = Convert.ToString(paramList[0]);
-                var filterItemsEnum = (FilterItemsEnum)paramList[1];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 var optAll = Convert.ToBoolean(paramList[2]);
                 var bIncludeUnPostedTransaction = Convert.ToBoolean(paramList[3]);
                 var dtpStart = Convert.ToDateTime(paramList[4]);
@@ -87,7 +87,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // Order here is enum, flags, company, dates, then sort, unlike the summary and
                 // detail actions.
-                var filterItemsEnum = (FilterItemsEnum)paramList[0];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[0]);
                 var optAll = Convert.ToBoolean(paramList[1]);
                 var bIncludeUnPostedTransaction = Convert.ToBoolean(paramList[2]);
                 var cboCoID = Convert.ToString(paramList[3]);

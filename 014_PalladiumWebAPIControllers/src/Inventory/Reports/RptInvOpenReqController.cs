@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -87,7 +88,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // A direct cast, so element 0 must already be this exact collection type; an
                 // element deserialized as anything else throws InvalidCastException.
-                ObservableCollection<Entities.InventoryEntity> rptRows = (ObservableCollection<Entities.InventoryEntity>)paramList[0];
+                ObservableCollection<Entities.InventoryEntity> rptRows = JsonConvert.DeserializeObject<ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[0]));
                 bool BStock = Convert.ToBoolean(paramList[1]);
                 bool BStockDataFromandTo = Convert.ToBoolean(paramList[2]);
                 bool BStockForTypeCenter = Convert.ToBoolean(paramList[3]);

@@ -27,7 +27,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 var BhideInActive = Convert.ToBoolean(paramList[1]);
                 // Unboxing cast: element 2 must already be a FilterItemsEnum, not a number or a
                 // string.
-                var filterItemsEnum = (FilterItemsEnum)paramList[2];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var cboCoID = Convert.ToString(paramList[3]);
 
                 return _rptInvPricelistTrackingService.LoadItems(strCriteria, BhideInActive, filterItemsEnum, cboCoID);

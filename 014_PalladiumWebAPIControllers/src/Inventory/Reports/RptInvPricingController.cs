@@ -70,7 +70,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 // Unboxing cast: element 0 must be a boxed Guid. A Guid string or null throws
                 // instead of being parsed.
-                var FK_PricelistID = (Guid)paramList[0];
+                var FK_PricelistID = Guid.Parse(Convert.ToString(paramList[0]));
                 var cboCoID = Convert.ToString(paramList[1]);
                 var bAll = Convert.ToBoolean(paramList[2]);
                 var bPriceLst = Convert.ToBoolean(paramList[3]);

@@ -29,7 +29,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 DateTime eDate = Convert.ToDateTime(paramList[3]);
                 // A direct cast, so element 4 must already be a boxed
                 // RptInvProductionScheduleItemEnum.
-                RptInvProductionScheduleItemEnum itemEnum = (RptInvProductionScheduleItemEnum)paramList[4];
+                RptInvProductionScheduleItemEnum itemEnum = (RptInvProductionScheduleItemEnum)Convert.ToInt32(paramList[4]);
                
                 return _rptInvProductionScheduleService.LoadReportData(optAllStatus, optAllDate, sDate, eDate, itemEnum);
             });

@@ -26,7 +26,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 var strCriteria = Convert.ToString(paramList[0]);
                 var BhideInActive = Convert.ToBoolean(paramList[1]);
-                var filterItemsEnum = (FilterItemsEnum)paramList[2];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var cboCoID = Convert.ToString(paramList[3]);
 
                 return _rptInvQtyService.LoadItems(strCriteria, BhideInActive, filterItemsEnum, cboCoID);
@@ -76,7 +76,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 var cboCoID = Convert.ToString(paramList[0]);
                 // Unboxing cast: element 1 must already be a FilterItemsEnum.
-                var filterItemsEnum = (FilterItemsEnum)paramList[1];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 var optAll = Convert.ToBoolean(paramList[2]);
                 var bIncludeUnPostedTransaction = Convert.ToBoolean(paramList[3]);
                 var bPosQtyItemsOnly = Convert.ToBoolean(paramList[4]);
@@ -96,7 +96,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 var cboCoID = Convert.ToString(paramList[0]);
-                var filterItemsEnum = (FilterItemsEnum)paramList[1];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 var optAll = Convert.ToBoolean(paramList[2]);
                 var bIncludeUnPostedTransaction = Convert.ToBoolean(paramList[3]);
                 var bPosQtyItemsOnly = Convert.ToBoolean(paramList[4]);
@@ -114,7 +114,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 var cboCoID = Convert.ToString(paramList[0]);
-                var filterItemsEnum = (FilterItemsEnum)paramList[1];
+                var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 var optAll = Convert.ToBoolean(paramList[2]);
                 var bIncludeUnPostedTransaction = Convert.ToBoolean(paramList[3]);
                 var bPosQtyItemsOnly = Convert.ToBoolean(paramList[4]);

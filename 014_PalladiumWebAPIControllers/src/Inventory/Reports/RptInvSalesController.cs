@@ -3,6 +3,7 @@ using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -53,8 +54,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                var inventoryWareHouses = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[0];
-                var inventoryItems = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[1];
+                var inventoryWareHouses = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[0]));
+                var inventoryItems = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[1]));
                 bool salesInvoice = Convert.ToBoolean(paramList[2]);
                 bool salesOrderSummary = Convert.ToBoolean(paramList[3]);
                 bool salesOrderDetail = Convert.ToBoolean(paramList[4]);
@@ -79,8 +80,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                var inventoryWareHouses = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[0];
-                var inventoryItems = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[1];
+                var inventoryWareHouses = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[0]));
+                var inventoryItems = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[1]));
                 bool salesInvoice = Convert.ToBoolean(paramList[2]);
                 bool salesOrderSummary = Convert.ToBoolean(paramList[3]);
                 bool salesOrderDetail = Convert.ToBoolean(paramList[4]);

@@ -3,6 +3,7 @@ using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -105,16 +106,16 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                var inventoryList = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[0];
-                var includeSegmentOne = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[1];
-                var excludeSegmentOne = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[2];
-                var includeSegmentTwo = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[3];
-                var excludeSegmentTwo = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[4];
-                var includeSegmentThree = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[5];
-                var excludeSegmentThree = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[6];
-                var includeSegmentFour = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[7];
-                var includeSegmentCustomer = (System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>)paramList[8];
-                var excludeSegmentCustomer = (System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>)paramList[9];
+                var inventoryList = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[0]));
+                var includeSegmentOne = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[1]));
+                var excludeSegmentOne = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[2]));
+                var includeSegmentTwo = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[3]));
+                var excludeSegmentTwo = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[4]));
+                var includeSegmentThree = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[5]));
+                var excludeSegmentThree = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[6]));
+                var includeSegmentFour = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[7]));
+                var includeSegmentCustomer = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>>(Convert.ToString(paramList[8]));
+                var excludeSegmentCustomer = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>>(Convert.ToString(paramList[9]));
                 bool isItemSegmentOneColumnOne = Convert.ToBoolean(paramList[10]);
                 bool isItemSegmentOneColumnTwo = Convert.ToBoolean(paramList[11]);
                 bool isItemSegmentOneColumnThree = Convert.ToBoolean(paramList[12]);

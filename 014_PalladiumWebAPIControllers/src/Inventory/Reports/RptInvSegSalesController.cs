@@ -3,6 +3,7 @@ using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -108,16 +109,16 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 bool isCustLocSum = Convert.ToBoolean(paramList[0]);
                 bool isCustSegmentOneColumnOne = Convert.ToBoolean(paramList[1]);
-                var inventoryList = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[2];
-                var includeSegmentOne = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[3];
-                var excludeSegmentOne = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[4];
-                var includeSegmentTwo = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[5];
-                var excludeSegmentTwo = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[6];
-                var includeSegmentThree = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[7];
-                var excludeSegmentThree = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[8];
-                var includeSegmentFour = (System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>)paramList[9];
-                var includeSegmentCustomer = (System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>)paramList[10];
-                var excludeSegmentCustomer = (System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>)paramList[11];
+                var inventoryList = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[2]));
+                var includeSegmentOne = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[3]));
+                var excludeSegmentOne = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[4]));
+                var includeSegmentTwo = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[5]));
+                var excludeSegmentTwo = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[6]));
+                var includeSegmentThree = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[7]));
+                var excludeSegmentThree = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[8]));
+                var includeSegmentFour = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[9]));
+                var includeSegmentCustomer = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>>(Convert.ToString(paramList[10]));
+                var excludeSegmentCustomer = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.CustomerEntity>>(Convert.ToString(paramList[11]));
                 bool isSeg1 = Convert.ToBoolean(paramList[12]);
                 bool isSeg2 = Convert.ToBoolean(paramList[13]);
                 bool isSeg3 = Convert.ToBoolean(paramList[14]);

@@ -3,6 +3,7 @@ using Palladium.WebAPI.Controllers.Common;
 using System;
 using System.Collections;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -55,7 +56,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                var inventoryLocationSummary = (System.Collections.ObjectModel.ObservableCollection<Entities.PointOfSale.InvBinExt>)paramList[0];
+                var inventoryLocationSummary = JsonConvert.DeserializeObject<System.Collections.ObjectModel.ObservableCollection<Entities.PointOfSale.InvBinExt>>(Convert.ToString(paramList[0]));
                 bool isSummary = Convert.ToBoolean(paramList[1]);
                 string reportName = Convert.ToString(paramList[2]);
                 Int32 deltaDay = Convert.ToInt32(paramList[3]);

@@ -22,7 +22,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 string itemCode = Convert.ToString(paramList[0]);
                 bool areaSub = Convert.ToBoolean(paramList[1]);
-                FilterItemsEnum filterItems = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterItems = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string rangeFilterItems = Convert.ToString(paramList[3]);
                 return _rptInvSynService.LoadItems(itemCode, areaSub, filterItems, rangeFilterItems);
             });
@@ -34,7 +34,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 string reportName = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItems = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItems = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 bool totalCost = Convert.ToBoolean(paramList[2]);
                 bool systemItem = Convert.ToBoolean(paramList[3]);
                 bool blankItem = Convert.ToBoolean(paramList[4]);

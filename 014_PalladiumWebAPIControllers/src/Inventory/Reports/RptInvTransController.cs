@@ -7,6 +7,7 @@ using Palladium.BusinessService.Inventory.Reports;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -56,7 +57,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                var item = (ObservableCollection<InventoryEntity>)paramList[0];
+                var item = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 var finished = Convert.ToBoolean(paramList[1]);
                 var raw = Convert.ToBoolean(paramList[2]);
                 var makeItem = Convert.ToBoolean(paramList[3]);
@@ -80,7 +81,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         [HttpPost]
         public HttpResponseMessage GetRptInvTransDetailsReportData(ArrayList paramList)
         {
-            return HandleException(() => _rptInvTransService.GetRptInvTransDetailsReportData((ObservableCollection<InventoryEntity>)paramList[0],
+            return HandleException(() => _rptInvTransService.GetRptInvTransDetailsReportData(JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0])),
                 Convert.ToBoolean(paramList[1]), Convert.ToBoolean(paramList[2]), Convert.ToBoolean(paramList[3]), Convert.ToBoolean(paramList[4]),
                 Convert.ToBoolean(paramList[5]), Convert.ToBoolean(paramList[6]), Convert.ToBoolean(paramList[7]), Convert.ToBoolean(paramList[8]),
                 Convert.ToBoolean(paramList[9]), Convert.ToBoolean(paramList[10]), Convert.ToDateTime(paramList[11]), Convert.ToDateTime(paramList[12])));

@@ -46,7 +46,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 bool isShowForeignItems = Convert.ToBoolean(paramList[1]);
                 // Direct unboxing cast: the element must be a boxed FilterItemsEnum or its
                 // underlying type, or an InvalidCastException is thrown.
-                FilterItemsEnum filterItemsEnum = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string locationId = Convert.ToString(paramList[3]);
                 return _rptInventoryByLocationService.LoadItems(searchString, isShowForeignItems, filterItemsEnum, locationId);
             });
@@ -66,7 +66,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 string itemId = Convert.ToString(paramList[0]);
                 // The filter type is cast from object the same way as in LoadItems, with the same
                 // type requirement.
-                FilterItemsEnum filterItemType = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemType = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 // Positions 2 to 4 are booleans: zero quantity, in-transit quantity, then
                 // requisition quantity.
                 bool showZeroQuantity = Convert.ToBoolean(paramList[2]);
@@ -91,7 +91,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 string itemId = Convert.ToString(paramList[0]);
                 // This list has no requisition flag, so the location config value moves up to
                 // position 4 compared with the other report.
-                FilterItemsEnum filterItemType = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemType = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 bool showZeroQuantity = Convert.ToBoolean(paramList[2]);
                 bool showInTransitQty = Convert.ToBoolean(paramList[3]);
                 string locnCfgEnum = Convert.ToString(paramList[4]);
@@ -119,7 +119,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 string itemId = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemType = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemType = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 bool showZeroQuantity = Convert.ToBoolean(paramList[2]);
                 bool showInTransitQty = Convert.ToBoolean(paramList[3]);
                 bool showRequisitionQty = Convert.ToBoolean(paramList[4]);

@@ -25,7 +25,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 var partList = Convert.ToString(paramList[0]);
                 var allRecords = Convert.ToBoolean(paramList[1]);
-                var opt = (FilterItemsEnum)paramList[2];
+                var opt = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var extraPartField = Convert.ToString(paramList[3]);
 
                 return _rptItemWhereUsedReportService.LoadItems(partList, allRecords, opt, extraPartField);
@@ -39,7 +39,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 var partNumber = Convert.ToString(paramList[0]);
-                var opt = (FilterItemsEnum)paramList[1];
+                var opt = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 var bAsPass = Convert.ToBoolean(paramList[2]);
                 var subTotalByProductGroup = Convert.ToBoolean(paramList[3]);
 

@@ -9,6 +9,7 @@ using Palladium.WebAPI.Controllers.Common;
 using System.Web.Mvc;
 
 using Test = Palladium.WebAPI.Controllers;
+using Newtonsoft.Json;
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
     public class RptListInvServController : ApiController
@@ -46,7 +47,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                var item = (ObservableCollection<InventoryEntity>)paramList[0];
+                var item = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 var finished = Convert.ToBoolean(paramList[0]);
                 var raw = Convert.ToBoolean(paramList[1]);
                 var makeItem = Convert.ToBoolean(paramList[2]);

@@ -13,6 +13,7 @@ using Palladium.WebAPI.Controllers.Common;
 using Palladium.Entities.Inventory;
 using Palladium.WebAPI.Controllers.Inventory.Reports;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -99,16 +100,16 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 bool bUnApply;
                 bUnApply = Convert.ToBoolean(paramList[0]);
-                var BinLocation=(List<string>)paramList[1];
+                var BinLocation=JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[1]));
                 
                 bool bAdvancedMode;
                 bAdvancedMode = Convert.ToBoolean(paramList[2]);
-                var BinUsage =(List<string>) paramList[3];
+                var BinUsage =JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[3]));
                   
                 bool bIncludeInactive;
                 bIncludeInactive = Convert.ToBoolean(paramList[4]);
-               var PartList = (List<string>)paramList[5];
-               var Category = (List<string>)paramList[6];
+               var PartList = JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[5]));
+               var Category = JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[6]));
                var FromPeriod = Convert.ToDateTime(paramList[7]);
                var ToPeriod = Convert.ToDateTime(paramList[8]);
                var ShowSerial = Convert.ToBoolean(paramList[9]);
@@ -130,16 +131,16 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 bool bUnApply;
                 bUnApply = Convert.ToBoolean(paramList[0]);
-                var BinLocation = (List<string>)paramList[1];
+                var BinLocation = JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[1]));
 
                 bool bAdvancedMode;
                 bAdvancedMode = Convert.ToBoolean(paramList[2]);
-                var BinUsage = (List<string>)paramList[3];
+                var BinUsage = JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[3]));
 
                 bool bIncludeInactive;
                 bIncludeInactive = Convert.ToBoolean(paramList[4]);
-                var PartList = (List<string>)paramList[5];
-                var Category = (List<string>)paramList[6];
+                var PartList = JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[5]));
+                var Category = JsonConvert.DeserializeObject<List<string>>(Convert.ToString(paramList[6]));
                 var FromPeriod = Convert.ToDateTime(paramList[7]);
                 var ToPeriod = Convert.ToDateTime(paramList[8]);
                 var ShowSerial = Convert.ToBoolean(paramList[9]);

@@ -9,6 +9,7 @@ using Palladium.WebAPI.Controllers.Common;
 using Palladium.Entities.Inventory;
 using Palladium.WebAPI.Controllers.Inventory.Reports;
 using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -62,8 +63,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-               var bin = (ObservableCollection<RptSerialLotCustGridEntity>)paramList[0];
-               var customer = (ObservableCollection<RptSerialLotCustGridEntity>)paramList[1];
+               var bin = JsonConvert.DeserializeObject<ObservableCollection<RptSerialLotCustGridEntity>>(Convert.ToString(paramList[0]));
+               var customer = JsonConvert.DeserializeObject<ObservableCollection<RptSerialLotCustGridEntity>>(Convert.ToString(paramList[1]));
                 var chkDetail = Convert.ToBoolean(paramList[2]);
                 var chklot = Convert.ToBoolean(paramList[3]);
                 var startLot = Convert.ToString(paramList[4]);
@@ -86,8 +87,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                var bin = (ObservableCollection<RptSerialLotCustGridEntity>)paramList[0];
-                var customer = (ObservableCollection<RptSerialLotCustGridEntity>)paramList[1];
+                var bin = JsonConvert.DeserializeObject<ObservableCollection<RptSerialLotCustGridEntity>>(Convert.ToString(paramList[0]));
+                var customer = JsonConvert.DeserializeObject<ObservableCollection<RptSerialLotCustGridEntity>>(Convert.ToString(paramList[1]));
                 var chkDetail = Convert.ToBoolean(paramList[2]);
                 var textPartNumMax = Convert.ToString(paramList[3]);
                 var chkdatecode = Convert.ToBoolean(paramList[4]);
