@@ -300,8 +300,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
         {
             return HandleException(() =>
             {
-                // Element 0 is cast directly, not converted, so it must already be a
-                // List<InvBOMEntity>. Any other runtime type throws InvalidCastException.
                 List<InvBOMEntity> objBOM = JsonConvert.DeserializeObject<List<InvBOMEntity>>(Convert.ToString(paramList[0]));
                 string productionNumber = Convert.ToString(paramList[1]);
                 decimal headerQuantity = Convert.ToDecimal(paramList[2]);

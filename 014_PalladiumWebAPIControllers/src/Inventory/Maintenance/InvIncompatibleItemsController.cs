@@ -63,8 +63,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             return HandleException(() =>
             {
                 bool isItemLoad = Convert.ToBoolean(paramList[0]);
-                // This is a direct cast, so element 1 must already be this collection type; a
-                // value of any other type throws InvalidCastException.
                 ObservableCollection<Entities.AccountsReceivable.IncompatibleStorageSubCatEntity> incompatibleStorageSubCatEntityList = JsonConvert.DeserializeObject<ObservableCollection<Entities.AccountsReceivable.IncompatibleStorageSubCatEntity>>(Convert.ToString(paramList[1]));
                 // Convert.ToString returns an empty string for a null element, so missing text
                 // arguments reach the service as empty rather than null.

@@ -134,8 +134,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                // Element 0 must already be an InvBinLocEntity; a direct cast throws on anything
-                // else, including raw deserialized JSON.
                 InvBinLocEntity invBinLocation = JsonConvert.DeserializeObject<InvBinLocEntity>(Convert.ToString(paramList[0]));
                 return _invLocationsService.AddUpdateInvBinLocation(invBinLocation);
             });

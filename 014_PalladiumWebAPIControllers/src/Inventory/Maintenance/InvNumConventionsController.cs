@@ -234,9 +234,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                // A direct cast, not a conversion: it succeeds only if the deserializer produced
-                // an ItemSegmentSetupEntity, and throws InvalidCastException for a JSON object
-                // deserialized into another type.
                 ItemSegmentSetupEntity ItemSegmentSetupDetails = JsonConvert.DeserializeObject<ItemSegmentSetupEntity>(Convert.ToString(paramList[0]));
                 string guid = Convert.ToString(paramList[1]);
 

@@ -44,8 +44,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                // Element 0 must already be this collection type; the direct cast throws on
-                // anything else.
                 ObservableCollection<InvNumberRenameMapEntity> invNumberRenameEntity = ((JArray)paramList[0]).ToObject<ObservableCollection<InvNumberRenameMapEntity>>();
                 return _invNumberRenameMapService.UpdateInvoiceDocPDTMapItems(invNumberRenameEntity);
             });

@@ -61,8 +61,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             return HandleException(() =>
             {
                 string SQstrPriceList = Convert.ToString(paramList[0]);
-                // Unlike the Convert calls, this cast requires the element to already be a Guid
-                // instance; a string guid throws InvalidCastException.
                 Guid PriceBasedID = Guid.Parse(Convert.ToString(paramList[1]));
                 string PriceDescription = Convert.ToString(paramList[2]);
                 // FromDate and ToDate are passed as given; no check here that FromDate does not
@@ -130,7 +128,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             return HandleException(() =>
             {
                 string PriceDescription = Convert.ToString(paramList[0]);
-                // Same Guid unboxing rule as above; a string value here throws.
                 Guid PriceBasedID = Guid.Parse(Convert.ToString(paramList[1]));
                 string PriceList = Convert.ToString(paramList[2]);
                 decimal Price = Convert.ToDecimal(paramList[3]);
@@ -144,7 +141,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                // Cast requires element 0 to already be a PricelistDetailsEntity instance.
                 PricelistDetailsEntity pricelistDetailsDataEntity = JsonConvert.DeserializeObject<PricelistDetailsEntity>(Convert.ToString(paramList[0]));
                 bool chkState = Convert.ToBoolean(paramList[1]);
 

@@ -347,8 +347,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                // The cast needs element 0 to already be an InvPriceListHelperDataEntity; anything
-                // else throws InvalidCastException, caught by HandleException.
                 InvPriceListHelperDataEntity invData = JsonConvert.DeserializeObject<InvPriceListHelperDataEntity>(Convert.ToString(paramList[0]));
                 return _invPriceListsService.InsertUpdatePriceListProcess(invData);
             });
@@ -373,9 +371,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
             return HandleException(() =>
             {
                 string pricelist = Convert.ToString(paramList[0]);
-                // Unboxing to Guid throws when the element is a string, which is how JSON text
-                // usually arrives in an untyped ArrayList; it succeeds only if the element is
-                // already a boxed Guid.
                 Guid uidPriceBasedID = Guid.Parse(Convert.ToString(paramList[1]));
                 return _invPriceListsService.GetInvPriceListsData(pricelist, uidPriceBasedID);
             });
@@ -399,8 +394,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                // Same Guid-first order and same unboxing rule as the action above; a null element
-                // throws NullReferenceException.
+                // Same Guid-first order as the action above; a null element throws FormatException.
                 Guid uidPriceBasedID = Guid.Parse(Convert.ToString(paramList[0]));
                 string pricelist = Convert.ToString(paramList[1]);
                 return _invPriceListsService.GetInvSpecialPricing(uidPriceBasedID, pricelist);
@@ -423,7 +417,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                // Insert and update both cast element 0 to InvPriceListsEntity, so the client has
+                // Insert and update both deserialize element 0 to InvPriceListsEntity, so the client has
                 // to send the same shape to both.
                 InvPriceListsEntity priceData = JsonConvert.DeserializeObject<InvPriceListsEntity>(Convert.ToString(paramList[0]));
                 return _invPriceListsService.InsertInvPriceData(priceData);

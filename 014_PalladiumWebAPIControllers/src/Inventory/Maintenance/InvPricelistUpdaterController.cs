@@ -56,8 +56,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
                 decimal percentValue = Convert.ToDecimal(paramList[0]);
                 string priceCol = Convert.ToString(paramList[1]);
                 string invCategory = Convert.ToString(paramList[2]);
-                // An unboxing cast: it succeeds only when the element is already a Guid, not a
-                // string holding one.
                 Guid priceID = Guid.Parse(Convert.ToString(paramList[3]));
 
                 return _invPriceUpdaterService.UpdateInvPrice(percentValue, priceCol, invCategory,priceID);

@@ -34,9 +34,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
         {
             return HandleException(() =>
             {
-                // Casts the element directly, so the first list element must already be an
-                // EmployeeEntity; any other type throws InvalidCastException inside the delegate
-                // passed to HandleException.
                 var employeeEntities = ((JObject)paramList[0]).ToObject<EmployeeEntity>();
                 return _employeesImportExportService.ImportEmployees(employeeEntities);
             });

@@ -293,9 +293,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Processing
         {
             return HandleException<string>(() =>
             {
-                // A direct cast only works if the deserialized element is already an
-                // ObservableCollection<StockCountItemEntity>; anything else throws
-                // InvalidCastException, which HandleException catches.
                 ObservableCollection<StockCountItemEntity> entityList = JsonConvert.DeserializeObject<ObservableCollection<StockCountItemEntity>>(Convert.ToString(paramList[0]));
                 // Convert.ToDateTime parses strings using the current culture, so the client's
                 // date format has to match the server culture.

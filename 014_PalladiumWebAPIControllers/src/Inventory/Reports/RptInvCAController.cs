@@ -88,9 +88,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Positions 0 and 1 are cast directly, not converted. Each element must already be
-                // an ObservableCollection of InventoryEntity, or an InvalidCastException is
-                // thrown. A null element passes through as null.
+                // Positions 0 and 1 hold the InventoryEntity collections. A null element passes
+                // through as null.
                 ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[1]));
 
@@ -124,8 +123,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Same layout as the current report. Collections sit at positions 0 and 1 and must
-                // already have their runtime type.
+                // Same layout as the current report. Collections sit at positions 0 and 1.
                 ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[1]));
 

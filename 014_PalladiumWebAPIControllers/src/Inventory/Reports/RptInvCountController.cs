@@ -86,8 +86,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Position 0 must already be an ObservableCollection of InventoryEntity, because
-                // it is cast directly.
                 ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 bool isMissingOnly = Convert.ToBoolean(paramList[1]);
                 bool isShowFrozen = Convert.ToBoolean(paramList[2]);

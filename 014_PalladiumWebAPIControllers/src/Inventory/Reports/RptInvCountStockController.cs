@@ -36,9 +36,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 // other controllers.
                 DateTime counterToDate = Convert.ToDateTime(paramList[0]);
                 DateTime counterFromdate = Convert.ToDateTime(paramList[1]);
-                // This is a direct cast from object, so the element must be a boxed value of this
-                // enum or of its underlying type. A string or a differently typed number throws
-                // InvalidCastException.
                 InvTrackingModuleTypesEnum moduleTypeEnum = (InvTrackingModuleTypesEnum)Convert.ToInt32(paramList[2]);
                 string referenceNo = Convert.ToString(paramList[3]);
                 bool chkStrSNWithLot = Convert.ToBoolean(paramList[4]);

@@ -68,8 +68,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Position 0 is cast directly and must already be an ObservableCollection of
-                // InventoryEntity.
                 ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 // Positions 1 to 8 are eight booleans in a fixed order. A misplaced one changes
                 // the report without raising any error.

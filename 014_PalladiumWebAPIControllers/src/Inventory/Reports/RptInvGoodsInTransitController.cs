@@ -72,8 +72,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Position 0 must already be an ObservableCollection of InventoryEntity, because
-                // it is cast directly.
                 ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
                 bool isDispItmNo = Convert.ToBoolean(paramList[1]);
                 DateTime dtFrmDate = Convert.ToDateTime(paramList[2]);

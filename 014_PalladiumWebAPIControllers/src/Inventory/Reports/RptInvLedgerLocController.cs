@@ -39,8 +39,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 string SearchText = Convert.ToString(paramList[0]);
                 bool showInvItems = Convert.ToBoolean(paramList[1]);
-                // Direct unboxing cast: the element must be a boxed FilterItemsEnum or its
-                // underlying type.
                 FilterItemsEnum entCboFilterItems= (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string Location = Convert.ToString(paramList[3]);
                 return _rptInvLedgerLocService.LoadItems(SearchText, showInvItems, entCboFilterItems, Location);

@@ -28,9 +28,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 var strCriteria = Convert.ToString(paramList[0]);
                 var BhideInActive = Convert.ToBoolean(paramList[1]);
-                // A direct cast rather than Convert, so the element must already be a boxed
-                // FilterItemsEnum; a boxed int or long from deserialization throws
-                // InvalidCastException.
                 var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var cboCoID = Convert.ToString(paramList[3]);
 

@@ -86,8 +86,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // A direct cast, so element 0 must already be this exact collection type; an
-                // element deserialized as anything else throws InvalidCastException.
                 ObservableCollection<Entities.InventoryEntity> rptRows = JsonConvert.DeserializeObject<ObservableCollection<Entities.InventoryEntity>>(Convert.ToString(paramList[0]));
                 bool BStock = Convert.ToBoolean(paramList[1]);
                 bool BStockDataFromandTo = Convert.ToBoolean(paramList[2]);

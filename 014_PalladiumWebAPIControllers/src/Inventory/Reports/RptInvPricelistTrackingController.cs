@@ -25,8 +25,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {                
                 var strCriteria = Convert.ToString(paramList[0]);
                 var BhideInActive = Convert.ToBoolean(paramList[1]);
-                // Unboxing cast: element 2 must already be a FilterItemsEnum, not a number or a
-                // string.
                 var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var cboCoID = Convert.ToString(paramList[3]);
 

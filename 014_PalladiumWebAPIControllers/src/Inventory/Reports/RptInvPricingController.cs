@@ -68,8 +68,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Unboxing cast: element 0 must be a boxed Guid. A Guid string or null throws
-                // instead of being parsed.
+                // A null element 0 throws FormatException.
                 var FK_PricelistID = Guid.Parse(Convert.ToString(paramList[0]));
                 var cboCoID = Convert.ToString(paramList[1]);
                 var bAll = Convert.ToBoolean(paramList[2]);

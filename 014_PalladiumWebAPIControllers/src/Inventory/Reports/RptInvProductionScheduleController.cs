@@ -27,8 +27,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 bool optAllDate = Convert.ToBoolean(paramList[1]);
                 DateTime sDate = Convert.ToDateTime(paramList[2]);
                 DateTime eDate = Convert.ToDateTime(paramList[3]);
-                // A direct cast, so element 4 must already be a boxed
-                // RptInvProductionScheduleItemEnum.
                 RptInvProductionScheduleItemEnum itemEnum = (RptInvProductionScheduleItemEnum)Convert.ToInt32(paramList[4]);
                
                 return _rptInvProductionScheduleService.LoadReportData(optAllStatus, optAllDate, sDate, eDate, itemEnum);

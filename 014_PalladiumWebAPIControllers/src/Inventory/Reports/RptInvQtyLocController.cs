@@ -39,7 +39,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 var cboCoID = Convert.ToString(paramList[0]);
-                // Unboxing cast: element 1 must already be a FilterItemsEnum.
                 var filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 var optAll = Convert.ToBoolean(paramList[2]);
                 var bIncludeUnPostedTransaction = Convert.ToBoolean(paramList[3]);

@@ -44,8 +44,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
                 // A null search string becomes an empty string.
                 string searchString = Convert.ToString(paramList[0]);
                 bool isShowForeignItems = Convert.ToBoolean(paramList[1]);
-                // Direct unboxing cast: the element must be a boxed FilterItemsEnum or its
-                // underlying type, or an InvalidCastException is thrown.
                 FilterItemsEnum filterItemsEnum = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string locationId = Convert.ToString(paramList[3]);
                 return _rptInventoryByLocationService.LoadItems(searchString, isShowForeignItems, filterItemsEnum, locationId);
@@ -64,8 +62,6 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 string itemId = Convert.ToString(paramList[0]);
-                // The filter type is cast from object the same way as in LoadItems, with the same
-                // type requirement.
                 FilterItemsEnum filterItemType = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 // Positions 2 to 4 are booleans: zero quantity, in-transit quantity, then
                 // requisition quantity.
