@@ -128,7 +128,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
                 string userSettingsId = (string)paramList[1];
                 DateTime usedDate = (DateTime)paramList[2];
                 string usedTab = (string)paramList[3];
-                int customFilterId = (int)paramList[4];
+                int customFilterId = Convert.ToInt32(paramList[4]);
                 return _businessIntelligenceOLAPService.CubeTracking(viewName, userSettingsId, usedDate, usedTab, customFilterId);
             });
 

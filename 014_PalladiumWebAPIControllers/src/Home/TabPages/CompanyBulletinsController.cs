@@ -4,6 +4,7 @@ using Palladium.WebAPI.Controllers.Common;
 using System.Collections;
 using Palladium.Entities;
 using System.Web.Http;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Home.TabPages
 {
@@ -21,7 +22,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {  
             return HandleException(() =>
             {
-                CompanyBulletinsEntity companyBulletinsEntity = (CompanyBulletinsEntity)paramList[0];
+                CompanyBulletinsEntity companyBulletinsEntity = JsonConvert.DeserializeObject<CompanyBulletinsEntity>(System.Convert.ToString(paramList[0]));
                 return _companyBulletinsService.SaveBulletin(companyBulletinsEntity);
             });
 
@@ -32,7 +33,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                CompanyBulletinsEntity companyBulletinsEntity = (CompanyBulletinsEntity)paramList[0];
+                CompanyBulletinsEntity companyBulletinsEntity = JsonConvert.DeserializeObject<CompanyBulletinsEntity>(System.Convert.ToString(paramList[0]));
                 return _companyBulletinsService.UpdateBulletin(companyBulletinsEntity);
             });
 
@@ -43,7 +44,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                CompanyBulletinsNotificationsEntity companyBulletinsEntity = (CompanyBulletinsNotificationsEntity)paramList[0];
+                CompanyBulletinsNotificationsEntity companyBulletinsEntity = JsonConvert.DeserializeObject<CompanyBulletinsNotificationsEntity>(System.Convert.ToString(paramList[0]));
                 return _companyBulletinsService.UpdateNotificationDetails(companyBulletinsEntity);
             });
 
