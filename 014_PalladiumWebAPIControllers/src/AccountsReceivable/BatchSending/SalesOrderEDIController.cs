@@ -98,9 +98,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.BatchSending
         {
             return HandleException(() =>
             {
-                // Element 1 is cast directly to ObservableCollection<FileEntity>. It is not
-                // deserialized from JSON as in AddEditSalesOrderEDI.
-                return _salesOrderEDIService.SaveFilesSalesOrderEDI(paramList[0].ToString(),(ObservableCollection<FileEntity>) paramList[1]);
+                return _salesOrderEDIService.SaveFilesSalesOrderEDI(paramList[0].ToString(),JsonConvert.DeserializeObject<ObservableCollection<FileEntity>>(Convert.ToString(paramList[1])));
             });
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Net.Http;
+using Newtonsoft.Json;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
@@ -83,8 +84,8 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
         {
             return HandleException(() =>
             {
-                var selectedEntities = (ObservableCollection<InventoryEntity>)arrayPara[0];
-                var inventoryEntities = (ObservableCollection<InventoryEntity>)arrayPara[1];
+                var selectedEntities = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(arrayPara[0]));
+                var inventoryEntities = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(arrayPara[1]));
                 var custList = Convert.ToString(arrayPara[2]);
                 var strCustomer = Convert.ToString(arrayPara[3]);
                 var blnService = Convert.ToBoolean(arrayPara[4]);
@@ -94,7 +95,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
                 var blnStar1item = Convert.ToBoolean(arrayPara[8]);
                 var blnStar1service = Convert.ToBoolean(arrayPara[9]);
                 var blnALLITEMS = Convert.ToBoolean(arrayPara[10]);
-                var pricelistedituid = (Guid)arrayPara[11];
+                var pricelistedituid = Guid.Parse(Convert.ToString(arrayPara[11]));
 
                 return _rptCustPricelistSetupService.GetCustPricelistReportData(
                     selectedEntities, inventoryEntities, custList, strCustomer,

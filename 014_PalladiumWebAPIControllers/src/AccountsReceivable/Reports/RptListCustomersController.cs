@@ -36,9 +36,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
                 // Index 4 is read as a string, unlike the flag at index 3 before it.
                 var printFilterHeadingText = Convert.ToString(paramList[4]);
                 var salesPerson = Convert.ToString(paramList[5]);
-                // This is a direct cast, not a Convert call. The boxed value must already unbox to
-                // this enum, otherwise the cast throws.
-                var filters = (RptListFilterItemsEnum)paramList[6];
+                var filters = (RptListFilterItemsEnum)Convert.ToInt32(paramList[6]);
 
                 return _rptListCustomersService.GetRptListCustomersReportData(includeZero, includeInactive, printDecimalPlaces, printColumnHeadingText, printFilterHeadingText, salesPerson, filters);
             });
