@@ -468,8 +468,8 @@ namespace Palladium.WebAPI.Controllers.FixedAssets.Maintenance
 
         /// <summary>
         /// The body is [0] asset code, [1] transfer date and [2] location id. Entries 1 and 2 may
-        /// be null. Otherwise they must already be boxed DateTime and long values, because a cast
-        /// from object unboxes only the exact type.
+        /// be null. Otherwise entry 1 must already be a boxed DateTime, because a cast from object
+        /// unboxes only the exact type; entry 2 is converted from the posted number.
         /// </summary>
         [HttpPost]
         public HttpResponseMessage GetLocationCount(ArrayList paramList)
@@ -478,7 +478,7 @@ namespace Palladium.WebAPI.Controllers.FixedAssets.Maintenance
             // A boxed value of another type, such as a string date, makes this cast throw before
             // HandleException is entered.
             DateTime? transferDate = paramList[1] != null ? (DateTime?)paramList[1] : null;
-            long? locationId = paramList[2] != null ? (long?)paramList[2] : null;
+            long? locationId = paramList[2] != null ? (long?)Convert.ToInt64(paramList[2]) : null;
             return HandleException(() =>
             {
                 return _assetService.GetLocationCount(assetCode,transferDate,locationId);

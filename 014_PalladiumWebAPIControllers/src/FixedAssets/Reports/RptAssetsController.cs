@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.FixedAssets.Reports;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
@@ -51,11 +52,10 @@ namespace Palladium.WebAPI.Controllers.FixedAssets.Reports
             return HandleException(
                 () =>
                 {
-                    // Slots 0 and 1 are cast directly, not converted. They must already be
-                    // ObservableCollection<AssetEntity> instances, or an InvalidCastException goes
-                    // to HandleException. A null slot passes through as null.
-                    var g_ASSETS = (ObservableCollection<AssetEntity>)paramList[0];
-                    var gridData = (ObservableCollection<AssetEntity>)paramList[1];
+                    // Slots 0 and 1 are the two asset collections, posted as JSON arrays and
+                    // deserialized here. A null slot passes through as null.
+                    var g_ASSETS = JsonConvert.DeserializeObject<ObservableCollection<AssetEntity>>(Convert.ToString(paramList[0]));
+                    var gridData = JsonConvert.DeserializeObject<ObservableCollection<AssetEntity>>(Convert.ToString(paramList[1]));
                     // Slots 2–4 are the display flags for original value, fair market value and
                     // depreciation in the current year, in that order.
                     var isDispOriginalValue = Convert.ToBoolean(paramList[2]);
