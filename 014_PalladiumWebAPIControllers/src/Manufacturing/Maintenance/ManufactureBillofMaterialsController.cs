@@ -10,6 +10,7 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Mvc;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing.Maintenance
 {
@@ -251,8 +252,8 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Maintenance
             return HandleException<string>(() =>
             {
                 int BOMID = Convert.ToInt32(paramList[0]);
-                ObservableCollection<ManufactureWorkCentreEntity> workCentreEntites = (ObservableCollection<ManufactureWorkCentreEntity>)paramList[1]; ;               
-                ObservableCollection<LabourEntity> labourEntites = (ObservableCollection<LabourEntity>)paramList[2];               
+                ObservableCollection<ManufactureWorkCentreEntity> workCentreEntites = JsonConvert.DeserializeObject<ObservableCollection<ManufactureWorkCentreEntity>>(Convert.ToString(paramList[1])); ;               
+                ObservableCollection<LabourEntity> labourEntites = JsonConvert.DeserializeObject<ObservableCollection<LabourEntity>>(Convert.ToString(paramList[2]));               
                 return _manufactureBillOfMaterialsService.InsertLabourData(BOMID, workCentreEntites, labourEntites);
             });
         }
@@ -263,8 +264,8 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Maintenance
             return HandleException<string>(() =>
             {
                 int BOMID = Convert.ToInt32(paramList[0]);
-                ObservableCollection<ManufactureWorkCentreEntity> workCentreEntites = (ObservableCollection<ManufactureWorkCentreEntity>)paramList[1]; ;              
-                ObservableCollection<ManufactureMachineryEntity> manufactureMachineryEntities = (ObservableCollection<ManufactureMachineryEntity>)paramList[2];              
+                ObservableCollection<ManufactureWorkCentreEntity> workCentreEntites = JsonConvert.DeserializeObject<ObservableCollection<ManufactureWorkCentreEntity>>(Convert.ToString(paramList[1])); ;              
+                ObservableCollection<ManufactureMachineryEntity> manufactureMachineryEntities = JsonConvert.DeserializeObject<ObservableCollection<ManufactureMachineryEntity>>(Convert.ToString(paramList[2]));              
                 return _manufactureBillOfMaterialsService.InsertMachineryData(BOMID, workCentreEntites, manufactureMachineryEntities);
             });
         }
@@ -275,8 +276,8 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Maintenance
             return HandleException<string>(() =>
             {
                  int BOMID = Convert.ToInt32(paramList[0]);
-                ObservableCollection<ManufactureWorkCentreEntity> workCentreEntites = (ObservableCollection<ManufactureWorkCentreEntity>)paramList[1];  ;               
-                ObservableCollection<AccountPickerDisplayEntity> accountPickerDisplayEntities = (ObservableCollection<AccountPickerDisplayEntity>)paramList[2];              
+                ObservableCollection<ManufactureWorkCentreEntity> workCentreEntites = JsonConvert.DeserializeObject<ObservableCollection<ManufactureWorkCentreEntity>>(Convert.ToString(paramList[1]));  ;               
+                ObservableCollection<AccountPickerDisplayEntity> accountPickerDisplayEntities = JsonConvert.DeserializeObject<ObservableCollection<AccountPickerDisplayEntity>>(Convert.ToString(paramList[2]));              
                 return _manufactureBillOfMaterialsService.InsertRecoveryCostData(BOMID, workCentreEntites, accountPickerDisplayEntities);
             });
         }

@@ -14,6 +14,7 @@ using Palladium.Entities;
 using Palladium.Entities.Inventory;
 using Palladium.Entities.Manufacturing;
 using Palladium.WebAPI.Controllers.Common;
+using Newtonsoft.Json;
 
 #endregion Using Directives
 
@@ -278,9 +279,9 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         {
             return HandleException(() =>
             {
-                SalesHelperEntity objSalesHelperEntity = (SalesHelperEntity)paramList[0];
+                SalesHelperEntity objSalesHelperEntity = JsonConvert.DeserializeObject<SalesHelperEntity>(Convert.ToString(paramList[0]));
                 InvEntry objInvEntry = (InvEntry)paramList[1];
-                ObservableCollection<ManClosedJobEntity> objManClosedJobCollection = (ObservableCollection<ManClosedJobEntity>)paramList[2];
+                ObservableCollection<ManClosedJobEntity> objManClosedJobCollection = JsonConvert.DeserializeObject<ObservableCollection<ManClosedJobEntity>>(Convert.ToString(paramList[2]));
                 Decimal dMaterial = Convert.ToDecimal(paramList[3]);
                 bool FGFlag = Convert.ToBoolean(paramList[4]);
                 decimal overheadAmount = Convert.ToDecimal(paramList[5]);
@@ -325,7 +326,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         {
             return HandleException(() =>
             {
-                var objInvDocDTBinEntity = (InvDocDTBinEntity)paramList[0];
+                var objInvDocDTBinEntity = JsonConvert.DeserializeObject<InvDocDTBinEntity>(Convert.ToString(paramList[0]));
                 return _manufactureJobCloseService.SaveManCloseJobBin(objInvDocDTBinEntity);
             });
         }
@@ -365,7 +366,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
                 int iPageTake = Convert.ToInt32(paramList[2]);
                 string strGridCurentSkip = Convert.ToString(paramList[3]);
                 string strGridCurentTake = Convert.ToString(paramList[4]);
-                Guid guPricelistID = (Guid)paramList[5];
+                Guid guPricelistID = Guid.Parse(Convert.ToString(paramList[5]));
                 return _manufactureJobCloseService.GetPricelistItemDetails(strFields, iPageSkip, iPageTake, strGridCurentSkip, strGridCurentTake, guPricelistID);
             });
         }
@@ -380,7 +381,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
                 int iPageTake = Convert.ToInt32(paramList[2]);
                 string strGridCurentSkip = Convert.ToString(paramList[3]);
                 string strGridCurentTake = Convert.ToString(paramList[4]);
-                Guid guPricelistID = (Guid)paramList[5];
+                Guid guPricelistID = Guid.Parse(Convert.ToString(paramList[5]));
                 return _manufactureJobCloseService.GetPricelistItemDetailsData(strFields, iPageSkip, iPageTake, strGridCurentSkip, strGridCurentTake, guPricelistID);
             });
         }
@@ -391,7 +392,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
             return HandleException(() =>
             {
                 string strLocationName = Convert.ToString(paramList[0]);
-                Guid pricelistTocheck = (Guid)paramList[1];
+                Guid pricelistTocheck = Guid.Parse(Convert.ToString(paramList[1]));
                 string strPartNumber = Convert.ToString(paramList[2]);
                 decimal iUnitPrice = Convert.ToDecimal(paramList[3]);
                 return _manufactureJobCloseService.UpdateInvPriceData(strLocationName, pricelistTocheck, strPartNumber, iUnitPrice);

@@ -11,6 +11,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
     using Palladium.BusinessService.Manufacturing;
     using Palladium.Entities;
     using Palladium.Entities.Manufacturing;
+    using Newtonsoft.Json;
 
     /// <summary>
     /// ManufactureJobsController
@@ -39,7 +40,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
                 string doc_no = Convert.ToString(paramList[0]);
                 int id = Convert.ToInt32(paramList[1]);
                 bool ison = Convert.ToBoolean(paramList[2]);
-                List<InvManDet> lst = (List<InvManDet>)paramList[3];
+                List<InvManDet> lst = JsonConvert.DeserializeObject<List<InvManDet>>(Convert.ToString(paramList[3]));
                 string user_id = Convert.ToString(paramList[4]);
                 return _invManufacturedService.SyncManufactured(doc_no, id, ison, lst, user_id);
             });
@@ -925,7 +926,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
                 int bin_count_id = Convert.ToInt32(paramList[7]);
                 string arrtools = Convert.ToString(paramList[8]);
                 bool isallowprodserial = Convert.ToBoolean(paramList[9]);
-                SalesHelperEntity arrSpecialDt = (SalesHelperEntity)paramList[10];
+                SalesHelperEntity arrSpecialDt = JsonConvert.DeserializeObject<SalesHelperEntity>(Convert.ToString(paramList[10]));
                 
                 return _manufactureJobsService.InsertJobRec(man_prod, start_date, stop_date, year_month, status, userid, man_db_prod, bin_count_id, arrtools,
                                                             isallowprodserial, arrSpecialDt);
@@ -1060,7 +1061,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
                 int rer_id = Convert.ToInt32(paramList[2]);
                 string man_row_id = Convert.ToString(paramList[3]);
                 int acc_id = Convert.ToInt32(paramList[4]);
-                Guid cef_id = (Guid)paramList[5];
+                Guid cef_id = Guid.Parse(Convert.ToString(paramList[5]));
                 decimal exp_rer = Convert.ToDecimal(paramList[6]);
                 decimal tot_rer = Convert.ToDecimal(paramList[7]);
                 string ref_code_to = Convert.ToString(paramList[8]);
@@ -1115,7 +1116,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         {
             return HandleException<string>(() =>
             {
-                DocumentEntity documentEntity = (DocumentEntity)paramList[0];
+                DocumentEntity documentEntity = JsonConvert.DeserializeObject<DocumentEntity>(Convert.ToString(paramList[0]));
                 return _manufactureJobsService.DocumentSave(documentEntity);
             });
         }

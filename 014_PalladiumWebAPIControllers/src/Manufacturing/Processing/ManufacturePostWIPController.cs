@@ -10,6 +10,7 @@ using System.Collections.ObjectModel;
 using Palladium.BusinessService.HelperService;
 using Palladium.Entities;
 using Palladium.Entities.AccountsReceivable;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
 {
@@ -379,7 +380,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         {
             return HandleException(() =>
             {
-                Guid p_Guid = (Guid)paramList[0];
+                Guid p_Guid = Guid.Parse(Convert.ToString(paramList[0]));
                 Int64 p_i64JouID = Convert.ToInt64(paramList[1]);
                 int p_Entity = Convert.ToInt32(paramList[2]);
                 decimal p_decTotalDebits = Convert.ToDecimal(paramList[3]);
@@ -615,7 +616,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         {
             return HandleException(() =>
             {
-                DocumentEntity p_objDocEntity = (DocumentEntity)paramList[0];
+                DocumentEntity p_objDocEntity = JsonConvert.DeserializeObject<DocumentEntity>(Convert.ToString(paramList[0]));
                 string p_strFieldNameWithOperator = Convert.ToString(paramList[1]);
                 return _manufacturePostWIPService.DocumentSearch(p_objDocEntity, p_strFieldNameWithOperator);
             });
@@ -663,27 +664,27 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         {
             return HandleException(() =>
             {
-                List<InvExtBinEntity> p_invExtBinList = (List<InvExtBinEntity>)paramList[0];
-                ObservableCollection<InventoryWIPEntity> invWIPOCPickerValidation = (ObservableCollection<InventoryWIPEntity>)paramList[1];
-                ObservableCollection<LabourEntity> labPickerValidation = (ObservableCollection<LabourEntity>)paramList[2];
-                ObservableCollection<ManufactureMachineryEntity> macPickerValidation = (ObservableCollection<ManufactureMachineryEntity>)paramList[3];
-                ObservableCollection<AccountPickerDisplayEntity> recoveryCostPickerValidation = (ObservableCollection<AccountPickerDisplayEntity>)paramList[4];
+                List<InvExtBinEntity> p_invExtBinList = JsonConvert.DeserializeObject<List<InvExtBinEntity>>(Convert.ToString(paramList[0]));
+                ObservableCollection<InventoryWIPEntity> invWIPOCPickerValidation = JsonConvert.DeserializeObject<ObservableCollection<InventoryWIPEntity>>(Convert.ToString(paramList[1]));
+                ObservableCollection<LabourEntity> labPickerValidation = JsonConvert.DeserializeObject<ObservableCollection<LabourEntity>>(Convert.ToString(paramList[2]));
+                ObservableCollection<ManufactureMachineryEntity> macPickerValidation = JsonConvert.DeserializeObject<ObservableCollection<ManufactureMachineryEntity>>(Convert.ToString(paramList[3]));
+                ObservableCollection<AccountPickerDisplayEntity> recoveryCostPickerValidation = JsonConvert.DeserializeObject<ObservableCollection<AccountPickerDisplayEntity>>(Convert.ToString(paramList[4]));
                 string p_strWageIndicator = Convert.ToString(paramList[5]);
                 string p_manJobID = Convert.ToString(paramList[6]);
-                Guid p_Guid = (Guid)paramList[7];
+                Guid p_Guid = Guid.Parse(Convert.ToString(paramList[7]));
                 Int64 p_i64JouID = Convert.ToInt64(paramList[8]);
                 DateTime p_dtJouDate = Convert.ToDateTime(paramList[9]);
                 string p_strJouRef = Convert.ToString(paramList[10]);
-                ManufactureWorkCentreEntity wcSelectedItem = (ManufactureWorkCentreEntity)paramList[11];
+                ManufactureWorkCentreEntity wcSelectedItem = JsonConvert.DeserializeObject<ManufactureWorkCentreEntity>(Convert.ToString(paramList[11]));
                 bool p_blnINSERT = Convert.ToBoolean(paramList[12]);
-                List<AuthorizeTracking> p_authorizeTracking= (List<AuthorizeTracking>)paramList[13];
+                List<AuthorizeTracking> p_authorizeTracking= JsonConvert.DeserializeObject<List<AuthorizeTracking>>(Convert.ToString(paramList[13]));
 
-                List<SerialNumberAdjustEntity> p_SerialNumberCostdataList = (List<SerialNumberAdjustEntity>)paramList[14];
-                List<AuthorizeTrackingEntity> p_lstTracking=(List<AuthorizeTrackingEntity>)paramList[15];
+                List<SerialNumberAdjustEntity> p_SerialNumberCostdataList = JsonConvert.DeserializeObject<List<SerialNumberAdjustEntity>>(Convert.ToString(paramList[14]));
+                List<AuthorizeTrackingEntity> p_lstTracking=JsonConvert.DeserializeObject<List<AuthorizeTrackingEntity>>(Convert.ToString(paramList[15]));
                 string p_NegInvVal = Convert.ToString(paramList[16]);
                 string p_GLErrorMsg = Convert.ToString(paramList[17]);
                 string p_LocalizedErrorMsg = Convert.ToString(paramList[18]);
-                GLEntryHelperEntity p_objEntry = (GLEntryHelperEntity)paramList[19];
+                GLEntryHelperEntity p_objEntry = JsonConvert.DeserializeObject<GLEntryHelperEntity>(Convert.ToString(paramList[19]));
                 return _manufacturePostWIPService.ProcessWIP(p_invExtBinList, invWIPOCPickerValidation, labPickerValidation, macPickerValidation, recoveryCostPickerValidation, p_strWageIndicator, p_manJobID, p_Guid, p_i64JouID, p_dtJouDate, p_strJouRef,
                     wcSelectedItem, p_blnINSERT, p_authorizeTracking, p_SerialNumberCostdataList, p_lstTracking, p_NegInvVal, p_GLErrorMsg,p_LocalizedErrorMsg, p_objEntry);
             });

@@ -28,7 +28,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
 
                 string itemRef = Convert.ToString(paramList[0]);
                 bool supDes = Convert.ToBoolean(paramList[1]);
-                FilterItemsEnum filterItemType = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterItemType = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 string form = Convert.ToString(paramList[3]);
                 return _rptManItemWhereUsedService.LoadItems(itemRef, supDes, filterItemType, form);
             });
@@ -41,7 +41,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return HandleException(() =>
             {
                 string itemRef =Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemType = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemType = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 bool isAll = Convert.ToBoolean(paramList[2]);
                 bool isOpenJobsOnly = Convert.ToBoolean(paramList[3]);
                 return _rptManItemWhereUsedService.GetRptManItemWhereUsedReportData(itemRef, filterItemType, isAll, isOpenJobsOnly);

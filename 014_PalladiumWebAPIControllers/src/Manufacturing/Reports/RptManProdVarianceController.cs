@@ -9,6 +9,7 @@ using System.Web;
 using System.Web.Mvc;
 using DevExpress.XtraReports.UI;
 using NorreLio.Obberen.Common.Settings;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
 {
@@ -34,7 +35,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
         {
             return HandleException(() =>
             {
-                ObservableCollection<ManufacturePickerEntity> observableJobsItems = (ObservableCollection<ManufacturePickerEntity>)paramList[0];
+                ObservableCollection<ManufacturePickerEntity> observableJobsItems = JsonConvert.DeserializeObject<ObservableCollection<ManufacturePickerEntity>>(Convert.ToString(paramList[0]));
                 bool isSumPartNos = Convert.ToBoolean(paramList[1]);
                 DateTime startDate = Convert.ToDateTime(paramList[2]);
                 DateTime finishDate = Convert.ToDateTime(paramList[3]);

@@ -9,6 +9,7 @@ using System.Web;
 using System.Web.Mvc;
 using DevExpress.XtraReports.UI;
 using NorreLio.Obberen.Common.Settings;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
 {
@@ -34,7 +35,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
         {
             return HandleException(() =>
             {
-                ObservableCollection<ManufacturePickerEntity> observablePickerItems = (ObservableCollection<ManufacturePickerEntity>)paramList[0];
+                ObservableCollection<ManufacturePickerEntity> observablePickerItems = JsonConvert.DeserializeObject<ObservableCollection<ManufacturePickerEntity>>(Convert.ToString(paramList[0]));
                 bool isSortResource = Convert.ToBoolean(paramList[1]);
                 bool isLabour = Convert.ToBoolean(paramList[2]);
                 bool isMachinery = Convert.ToBoolean(paramList[3]);

@@ -29,7 +29,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
                 string partNumber = Convert.ToString(paramList[0]);
                 DateTime startDate = Convert.ToDateTime(paramList[1]);
                 DateTime finishDate = Convert.ToDateTime(paramList[2]);
-                mEntEnums.PL_JobCloseType plJobCloseType =(mEntEnums.PL_JobCloseType) paramList[3];
+                mEntEnums.PL_JobCloseType plJobCloseType =(mEntEnums.PL_JobCloseType) Convert.ToInt32(paramList[3]);
                 
                 return _rptManVarianceService.LoadJobItems(partNumber, startDate, finishDate, plJobCloseType);
             });
@@ -42,7 +42,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             {
                 DateTime startDate = Convert.ToDateTime(paramList[0]);
                 DateTime finishDate = Convert.ToDateTime(paramList[1]);
-                mEntEnums.PL_JobCloseType plJobCloseType =(mEntEnums.PL_JobCloseType) paramList[2];
+                mEntEnums.PL_JobCloseType plJobCloseType =(mEntEnums.PL_JobCloseType) Convert.ToInt32(paramList[2]);
                 bool isjobtype = Convert.ToBoolean(paramList[3]);
                 bool isOutstanding = Convert.ToBoolean(paramList[4]);
                 bool isWIP = Convert.ToBoolean(paramList[5]);

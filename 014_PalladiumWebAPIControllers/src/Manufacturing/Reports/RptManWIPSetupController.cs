@@ -40,7 +40,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
                 // This is a direct unboxing cast, not a conversion. The element must be a boxed
                 // FilterItemsEnum or a boxed value of its underlying integer type. A string, a
                 // null or a boxed long throws InvalidCastException.
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var searchCode = Convert.ToString(paramList[3]);
                 return _rptManWIPSetupService.LoadItems(com, matchBegWith, filterItemListSelection, searchCode);
             });
@@ -90,7 +90,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
                 var jobComLocations = Convert.ToString(paramList[0]);
                 // This is a direct unboxing cast with the same rule as in LoadItems: a boxed
                 // FilterItemsEnum or its underlying integer type only.
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 // Null elements become empty strings here, so the service receives "" rather than
                 // null for an absent filter.
                 string frommanWC = Convert.ToString(paramList[2]);
@@ -110,7 +110,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManJobReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1]; 
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]); 
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -126,7 +126,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<CustomerListReportDataEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -141,7 +141,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblInvReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -157,7 +157,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompInvReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -173,7 +173,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -188,7 +188,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompInvSerialReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);              
                 string toItem = Convert.ToString(paramList[4]);
@@ -204,7 +204,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompInvReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);                
@@ -221,7 +221,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompOverheadReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -235,7 +235,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompOverheadReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -250,7 +250,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompMachReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -264,7 +264,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompMachReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -279,7 +279,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompLabReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -293,7 +293,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompLabReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
