@@ -37,9 +37,6 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
                 // Convert.ToBoolean accepts a bool, a number (nonzero is true) or the strings
                 // "True"/"False". A null element gives false.
                 var matchBegWith = Convert.ToBoolean(paramList[1]);
-                // This is a direct unboxing cast, not a conversion. The element must be a boxed
-                // FilterItemsEnum or a boxed value of its underlying integer type. A string, a
-                // null or a boxed long throws InvalidCastException.
                 FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var searchCode = Convert.ToString(paramList[3]);
                 return _rptManWIPSetupService.LoadItems(com, matchBegWith, filterItemListSelection, searchCode);
@@ -88,8 +85,6 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManJobReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                // This is a direct unboxing cast with the same rule as in LoadItems: a boxed
-                // FilterItemsEnum or its underlying integer type only.
                 FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 // Null elements become empty strings here, so the service receives "" rather than
                 // null for an absent filter.
