@@ -9,6 +9,7 @@ using Palladium.BusinessService;
 using Palladium.Entities;
 using System.Collections;
 using Palladium.Entities.GeneralLedger;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.GeneralLedger
 {
@@ -67,7 +68,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
         {
             return HandleException(() =>
             {
-                GLSegmentFormatSetupEntity oGLSegmentFormatSetupEntity = (GLSegmentFormatSetupEntity)paramList[0];
+                GLSegmentFormatSetupEntity oGLSegmentFormatSetupEntity = JsonConvert.DeserializeObject<GLSegmentFormatSetupEntity>(Convert.ToString(paramList[0]));
                 return this._gLAccountSegmentationSevice.SaveGLSegmentFormatSetup(oGLSegmentFormatSetupEntity);
             });
         }
@@ -85,7 +86,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
         {
             return HandleException(() =>
             {
-                GLSegmentSetupEntity objGLSegmentSetupEntity = (GLSegmentSetupEntity)paramList[0];
+                GLSegmentSetupEntity objGLSegmentSetupEntity = JsonConvert.DeserializeObject<GLSegmentSetupEntity>(Convert.ToString(paramList[0]));
                 return this._gLAccountSegmentationSevice.GLSegmentSetup_Save(objGLSegmentSetupEntity);
             });
         }
@@ -158,7 +159,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
         {
             return HandleException(() =>
             {
-                List<Account> accounts = (List<Account>)paramList[0];
+                List<Account> accounts = JsonConvert.DeserializeObject<List<Account>>(Convert.ToString(paramList[0]));
                 return this._gLAccountSegmentationSevice.AccountNumbers_Update(accounts);
             });
         }
@@ -167,7 +168,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
         {
             return HandleException(() =>
             {
-                Account account = (Account)paramList[0];
+                Account account = JsonConvert.DeserializeObject<Account>(Convert.ToString(paramList[0]));
                 return this._gLAccountSegmentationSevice.Account_Save(account);
             });
         }
@@ -195,7 +196,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
             return HandleException(() =>
             {
                 string accountNumber = Convert.ToString(paramList[0]);
-                Guid AcctHistYearId = (Guid)paramList[1];
+                Guid AcctHistYearId = Guid.Parse(Convert.ToString(paramList[1]));
                 return this._gLAccountSegmentationSevice.GetAccountsHistCount(accountNumber, AcctHistYearId);
             });
         }
@@ -205,7 +206,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
             return HandleException(() =>
             {
                 string accountNumber = Convert.ToString(paramList[0]);
-                Guid AcctHistYearId = (Guid)paramList[1];
+                Guid AcctHistYearId = Guid.Parse(Convert.ToString(paramList[1]));
                 return this._gLAccountSegmentationSevice.AccountsHistFromAccounts_Add(accountNumber, AcctHistYearId);
             });
         }

@@ -6,6 +6,7 @@ using Palladium.BusinessService.GeneralLedger;
 using Palladium.Entities.GeneralLedger;
 using System.Collections.ObjectModel;
 using System.Collections;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.GeneralLedger
 {
@@ -75,8 +76,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger
         {
             return HandleException(() =>
             {
-                MonthlyContractsEntity contractsEntity = (MonthlyContractsEntity)paramList[0];
-                ObservableCollection<MonthlyContractsEntity> contractList = (ObservableCollection<MonthlyContractsEntity>)paramList[1];
+                MonthlyContractsEntity contractsEntity = JsonConvert.DeserializeObject<MonthlyContractsEntity>(Convert.ToString(paramList[0]));
+                ObservableCollection<MonthlyContractsEntity> contractList = JsonConvert.DeserializeObject<ObservableCollection<MonthlyContractsEntity>>(Convert.ToString(paramList[1]));
                 bool isAddNew = Convert.ToBoolean(paramList[2]);
                 return this._monthlyContractsService.InsertToContract(contractsEntity, contractList, isAddNew);
             });

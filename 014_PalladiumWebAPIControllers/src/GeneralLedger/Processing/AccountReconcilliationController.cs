@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService;
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
@@ -76,7 +77,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                tblBankRecSum BankRecSumRecord = (tblBankRecSum)paramList[0];
+                tblBankRecSum BankRecSumRecord = JsonConvert.DeserializeObject<tblBankRecSum>(Convert.ToString(paramList[0]));
                 return _accountReconcilliationService.InsertRecordToAccountAsync(BankRecSumRecord);
             });
         }
@@ -85,7 +86,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                tblBankRecSum tblBankRecSumRecord = (tblBankRecSum)paramList[0];
+                tblBankRecSum tblBankRecSumRecord = JsonConvert.DeserializeObject<tblBankRecSum>(Convert.ToString(paramList[0]));
                 long rec = Convert.ToInt64(paramList[1]);
                 bool isEndClick = Convert.ToBoolean(paramList[2]);
                 return _accountReconcilliationService.UpdateRecordToAccount(tblBankRecSumRecord, rec, isEndClick);
@@ -97,7 +98,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                tblBankRecTran tblBankTranRecord = (tblBankRecTran)paramList[0];
+                tblBankRecTran tblBankTranRecord = JsonConvert.DeserializeObject<tblBankRecTran>(Convert.ToString(paramList[0]));
                 bool isEndClick = Convert.ToBoolean(paramList[1]);
                 return _accountReconcilliationService.UpdateTransactionToAccount(tblBankTranRecord, isEndClick);
             });
@@ -181,7 +182,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                tblBankRecJE tblBankRecJERecord = (tblBankRecJE)paramList[0];
+                tblBankRecJE tblBankRecJERecord = JsonConvert.DeserializeObject<tblBankRecJE>(Convert.ToString(paramList[0]));
                 
                 return _accountReconcilliationService.InsertBankRecJE(tblBankRecJERecord);
             });

@@ -50,7 +50,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
             return HandleException(() =>
             {
                 string GLNumber = Convert.ToString(paramList[0]);
-                ObservableCollection<JournalEntEntity>SelectedAccount = (ObservableCollection<JournalEntEntity>)paramList[1];
+                ObservableCollection<JournalEntEntity>SelectedAccount = JsonConvert.DeserializeObject<ObservableCollection<JournalEntEntity>>(Convert.ToString(paramList[1]));
                 return _accountsSubLedgerService.InsertIntoTblAccountsSL(GLNumber, SelectedAccount);
             });
         }

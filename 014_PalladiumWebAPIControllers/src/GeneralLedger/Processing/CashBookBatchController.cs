@@ -303,7 +303,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
                 // Unlike InsertAccountPaymentData, this is a direct cast with no deserialization,
                 // so it succeeds only when the list element already is a TaxDTEntity; anything
                 // else throws InvalidCastException.
-                TaxDTEntity taxDTEntity = (TaxDTEntity)(paramList[0]);
+                TaxDTEntity taxDTEntity = JsonConvert.DeserializeObject<TaxDTEntity>(Convert.ToString(paramList[0]));
                 return _cashBookBatchService.InsertTaxDTData(taxDTEntity);
             });
         }
@@ -313,7 +313,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
             return HandleException(() =>
             {
                 // Direct cast as well; the element must already be a TaxEntity.
-                TaxEntity taxEntity = (TaxEntity)(paramList[0]);
+                TaxEntity taxEntity = JsonConvert.DeserializeObject<TaxEntity>(Convert.ToString(paramList[0]));
                 return _cashBookBatchService.InsertTaxData(taxEntity);
             });
         }
@@ -327,7 +327,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
                 // Index 1 is cast directly rather than deserialized from JSON as in
                 // InsertAccountPaymentData, so the element must already be a
                 // SaveAccountPaymentEntity.
-                SaveAccountPaymentEntity saveAccountPaymentEntity = (SaveAccountPaymentEntity)(paramList[1]);
+                SaveAccountPaymentEntity saveAccountPaymentEntity = JsonConvert.DeserializeObject<SaveAccountPaymentEntity>(Convert.ToString(paramList[1]));
                 return _cashBookBatchService.SaveJournalEntryDocCBREDTData(sMCompany, saveAccountPaymentEntity);
             });
         }

@@ -518,7 +518,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                JournalEntryHelperEntity jouernalEntryHelperEntity = (JournalEntryHelperEntity)paramList[0];
+                JournalEntryHelperEntity jouernalEntryHelperEntity = JsonConvert.DeserializeObject<JournalEntryHelperEntity>(Convert.ToString(paramList[0]));
                 var response = _journalEntryService.JournalEntryHelperEntitys
                                 (
                                     jouernalEntryHelperEntity
@@ -545,7 +545,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                DocumentEntity documentEntity = (DocumentEntity)paramList[0];
+                DocumentEntity documentEntity = JsonConvert.DeserializeObject<DocumentEntity>(Convert.ToString(paramList[0]));
                 var response = _journalEntryService.DocumentSearch(documentEntity);
                 return response;
             });
@@ -570,7 +570,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                DocumentEntity documentEntity = (DocumentEntity)paramList[0];
+                DocumentEntity documentEntity = JsonConvert.DeserializeObject<DocumentEntity>(Convert.ToString(paramList[0]));
                 var response = _journalEntryService.DocumentSave(documentEntity);
                 return response;
             });
@@ -841,7 +841,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
                 string storeCode = Convert.ToString(paramList[2]);
                 bool blnDMLJournalActive = Convert.ToBoolean(paramList[3]);
                 ObservableCollection<JournalEntryEntity> JournalEntryODCollection =
-                    (ObservableCollection<JournalEntryEntity>)paramList[4];
+                    JsonConvert.DeserializeObject<ObservableCollection<JournalEntryEntity>>(Convert.ToString(paramList[4]));
                 bool isVoid = Convert.ToBoolean(paramList[5]);
                 decimal defPriToCashExchangeRateJE = Convert.ToDecimal(paramList[6]);
 

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.Entities;
 using Palladium.Entities.GeneralLedger;
 using Palladium.WebAPI.Controllers.Common;
@@ -63,7 +64,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                ProfitCentersEntity obReturnProfitcenterdetails = (Palladium.Entities.GeneralLedger.ProfitCentersEntity)paramList[0];
+                ProfitCentersEntity obReturnProfitcenterdetails = JsonConvert.DeserializeObject<Palladium.Entities.GeneralLedger.ProfitCentersEntity>(Convert.ToString(paramList[0]));
                 return _centersService.InsertProfitCenterCurrentYearData(obReturnProfitcenterdetails);
             });
         }
@@ -72,7 +73,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                ProfitCentersEntity obReturnProfitcenterdetails = (Palladium.Entities.GeneralLedger.ProfitCentersEntity)paramList[0];
+                ProfitCentersEntity obReturnProfitcenterdetails = JsonConvert.DeserializeObject<Palladium.Entities.GeneralLedger.ProfitCentersEntity>(Convert.ToString(paramList[0]));
                 return _centersService.InsertProfitCenterLastYearData(obReturnProfitcenterdetails);
             });
         }
@@ -81,8 +82,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                ObservableCollection<AccountPickerDisplayEntity> ObAccs = (ObservableCollection<AccountPickerDisplayEntity>)paramList[0];
-                Guid pProfitCentreId = (Guid)paramList[1];
+                ObservableCollection<AccountPickerDisplayEntity> ObAccs = JsonConvert.DeserializeObject<ObservableCollection<AccountPickerDisplayEntity>>(Convert.ToString(paramList[0]));
+                Guid pProfitCentreId = Guid.Parse(Convert.ToString(paramList[1]));
                 return _centersService.InsertProfitCenterDataByUser(ObAccs, pProfitCentreId);
             });
         }
@@ -92,7 +93,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                Guid pProfitCentreId = (Guid)paramList[0];
+                Guid pProfitCentreId = Guid.Parse(Convert.ToString(paramList[0]));
                 return _centersService.DeleteProfitCenterData(pProfitCentreId);
             });
         }
@@ -104,7 +105,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
             {
                 int maxLevel = Convert.ToInt32(paramList[0]);
                 string profitCentreId = Convert.ToString(paramList[1]);
-                string[] profitCenterLevels = (string[])paramList[2];
+                string[] profitCenterLevels = JsonConvert.DeserializeObject<string[]>(Convert.ToString(paramList[2]));
                 return _centersService.UpdateProfitCenterLevel(maxLevel, profitCentreId, profitCenterLevels);
             });
         }
@@ -113,7 +114,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                ProfitCentersEntity paccnt = (Palladium.Entities.GeneralLedger.ProfitCentersEntity)paramList[0];
+                ProfitCentersEntity paccnt = JsonConvert.DeserializeObject<Palladium.Entities.GeneralLedger.ProfitCentersEntity>(Convert.ToString(paramList[0]));
 
                 return _centersService.UpdateProfitCenterdata(paccnt);
             });
@@ -124,7 +125,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
             return HandleException(() =>
             {
                 int Level = Convert.ToInt32(paramList[0]);
-                ProfitCentersEntity ProfitCenterDetails = (Palladium.Entities.GeneralLedger.ProfitCentersEntity)paramList[1];
+                ProfitCentersEntity ProfitCenterDetails = JsonConvert.DeserializeObject<Palladium.Entities.GeneralLedger.ProfitCentersEntity>(Convert.ToString(paramList[1]));
                 return _centersService.GetCenterID(Level, ProfitCenterDetails);
             });
         }
@@ -133,8 +134,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                ObservableCollection<AccountPickerDisplayEntity> ObAccs = (ObservableCollection<AccountPickerDisplayEntity>)paramList[0];
-                Guid pl_Subcenterid = (Guid)paramList[1];
+                ObservableCollection<AccountPickerDisplayEntity> ObAccs = JsonConvert.DeserializeObject<ObservableCollection<AccountPickerDisplayEntity>>(Convert.ToString(paramList[0]));
+                Guid pl_Subcenterid = Guid.Parse(Convert.ToString(paramList[1]));
                 return _centersService.InsertProfitCenterSubItemEditData(ObAccs, pl_Subcenterid);
             });
         }
@@ -143,8 +144,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                ObservableCollection<AccountPickerDisplayEntity> ObAccs = (ObservableCollection<AccountPickerDisplayEntity>)paramList[0];
-                Guid pProfitCentreId = (Guid)paramList[1];
+                ObservableCollection<AccountPickerDisplayEntity> ObAccs = JsonConvert.DeserializeObject<ObservableCollection<AccountPickerDisplayEntity>>(Convert.ToString(paramList[0]));
+                Guid pProfitCentreId = Guid.Parse(Convert.ToString(paramList[1]));
                 return _centersService.InsertProfitCenterSubItemDataByUser(ObAccs, pProfitCentreId);
             });
         }
@@ -153,7 +154,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.ProfitCenters
         {
             return HandleException(() =>
             {
-                ProfitCentersEntity ProfitCenterDetails = (Palladium.Entities.GeneralLedger.ProfitCentersEntity)paramList[0];
+                ProfitCentersEntity ProfitCenterDetails = JsonConvert.DeserializeObject<Palladium.Entities.GeneralLedger.ProfitCentersEntity>(Convert.ToString(paramList[0]));
 
                 return _centersService.GetCenterIDBasedOnName(ProfitCenterDetails);
             });

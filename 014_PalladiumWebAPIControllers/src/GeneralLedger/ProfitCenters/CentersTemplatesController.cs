@@ -108,7 +108,7 @@ public class CentersTemplatesController : ApiController
         return HandleException(() =>
         {
             string template = Convert.ToString(paramList[0]);
-            Guid centreID = (Guid)paramList[1];
+            Guid centreID = Guid.Parse(Convert.ToString(paramList[1]));
             decimal itemOrder = Convert.ToDecimal(paramList[2]);
             return _centersTemplatesService.AddTblCentersTDT(template, centreID, itemOrder);
         });

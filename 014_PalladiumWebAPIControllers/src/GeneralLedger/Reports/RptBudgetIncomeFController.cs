@@ -112,14 +112,14 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
 // Direct casts, not conversions: each entry must already be a boxed PL_AccountClass or
 // PL_AccountType (or its underlying type), so a value bound from JSON as a number of another type
 // or a string throws an invalid cast.
-PL_AccountClass AssetsCls = (PL_AccountClass)paramList[0];
-    PL_AccountClass LiabilitiesCls = (PL_AccountClass)paramList[1];
-    PL_AccountClass EquityCls = (PL_AccountClass)paramList[2];
-    PL_AccountType RevenuesType = (PL_AccountType)paramList[3];
-    PL_AccountClass CostsCls = (PL_AccountClass)paramList[4];
+PL_AccountClass AssetsCls = (PL_AccountClass)Convert.ToInt32(paramList[0]);
+    PL_AccountClass LiabilitiesCls = (PL_AccountClass)Convert.ToInt32(paramList[1]);
+    PL_AccountClass EquityCls = (PL_AccountClass)Convert.ToInt32(paramList[2]);
+    PL_AccountType RevenuesType = (PL_AccountType)Convert.ToInt32(paramList[3]);
+    PL_AccountClass CostsCls = (PL_AccountClass)Convert.ToInt32(paramList[4]);
     // Index 5 is a string passed between the cost class and the expenses type; the seven positions
     // must match the service's argument order exactly.
-    string Empty = Convert.ToString(paramList[5]);PL_AccountType ExpensesType = (PL_AccountType)paramList[6];var result = _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_1(AssetsCls,LiabilitiesCls,EquityCls,RevenuesType,CostsCls,Empty,ExpensesType);
+    string Empty = Convert.ToString(paramList[5]);PL_AccountType ExpensesType = (PL_AccountType)Convert.ToInt32(paramList[6]);var result = _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_1(AssetsCls,LiabilitiesCls,EquityCls,RevenuesType,CostsCls,Empty,ExpensesType);
                     return result;
                 });
         }

@@ -84,7 +84,7 @@ bool Detail = Convert.ToBoolean(paramList[0]);
     int CostsCls = Convert.ToInt32(paramList[9]);
     // A direct unbox: index 10 must hold a boxed Guid; a Guid sent as a JSON string throws an
     // invalid cast, and a null entry throws a null reference.
-    Guid subAccountiD = (Guid)paramList[10];var result = _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_1(Detail,CenterTotal,AccountsTotals,DocsCls,SupplierCls,DeptsCls,ManualDocuments,RevenuesType,ExpensesType,CostsCls,subAccountiD);
+    Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[10]));var result = _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_1(Detail,CenterTotal,AccountsTotals,DocsCls,SupplierCls,DeptsCls,ManualDocuments,RevenuesType,ExpensesType,CostsCls,subAccountiD);
                     return result;
                 });
         }
@@ -133,7 +133,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
 bool Titles = Convert.ToBoolean(paramList[0]);
     bool CostCenters = Convert.ToBoolean(paramList[1]);
     bool AccountsTotals = Convert.ToBoolean(paramList[2]);
-    Guid subAccountiD = (Guid)paramList[3];
+    Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));
     DateTime YearStart = Convert.ToDateTime(paramList[4]);
     DateTime YearEnd = Convert.ToDateTime(paramList[5]);var result = _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_2(Titles,CostCenters,AccountsTotals,subAccountiD,YearStart,YearEnd);
                     return result;

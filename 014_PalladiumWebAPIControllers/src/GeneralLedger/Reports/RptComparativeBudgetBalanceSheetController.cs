@@ -75,7 +75,7 @@ bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBo
                 () => 
                 {
 // Three flags, then the sub-account at index 3, which must be a boxed Guid or the call throws.
-bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBoolean(paramList[1]);bool CenterTotal = Convert.ToBoolean(paramList[2]);Guid subAccountiD = (Guid)paramList[3];var result = _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(Detail,CenterDetail,CenterTotal,subAccountiD);
+bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBoolean(paramList[1]);bool CenterTotal = Convert.ToBoolean(paramList[2]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));var result = _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(Detail,CenterDetail,CenterTotal,subAccountiD);
                     return result;
                 });
         }
@@ -106,7 +106,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Conv
                 () => 
                 {
 // Same first six entries as _2_2, plus the sub-account at index 6 as a boxed Guid.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);Guid subAccountiD = (Guid)paramList[6];var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls,subAccountiD);
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[6]));var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls,subAccountiD);
                     return result;
                 });
         }
@@ -136,7 +136,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
                 () => 
                 {
 // Same dates, plus the sub-account as a boxed Guid at index 2.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid subAccountiD = (Guid)paramList[2];var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,subAccountiD);
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[2]));var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,subAccountiD);
                     return result;
                 });
         }

@@ -34,7 +34,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                     Convert.ToBoolean(paramList[1]),
                     Convert.ToBoolean(paramList[2]),
                     Convert.ToString(paramList[3]),
-                    (Guid)paramList[4]
+                    Guid.Parse(Convert.ToString(paramList[4]))
                 );
             });
         }
@@ -53,7 +53,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                     Convert.ToBoolean(paramList[1]),
                     Convert.ToBoolean(paramList[2]),
                     Convert.ToDateTime(paramList[3]),
-                    (Guid)paramList[4],
+                    Guid.Parse(Convert.ToString(paramList[4])),
                     Convert.ToInt32(paramList[5]),
                     Convert.ToInt32(paramList[6]),
                     Convert.ToInt32(paramList[7]),
@@ -75,7 +75,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                     Convert.ToBoolean(paramList[1]),
                     Convert.ToBoolean(paramList[2]),
                     Convert.ToDateTime(paramList[3]),
-                    (Guid)paramList[4],
+                    Guid.Parse(Convert.ToString(paramList[4])),
                     Convert.ToInt32(paramList[5]),
                     Convert.ToInt32(paramList[6]),
                     Convert.ToInt32(paramList[7]),
@@ -98,7 +98,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                     Convert.ToBoolean(paramList[1]),
                     Convert.ToBoolean(paramList[2]),
                     Convert.ToDateTime(paramList[3]),
-                    (Guid)paramList[4]
+                    Guid.Parse(Convert.ToString(paramList[4]))
                 );
             });
         }
@@ -116,7 +116,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                     Convert.ToBoolean(paramList[1]),
                     Convert.ToBoolean(paramList[2]),
                     Convert.ToDateTime(paramList[3]),
-                    (Guid)paramList[4],
+                    Guid.Parse(Convert.ToString(paramList[4])),
                     Convert.ToString(paramList[5])
                 );
             });

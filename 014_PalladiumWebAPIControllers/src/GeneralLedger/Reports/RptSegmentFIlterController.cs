@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.GeneralLedger.Reports;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
@@ -38,7 +39,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 // The entry is cast, not converted. It must already deserialize as
                 // GLSegmentSetupEntity, otherwise InvalidCastException is thrown inside the
                 // wrapper. A null entry passes through as null.
-                GLSegmentSetupEntity glSegmentSetup = (GLSegmentSetupEntity)paramList[0];
+                GLSegmentSetupEntity glSegmentSetup = JsonConvert.DeserializeObject<GLSegmentSetupEntity>(System.Convert.ToString(paramList[0]));
                 return _rptSegmentFIlterService.GLSegmentSetup_Search(glSegmentSetup);
             });
         }

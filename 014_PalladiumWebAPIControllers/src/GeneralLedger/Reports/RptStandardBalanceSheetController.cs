@@ -110,7 +110,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                     Convert.ToBoolean(paramList[0]),
                     Convert.ToBoolean(paramList[1]),
                     Convert.ToBoolean(paramList[2]),
-                    (Guid)paramList[3]
+                    Guid.Parse(Convert.ToString(paramList[3]))
                 );
             });
 

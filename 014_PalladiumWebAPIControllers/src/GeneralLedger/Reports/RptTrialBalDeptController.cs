@@ -27,7 +27,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(() =>
             {
                 string _WHERECourrency = Convert.ToString(paramList[0]);
-                Guid _Centers = (Guid)(paramList[1]);
+                Guid _Centers = Guid.Parse(Convert.ToString(paramList[1]));
                 bool _IncludeSubCentres = (Convert.ToBoolean(paramList[2]));
                 bool _JournalIncludeSubCentres = (Convert.ToBoolean(paramList[3]));
                 bool _Consolidated = (Convert.ToBoolean(paramList[4]));

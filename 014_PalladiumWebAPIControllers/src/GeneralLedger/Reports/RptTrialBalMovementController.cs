@@ -32,7 +32,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 Boolean Includesubcentres = (Convert.ToBoolean(paramList[0]));
                 Boolean JournalIncludesubcentres = (Convert.ToBoolean(paramList[1]));
                 Boolean consolidated = (Convert.ToBoolean(paramList[2]));
-                Guid guidcenters = (Guid)(paramList[3]);
+                Guid guidcenters = Guid.Parse(Convert.ToString(paramList[3]));
                 return _rptTrialBalMovementService.ucRptTrialBalMovementLoadQuery_1(Includesubcentres, JournalIncludesubcentres, consolidated, guidcenters);
             });
 
@@ -46,7 +46,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 Boolean Includesubcentres = (Convert.ToBoolean(paramList[0]));
                 Boolean JournalIncludesubcentres = (Convert.ToBoolean(paramList[1]));
                 Boolean consolidated = (Convert.ToBoolean(paramList[2]));
-                Guid guidcenters = (Guid)(paramList[3]);
+                Guid guidcenters = Guid.Parse(Convert.ToString(paramList[3]));
                 return _rptTrialBalMovementService.ucRptTrialBalLoadQuery_1(Includesubcentres, JournalIncludesubcentres, consolidated, guidcenters);
             });
 
@@ -79,7 +79,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 Boolean includesubcentres = (Convert.ToBoolean(paramList[0]));
                 Boolean journalincludesubcentres = (Convert.ToBoolean(paramList[1]));
                 Boolean consolidated = (Convert.ToBoolean(paramList[2]));
-                Guid guidcenters = (Guid)(paramList[3]);
+                Guid guidcenters = Guid.Parse(Convert.ToString(paramList[3]));
 
                 DateTime startdate = (Convert.ToDateTime(paramList[4]));
                 DateTime enddate = (Convert.ToDateTime(paramList[5]));

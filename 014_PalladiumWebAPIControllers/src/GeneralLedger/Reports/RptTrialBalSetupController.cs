@@ -30,7 +30,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 Boolean Includesubcentres = (Convert.ToBoolean(paramList[0]));
                 Boolean JournalIncludesubcentres = (Convert.ToBoolean(paramList[1]));
                 Boolean consolidated = (Convert.ToBoolean(paramList[2]));
-                Guid guidcenters = (Guid)(paramList[3]);
+                Guid guidcenters = Guid.Parse(Convert.ToString(paramList[3]));
                 return _rptTrialBalSetupService.ucRptTrialBalLoadQuery_1(Includesubcentres, JournalIncludesubcentres, consolidated, guidcenters);
             });
 
@@ -43,7 +43,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 Boolean Includesubcentres = (Convert.ToBoolean(paramList[0]));
                 Boolean JournalIncludesubcentres = (Convert.ToBoolean(paramList[1]));
                 Boolean consolidated = (Convert.ToBoolean(paramList[2]));
-                Guid guidcenters = (Guid)(paramList[3]);
+                Guid guidcenters = Guid.Parse(Convert.ToString(paramList[3]));
                 DateTime enddate = (Convert.ToDateTime(paramList[4]));
                 return _rptTrialBalSetupService.ucRptTrialBalLoadQuery_2(Includesubcentres, JournalIncludesubcentres, consolidated, guidcenters, enddate);
             });
