@@ -300,9 +300,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                // Unlike InsertAccountPaymentData, this is a direct cast with no deserialization,
-                // so it succeeds only when the list element already is a TaxDTEntity; anything
-                // else throws InvalidCastException.
                 TaxDTEntity taxDTEntity = JsonConvert.DeserializeObject<TaxDTEntity>(Convert.ToString(paramList[0]));
                 return _cashBookBatchService.InsertTaxDTData(taxDTEntity);
             });
@@ -312,7 +309,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                // Direct cast as well; the element must already be a TaxEntity.
                 TaxEntity taxEntity = JsonConvert.DeserializeObject<TaxEntity>(Convert.ToString(paramList[0]));
                 return _cashBookBatchService.InsertTaxData(taxEntity);
             });
@@ -324,9 +320,6 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
             return HandleException(() =>
             {
                 string sMCompany = Convert.ToString(paramList[0]);
-                // Index 1 is cast directly rather than deserialized from JSON as in
-                // InsertAccountPaymentData, so the element must already be a
-                // SaveAccountPaymentEntity.
                 SaveAccountPaymentEntity saveAccountPaymentEntity = JsonConvert.DeserializeObject<SaveAccountPaymentEntity>(Convert.ToString(paramList[1]));
                 return _cashBookBatchService.SaveJournalEntryDocCBREDTData(sMCompany, saveAccountPaymentEntity);
             });

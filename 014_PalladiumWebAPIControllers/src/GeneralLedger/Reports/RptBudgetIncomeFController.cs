@@ -109,9 +109,6 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
             return HandleException(
                 () => 
                 {
-// Direct casts, not conversions: each entry must already be a boxed PL_AccountClass or
-// PL_AccountType (or its underlying type), so a value bound from JSON as a number of another type
-// or a string throws an invalid cast.
 PL_AccountClass AssetsCls = (PL_AccountClass)Convert.ToInt32(paramList[0]);
     PL_AccountClass LiabilitiesCls = (PL_AccountClass)Convert.ToInt32(paramList[1]);
     PL_AccountClass EquityCls = (PL_AccountClass)Convert.ToInt32(paramList[2]);

@@ -82,8 +82,7 @@ bool Detail = Convert.ToBoolean(paramList[0]);
     int RevenuesType = Convert.ToInt32(paramList[7]);
     int ExpensesType = Convert.ToInt32(paramList[8]);
     int CostsCls = Convert.ToInt32(paramList[9]);
-    // A direct unbox: index 10 must hold a boxed Guid; a Guid sent as a JSON string throws an
-    // invalid cast, and a null entry throws a null reference.
+    // Index 10 must hold a Guid; a null entry throws a format exception.
     Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[10]));var result = _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_1(Detail,CenterTotal,AccountsTotals,DocsCls,SupplierCls,DeptsCls,ManualDocuments,RevenuesType,ExpensesType,CostsCls,subAccountiD);
                     return result;
                 });
@@ -128,7 +127,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
             return HandleException(
                 () => 
                 {
-// Three flags first, then the sub-account at index 3, which must be a boxed Guid, then the year
+// Three flags first, then the sub-account at index 3, then the year
 // start and year end dates.
 bool Titles = Convert.ToBoolean(paramList[0]);
     bool CostCenters = Convert.ToBoolean(paramList[1]);

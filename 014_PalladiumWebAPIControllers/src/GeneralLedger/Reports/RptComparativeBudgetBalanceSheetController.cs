@@ -74,7 +74,7 @@ bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBo
             return HandleException(
                 () => 
                 {
-// Three flags, then the sub-account at index 3, which must be a boxed Guid or the call throws.
+// Three flags, then the sub-account at index 3, which must be a Guid or the call throws.
 bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBoolean(paramList[1]);bool CenterTotal = Convert.ToBoolean(paramList[2]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));var result = _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(Detail,CenterDetail,CenterTotal,subAccountiD);
                     return result;
                 });
@@ -105,7 +105,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Conv
             return HandleException(
                 () => 
                 {
-// Same first six entries as _2_2, plus the sub-account at index 6 as a boxed Guid.
+// Same first six entries as _2_2, plus the sub-account at index 6 as a Guid.
 DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[6]));var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls,subAccountiD);
                     return result;
                 });
@@ -135,7 +135,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
             return HandleException(
                 () => 
                 {
-// Same dates, plus the sub-account as a boxed Guid at index 2.
+// Same dates, plus the sub-account as a Guid at index 2.
 DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[2]));var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,subAccountiD);
                     return result;
                 });

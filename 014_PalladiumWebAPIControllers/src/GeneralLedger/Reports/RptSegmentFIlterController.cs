@@ -36,9 +36,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
         {
             return HandleException<IEnumerable<GLSegmentSetupEntity>>(() =>
             {
-                // The entry is cast, not converted. It must already deserialize as
-                // GLSegmentSetupEntity, otherwise InvalidCastException is thrown inside the
-                // wrapper. A null entry passes through as null.
+                // A null entry passes through as null.
                 GLSegmentSetupEntity glSegmentSetup = JsonConvert.DeserializeObject<GLSegmentSetupEntity>(System.Convert.ToString(paramList[0]));
                 return _rptSegmentFIlterService.GLSegmentSetup_Search(glSegmentSetup);
             });

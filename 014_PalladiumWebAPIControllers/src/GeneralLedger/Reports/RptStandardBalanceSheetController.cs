@@ -98,8 +98,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 
 
         /// <summary>
-        /// Typed as DataTable for HandleException. The fourth entry must be a boxed Guid; a null or
-        /// string value throws.
+        /// Typed as DataTable for HandleException. The fourth entry must be a Guid; a null or
+        /// non-Guid string value throws.
         /// </summary>
         [System.Web.Mvc.HttpPost]
         public HttpResponseMessage ucRptBalSheetLoadQuery_1_1(ArrayList paramList)
