@@ -587,9 +587,9 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         {
             var stockCode = (string) paramList[0];
             var invCtrlDescr = (string) paramList[1];
-            var invLocId = (int)paramList[2];
+            var invLocId = Convert.ToInt32(paramList[2]);
             var invCatDescr = (string)paramList[3];
-            var taxInc = (int) paramList[4];
+            var taxInc = Convert.ToInt32(paramList[4]);
             var respMsg = string.Empty;
 
             if (ModelState.IsValid)
@@ -635,9 +635,9 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
             var laCode = (string) paramList[2];
             var pastelAccCode =  (string)paramList[3];
             var accName =  (string)paramList[4];
-            var taxRate = (int)paramList[5];
-            var taxPeriod = (int) paramList[6];
-            var balBf = (decimal) paramList[7];
+            var taxRate = Convert.ToInt32(paramList[5]);
+            var taxPeriod = Convert.ToInt32(paramList[6]);
+            var balBf = Convert.ToDecimal(paramList[7]);
             var useCode = (bool) paramList[8];
             var isActive = (bool) paramList[9];
             var respMsg = string.Empty;
@@ -864,7 +864,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         {
             var stockCode = (string)paramList[0];
             var priceList = (string)paramList[1];
-            var priceListLineId = (Guid) paramList[2];
+            var priceListLineId = Guid.Parse(Convert.ToString(paramList[2]));
             var retailCurrency = (string)paramList[3];
             var respMsg = string.Empty;
 
@@ -903,7 +903,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         public HttpResponseMessage ImportTradeDiscMatrix([FromBody]ArrayList paramList)
         {
             var stockCode = (string) paramList[0];
-            var price = (int) paramList[1];
+            var price = Convert.ToInt32(paramList[1]);
             var respMsg = string.Empty;
 
             if (ModelState.IsValid)
@@ -1019,11 +1019,11 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         {
             var startDate = (DateTime) paramList[0];
             var endDate = (DateTime) paramList[1];
-            var nextNo = (int) paramList[2];
+            var nextNo = Convert.ToInt32(paramList[2]);
             var accId = (string) paramList[3];
             var dDate = (DateTime) paramList[4];
-            var nTransPeriod = (int) paramList[5];
-            var newTransCode = (int) paramList[6];
+            var nTransPeriod = Convert.ToInt32(paramList[5]);
+            var newTransCode = Convert.ToInt32(paramList[6]);
             var respMsg = string.Empty;
             if (ModelState.IsValid)
             {
@@ -1118,7 +1118,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         public HttpResponseMessage GetUtilityPervHistoryLinesList([FromBody]ArrayList paramList)
         {
             var docuRef = (string)paramList[0];
-            var docNo = (int)paramList[1];
+            var docNo = Convert.ToInt32(paramList[1]);
             var hisLinesList = _importPastelConvWizardService.GetUtilityPervHistoryLinesList(docuRef, docNo).ToList();
             return Request.CreateResponse(HttpStatusCode.OK, hisLinesList);
         }
@@ -1131,7 +1131,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         public HttpResponseMessage UpdateInvoiceDocDT([FromBody]ArrayList paramList)
         {
             var docRef = (string)paramList[0];
-            var docNo = (int)paramList[1];
+            var docNo = Convert.ToInt32(paramList[1]);
             var dueDate = (string) paramList[2];
             var respMsg = string.Empty;
             if (ModelState.IsValid)
@@ -1150,7 +1150,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         public HttpResponseMessage UpdateInvoiceDocPDT([FromBody]ArrayList paramList)
         {
             var docRef = (string)paramList[0];
-            var docNo = (int)paramList[1];
+            var docNo = Convert.ToInt32(paramList[1]);
             var dueDate = (string)paramList[2];
             var respMsg = string.Empty;
 
@@ -1172,9 +1172,9 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
             {
                 // Here the casts sit inside the valid branch, so they only run after ModelState
                 // has passed.
-                var invDocDtEnt = (InvoiceDocDTEntity) paramList[0];
+                var invDocDtEnt = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<InvoiceDocDTEntity>();
                 var dPstMetPldAccountCode =  (string)paramList[1];
-                var dPstMetPldGLCode =  (int)paramList[2];
+                var dPstMetPldGLCode =  Convert.ToInt32(paramList[2]);
                 respMsg = _importPastelConvWizardService.ImportInvoiceDocDT(invDocDtEnt, dPstMetPldAccountCode, dPstMetPldGLCode);
                 return Request.CreateResponse(HttpStatusCode.OK,
                 new Tuple<List<string>, string>(new List<string>(), respMsg));
@@ -1206,9 +1206,9 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
             var respMsg = string.Empty;
             // These casts run before the ModelState check. A malformed list therefore throws here
             // rather than returning the error-list tuple below.
-            var invDocPDtEnt = (InvoiceDocPDTEntity)paramList[0];
+            var invDocPDtEnt = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<InvoiceDocPDTEntity>();
             var dPstMetPldAccountCode =  (string)paramList[1];
-            var dPstMetPldGLCode = (int)paramList[2];
+            var dPstMetPldGLCode = Convert.ToInt32(paramList[2]);
 
             if (ModelState.IsValid)
             {
@@ -1361,8 +1361,8 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         [System.Web.Http.HttpPost]
         public HttpResponseMessage UpdateCustomerBalance([FromBody]ArrayList paramList)
         {
-            var nOpen = (decimal) paramList[0];
-            var nNotYetDue = (decimal)paramList[1];
+            var nOpen = Convert.ToDecimal(paramList[0]);
+            var nNotYetDue = Convert.ToDecimal(paramList[1]);
             var customerCode = (string)paramList[2];
             var respMsg = string.Empty;
 
@@ -1381,8 +1381,8 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         [System.Web.Http.HttpPost]
         public HttpResponseMessage UpdateVendorBalance([FromBody]ArrayList paramList)
         {
-            var nOpen = (decimal)paramList[0];
-            var nNotYetDue = (decimal)paramList[1];
+            var nOpen = Convert.ToDecimal(paramList[0]);
+            var nNotYetDue = Convert.ToDecimal(paramList[1]);
             var supplierCode = (string)paramList[2];
             var respMsg = string.Empty;
 
@@ -1416,7 +1416,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         [System.Web.Http.HttpPost]
         public HttpResponseMessage UpdateInvOpenItem([FromBody]ArrayList paramList)
         {
-            var nOpen =  (decimal)paramList[0];
+            var nOpen =  Convert.ToDecimal(paramList[0]);
             var invUpdated = (DateTime) paramList[1];
             var dueDate = (DateTime) paramList[2];
             var transLoc = (string) paramList[3];
@@ -1496,7 +1496,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         public HttpResponseMessage GetUtilityPervHistoryLinesSOList([FromBody]ArrayList paramList)
         {
             var docuRef = (string)paramList[0];
-            var docNo = (int)paramList[1];
+            var docNo = Convert.ToInt32(paramList[1]);
             var hisLinesList = _importPastelConvWizardService.GetUtilityPervHistoryLinesSOList(docuRef, docNo).ToList();
             return Request.CreateResponse(HttpStatusCode.OK, hisLinesList);
         }
@@ -1505,7 +1505,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         public HttpResponseMessage UpdateOrderDocDT([FromBody]ArrayList paramList)
         {
             var docRef = (string)paramList[0];
-            var docNo = (int)paramList[1];
+            var docNo = Convert.ToInt32(paramList[1]);
             var dueDate = (string)paramList[2];
             var respMsg = string.Empty;
             if (ModelState.IsValid)
@@ -1524,7 +1524,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         public HttpResponseMessage UpdateOrderDocPDT([FromBody]ArrayList paramList)
         {
             var docRef = (string)paramList[0];
-            var docNo = (int)paramList[1];
+            var docNo = Convert.ToInt32(paramList[1]);
             var dueDate = (string)paramList[2];
             var respMsg = string.Empty;
 

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService;
 using Palladium.Entities.ControlPanel;
 using Palladium.WebAPI.Controllers.Common;
@@ -51,7 +52,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return HandleException(() =>
             {
-                CashGuardSettingEntity cashGuardEntity = (CashGuardSettingEntity)paramList[0];
+                CashGuardSettingEntity cashGuardEntity = JsonConvert.DeserializeObject<CashGuardSettingEntity>(Convert.ToString(paramList[0]));
                 return _cashGuardSettingService.InsertCashGuardSetting(cashGuardEntity);
             });
         }
@@ -61,7 +62,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return HandleException(() =>
             {
-                CashGuardSettingEntity cashGuardEntity = (CashGuardSettingEntity)paramList[0];
+                CashGuardSettingEntity cashGuardEntity = JsonConvert.DeserializeObject<CashGuardSettingEntity>(Convert.ToString(paramList[0]));
                 return _cashGuardSettingService.UpdateCashGuardSetting(cashGuardEntity);
             });
         }

@@ -171,7 +171,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
                 // This direct cast needs paramList[0] to already be a CRMNotificationEntiry; an
                 // element deserialized as a JSON object will not cast and throws inside
                 // HandleException.
-                CRMNotificationEntiry crm = (CRMNotificationEntiry)paramList[0];
+                CRMNotificationEntiry crm = ((JObject)paramList[0]).ToObject<CRMNotificationEntiry>();
                 return _CompanyOptionsService.GetAllCRMNotificationFieldUpdate(crm);
             });
         }
@@ -200,7 +200,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
                     () => {
                             // Same cast requirement as above: the element must already be an
                             // InvItemDescriptionEntity instance.
-                            InvItemDescriptionEntity invItemDescriptionEntity = (InvItemDescriptionEntity)paramList[0];
+                            InvItemDescriptionEntity invItemDescriptionEntity = ((JObject)paramList[0]).ToObject<InvItemDescriptionEntity>();
                             return _CompanyOptionsService.AddItemDescription(invItemDescriptionEntity);
                           }
             );

@@ -91,7 +91,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
             {
                 // This cast succeeds only if the list element is already a FormDocsEntity; model
                 // binding of an ArrayList normally gives loose JSON tokens, which fail this cast.
-                FormDocsEntity pRequestEntity = (FormDocsEntity)paramList[0];
+                FormDocsEntity pRequestEntity = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<FormDocsEntity>();
 
                 return _FormDocsService.AddLabelDocSet(pRequestEntity);
             });

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
@@ -34,7 +35,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return HandleException(() =>
             {
-                FormLabelDocsEntity FormLabelDocsEntity = (FormLabelDocsEntity)paramList[0];
+                FormLabelDocsEntity FormLabelDocsEntity = JsonConvert.DeserializeObject<FormLabelDocsEntity>(Convert.ToString(paramList[0]));
                 return _formLabelDocsService.AddFormDocSet(FormLabelDocsEntity);
             });
         }

@@ -1,6 +1,8 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.Entities.CommonEntity.GAAP;
 using Palladium.WebAPI.Controllers.Common;
+using System;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Net.Http;
@@ -92,7 +94,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
             // fails the cast and goes to the central error handling.
             return base.HandleException(() =>
             {
-                GAAPStoreEntity storeEntity = (GAAPStoreEntity)paramList[0];
+                GAAPStoreEntity storeEntity = JsonConvert.DeserializeObject<GAAPStoreEntity>(Convert.ToString(paramList[0]));
                 return _gAAPStoreSetupService.AddUpdateStore(storeEntity);
             });
         }
@@ -104,10 +106,10 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
             // and both casts must match exactly or the request fails.
             return base.HandleException(() =>
             {
-                ObservableCollection<GAAPDepartmentEntity> deptEntities = (ObservableCollection<GAAPDepartmentEntity>)paramList[0];
+                ObservableCollection<GAAPDepartmentEntity> deptEntities = JsonConvert.DeserializeObject<ObservableCollection<GAAPDepartmentEntity>>(Convert.ToString(paramList[0]));
                 // Unboxing needs a boxed int; a boxed long or a string in this slot throws even
                 // when the value would fit.
-                int storeId = (int)paramList[1];
+                int storeId = Convert.ToInt32(paramList[1]);
                 return _gAAPStoreSetupService.StoreDepartmentTransaction(deptEntities,storeId);
             });
         }
@@ -119,8 +121,8 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
             {
                 // Element 0 must be the customer collection and element 1 the store id, in that
                 // order.
-                ObservableCollection<GAAPCustomerEntity> custEntities = (ObservableCollection<GAAPCustomerEntity>)paramList[0];
-                int storeId = (int)paramList[1];
+                ObservableCollection<GAAPCustomerEntity> custEntities = JsonConvert.DeserializeObject<ObservableCollection<GAAPCustomerEntity>>(Convert.ToString(paramList[0]));
+                int storeId = Convert.ToInt32(paramList[1]);
                 return _gAAPStoreSetupService.StoreCustomerTransaction(custEntities, storeId);
             });
         }
@@ -132,8 +134,8 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
             {
                 // Element 0 must be the tender type collection and element 1 the store id, in that
                 // order.
-                ObservableCollection<GAAPTenderTypeEntity> ttEntities = (ObservableCollection<GAAPTenderTypeEntity>)paramList[0];
-                int storeId = (int)paramList[1];
+                ObservableCollection<GAAPTenderTypeEntity> ttEntities = JsonConvert.DeserializeObject<ObservableCollection<GAAPTenderTypeEntity>>(Convert.ToString(paramList[0]));
+                int storeId = Convert.ToInt32(paramList[1]);
                 return _gAAPStoreSetupService.StoreTenderTypeTransaction(ttEntities, storeId);
             });
         }
@@ -145,8 +147,8 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
             {
                 // Element 0 must be the supplier collection and element 1 the store id, in that
                 // order.
-                ObservableCollection<GAAPSupplierEntity> supEntities = (ObservableCollection<GAAPSupplierEntity>)paramList[0];
-                int storeId = (int)paramList[1];
+                ObservableCollection<GAAPSupplierEntity> supEntities = JsonConvert.DeserializeObject<ObservableCollection<GAAPSupplierEntity>>(Convert.ToString(paramList[0]));
+                int storeId = Convert.ToInt32(paramList[1]);
                 return _gAAPStoreSetupService.StoreSupplierTransaction(supEntities, storeId);
             });
         }
@@ -157,7 +159,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
             return base.HandleException(() =>
             {
                 // The only expected element is the store id, passed on under this local's name.
-                int sioppingCartStoreId = (int)paramList[0];
+                int sioppingCartStoreId = Convert.ToInt32(paramList[0]);
                 return _gAAPStoreSetupService.UpdateLastImportDate(sioppingCartStoreId);
             });
         }

@@ -41,7 +41,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return base.HandleException(() =>
             {
-                RequisitionReasonEntity requisitionReasonEntity = (RequisitionReasonEntity)paramList[0];
+                RequisitionReasonEntity requisitionReasonEntity = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<RequisitionReasonEntity>();
                 return _requisitionReasonService.AddRequisitionReason(requisitionReasonEntity);
             });
         }
@@ -50,7 +50,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return base.HandleException(() =>
             {
-                RequisitionReasonEntity requisitionReasonEntity = (RequisitionReasonEntity)paramList[0];
+                RequisitionReasonEntity requisitionReasonEntity = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<RequisitionReasonEntity>();
                 return _requisitionReasonService.EditRequisitionReason(requisitionReasonEntity);
             });
         }

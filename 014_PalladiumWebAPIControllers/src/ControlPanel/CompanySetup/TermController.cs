@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
@@ -72,7 +73,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             // Cast outside HandleException, so a wrong element type or a short list throws before
             // HandleException can build its error response.
-            var termEntity = (TermEntity)paramList[0];
+            var termEntity = JsonConvert.DeserializeObject<TermEntity>(Convert.ToString(paramList[0]));
 
             return HandleException<string>(() =>
             {
@@ -92,7 +93,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         public HttpResponseMessage EditTerm(ArrayList paramList)
         {
             // Same cast as in AddTerm, also outside HandleException.
-            var termEntity = (TermEntity)paramList[0];
+            var termEntity = JsonConvert.DeserializeObject<TermEntity>(Convert.ToString(paramList[0]));
             return HandleException<string>(() =>
             {
                 return _termService.EditTerm(termEntity, Convert.ToBoolean(paramList[1]));

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.WebAPI.Controllers.Common;
 using System;
@@ -92,9 +93,9 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             {
                 // The three lists are cast, not parsed, so each element must already be of that
                 // enumerable type; order is details, categories to delete, then items to delete.
-                IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apVendorRebateDetailData = (IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>)paramList[0];
-                IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apDeleteRebateCategoriesData = (IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>)paramList[1];
-                IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apDeleteRebateItemsData = (IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>)paramList[2];
+                IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apVendorRebateDetailData = JsonConvert.DeserializeObject<IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>>(Convert.ToString(paramList[0]));
+                IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apDeleteRebateCategoriesData = JsonConvert.DeserializeObject<IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>>(Convert.ToString(paramList[1]));
+                IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apDeleteRebateItemsData = JsonConvert.DeserializeObject<IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>>(Convert.ToString(paramList[2]));
                 // Both ID arguments come from element 3, so the service always gets two equal
                 // values.
                 int apVendorRebateID = Convert.ToInt32(paramList[3]);

@@ -46,7 +46,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             {
                 // Casting paramList[0] straight to the entity only works if the binder already
                 // produced that type; JSON-bound elements arrive as JObject and the cast throws.
-                AcctMultiBudgetImportExportEntity budget = (AcctMultiBudgetImportExportEntity)paramList[0];
+                AcctMultiBudgetImportExportEntity budget = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<AcctMultiBudgetImportExportEntity>();
                 return _accountBudgetsImportExportService.ImportAccountBudget(budget);
             });
 

@@ -56,7 +56,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
                 // Same direct cast as the account budget import: element 0 must already be a
                 // DeptMultiBudgetImportExportEntity, or the cast throws and HandleException
                 // reports it.
-                DeptMultiBudgetImportExportEntity budget = (DeptMultiBudgetImportExportEntity)paramList[0];
+                DeptMultiBudgetImportExportEntity budget = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<DeptMultiBudgetImportExportEntity>();
                 return _deptBudgetsImportExportService.ImportDepartmentBudget(budget);
             });
 

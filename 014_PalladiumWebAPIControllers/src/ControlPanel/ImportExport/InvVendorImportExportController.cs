@@ -40,7 +40,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             return HandleException(() =>
             {
                 var fileName = (string) paramList[0];
-                var utcUserSessionNetPosId = (Guid) paramList[1];
+                var utcUserSessionNetPosId = Guid.Parse(Convert.ToString(paramList[1]));
                 return _impVendorImpExpService.GetInvVendor(fileName, utcUserSessionNetPosId);
             });
 

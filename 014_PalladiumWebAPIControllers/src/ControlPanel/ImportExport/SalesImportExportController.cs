@@ -135,7 +135,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             {
                 try
                 {
-                    var invoiceRe = (SalesREEntity)paramList[0];
+                    var invoiceRe = ((JObject)paramList[0]).ToObject<SalesREEntity>();
                     return _salesImportExportService.ImportInvoiceRecurring(invoiceRe);
                 }
                 catch (Exception ex)
@@ -152,7 +152,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             {
                 try
                 {
-                    var SOStandardList = (ObservableCollection<OrderDocEntity>)paramList[0];
+                    var SOStandardList = JArray.Parse(paramList[0].ToString()).ToObject<ObservableCollection<OrderDocEntity>>();
                     var userLBNumber = (string)paramList[1];
                     var userName = (string)paramList[2]; 
                     return _salesImportExportService.ImportLayBysStandard(SOStandardList,  userLBNumber, userName);
