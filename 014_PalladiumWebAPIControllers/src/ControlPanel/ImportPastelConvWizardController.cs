@@ -578,10 +578,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
             return Request.CreateResponse(HttpStatusCode.OK, historyLinesList);
         }
 
-        /// <summary>
-        /// Index 2 and index 4 must unbox as int. Any other numeric boxing throws
-        /// InvalidCastException.
-        /// </summary>
         [System.Web.Http.HttpPost]
         public HttpResponseMessage ImportInventoryPastel([FromBody]ArrayList paramList)
         {
@@ -624,8 +620,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         }
 
         /// <summary>
-        /// The list must hold ten elements in this order. Index 7 must unbox as decimal, and
-        /// indexes 8 and 9 as bool.
+        /// The list must hold ten elements in this order. Indexes 8 and 9 must unbox as bool.
         /// </summary>
         [System.Web.Http.HttpPost]
         public HttpResponseMessage ImportTaxCodes([FromBody]ArrayList paramList)
@@ -856,9 +851,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
             .Select(m => m.ErrorMessage).ToList(), respMsg));
         }
 
-        /// <summary>
-        /// Index 2 must already be a boxed Guid. A string form of the value will not unbox.
-        /// </summary>
         [System.Web.Http.HttpPost]
         public HttpResponseMessage ImportInventoryPriceList([FromBody]ArrayList paramList)
         {
@@ -1355,8 +1347,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         }
 
         /// <summary>
-        /// Both amounts must unbox as decimal. The customer code at index 2 identifies the row to
-        /// update.
+        /// The customer code at index 2 identifies the row to update.
         /// </summary>
         [System.Web.Http.HttpPost]
         public HttpResponseMessage UpdateCustomerBalance([FromBody]ArrayList paramList)
@@ -1411,7 +1402,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
         }
 
         /// <summary>
-        /// Index 0 must be decimal, and indexes 1 and 2 must be DateTime values.
+        /// Indexes 1 and 2 must be DateTime values.
         /// </summary>
         [System.Web.Http.HttpPost]
         public HttpResponseMessage UpdateInvOpenItem([FromBody]ArrayList paramList)

@@ -168,9 +168,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return this.HandleException<string>(() =>
             {
-                // This direct cast needs paramList[0] to already be a CRMNotificationEntiry; an
-                // element deserialized as a JSON object will not cast and throws inside
-                // HandleException.
                 CRMNotificationEntiry crm = ((JObject)paramList[0]).ToObject<CRMNotificationEntiry>();
                 return _CompanyOptionsService.GetAllCRMNotificationFieldUpdate(crm);
             });
@@ -198,8 +195,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return this.HandleException<string>(
                     () => {
-                            // Same cast requirement as above: the element must already be an
-                            // InvItemDescriptionEntity instance.
                             InvItemDescriptionEntity invItemDescriptionEntity = ((JObject)paramList[0]).ToObject<InvItemDescriptionEntity>();
                             return _CompanyOptionsService.AddItemDescription(invItemDescriptionEntity);
                           }

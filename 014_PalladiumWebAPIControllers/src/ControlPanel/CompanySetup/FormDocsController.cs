@@ -89,8 +89,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return HandleException<string>(() =>
             {
-                // This cast succeeds only if the list element is already a FormDocsEntity; model
-                // binding of an ArrayList normally gives loose JSON tokens, which fail this cast.
                 FormDocsEntity pRequestEntity = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<FormDocsEntity>();
 
                 return _FormDocsService.AddLabelDocSet(pRequestEntity);

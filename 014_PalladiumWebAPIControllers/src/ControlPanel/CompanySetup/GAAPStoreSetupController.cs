@@ -90,8 +90,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         [HttpPost]
         public HttpResponseMessage AddUpdateStore(ArrayList paramList)
         {
-            // The store entity must be the first element of the posted list; any other type there
-            // fails the cast and goes to the central error handling.
+            // The store entity must be the first element of the posted list.
             return base.HandleException(() =>
             {
                 GAAPStoreEntity storeEntity = JsonConvert.DeserializeObject<GAAPStoreEntity>(Convert.ToString(paramList[0]));
@@ -102,13 +101,10 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         [HttpPost]
         public HttpResponseMessage StoreDepartmentTransaction(ArrayList paramList)
         {
-            // Position matters: element 0 is the department collection and element 1 the store id,
-            // and both casts must match exactly or the request fails.
+            // Position matters: element 0 is the department collection and element 1 the store id.
             return base.HandleException(() =>
             {
                 ObservableCollection<GAAPDepartmentEntity> deptEntities = JsonConvert.DeserializeObject<ObservableCollection<GAAPDepartmentEntity>>(Convert.ToString(paramList[0]));
-                // Unboxing needs a boxed int; a boxed long or a string in this slot throws even
-                // when the value would fit.
                 int storeId = Convert.ToInt32(paramList[1]);
                 return _gAAPStoreSetupService.StoreDepartmentTransaction(deptEntities,storeId);
             });

@@ -71,8 +71,9 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         /// <returns>Term ID</returns>
         public HttpResponseMessage AddTerm(ArrayList paramList)
         {
-            // Cast outside HandleException, so a wrong element type or a short list throws before
-            // HandleException can build its error response.
+            // Deserialized outside HandleException, so a short list or an element that does not
+            // deserialize as a TermEntity throws before HandleException can build its error
+            // response.
             var termEntity = JsonConvert.DeserializeObject<TermEntity>(Convert.ToString(paramList[0]));
 
             return HandleException<string>(() =>
@@ -92,7 +93,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         /// <returns>Term ID</returns>
         public HttpResponseMessage EditTerm(ArrayList paramList)
         {
-            // Same cast as in AddTerm, also outside HandleException.
+            // Same deserialization as in AddTerm, also outside HandleException.
             var termEntity = JsonConvert.DeserializeObject<TermEntity>(Convert.ToString(paramList[0]));
             return HandleException<string>(() =>
             {

@@ -91,8 +91,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         {
             return HandleException(() =>
             {
-                // The three lists are cast, not parsed, so each element must already be of that
-                // enumerable type; order is details, categories to delete, then items to delete.
+                // Order of the three lists: details, categories to delete, then items to delete.
                 IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apVendorRebateDetailData = JsonConvert.DeserializeObject<IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>>(Convert.ToString(paramList[0]));
                 IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apDeleteRebateCategoriesData = JsonConvert.DeserializeObject<IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>>(Convert.ToString(paramList[1]));
                 IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity> apDeleteRebateItemsData = JsonConvert.DeserializeObject<IEnumerable<Palladium.Entities.ControlPanel.ImportExport.APImportExportRebateEntity>>(Convert.ToString(paramList[2]));

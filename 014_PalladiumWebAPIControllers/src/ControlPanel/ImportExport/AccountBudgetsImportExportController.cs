@@ -44,8 +44,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         {
             return HandleException(() =>
             {
-                // Casting paramList[0] straight to the entity only works if the binder already
-                // produced that type; JSON-bound elements arrive as JObject and the cast throws.
                 AcctMultiBudgetImportExportEntity budget = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<AcctMultiBudgetImportExportEntity>();
                 return _accountBudgetsImportExportService.ImportAccountBudget(budget);
             });

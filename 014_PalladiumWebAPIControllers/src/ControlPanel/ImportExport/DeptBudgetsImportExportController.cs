@@ -53,9 +53,6 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         {
             return HandleException(() =>
             {
-                // Same direct cast as the account budget import: element 0 must already be a
-                // DeptMultiBudgetImportExportEntity, or the cast throws and HandleException
-                // reports it.
                 DeptMultiBudgetImportExportEntity budget = ((Newtonsoft.Json.Linq.JObject)paramList[0]).ToObject<DeptMultiBudgetImportExportEntity>();
                 return _deptBudgetsImportExportService.ImportDepartmentBudget(budget);
             });
