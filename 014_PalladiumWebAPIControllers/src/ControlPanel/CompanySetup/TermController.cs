@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.ControlPanel;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
@@ -70,9 +71,10 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         /// <returns>Term ID</returns>
         public HttpResponseMessage AddTerm(ArrayList paramList)
         {
-            // Cast outside HandleException, so a wrong element type or a short list throws before
-            // HandleException can build its error response.
-            var termEntity = (TermEntity)paramList[0];
+            // Deserialized outside HandleException, so a short list or an element that does not
+            // deserialize as a TermEntity throws before HandleException can build its error
+            // response.
+            var termEntity = JsonConvert.DeserializeObject<TermEntity>(Convert.ToString(paramList[0]));
 
             return HandleException<string>(() =>
             {
@@ -91,8 +93,8 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         /// <returns>Term ID</returns>
         public HttpResponseMessage EditTerm(ArrayList paramList)
         {
-            // Same cast as in AddTerm, also outside HandleException.
-            var termEntity = (TermEntity)paramList[0];
+            // Same deserialization as in AddTerm, also outside HandleException.
+            var termEntity = JsonConvert.DeserializeObject<TermEntity>(Convert.ToString(paramList[0]));
             return HandleException<string>(() =>
             {
                 return _termService.EditTerm(termEntity, Convert.ToBoolean(paramList[1]));

@@ -37,10 +37,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
                 // Convert.ToBoolean accepts a bool, a number (nonzero is true) or the strings
                 // "True"/"False". A null element gives false.
                 var matchBegWith = Convert.ToBoolean(paramList[1]);
-                // This is a direct unboxing cast, not a conversion. The element must be a boxed
-                // FilterItemsEnum or a boxed value of its underlying integer type. A string, a
-                // null or a boxed long throws InvalidCastException.
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[2];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[2]);
                 var searchCode = Convert.ToString(paramList[3]);
                 return _rptManWIPSetupService.LoadItems(com, matchBegWith, filterItemListSelection, searchCode);
             });
@@ -88,9 +85,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManJobReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                // This is a direct unboxing cast with the same rule as in LoadItems: a boxed
-                // FilterItemsEnum or its underlying integer type only.
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 // Null elements become empty strings here, so the service receives "" rather than
                 // null for an absent filter.
                 string frommanWC = Convert.ToString(paramList[2]);
@@ -110,7 +105,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManJobReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1]; 
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]); 
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -126,7 +121,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<CustomerListReportDataEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -141,7 +136,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblInvReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -157,7 +152,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompInvReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -173,7 +168,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -188,7 +183,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompInvSerialReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);              
                 string toItem = Convert.ToString(paramList[4]);
@@ -204,7 +199,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompInvReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);                
@@ -221,7 +216,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompOverheadReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -235,7 +230,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompOverheadReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -250,7 +245,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompMachReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -264,7 +259,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompMachReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -279,7 +274,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompLabReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
@@ -293,7 +288,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             return this.HandleException<IEnumerable<RptManWorkInProgresstblManWIPCompLabReportEntity>>(() =>
             {
                 var jobComLocations = Convert.ToString(paramList[0]);
-                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)paramList[1];
+                FilterItemsEnum filterItemListSelection = (FilterItemsEnum)Convert.ToInt32(paramList[1]);
                 string frommanWC = Convert.ToString(paramList[2]);
                 string fromjob = Convert.ToString(paramList[3]);
                 string toItem = Convert.ToString(paramList[4]);
