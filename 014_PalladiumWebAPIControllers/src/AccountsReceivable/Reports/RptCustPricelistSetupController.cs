@@ -80,6 +80,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
         }
 
         [System.Web.Mvc.HttpPost]
+        [System.Web.Http.ActionName("GetCustPricelistReportData")]
         public HttpResponseMessage GetPricelistByUID(ArrayList arrayPara)
         {
             return HandleException(() =>
