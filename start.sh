@@ -29,7 +29,7 @@ http {
       fastcgi_param SCRIPT_FILENAME $SITE\$fastcgi_script_name;
       fastcgi_param PATH_INFO "";
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
-      # A service call waits up to its connection string's Timeout=100 for SQL Server.
+      # nginx answers 504 when a service call waits on SQL Server longer than this (see README).
       fastcgi_read_timeout 300s;
     }
   }
