@@ -15,11 +15,12 @@ namespace Palladium.Tests
 {
     public class PostedListsTests
     {
-        // A requisition conversion with no part line fails in the service before anything is read or
-        // posted (and the session date keeps SalesService's constructor off the database), so this
-        // answers without SQL Server.
+        // Lists posted as the clients post them: the entity and the Guid arrive as a JSON object and a
+        // string. A requisition conversion with no part line fails in the service before anything is
+        // read (the session date keeps SalesService's constructor off the database), and a profit
+        // centre with no accounts has nothing to store, so both answer without SQL Server.
         [Fact]
-        public void ProcessInvoiceConvertReq_TakesTheEntityAsTheClientPostsIt_ThroughTheProgramsRoute()
+        public void PostedLists_ReachTheService_WithTheEntityAndTheGuidAsTheClientsPostThem()
         {
             NorreLio.Obberen.Common.Settings.mSysVariables.dteSessionDate = DateTime.Today;
             var invoice = new SalesHelperEntity { DocumentNumber = "IN-000000001", JournalDate = DateTime.Today,
@@ -28,17 +29,25 @@ namespace Palladium.Tests
             WebApiConfig.Register(config);
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/Sales/ProcessInvoiceConvertReq")
+                Func<string, ArrayList, JObject> post = (url, list) =>
                 {
-                    Content = new StringContent(JsonConvert.SerializeObject(new ArrayList { invoice }), Encoding.UTF8, "application/json")
+                    var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/" + url)
+                    {
+                        Content = new StringContent(JsonConvert.SerializeObject(list), Encoding.UTF8, "application/json")
+                    };
+                    request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
+                    return JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
                 };
-                request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
-                var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
 
-                Assert.True((bool)body["IsSuccess"], (string)body["ErrorMessage"]);
-                Assert.Equal("IN-000000001", (string)body["Data"]["DocumentNumber"]);
-                Assert.Empty((JArray)body["Data"]["SalesEntities"]);
-                Assert.NotEqual(JTokenType.Null, body["Data"]["ExceptionData"].Type);
+                var converted = post("Sales/ProcessInvoiceConvertReq", new ArrayList { invoice });
+                Assert.True((bool)converted["IsSuccess"], (string)converted["ErrorMessage"]);
+                Assert.Equal("IN-000000001", (string)converted["Data"]["DocumentNumber"]);
+                Assert.Empty((JArray)converted["Data"]["SalesEntities"]);
+                Assert.NotEqual(JTokenType.Null, converted["Data"]["ExceptionData"].Type);
+
+                var centre = post("Centers/InsertProfitCenterDataByUser", new ArrayList { new ObservableCollection<AccountPickerDisplayEntity>(), Guid.NewGuid() });
+                Assert.True((bool)centre["IsSuccess"], (string)centre["ErrorMessage"]);
+                Assert.Equal("Done", (string)centre["Data"]);
             }
         }
     }
