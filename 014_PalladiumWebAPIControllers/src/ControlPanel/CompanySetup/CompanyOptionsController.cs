@@ -168,10 +168,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return this.HandleException<string>(() =>
             {
-                // This direct cast needs paramList[0] to already be a CRMNotificationEntiry; an
-                // element deserialized as a JSON object will not cast and throws inside
-                // HandleException.
-                CRMNotificationEntiry crm = (CRMNotificationEntiry)paramList[0];
+                CRMNotificationEntiry crm = ((JObject)paramList[0]).ToObject<CRMNotificationEntiry>();
                 return _CompanyOptionsService.GetAllCRMNotificationFieldUpdate(crm);
             });
         }
@@ -198,9 +195,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         {
             return this.HandleException<string>(
                     () => {
-                            // Same cast requirement as above: the element must already be an
-                            // InvItemDescriptionEntity instance.
-                            InvItemDescriptionEntity invItemDescriptionEntity = (InvItemDescriptionEntity)paramList[0];
+                            InvItemDescriptionEntity invItemDescriptionEntity = ((JObject)paramList[0]).ToObject<InvItemDescriptionEntity>();
                             return _CompanyOptionsService.AddItemDescription(invItemDescriptionEntity);
                           }
             );

@@ -4,6 +4,7 @@ using System.Collections;
 using Palladium.BusinessService.Inventory.Reports;
 using Palladium.Entities;
 using System.Collections.ObjectModel;
+using Newtonsoft.Json;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Reports
 {
@@ -87,11 +88,10 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Positions 0 and 1 are cast directly, not converted. Each element must already be
-                // an ObservableCollection of InventoryEntity, or an InvalidCastException is
-                // thrown. A null element passes through as null.
-                ObservableCollection<InventoryEntity> invColBins = (ObservableCollection<InventoryEntity>)paramList[0];
-                ObservableCollection<InventoryEntity> invColItems = (ObservableCollection<InventoryEntity>)paramList[1];
+                // Positions 0 and 1 hold the InventoryEntity collections. A null element passes
+                // through as null.
+                ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
+                ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[1]));
 
                 // Positions 2 to 9 are from/to flag pairs in the order department, zone, shelf,
                 // bin. Swapping pairs changes the filter without raising any error.
@@ -123,10 +123,9 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         {
             return HandleException(() =>
             {
-                // Same layout as the current report. Collections sit at positions 0 and 1 and must
-                // already have their runtime type.
-                ObservableCollection<InventoryEntity> invColBins = (ObservableCollection<InventoryEntity>)paramList[0];
-                ObservableCollection<InventoryEntity> invColItems = (ObservableCollection<InventoryEntity>)paramList[1];
+                // Same layout as the current report. Collections sit at positions 0 and 1.
+                ObservableCollection<InventoryEntity> invColBins = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
+                ObservableCollection<InventoryEntity> invColItems = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[1]));
 
                 bool isDeptFr = Convert.ToBoolean(paramList[2]);
                 bool isDeptTo = Convert.ToBoolean(paramList[3]);
