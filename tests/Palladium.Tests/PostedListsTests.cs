@@ -1,0 +1,54 @@
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Palladium.Common.Helpers;
+using Palladium.Entities;
+using Palladium.WebAPI;
+using Xunit;
+
+namespace Palladium.Tests
+{
+    public class PostedListsTests
+    {
+        // Lists posted as the clients post them: the entity and the Guid arrive as a JSON object and a
+        // string. A requisition conversion with no part line fails in the service before anything is
+        // read (the session date keeps SalesService's constructor off the database), and a profit
+        // centre with no accounts has nothing to store, so both answer without SQL Server.
+        [Fact]
+        public void PostedLists_ReachTheService_WithTheEntityAndTheGuidAsTheClientsPostThem()
+        {
+            NorreLio.Obberen.Common.Settings.mSysVariables.dteSessionDate = DateTime.Today;
+            var invoice = new SalesHelperEntity { DocumentNumber = "IN-000000001", JournalDate = DateTime.Today,
+                SalesEntities = new ObservableCollection<SalesEntity> { new SalesEntity { IsDiscountTAX = true, Amount = -5m } } };
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                Func<string, ArrayList, JObject> post = (url, list) =>
+                {
+                    var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/" + url)
+                    {
+                        Content = new StringContent(JsonConvert.SerializeObject(list), Encoding.UTF8, "application/json")
+                    };
+                    request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
+                    return JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
+                };
+
+                var converted = post("Sales/ProcessInvoiceConvertReq", new ArrayList { invoice });
+                Assert.True((bool)converted["IsSuccess"], (string)converted["ErrorMessage"]);
+                Assert.Equal("IN-000000001", (string)converted["Data"]["DocumentNumber"]);
+                Assert.Empty((JArray)converted["Data"]["SalesEntities"]);
+                Assert.NotEqual(JTokenType.Null, converted["Data"]["ExceptionData"].Type);
+
+                var centre = post("Centers/InsertProfitCenterDataByUser", new ArrayList { new ObservableCollection<AccountPickerDisplayEntity>(), Guid.NewGuid() });
+                Assert.True((bool)centre["IsSuccess"], (string)centre["ErrorMessage"]);
+                Assert.Equal("Done", (string)centre["Data"]);
+            }
+        }
+    }
+}
