@@ -22,7 +22,8 @@ namespace Palladium.Tests
             try
             {
                 foreach (var url in new[] { SharedURL.GetCashGuardSettingsList, SharedURL.ProjectsNewcmd2, SharedURL.GetRptCancelledSalesDocumentsReportData,
-                    SharedURL.GetTaxInvNameForPartNumbers, SharedURL.GetRptAssetRegisterReportData, SharedURL.AddEFTTransactionDetails, SharedURL.GetRptInvSynLocSumBinReportData })
+                    SharedURL.GetTaxInvNameForPartNumbers, SharedURL.GetRptAssetRegisterReportData, SharedURL.AddEFTTransactionDetails, SharedURL.GetRptInvSynLocSumBinReportData,
+                    SharedURL.GetCustPricelistReportData })
                 {
                     var request = new HttpRequestMessage(HttpMethod.Post, url);
                     request.SetConfiguration(config);
