@@ -48,14 +48,14 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             return HandleException(() =>
             {
                 var item = JsonConvert.DeserializeObject<ObservableCollection<InventoryEntity>>(Convert.ToString(paramList[0]));
-                var finished = Convert.ToBoolean(paramList[0]);
-                var raw = Convert.ToBoolean(paramList[1]);
-                var makeItem = Convert.ToBoolean(paramList[2]);
-                var buyItem = Convert.ToBoolean(paramList[3]);
-                var subassemblies = Convert.ToBoolean(paramList[4]);
-                var common = Convert.ToBoolean(paramList[5]);
-                var includeInactive = Convert.ToBoolean(paramList[6]);
-                var allRecords = Convert.ToBoolean(paramList[7]);
+                var finished = Convert.ToBoolean(paramList[1]);
+                var raw = Convert.ToBoolean(paramList[2]);
+                var makeItem = Convert.ToBoolean(paramList[3]);
+                var buyItem = Convert.ToBoolean(paramList[4]);
+                var subassemblies = Convert.ToBoolean(paramList[5]);
+                var common = Convert.ToBoolean(paramList[6]);
+                var includeInactive = Convert.ToBoolean(paramList[7]);
+                var allRecords = Convert.ToBoolean(paramList[8]);
 
                 return _rptListInvServService.GetRptListInvSerReportData(item, finished, raw, makeItem, buyItem, subassemblies, common, includeInactive, allRecords);
             });
