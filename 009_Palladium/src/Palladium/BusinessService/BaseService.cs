@@ -53,6 +53,34 @@ namespace Palladium.BusinessService
         }
 
 
+        /// <summary>
+        /// Before a document is posted again: clears the journal allocations of its reversing and
+        /// its old journal and, unless its cost-centre allocations are kept, the old journal's centre
+        /// entries of its year. Returns the number of centre entries removed.
+        /// </summary>
+        protected int RemoveJournalAllocations_CenterEnt(long returnJournalId, long oldJournalId, bool isMaintainCenters, bool isCurrentYearAdj)
+        {
+            foreach (long journal in new[] { returnJournalId, oldJournalId })
+            {
+                _dBContext.ProcedureName = "UPDATEJournalEnt";
+                _dBContext.CreateParameters();
+                _dBContext.AddParameters("lngJourID", journal);
+                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+            }
+            int removed = 0;
+            if (!isMaintainCenters)
+            {
+                removed = isCurrentYearAdj ? _dBContext.Repository<Palladium.Model.tblCenterEnt>().Table().Count(c => c.lngJourID == oldJournalId)
+                    : _dBContext.Repository<Palladium.Model.tblCenterEntLY>().Table().Count(c => c.lngJourID == oldJournalId);
+                _dBContext.ProcedureName = isCurrentYearAdj ? "DeleteCenterEntForJournalID" : "DeleteCenterEntLYForJournalID";
+                _dBContext.CreateParameters();
+                _dBContext.AddParameters("JournalID", oldJournalId);
+                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+            }
+            _dBContext.Save();
+            return removed;
+        }
+
         public BaseService(bool isFromAdoNet = false)
         {
             if (!isFromAdoNet)

@@ -190,26 +190,7 @@ namespace Palladium.BusinessService.AccountPayable
             _dBContext.CreateParameters();
             _dBContext.AddParameters("Source", documentNumber);
             _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-            foreach (long journal in new[] { returnJournalId, oldJournalId })
-            {
-                _dBContext.ProcedureName = "UPDATEJournalEnt";
-                _dBContext.CreateParameters();
-                _dBContext.AddParameters("lngJourID", journal);
-                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-            }
-
-            int removed = 0;
-            if (!isMaintainCenters)
-            {
-                removed = isCurrentYearAdj ? _dBContext.Repository<tblCenterEnt>().Table().Count(c => c.lngJourID == oldJournalId)
-                    : _dBContext.Repository<tblCenterEntLY>().Table().Count(c => c.lngJourID == oldJournalId);
-                _dBContext.ProcedureName = isCurrentYearAdj ? "DeleteCenterEntForJournalID" : "DeleteCenterEntLYForJournalID";
-                _dBContext.CreateParameters();
-                _dBContext.AddParameters("JournalID", oldJournalId);
-                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-            }
-            _dBContext.Save();
-            return removed;
+            return RemoveJournalAllocations_CenterEnt(returnJournalId, oldJournalId, isMaintainCenters, isCurrentYearAdj);
         }
     }
 }
