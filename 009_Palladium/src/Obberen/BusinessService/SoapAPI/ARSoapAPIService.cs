@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Palladium.Entities;
 using Palladium.Entities.SoapAPI.AR;
+using DocumentLineBinExtEnquiry = Palladium.Entities.SoapAPI.AP.DocumentLineBinExtEnquiry;
+using DocumentLineSerialNumberEnquiry = Palladium.Entities.SoapAPI.AP.DocumentLineSerialNumberEnquiry;
 using Palladium.Common;
 using Palladium.Model;
 using Newtonsoft.Json.Linq;

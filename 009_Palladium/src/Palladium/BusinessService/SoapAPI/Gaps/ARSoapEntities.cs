@@ -128,26 +128,7 @@ namespace Palladium.Entities.SoapAPI.AR
         public decimal StandardCost { get; set; }
         public decimal LastPPUnit { get; set; }
         public decimal CostOfGoodsSold { get; set; }
-        public List<DocumentLineBinExtEnquiry> BinIds { get; set; }
-    }
-
-    public class DocumentLineBinExtEnquiry
-    {
-        public string BinID { get; set; }
-        public string BinCode { get; set; }
-        public decimal Quantity { get; set; }
-        public List<DocumentLineSerialNumberEnquiry> SerialNumbers { get; set; }
-    }
-
-    public class DocumentLineSerialNumberEnquiry
-    {
-        public string SerialNumber { get; set; }
-        public decimal Quantity { get; set; }
-        public string Unit { get; set; }
-        public long ID { get; set; }
-        public bool ExpiryDateExists { get; set; }
-        public DateTime ExpiryDate { get; set; }
-        public int SerialLotType { get; set; }
+        public List<AP.DocumentLineBinExtEnquiry> BinIds { get; set; }
     }
 
     /// <summary>A customer as posted by a client; the nullable values stand for "not given".</summary>
