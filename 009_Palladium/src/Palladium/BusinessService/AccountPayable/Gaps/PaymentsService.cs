@@ -44,16 +44,7 @@ namespace Palladium.BusinessService.AccountPayable
         /// </summary>
         public IEnumerable<string> GetTaxCodes()
         {
-            try
-            {
-                _dBContext.ProcedureName = "GetTaxCodeList";
-                _dBContext.CreateParameters();
-                return _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
+            return new Processing.PaymentApprovalsService().GetTaxCodeList();
         }
 
         /// <summary>
