@@ -65,7 +65,7 @@ namespace Palladium.WebAPI.Controllers
                 var isSaveAsPdf = (bool)paramList[4];
                 var emailSubject = (string)paramList[5];
 
-                var files = ((JObject)paramList[1]).ToObject<ObservableCollection<SignatureFiles>>();
+                var files = ((JArray)paramList[6]).ToObject<ObservableCollection<SignatureFiles>>();
                 return _fileBrowserService.SaveDocuments(exchangeServer, emailList, isSendEmail, scope, isSaveAsPdf, files, emailSubject);
             });
         }

@@ -1,11 +1,15 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.Data;
 using System.Net.Http;
+using System.Net.Http.Formatting;
 using System.Text;
 using System.Web.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using NorreLio.Obberen.Common.Tax;
+using Palladium.BusinessService.HelperService;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.WebAPI;
@@ -49,6 +53,37 @@ namespace Palladium.Tests
                 Assert.True((bool)centre["IsSuccess"], (string)centre["ErrorMessage"]);
                 Assert.Equal("Done", (string)centre["Data"]);
             }
+        }
+
+        // Tax codes and a stock journal written as PostAsJsonAsync writes them and read back as the
+        // import and job-close actions read them keep what their services read.
+        [Fact]
+        public void PostedTaxCodesAndStockJournal_KeepWhatTheServicesRead()
+        {
+            var table = new DataTable();
+            foreach (var c in new[] { "strTaxCode", "strTaxName", "intStatus", "decRate", "bitIncluded", "bitRefundable", "intSalesAcct", "intPurchAcct" })
+                table.Columns.Add(c, typeof(object));
+            table.Rows.Add("S", "VAT", 0, 15m, false, true, "2100", "1100");
+            var journal = JsonConvert.DeserializeObject<InvEntry>("{\"InvTrackingID\":41}");
+            journal.Add("P1", "MAIN", 3m, 1);
+            var formatter = new JsonMediaTypeFormatter();
+            var body = new ObjectContent<ArrayList>(new ArrayList { new clTaxCodes(modTxFunctions.PL_TaxType.PL_Sales, table), journal }, formatter).ReadAsStringAsync().Result;
+            var posted = new StringContent(body, Encoding.UTF8, "application/json").ReadAsAsync<ArrayList>(new[] { formatter }).Result;
+
+            var codes = ((JObject)posted[0]).ToObject<clTaxCodes>();
+            var source = new clTaxExemptions();
+            var item = new clTaxExemptions();
+            var line = new clTaxLine(ref codes, ref source, ref item) { InputTaxCode = "S", InputLineAmount = 100m };
+            Assert.False(codes.TaxNotSetup);
+            Assert.True(codes.CodeExists("S"));
+            Assert.Equal(15m, line.ReturnTotalTax());
+            Assert.Equal("2100", line.get_DetailLine(0).LinkedAccount);
+
+            var read = JsonConvert.DeserializeObject<InvEntry>(Convert.ToString(posted[1]));
+            Assert.Equal(1, read.EntriesCount);
+            Assert.Equal("P1", read.Entries(0).PartNumber);
+            Assert.Equal(3m, read.Entries(0).Qty);
+            Assert.Equal(41, read.GetLastInvTrackId());
         }
     }
 }

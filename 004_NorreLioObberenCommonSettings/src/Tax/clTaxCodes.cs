@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using Newtonsoft.Json;
 
 namespace NorreLio.Obberen.Common.Tax
 {
@@ -11,7 +12,14 @@ namespace NorreLio.Obberen.Common.Tax
     [Serializable]
     public class clTaxCodes
     {
+        [JsonProperty]
         private List<clTaxDetailLine> Taxes = new List<clTaxDetailLine>();
+
+        //the clients post tax codes as JSON; they are read back through this constructor
+        [JsonConstructor]
+        private clTaxCodes()
+        {
+        }
 
         public clTaxCodes(modTxFunctions.PL_TaxType TaxType, ref SqlConnection Connection)
         {

@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json;
 
 namespace NorreLio.Obberen.Common.Tax
 {
@@ -11,6 +12,7 @@ namespace NorreLio.Obberen.Common.Tax
         //tblTaxCodeExt.intStatus: 0 taxable, 1 non-taxable, 2 exempt
         internal const int StatusTaxable = 0;
 
+        [JsonProperty]
         internal string TaxCode;
         public string DefinitionName;
         public int Status;

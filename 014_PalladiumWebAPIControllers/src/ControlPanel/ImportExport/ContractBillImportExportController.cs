@@ -62,7 +62,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             return HandleException(() =>
             {
                 List<ContractBillEntity> contractBillImportData = ((Newtonsoft.Json.Linq.JArray)paramList[0]).ToObject<List<ContractBillEntity>>();
-                clTaxCodes taxCodesEntity = (clTaxCodes)paramList[1];
+                clTaxCodes taxCodesEntity = ((Newtonsoft.Json.Linq.JObject)paramList[1]).ToObject<clTaxCodes>();
                 return _contractBillInvoiceImportExportService.ImportContractBillData(contractBillImportData, taxCodesEntity);
             });
         }

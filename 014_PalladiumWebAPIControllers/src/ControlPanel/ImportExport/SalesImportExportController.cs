@@ -284,7 +284,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
                 var SOStandardList = JArray.Parse(paramList[0].ToString()).ToObject<ObservableCollection<OrderDocEntity>>();
                 var userSONumber = (string)paramList[1];
                 var userName = (string) paramList[2];
-                var TaxCodes = (clTaxCodes)paramList[3];
+                var TaxCodes = ((JObject)paramList[3]).ToObject<clTaxCodes>();
                 var strSalesType = (string)paramList[4];
                 return _salesImportExportService.ImportSalesOrderStandard(SOStandardList, userSONumber, userName, TaxCodes, strSalesType);
             });

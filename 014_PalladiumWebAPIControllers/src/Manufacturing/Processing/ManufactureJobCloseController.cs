@@ -280,7 +280,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
             return HandleException(() =>
             {
                 SalesHelperEntity objSalesHelperEntity = JsonConvert.DeserializeObject<SalesHelperEntity>(Convert.ToString(paramList[0]));
-                InvEntry objInvEntry = (InvEntry)paramList[1];
+                InvEntry objInvEntry = JsonConvert.DeserializeObject<InvEntry>(Convert.ToString(paramList[1]));
                 ObservableCollection<ManClosedJobEntity> objManClosedJobCollection = JsonConvert.DeserializeObject<ObservableCollection<ManClosedJobEntity>>(Convert.ToString(paramList[2]));
                 Decimal dMaterial = Convert.ToDecimal(paramList[3]);
                 bool FGFlag = Convert.ToBoolean(paramList[4]);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Newtonsoft.Json;
 using Palladium.Common.Enums;
 using Palladium.Entities;
 using Palladium.Model;
@@ -13,10 +14,13 @@ namespace Palladium.BusinessService.HelperService
     /// writes them to the inventory tracking tables at uCommitInvTrans. Lines are addressed by
     /// their 1-based position in the order they were added.
     /// </summary>
+    //the clients post it as JSON with its lines and tracking ID only
+    [JsonObject(MemberSerialization.OptIn)]
     public class InvEntry : BaseService
     {
         private readonly InvEntryTypeEnum _entryType;
         private readonly DateTime _transactionDate;
+        [JsonProperty]
         private readonly List<InvEntryLineEntity> _entries = new List<InvEntryLineEntity>();
         private readonly List<InvEntryLineEntity> _kitEntries = new List<InvEntryLineEntity>();
         private readonly List<InvBinLineEntity> _binEntries = new List<InvBinLineEntity>();
@@ -27,8 +31,10 @@ namespace Palladium.BusinessService.HelperService
 
         public bool IsTerminal { get; private set; }
         public eTIMSStockType StockType { get; private set; }
+        [JsonProperty]
         public long InvTrackingID { get; private set; }
 
+        [JsonConstructor]
         public InvEntry(InvEntryTypeEnum entryType, DateTime transactionDate, bool isTerminal = false, eTIMSStockType stockType = eTIMSStockType.Adjustment) : base(false)
         {
             _entryType = entryType;
