@@ -9,7 +9,7 @@ namespace Palladium.Tests
 {
     public class NorreLioTests
     {
-        private static clTaxCodes Codes(params object[][] rows)
+        internal static clTaxCodes Codes(params object[][] rows)
         {
             var table = new DataTable();
             foreach (var c in new[] { "strTaxCode", "strTaxName", "intStatus", "decRate", "bitIncluded", "bitRefundable", "intSalesAcct", "intPurchAcct" })

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
-using System.Data;
 using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Text;
@@ -60,14 +59,10 @@ namespace Palladium.Tests
         [Fact]
         public void PostedTaxCodesAndStockJournal_KeepWhatTheServicesRead()
         {
-            var table = new DataTable();
-            foreach (var c in new[] { "strTaxCode", "strTaxName", "intStatus", "decRate", "bitIncluded", "bitRefundable", "intSalesAcct", "intPurchAcct" })
-                table.Columns.Add(c, typeof(object));
-            table.Rows.Add("S", "VAT", 0, 15m, false, true, "2100", "1100");
             var journal = JsonConvert.DeserializeObject<InvEntry>("{\"InvTrackingID\":41}");
             journal.Add("P1", "MAIN", 3m, 1);
             var formatter = new JsonMediaTypeFormatter();
-            var body = new ObjectContent<ArrayList>(new ArrayList { new clTaxCodes(modTxFunctions.PL_TaxType.PL_Sales, table), journal }, formatter).ReadAsStringAsync().Result;
+            var body = new ObjectContent<ArrayList>(new ArrayList { NorreLioTests.Codes(new object[] { "S", "VAT", 0, 15m, false, true, "2100", "1100" }), journal }, formatter).ReadAsStringAsync().Result;
             var posted = new StringContent(body, Encoding.UTF8, "application/json").ReadAsAsync<ArrayList>(new[] { formatter }).Result;
 
             var codes = ((JObject)posted[0]).ToObject<clTaxCodes>();
