@@ -401,17 +401,7 @@ namespace Palladium.BusinessService.AccountPayable
                 using (var transaction = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions { IsolationLevel = IsolationLevel.ReadUncommitted }))
                 {
                     long jourId = GetJournalIdFromCode(paymentsHelper.PayID);
-                    var glEntry = new GLEntry(paymentsHelper.DocumentDate, paymentsHelper.VendorCurrencyCode, paymentsHelper.VendExchange, false, paymentsHelper.PL_oCurrentUser)
-                    {
-                        CallingModule = GLEntry.JournalModule.aecjm_VendorsAndPurchases,
-                        BankReconTransType = GLEntry.BankReconTransTransactionTypes.Payments,
-                        BankReconType = GLEntry.BankReconTransModuleTypes.Vendor,
-                        CustVendGenInvID = paymentsHelper.VendNumber,
-                        EntryType = GLEntry.JournalEntryType.aecjet_Payments,
-                        PayType = GLEntry.JournalEntryPayType.InvoicePayment,
-                        Comment = "Commenting J" + jourId,
-                        Source = paymentsHelper.SourceDoc
-                    };
+                    GLEntry glEntry = NewPaymentJournal(paymentsHelper, "Commenting J" + jourId);
                     glEntry.LoadReversalEntryIntoObject(jourId, false, false, null, paymentsHelper.BankIsForiegn, false, false);
                     glEntry.uCommit(LinkedAccountsHelper(paymentsHelper), true);
 
@@ -431,12 +421,9 @@ namespace Palladium.BusinessService.AccountPayable
         }
 
         /// <summary>
-        /// The payment's journal: the bank account is credited with what leaves the bank, the
-        /// supplier's payables account debited with the invoices settled, prepayments debited,
-        /// discounts received and withheld tax credited, and exchange variances posted to the
-        /// currency exchange account. Returns the journal number.
+        /// A supplier payment journal for the supplier and payment document, with this comment.
         /// </summary>
-        private long SetupGLJournalEntry(PaymentsHelper paymentsHelper)
+        private GLEntry NewPaymentJournal(PaymentsHelper paymentsHelper, string comment)
         {
             var gl = new GLEntry(paymentsHelper.DocumentDate, paymentsHelper.VendorCurrencyCode, paymentsHelper.VendExchange, false, paymentsHelper.PL_oCurrentUser);
             gl.CallingModule = GLEntry.JournalModule.aecjm_VendorsAndPurchases;
@@ -445,8 +432,20 @@ namespace Palladium.BusinessService.AccountPayable
             gl.CustVendGenInvID = paymentsHelper.VendNumber;
             gl.EntryType = GLEntry.JournalEntryType.aecjet_Payments;
             gl.PayType = GLEntry.JournalEntryPayType.InvoicePayment;
-            gl.Comment = paymentsHelper.VendNumber + " - " + paymentsHelper.VendName;
+            gl.Comment = comment;
             gl.Source = paymentsHelper.SourceDoc;
+            return gl;
+        }
+
+        /// <summary>
+        /// The payment's journal: the bank account is credited with what leaves the bank, the
+        /// supplier's payables account debited with the invoices settled, prepayments debited,
+        /// discounts received and withheld tax credited, and exchange variances posted to the
+        /// currency exchange account. Returns the journal number.
+        /// </summary>
+        private long SetupGLJournalEntry(PaymentsHelper paymentsHelper)
+        {
+            GLEntry gl = NewPaymentJournal(paymentsHelper, paymentsHelper.VendNumber + " - " + paymentsHelper.VendName);
 
             var glEntryService = new GLEntryService();
             string apAccount = glEntryService.GetAPAccount(paymentsHelper.VendNumber);

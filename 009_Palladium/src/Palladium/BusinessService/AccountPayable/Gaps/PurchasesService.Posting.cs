@@ -19,12 +19,9 @@ namespace Palladium.BusinessService.AccountPayable
     public partial class PurchasesService
     {
         /// <summary>
-        /// The invoice's journal: the stock lines as InvEntry valued them, the goods that are not
-        /// stock (to the GRV account when the stock was taken on by a GRV, else to the supplier's
-        /// expense account), each tax line to its linked account, and the total owed to the
-        /// supplier's payables account. A debit note posts the same lines the other way round.
+        /// A purchase invoice journal for the supplier and document, with this comment.
         /// </summary>
-        private long SetupGLJournalEntry(PurchasesHelperEntity purchasesHelper, InvEntry il)
+        private GLEntry NewPurchaseJournal(PurchasesHelperEntity purchasesHelper, string comment)
         {
             var journal = new GLEntry(purchasesHelper.JournalDate, purchasesHelper.VendorCurrencyCode, purchasesHelper.ExchangeValue, false, purchasesHelper.UserName);
             journal.CallingModule = GLEntry.JournalModule.aecjm_VendorsAndPurchases;
@@ -33,8 +30,20 @@ namespace Palladium.BusinessService.AccountPayable
             journal.CustVendGenInvID = purchasesHelper.VendName;
             journal.EntryType = GLEntry.JournalEntryType.aecjet_PurchaseInvoices;
             journal.PayType = GLEntry.JournalEntryPayType.Unclassifed;
-            journal.Comment = purchasesHelper.VendName + " - " + purchasesHelper.VendInvNo;
+            journal.Comment = comment;
             journal.Source = purchasesHelper.DocumentNumber;
+            return journal;
+        }
+
+        /// <summary>
+        /// The invoice's journal: the stock lines as InvEntry valued them, the goods that are not
+        /// stock (to the GRV account when the stock was taken on by a GRV, else to the supplier's
+        /// expense account), each tax line to its linked account, and the total owed to the
+        /// supplier's payables account. A debit note posts the same lines the other way round.
+        /// </summary>
+        private long SetupGLJournalEntry(PurchasesHelperEntity purchasesHelper, InvEntry il)
+        {
+            GLEntry journal = NewPurchaseJournal(purchasesHelper, purchasesHelper.VendName + " - " + purchasesHelper.VendInvNo);
 
             int department = purchasesHelper.Dept.GetValueOrDefault();
             decimal rate = purchasesHelper.IsForeign ? purchasesHelper.ExchangeValue : 1;
@@ -114,15 +123,7 @@ namespace Palladium.BusinessService.AccountPayable
             long oldJournal = purchasesHelper.InvoiceData.JourID.GetValueOrDefault();
             string comment = "Correcting J" + oldJournal;
             var adjust = new InvEntry(InvEntryTypeEnum.Adjustments, purchasesHelper.JournalDate, false, eTIMSStockType.Adjustment);
-            var journal = new GLEntry(purchasesHelper.JournalDate, purchasesHelper.VendorCurrencyCode, purchasesHelper.ExchangeValue, false, purchasesHelper.UserName);
-            journal.CallingModule = GLEntry.JournalModule.aecjm_VendorsAndPurchases;
-            journal.BankReconTransType = GLEntry.BankReconTransTransactionTypes.Purchases;
-            journal.BankReconType = GLEntry.BankReconTransModuleTypes.Vendor;
-            journal.CustVendGenInvID = purchasesHelper.VendName;
-            journal.EntryType = GLEntry.JournalEntryType.aecjet_PurchaseInvoices;
-            journal.PayType = GLEntry.JournalEntryPayType.Unclassifed;
-            journal.Comment = comment;
-            journal.Source = purchasesHelper.DocumentNumber;
+            GLEntry journal = NewPurchaseJournal(purchasesHelper, comment);
             journal.LoadReversalEntryIntoObject(oldJournal, true, true, purchasesHelper.InvoiceData.JournalDate);
 
             foreach (var record in GetInvoiceDocPDTData(purchasesHelper.DocumentNumber).ToList())
