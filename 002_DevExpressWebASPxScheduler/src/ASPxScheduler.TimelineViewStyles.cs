@@ -90,7 +90,8 @@ namespace DevExpress.Web.ASPxScheduler {
 			base.CopyFrom(source);
 			TimelineViewStyles timelineViewStyles = source as TimelineViewStyles;
 			if (timelineViewStyles != null) {
-				// SelectionBar is not copied here, so it keeps its own settings.
+				// SelectionBar is copied here together with the other timeline styles.
+				SelectionBar.CopyFrom(timelineViewStyles.SelectionBar);
 				TimelineCellBody.CopyFrom(timelineViewStyles.TimelineCellBody);
 				TimelineDateHeader.CopyFrom(timelineViewStyles.TimelineDateHeader);
 				AlternateTimelineDateHeader.CopyFrom(timelineViewStyles.AlternateTimelineDateHeader);
