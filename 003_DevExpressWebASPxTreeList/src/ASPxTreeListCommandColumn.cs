@@ -360,7 +360,7 @@ namespace DevExpress.Web.ASPxTreeList {
     }
     public class TreeListCommandColumnApplyFilterButton: TreeListCommandColumnButton {
         public TreeListCommandColumnApplyFilterButton(TreeListCommandColumn column)
-            : base(column, TreeListCommandColumnButtonType.Cancel) {
+            : base(column, TreeListCommandColumnButtonType.ApplyFilter) {
         }
         [
         Category("Appearance"),
@@ -380,7 +380,7 @@ namespace DevExpress.Web.ASPxTreeList {
     }
     public class TreeListCommandColumnClearFilterButton: TreeListCommandColumnButton {
         public TreeListCommandColumnClearFilterButton(TreeListCommandColumn column)
-            : base(column, TreeListCommandColumnButtonType.Cancel) {
+            : base(column, TreeListCommandColumnButtonType.ClearFilter) {
         }
         [
         Category("Appearance"),
