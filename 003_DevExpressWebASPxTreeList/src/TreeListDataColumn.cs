@@ -33,13 +33,13 @@ namespace DevExpress.Web.ASPxTreeList {
 		/// state copy into these same instances.
 		/// </summary>
 		public TreeListDataColumn() : base() {
+			this.ColumnAdapter = new TreeListColumnAdapter(this);
 			this.editFormSettings = new TreeListColumnEditFormSettings(this);
 			this.settingsHeaderFilter = new TreeListColumnSettingsHeaderFilter(ColumnAdapter);
 			this.editCellStyle = new TreeListCellStyle();
 			this.editFormCaptionStyle = new TreeListCellStyle();
 			this.filterCellStyle = new TreeListFilterCellStyle();
 			this.batchEditModifiedCellStyle = new TreeListFilterCellStyle();
-			this.ColumnAdapter = new TreeListColumnAdapter(this);
 		}
 		public TreeListDataColumn(string fieldName)
 			: this() {
@@ -560,11 +560,11 @@ namespace DevExpress.Web.ASPxTreeList {
 		#endregion
 		#region IWebGridDataColumnBase Members
 		protected internal Type GetColumnType() {
-			// Detached columns report object. Value filter mode always reports string, whatever
-			// the field's type.
+			// Detached columns report object. Display-text filter mode always reports string,
+			// whatever the field's type.
 			if(TreeList == null)
 				return typeof(object);
-			if(FilterMode == ColumnFilterMode.Value)
+			if(FilterMode == ColumnFilterMode.DisplayText)
 				return typeof(string);
 			Type fieldType = TreeList.TreeDataHelper.GetFieldType(FieldName);
 			// When a date editor sits on a field typed as object, DateTime is reported, so
