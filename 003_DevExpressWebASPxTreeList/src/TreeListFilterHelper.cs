@@ -85,10 +85,9 @@ namespace DevExpress.Web.ASPxTreeList {
 			if(value is string && DataUtils.IsFloatType(TreeList.TreeDataHelper.GetFieldType(fieldName)))
 				value = DataUtils.FixFloatingPoint(value.ToString(), CultureInfo.InvariantCulture);
 			DataColumnInfo column = CreateDataColumnInfo(fieldName);
-			// A field with no property descriptor yields null, unlike a failed conversion, which
-			// keeps the input.
+			// A field with no property descriptor keeps the input, as a failed conversion does.
 			if(column == null)
-				return null;
+				return value;
 			// A failed conversion is not reported: the value comes back as it was given, so
 			// callers can get the original string rather than the column's type.
 			try {
