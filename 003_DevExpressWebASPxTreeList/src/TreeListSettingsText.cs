@@ -452,6 +452,8 @@ namespace DevExpress.Web.ASPxTreeList {
 				ToolbarUpdate = settings.ToolbarUpdate;
 				ToolbarCancel = settings.ToolbarCancel;
 				ToolbarExportTo = settings.ToolbarExportTo;
+				CustomizationWindowCaption = settings.CustomizationWindowCaption;
+				CustomizationWindowFooterText = settings.CustomizationWindowFooterText;
 				// LoadingPanelText is not copied here because it belongs to the owner's loading
 				// panel settings.
 				ConfirmOnLosingBatchChanges = settings.ConfirmOnLosingBatchChanges;
