@@ -509,8 +509,8 @@ BEGIN
 END;
 """);
 
-        // The restored body computes MAX+1 once and gives that same @MaxID to every row it
-        // inserts. With 3 input rows and MAX 10, all three rows get 11.
+        // The restored body computes MAX+1 once as @MaxID and numbers the rows it inserts
+        // from there. With 3 input rows and MAX 10, the rows get 11, 12 and 13.
         migrationBuilder.Sql("""
 CREATE OR ALTER PROCEDURE [dbo].[SaveAuthorizeTrackingData]
     (
@@ -537,7 +537,7 @@ AS
 		          decTranValue
 		        )
 				
-		SELECT   @MaxID , 
+		SELECT   @MaxID + ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) - 1 , 
 		         CONVERT(DATETIME,ISNULL(COL12, GETDATE())) , 
 		          @DocNumber, 
 		          CONVERT(INT, ISNULL(COL01, 0)) , 
