@@ -38,14 +38,14 @@ namespace MELRONIX.Infrastructure.Data.Persistence
 
         private async Task<IReadOnlyDictionary<string, decimal>> ReadBinAssignedQuantitiesAsync(InventoryBinQuery query, long[] assignedIds, CancellationToken cancellationToken)
         {
-            // With no ids there is nothing to exclude against, so an empty result is returned
-            // without querying.
-            if (assignedIds.Length == 0) return new Dictionary<string, decimal>(StringComparer.OrdinalIgnoreCase);
-            const string sql = @"
+            // With no ids there is nothing to exclude, so the id filter is left out and every
+            // matching row is counted.
+            var idFilter = assignedIds.Length == 0 ? string.Empty : " AND ib.IM_BIN_INVENTORY_ID NOT IN @AssignedIds";
+            var sql = @"
 SELECT ib.PART_NUMBER AS PartNumber, ib.LOCATION AS Location, CAST(SUM(ib.QTY) AS decimal(19,5)) AS Quantity
 FROM INVENTORY_BIN_MANAGEMENT ib
 WHERE ib.DELETED = 0 AND ib.BIN = @Bin AND ib.PART_NUMBER = @PartNumber
-  AND (@Location = '' OR ib.LOCATION = @Location) AND ib.IM_BIN_INVENTORY_ID NOT IN @AssignedIds
+  AND (@Location = '' OR ib.LOCATION = @Location)" + idFilter + @"
 GROUP BY ib.PART_NUMBER, ib.LOCATION;
 ";
             var rows = await _executor.ExecuteAsync(_serializationSchema ?? string.Empty, sql,
