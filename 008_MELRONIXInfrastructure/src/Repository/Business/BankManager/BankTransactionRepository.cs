@@ -470,7 +470,7 @@ namespace MELRONIX.Infrastructure.Repository.Business.BankManager
         }
 
         private static bool StringEquals(string? actual, string? expected)
-            => string.Equals(actual ?? string.Empty, expected ?? string.Empty, StringComparison.Ordinal);
+            => string.Equals(string.IsNullOrWhiteSpace(actual) ? string.Empty : actual, string.IsNullOrWhiteSpace(expected) ? string.Empty : expected, StringComparison.Ordinal);
 
         /// <summary>
         /// Only the expected side is rounded, to 4 places with halves away from zero. For example,
