@@ -282,8 +282,8 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
             {
                 var invoiceAmountHome = decimal.Round(
                     request.IsTaxInclusive
-                        ? request.InvoiceAmount -
-                          (request.TaxAmount * request.ExchangeRate)
+                        ? (request.InvoiceAmount -
+                          request.TaxAmount) * request.ExchangeRate
                         : request.InvoiceAmount * request.ExchangeRate,
                     2);
 
