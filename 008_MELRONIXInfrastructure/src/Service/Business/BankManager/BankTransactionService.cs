@@ -76,7 +76,11 @@ public sealed class BankTransactionService : IBankTransactionService
         // Net amounts subtract from the signed bases, not the absolute values, so a negative
         // taxable amount gives a net further from zero than the base.
         var localBase = request.TaxableAmount;
-        var foreignBase = request.IsForeign ? request.ForeignTaxableAmount : request.TaxableAmount;
+        var foreignBase = request.IsForeign
+            ? (request.ForeignTaxableAmount != 0
+                ? request.ForeignTaxableAmount
+                : request.TaxableAmount / request.ExchangeRate)
+            : request.TaxableAmount;
 
         return new WithholdingTaxResult
         {
