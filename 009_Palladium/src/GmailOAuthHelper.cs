@@ -57,7 +57,8 @@ public class GmailOAuthHelper
             accessToken = ExtractJson(response, "access_token"); // Extract access token
             string refreshToken = ExtractJson(response, "refresh_token"); // Extract refresh token
             // This is written before the SMTP step, so the token is kept even if sending fails.
-            File.WriteAllText(tokenFile, refreshToken); // Save refresh token
+            if (!string.IsNullOrEmpty(refreshToken))
+                File.WriteAllText(tokenFile, refreshToken); // Save refresh token
         }
 
         SendViaSmtp(accessToken, mail, smtp, smtpPort, isSSL); // Send email using access token
