@@ -142,7 +142,7 @@ namespace Palladium.BusinessService.AccountPayable
                 _dBContext.AddParameters("SQEnd3", mSysVariables.dteSessionDate);
                 _dBContext.AddParameters("SQstrTransactionType", "Sales");
                 _dBContext.AddParameters("SQPricelist", Pricelist);
-                _dBContext.AddParameters("SQVendName", Vendor);
+                _dBContext.AddParameters("SQVendName", Vendor ?? (object)DBNull.Value);
                 // A null category is sent as a database null, since a null value alone would not
                 // be sent as a parameter.
                 _dBContext.AddParameters("SQCategory", Category ?? (object)DBNull.Value);
