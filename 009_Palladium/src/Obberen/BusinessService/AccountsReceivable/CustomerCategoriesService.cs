@@ -212,7 +212,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             try
             {
                 if ((from posDrawer in _dBContext.Repository<tblPOSDr1>().Table()
-                     where (posDrawer.intStatus == 1 && posDrawer.intStatus == 0 && posDrawer.intOfflineTerminalId != null)
+                     where ((posDrawer.intStatus == 1 || posDrawer.intStatus == 0) && posDrawer.intOfflineTerminalId != null)
                      select posDrawer.intStatus).Count() > 0)
                 {
                     throw new InvalidUserOperationException("Cannot remove Customer Category(" + categoryName + ") whilst POS Drawers are Open." + "Please Cashup the Drawers and then try again.");
