@@ -77,9 +77,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
 
                 int intDepartmentNo = 0;
-                // Text with no hyphen is converted whole to a number. Non-numeric text makes
-                // Convert.ToInt32 throw FormatException, which leaves the method through the catch
-                // below.
+                // Text with no hyphen carries no department suffix, so the number stays 0.
                 if (!String.IsNullOrWhiteSpace(receiptsHelper.txtAcct1Text))
                 {
                     if (receiptsHelper.txtAcct1Text.Contains("-"))
@@ -88,7 +86,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                     else
                     {
-                        intDepartmentNo = Convert.ToInt32(receiptsHelper.txtAcct1Text);
+                        intDepartmentNo = 0;
                     }
                 }
 
@@ -114,11 +112,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                             CountofMatch = CountofMatch + 1;
                         }
                         //get the document reference
-                        if (CountofMatch == 1)
+                        if (CountofMatch == 1 && allocation.DiscountTaken + allocation.ReceiptAmount != decimal.Zero)
                         {
-                            // This check sits outside the match test, so SalesInvoice is taken
-                            // from every allocation from the first match until a second match is
-                            // counted. DocRef is the text before the first hyphen, so "AB-17"
+                            // SalesInvoice is taken from the first matched allocation only.
+                            // DocRef is the text before the first hyphen, so "AB-17"
                             // gives "AB". A number with no hyphen leaves DocRef as it was.
                             SalesInvoice = allocation.DocumentNumber;
                             if (SalesInvoice.IndexOf("-") >= 0)
@@ -129,13 +126,13 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                 }
 
-                // From here lstAllocations is read without a null check. With exactly one
+                // A null lstAllocations is treated as having no allocations. With exactly one
                 // allocation, its prefix decides. If that prefix is not in
                 // lstAllowedDocNumnersForReceipts, the department stays 0 and the customer
                 // department is not tried.
                 if (intDepartmentNo == 0)
                 {
-                    if (receiptsHelper.lstAllocations.Count == 1)
+                    if (receiptsHelper.lstAllocations != null && receiptsHelper.lstAllocations.Count == 1)
                     {
                         if (receiptsHelper.lstAllocations.ElementAt(0).DocumentNumber.IndexOf("-") >= 0)
                         {
@@ -177,7 +174,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     bool blnCheckSI = false;
                     // Same single-allocation and single-match rules as above, but here the invoice
                     // department is only collected for comparison.
-                    if (receiptsHelper.lstAllocations.Count == 1)
+                    if (receiptsHelper.lstAllocations != null && receiptsHelper.lstAllocations.Count == 1)
                     {
                         if (receiptsHelper.lstAllocations.ElementAt(0).DocumentNumber.IndexOf("-") >= 0)
                         {
@@ -541,7 +538,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     {
                         for (int i = 0; i <= receiptsHelper.taxline.Count - 1; i++)
                         {
-                            decimal inTaxAmount = receiptsHelper.taxline.ReturnTotalTax();
+                            decimal inTaxAmount = receiptsHelper.taxline.get_DetailLine(i).ReturnTaxAmount();
                             if (!receiptsHelper.BankManagerEntity.isForeign)
                             {
                                 if (inTaxAmount > decimal.Zero)
