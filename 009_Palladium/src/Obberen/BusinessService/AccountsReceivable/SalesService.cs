@@ -180,10 +180,11 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                 // Throw the Exception in Backorder Update
                 if (!string.IsNullOrEmpty(salesHelperEntity.REName)) {
-                    // The exception is rethrown only when REName is set. Otherwise it ends here
-                    // after the authorizations are saved, and the caller carries on.
+                    // The exception is rethrown here when REName is set. Otherwise it is rethrown
+                    // below after the authorizations are saved.
                     throw ex;
                 }
+                throw;
             }
 
         }
