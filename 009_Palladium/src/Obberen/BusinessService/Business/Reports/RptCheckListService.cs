@@ -21,9 +21,9 @@ namespace Palladium.BusinessService.Business.Reports
 
                 _dBContext.ProcedureName = "RptBusinessCheckListLoad";
                 _dBContext.CreateParameters();
-                // Unlike the LoadRptPrject callers, a null search is passed as is, not changed to
+                // As in the LoadRptPrject callers, a null search is changed to
                 // DBNull.
-                _dBContext.AddParameters("SQSearchBy", SQSearchBy);
+                _dBContext.AddParameters("SQSearchBy", (object)SQSearchBy ?? DBNull.Value);
                 _dBContext.AddParameters("optSearch", optSearch);
                 _dBContext.AddParameters("chkInactive", chkInactive);
                 return _dBContext.ExecWithStoreProcedure<RptCheckListEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
