@@ -310,11 +310,11 @@ namespace Palladium.BusinessService
                 long result = 0;
                 try
                 {
-                    result = _dBContext.Repository<tblCustTran>().Table().Max(c => c.lngCustTrID);
+                    result = _dBContext.Repository<tblCustTran>().Table().Max(c => (long?)c.lngCustTrID) ?? 0;
                 }
-                catch { }
-                // The inner catch swallows the failure that Max raises when the table has no rows,
-                // so result stays 0 and the first number issued is 1. Math.Max also lifts a
+                catch { throw; }
+                // The nullable Max gives null when the table has no rows, so result stays 0
+                // and the first number issued is 1. Math.Max also lifts a
                 // negative stored maximum to 0. For example, a highest lngCustTrID of 41 returns
                 // 42, and an empty table returns 1.
                 return Math.Max(result, 0) + 1;
@@ -332,11 +332,11 @@ namespace Palladium.BusinessService
                 long result = 0;
                 try
                 {
-                    result = _dBContext.Repository<tblVendTran>().Table().Max(c => c.lngVendTrID);
+                    result = _dBContext.Repository<tblVendTran>().Table().Max(c => (long?)c.lngVendTrID) ?? 0;
                 }
-                catch { }
-                // This uses the same rule as the customer numbers. An empty tblVendTran, or a
-                // failed Max, leaves result at 0 and returns 1. Otherwise the result is the
+                catch { throw; }
+                // This uses the same rule as the customer numbers. An empty tblVendTran
+                // leaves result at 0 and returns 1. Otherwise the result is the
                 // highest lngVendTrID plus one, so a maximum of 7 gives 8.
                 return Math.Max(result, 0) + 1;
             }
