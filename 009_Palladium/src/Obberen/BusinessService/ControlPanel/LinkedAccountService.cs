@@ -97,7 +97,7 @@ namespace Palladium.BusinessService.ControlPanel
                     _dBContext.AddParameters("intLinkManStandardCost", pRequestEntity.LinkManStandardCost);
                     _dBContext.AddParameters("intWorkshopLinkWIP", pRequestEntity.WorkshopLinkWIP);
                     _dBContext.AddParameters("intLinkGIT", pRequestEntity.GoodsInTransit);
-                    var _lLinkedAccountsSaveResults = _dBContext.ExecWithStoreProcedure<LinkedAccountsSaveResultEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+                    var _lLinkedAccountsSaveResults = _dBContext.ExecWithStoreProcedure<LinkedAccountsSaveResultEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
 
                     _dBContext.Save();
 
