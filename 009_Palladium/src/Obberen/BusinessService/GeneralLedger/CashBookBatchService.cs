@@ -440,10 +440,13 @@ namespace Palladium.BusinessService.GeneralLedger
                     }
                     SystemVariables.PL_MulticurrencyEnabled = currencyCount > 0 ? true : false;
 
-                    CurrencyEntity currencyEntity = allCurrencyList.Where(h => h.IsHomeCurrency).FirstOrDefault();
-                    SystemVariables.PL_HomeCurrencyCode = currencyEntity.CurrencyCode;
-                    SystemVariables.PL_HomeCurrencyName = currencyEntity.CurrencyName;
-                    SystemVariables.PL_HomeCurrencySymbol = currencyEntity.CurrencySymbol;
+                    CurrencyEntity currencyEntity = allCurrencyList?.Where(h => h.IsHomeCurrency).FirstOrDefault();
+                    if (currencyEntity != null)
+                    {
+                        SystemVariables.PL_HomeCurrencyCode = currencyEntity.CurrencyCode;
+                        SystemVariables.PL_HomeCurrencyName = currencyEntity.CurrencyName;
+                        SystemVariables.PL_HomeCurrencySymbol = currencyEntity.CurrencySymbol;
+                    }
                 }
 
                 // Everything from the reversal to the document re-save runs in one ambient
@@ -881,6 +884,7 @@ namespace Palladium.BusinessService.GeneralLedger
                                 // this point.
                                 return cashBookBatchHelper;
                             }
+                            throw;
                         }
                         catch (Exception)
                         {
@@ -1284,7 +1288,7 @@ namespace Palladium.BusinessService.GeneralLedger
             }
             catch (SqlException)
             {
-                return cashBookBatchHelper;
+                throw;
             }
             return cashBookBatchHelper;
         }
@@ -1452,7 +1456,7 @@ namespace Palladium.BusinessService.GeneralLedger
                 _dBContext.ProcedureName = "InsertJournalEntryDocCBDTPrj";
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("JEDocID", docNumber == null ? (object)DBNull.Value : docNumber);
-                _dBContext.AddParameters("Type,", (object)type ?? DBNull.Value);
+                _dBContext.AddParameters("Type", (object)type ?? DBNull.Value);
                 _dBContext.AddParameters("GLNumber", account == null ? (object)DBNull.Value : account);
                 _dBContext.AddParameters("LineNo", (object)lineNo ?? DBNull.Value);
                 _dBContext.AddParameters("ProjNumber", projNumber == null ? (object)DBNull.Value : projNumber);
