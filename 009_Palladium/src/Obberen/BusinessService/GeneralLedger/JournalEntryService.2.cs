@@ -195,7 +195,7 @@ namespace Palladium.BusinessService.GeneralLedger
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
 
                 #endregion
