@@ -532,6 +532,7 @@ namespace Palladium.BusinessService.GeneralLedger.Processing
         /// </summary>
         public DepositSlipHelperEntity FileRecord(DepositSlipHelperEntity depositSlipHelperEntity)
         {
+            var originalAdjJournalID = depositSlipHelperEntity.AdjJournalID;
             try
             {
                 // Required joins an ambient transaction if one exists. Nothing is committed unless
@@ -666,6 +667,7 @@ namespace Palladium.BusinessService.GeneralLedger.Processing
                             // the new document number and the exception.
                             throw sqlEx;
                         }
+                        throw;
                     }
                     catch (Exception ex)
                     {
@@ -703,6 +705,8 @@ namespace Palladium.BusinessService.GeneralLedger.Processing
                     // description and an amount. Null text values are not passed to the procedure.
                     for (int i = 0; i < depositSlipHelperEntity.CashTabData.Count; i++)
                     {
+                        strChequeNo = string.Empty;
+                        strDescription = string.Empty;
                         if (depositSlipHelperEntity.CashTabData.ElementAt(i).strChequeNo != null)
                         {
                             strChequeNo = depositSlipHelperEntity.CashTabData.ElementAt(i).strChequeNo;
@@ -758,8 +762,9 @@ namespace Palladium.BusinessService.GeneralLedger.Processing
             catch (Exception ex)
             {
                 // The scope has already been disposed without Complete, so the database work is
-                // undone. The entity keeps any Document, NextDPNumber and AdjJournalID values
-                // changed before the failure.
+                // undone. The entity keeps any Document and NextDPNumber values changed before
+                // the failure; AdjJournalID is restored to the value it had on entry.
+                depositSlipHelperEntity.AdjJournalID = originalAdjJournalID;
                 depositSlipHelperEntity.ExceptionData = ex;
                 return depositSlipHelperEntity;
             }
