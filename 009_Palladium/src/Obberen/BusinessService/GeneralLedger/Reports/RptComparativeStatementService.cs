@@ -587,7 +587,7 @@ namespace Palladium.BusinessService.GeneralLedger.Reports
                     decimal SGP = default(decimal), SGP2 = default(decimal);
 
                     // Calculate the Gross profit total
-                    for (int i = 0; i < tblIncome.Tables["tblIncome"].Rows.Count - 1; i++)
+                    for (int i = 0; i < tblIncome.Tables["tblIncome"].Rows.Count; i++)
                     {
                         var pr = tblIncome.Tables["tblIncome"].Rows[i];
 
@@ -663,16 +663,15 @@ namespace Palladium.BusinessService.GeneralLedger.Reports
                     results.ExpenseSum = tblIncomeDataList.Where(x => x.Type == 5 && x.GroupSeq == 3).Sum(x => x.Balance);
                     results.InterestPaidSum = tblIncomeDataList.Where(x => x.Type == 5 && x.GroupSeq == 4).Sum(x => x.Balance);
                     results.TaxSum = tblIncomeDataList.Where(x => x.Type == 5 && x.GroupSeq == 5).Sum(x => x.Balance);
-                    // Gross profit is the absolute difference, so a loss shows as a positive
-                    // figure. Revenue 1000 and cost of sales 1200 give 200.
-                    results.GrossProfit = Math.Abs(results.RevenueSum - results.CostOfSalesSum);
-                    // Math.Abs is applied after every step. Take revenue 1000, cost 1200, other
-                    // income 50, expenses 400 and interest 30: |1000−1200| = 200, then 200+50 =
-                    // 250, then |250−400| = 150, then |150−30| = 120.
-                    results.ProfitBeforeTax = Math.Abs(Math.Abs(Math.Abs(Math.Abs(results.RevenueSum - results.CostOfSalesSum) + results.OtherIncomeSum) - results.ExpenseSum) - results.InterestPaidSum);
-                    // Same chain as profit before tax, with tax taken off and made absolute at the
-                    // end. Continuing the example with tax 150 gives |120−150| = 30.
-                    results.NetProfit = Math.Abs(Math.Abs(Math.Abs(Math.Abs(Math.Abs(results.RevenueSum - results.CostOfSalesSum) + results.OtherIncomeSum) - results.ExpenseSum) - results.InterestPaidSum) - results.TaxSum);
+                    // Gross profit is the signed difference, so a loss shows as a negative
+                    // figure. Revenue 1000 and cost of sales 1200 give −200.
+                    results.GrossProfit = results.RevenueSum - results.CostOfSalesSum;
+                    // Take revenue 1000, cost 1200, other income 50, expenses 400 and
+                    // interest 30: 1000−1200+50−400−30 = −580.
+                    results.ProfitBeforeTax = results.RevenueSum - results.CostOfSalesSum + results.OtherIncomeSum - results.ExpenseSum - results.InterestPaidSum;
+                    // Same chain as profit before tax, with tax taken off at the end.
+                    // Continuing the example with tax 150 gives −730.
+                    results.NetProfit = results.RevenueSum - results.CostOfSalesSum + results.OtherIncomeSum - results.ExpenseSum - results.InterestPaidSum - results.TaxSum;
                     return results;
                 }
             }
