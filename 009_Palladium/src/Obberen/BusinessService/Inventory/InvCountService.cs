@@ -577,6 +577,7 @@ namespace Palladium.BusinessService.Inventory
 
                     catch (SqlException)
                     {
+                        throw;
                     }
                     catch (Exception ex)
                     {
@@ -739,8 +740,8 @@ namespace Palladium.BusinessService.Inventory
                 _dBContext.AddParameters("UpdatedDate", DateTime.Today);
                 _dBContext.AddParameters("Type", SerialNumberTypesEnum.StockCount);
                 _dBContext.AddParameters("DocID", docNumber ?? (object)DBNull.Value);
-                // Unlike the detail rows, this passes the zero-based row rather than row + 1.
-                _dBContext.AddParameters("LineNo", (object)row ?? DBNull.Value);
+                // Like the detail rows, this passes row + 1 rather than the zero-based row.
+                _dBContext.AddParameters("LineNo", (object)(row + 1) ?? DBNull.Value);
                 _dBContext.AddParameters("Location", location ?? (object)DBNull.Value);
                 _dBContext.AddParameters("StatusOut", SerialNumberStatusEnum.StatusOut);
                 _dBContext.AddParameters("StatusIn", SerialNumberStatusEnum.StatusIn);
