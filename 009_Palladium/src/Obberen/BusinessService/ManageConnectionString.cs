@@ -39,7 +39,8 @@ namespace Palladium.BusinessService
         /// <summary>
         /// Resolution order: the explicit databaseName, then Session["dbName"], then the DBName app
         /// setting, then SystemVariables.PL_CurrentConnectionString. Any exception in the first
-        /// three steps is swallowed and falls through to the next block. When no current string is
+        /// three steps is swallowed and falls through to the next block, except when databaseName
+        /// was given, in which case it is rethrown. When no current string is
         /// set, a hybrid application throws, and the catch below turns that into the fixed string
         /// with MultipleActiveResultSets.
         /// </summary>
@@ -79,6 +80,10 @@ namespace Palladium.BusinessService
             }
             catch
             {
+                if (!string.IsNullOrEmpty(databaseName))
+                {
+                    throw;
+                }
             }
 
             try
