@@ -34,6 +34,9 @@ namespace Palladium.BusinessService.Manufacturing
     /// </summary>
     public class ManufacturePostWIPService : BaseService
     {
+        // Journal number of the posting whose centre entries are being written.
+        private long _centerJournalID;
+
         #region Methods
 
         /// <summary>
@@ -3038,8 +3041,6 @@ namespace Palladium.BusinessService.Manufacturing
                     var docsEnt = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(),
                         _dBContext.Parameters.ToArray());
 
-                    transaction.Complete();
-
                     // The copy under DocNum is saved only when the search returned a result, a
                     // DocNum was given and documentCount is positive.
                     if (docsEnt != null && !string.IsNullOrEmpty(DocNum) && documentEntity.documentCount > 0)
@@ -3047,6 +3048,8 @@ namespace Palladium.BusinessService.Manufacturing
                         documentEntity.DocumentNumber = DocNum;
                         this.DocumentSave(documentEntity);
                     }
+
+                    transaction.Complete();
 
                     return docsEnt;
 
@@ -3375,6 +3378,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                     // Errors inside WriteCenterEntries are shown in a dialog and not rethrown, so
                     // a failed centre allocation neither stops nor rolls back the posting.
+                    _centerJournalID = JournalID;
                     WriteCenterEntries(InventoryEntities, LabourEntities, MachineryEntities, RecoveryCostsEntities, ProfitCenter, currentUser);
 
                     try
@@ -3459,7 +3463,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                             // The new job line starts with zero quantities and amounts; only the
                             // unit price is filled in.
-                            this.SaveNewInventoryData(JobNumber, SelectedWorkCenterItem.WorkCentreCode, inventoryEntity.RowId,
+                            this.SaveNewInventoryData(JobNumber, SelectedWorkCenterItem.WorkCentreCode, inventoryEntity.LineNumber,
                                 inventoryEntity.PartNumber, inventoryEntity.InvLocation, 0, 0, unitPrice, 0, inventoryEntity.BOMNumber,
                                 inventoryEntity.InvDescription);
                         }
@@ -4029,7 +4033,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                         if (ProfitCenter != Guid.Empty)
                         {
-                            long journalID = 0;
+                            long journalID = _centerJournalID;
                             bool enclosed = false;
                             int iEnclosed = 0;
                             List<CenterLinesEntity> JournalLines;
@@ -4219,7 +4223,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                         if (ProfitCenter != Guid.Empty)
                         {
-                            long journalID = 0;
+                            long journalID = _centerJournalID;
                             bool enclosed = false;
                             int iEnclosed = 0;
                             List<CenterLinesEntity> JournalLines;
@@ -4381,7 +4385,7 @@ namespace Palladium.BusinessService.Manufacturing
                         // Only a Guid.Empty centre skips the row.
                         if (ProfitCenter != Guid.Empty)
                         {
-                            long journalID = 0;
+                            long journalID = _centerJournalID;
                             bool enclosed = false;
                             int iEnclosed = 0;
                             List<CenterLinesEntity> JournalLines;
