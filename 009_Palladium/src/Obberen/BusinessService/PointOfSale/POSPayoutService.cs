@@ -67,6 +67,14 @@ namespace Palladium.BusinessService.PointOfSale
             {
                 try
                 {
+                    // A document number already used on the server is moved on before the journal
+                    // is posted, so the journal carries the same number as the rows after it.
+                    while (!DocumentNotExistsOnServer(salesHelper.DocNumber))
+                    {
+                        salesHelper.NextPYNumber = salesHelper.NextPYNumber + 1;
+                        salesHelper.DocNumber = GetNextDocNumber(0, salesHelper.NextPYNumber, salesHelper);
+                    }
+
                     // The journal goes first because its returned number is stored on the vendor
                     // payment row as JourID.
                     var jourIDGL = SetupGLJournalEntry(salesHelper);
