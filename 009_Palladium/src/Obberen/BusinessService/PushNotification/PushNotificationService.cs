@@ -59,7 +59,7 @@ namespace Palladium.BusinessService.PushNotification
                 return false;
             }
         }
-        private async void ApplePushNotification(string[] ArrIOS, string OrganizationName, string Message)
+        private void ApplePushNotification(string[] ArrIOS, string OrganizationName, string Message)
         {
             try
             {
@@ -80,11 +80,11 @@ namespace Palladium.BusinessService.PushNotification
                 {
                     TcpClient client = new TcpClient(AddressFamily.InterNetwork);
                     File.AppendAllText(strFile, "Apple-" + deviceToken + Environment.NewLine);
-                    await client.ConnectAsync(hostname, 2195);
+                    client.Connect(hostname, 2195);
 
                     SslStream sslStream = new SslStream(client.GetStream(), false, new RemoteCertificateValidationCallback(ValidateServerCertificate), null);
                     File.AppendAllText(strFile, "Apple- sslstream loaded" + Environment.NewLine);
-                    await sslStream.AuthenticateAsClientAsync(hostname, certificatesCollection, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
+                    sslStream.AuthenticateAsClient(hostname, certificatesCollection, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
 
                     MemoryStream memoryStream = new MemoryStream();
                     BinaryWriter writer = new BinaryWriter(memoryStream);
@@ -109,10 +109,12 @@ namespace Palladium.BusinessService.PushNotification
             catch (AuthenticationException ex)
             {
                 File.AppendAllText(strFile, "Apple-" + ex.ToString() + Environment.NewLine);
+                throw;
             }
             catch (Exception ex)
             {
                 File.AppendAllText(strFile, "Apple-" + ex.ToString() + Environment.NewLine);
+                throw;
             }
         }
 
