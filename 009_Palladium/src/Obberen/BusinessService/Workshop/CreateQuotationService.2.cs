@@ -47,9 +47,9 @@ namespace Palladium.BusinessService.Workshop
                         parts += lines.PartNumber + ",";
                     }
                 }
-                // Removes the trailing comma. At least one line must have a part number: with
-                // none, parts is empty and Substring(0, -1) throws ArgumentOutOfRangeException.
-                parts = parts.Substring(0, parts.Length - 1);
+                // Removes the trailing comma. With no part numbers, parts stays empty.
+                if (parts.Length > 0)
+                    parts = parts.Substring(0, parts.Length - 1);
                 var invValue = GeInvData(parts).ToList();
 
                 decimal taxAmount;
@@ -190,12 +190,15 @@ namespace Palladium.BusinessService.Workshop
                     _isInvTrackingInserted = requisitionHelperEntity.IsInvTrackingInserted;
                 }
                 #endregion
-                // ReturnCOGS keys start at 1, matching counter being incremented before each Add.
+                // ReturnCOGS keys start at 1, matching counter being incremented before each Add,
+                // which happens only for lines with a part number.
                 // These values are set on the lines before the journal and invoice rows are
                 // written below.
+                int cogsKey = 0;
                 for (int iq = 0; iq < workshopHelper.ProcessDocDTEntity.Count; iq++)
                 {
-                    workshopHelper.ProcessDocDTEntity[iq].decCOGS = invEntry1.ReturnCOGS(iq + 1);
+                    if (!string.IsNullOrEmpty(workshopHelper.ProcessDocDTEntity[iq].PartNumber))
+                        workshopHelper.ProcessDocDTEntity[iq].decCOGS = invEntry1.ReturnCOGS(++cogsKey);
                 }
                 // The journal id returned here is the key for the header, split payments, tax and
                 // terms calls that follow. Convert.ToInt32 throws OverflowException if the id
