@@ -389,10 +389,10 @@ namespace Palladium.BusinessService.Workshop
                 }
                 else
                 {
-                    // Foreign on-account sales post the total rounded to 2 places without applying
-                    // the exchange rate. The same unconverted total is also passed as the foreign
+                    // Foreign on-account sales post the total times the exchange rate, rounded to 2
+                    // places. The unconverted total is passed as the foreign
                     // amount.
-                    glEntryJournal.AddEntry(workshopHelper.GlLinkedAccountAR, Math.Abs(Math.Round(Convert.ToDecimal(workshopHelper.ProcessDocEntity.Total), 2)), workshopHelper.ProcessDocEntity.Total < 0, workshopHelper.ProcessDocEntity.ProcessDocID, department, Math.Abs(workshopHelper.ProcessDocEntity.Total), "", false, "", 0, false, false, false, "");
+                    glEntryJournal.AddEntry(workshopHelper.GlLinkedAccountAR, Math.Abs(Math.Round(Convert.ToDecimal(workshopHelper.ProcessDocEntity.Total) * Convert.ToDecimal(workshopHelper.ProcessDocEntity.Exchange), 2)), workshopHelper.ProcessDocEntity.Total < 0, workshopHelper.ProcessDocEntity.ProcessDocID, department, Math.Abs(workshopHelper.ProcessDocEntity.Total), "", false, "", 0, false, false, false, "");
                 }
             }
         }
