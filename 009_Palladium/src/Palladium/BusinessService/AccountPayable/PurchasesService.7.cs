@@ -176,7 +176,7 @@ namespace Palladium.BusinessService.AccountPayable
                     SqlParameter tvpInvoiceDocPDTSerial = new SqlParameter();
                     tvpInvoiceDocPDTSerial.ParameterName = "@InvoiceDocPDTSerialData";
                     tvpInvoiceDocPDTSerial.SqlDbType = System.Data.SqlDbType.Structured;
-                    tvpInvoiceDocPDTSerial.Value = invoiceDocPDTSerialEntity != null && invoiceDocPDTSerialEntity.Count > 0 ? CreateSqlDataRecordsForInvoiceDocPDTSerial(invoiceDocPDTSerialEntity) : null;
+                    tvpInvoiceDocPDTSerial.Value = invoiceDocPDTSerialEntity != null && invoiceDocPDTSerialEntity.Any(s => s.Qty != 0) ? CreateSqlDataRecordsForInvoiceDocPDTSerial(invoiceDocPDTSerialEntity) : null;
                     tvpInvoiceDocPDTSerial.TypeName = "InvoiceDocPDTSerialTableType";
 
                     // Create User Defined Type for SerialNumberTracking
@@ -417,8 +417,7 @@ namespace Palladium.BusinessService.AccountPayable
 
             foreach (InvoiceOrderDocPDTSerialEntity row in invoiceDocPDTSerialEntityList)
             {
-                // Fields are set only for rows with a non-zero quantity; a record is still yielded
-                // for every element.
+                // Only rows with a non-zero quantity are set and yielded.
                 if (row.Qty != 0)
                 {
                     fileRow.SetSqlString(0, row.InvPDocID);
@@ -431,9 +430,8 @@ namespace Palladium.BusinessService.AccountPayable
                     fileRow.SetSqlDateTime(7, row.ExpiryDate == null ? System.Data.SqlTypes.SqlDateTime.Null : Convert.ToDateTime(row.ExpiryDate));
                     fileRow.SetSqlInt32(8, row.SerialLotType);
                     fileRow.SetSqlInt64(9, Convert.ToInt64(row.BinID));
+                    yield return fileRow;
                 }
-                
-                yield return fileRow;
             }
         }
 
