@@ -606,6 +606,10 @@ namespace Palladium.BusinessService.AccountsReceivable
 
             ObservableCollection<InvLotExtEntity> qtyList = new ObservableCollection<InvLotExtEntity>(_dBContext.Repository<tblInvLotExt>().Table().Select(x => new InvLotExtEntity
             {
+                PartNumber = x.strPartNumber,
+                LotNumber = x.strLotNumber,
+                LocationName = x.strLocName,
+                BinId = x.lngBinID,
                 Quantity = x.decQty
             }).ToList());
 
