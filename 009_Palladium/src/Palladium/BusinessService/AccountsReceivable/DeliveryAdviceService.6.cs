@@ -155,7 +155,7 @@ namespace Palladium.BusinessService.AccountsReceivable
             foreach (SOLinesEntity line in soLineEntities)
             {
                 lineRow.SetSqlInt32(0, line.LineNo);
-                lineRow.SetSqlMoney(1, line.ReturnQtyRemaining);
+                lineRow.SetSqlMoney(1, line.ReturnQtyRemainingNew());
                 lineRow.SetSqlMoney(2, line.ReturnQtyRemainingStock);
                 yield return lineRow;
             }
@@ -306,9 +306,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                     strSource = entity.FileName;
                     strTarget = (System.IO.Path.GetDirectoryName(entity.FileName) + "\\" + daHelper.DocNumber + "-" + i.ToString() + System.IO.Path.GetExtension(entity.FileName));
 
-                    // Any file already at the target is removed first, because File.Move throws
+                    // Any other file already at the target is removed first, because File.Move throws
                     // when the destination exists.
-                    if (System.IO.File.Exists(strTarget))
+                    if (!string.Equals(strSource, strTarget, StringComparison.OrdinalIgnoreCase) && System.IO.File.Exists(strTarget))
                     {
                         System.IO.File.Delete(strTarget);
                     }
