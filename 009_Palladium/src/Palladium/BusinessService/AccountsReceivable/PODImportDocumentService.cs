@@ -139,7 +139,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                            new SqlMetaData("FileName", SqlDbType.NVarChar, 200),
                                            new SqlMetaData("Description", SqlDbType.NVarChar, 200),
                                            new SqlMetaData("Extension", SqlDbType.NVarChar, 10),
-                                           new SqlMetaData("File", SqlDbType.Binary,8000),
+                                           new SqlMetaData("File", SqlDbType.VarBinary, SqlMetaData.Max),
                                            new SqlMetaData("Modified", SqlDbType.DateTime),
                                            new SqlMetaData("Type", SqlDbType.NVarChar, 100),
                                            new SqlMetaData("Size", SqlDbType.BigInt),
