@@ -44,7 +44,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     objGLEntry.LoadReversalEntryIntoObject(_lngJourIDU, false, false, null, receiptsHelper.BankIsForiegn, false, false);
                     var objLinkedAccountForSetUp = new LinkedAccountForSetUpGLService(receiptsHelper.DocumentDate, _connectionString);
                     // The reversing journal is committed only when the linked accounts load. When
-                    // they don't, the customer and document steps below still run.
+                    // they don't, the reversal throws and the steps below do not run.
                     if (objLinkedAccountForSetUp.GetAllAccounts())
                     {
                         GLEntryHelperEntity glEntryHelperEntity = new GLEntryHelperEntity()
@@ -56,6 +56,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                         };
                         objGLEntry.uCommit(glEntryHelperEntity);
                     }
+                    else
+                        throw new InvalidOperationException("Linked accounts could not be loaded for the document date.");
                     // This stays null when CustomerDataList is null or empty, and that selects the
                     // null table parameter below.
                     ObservableCollection<CustUpdateForReceiptEntity> CustUpdateForReceiptEntityData = null;
@@ -227,6 +229,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                 if (receiptsHelper.FromPOS && !string.IsNullOrEmpty(receiptsHelper.KeepOfflineConnectionString))
                 {
                     string OldConStr = _dBContext.ConnectionString;
+                    try
+                    {
                     _dBContext = new DbContext(receiptsHelper.KeepOfflineConnectionString);
                     var oldCustPayId = receiptsHelper.CustPayID;
                     // The offline header takes the next ID in the offline database, e.g. highest
@@ -248,7 +252,11 @@ namespace Palladium.BusinessService.AccountsReceivable
                         new SqlParameter("Exchange", System.Data.SqlDbType.Decimal) { Value = receiptsHelper.IsForeignTenderType ? receiptsHelper.SelectedTenderExchangeValue : System.Data.SqlTypes.SqlDecimal.Null },
                         new SqlParameter("TotalF", System.Data.SqlDbType.Money) { Value = receiptsHelper.IsForeignTenderType ? receiptsHelper.SelectedTenderTotalF : System.Data.SqlTypes.SqlMoney.Null },
                         new SqlParameter("Currency", System.Data.SqlDbType.NVarChar, 10) { Value = receiptsHelper.IsForeignTenderType ? receiptsHelper.SelectedTenderCurrency : System.Data.SqlTypes.SqlString.Null });
-                    _dBContext = new DbContext(OldConStr);
+                    }
+                    finally
+                    {
+                        _dBContext = new DbContext(OldConStr);
+                    }
                 }
 
             }
