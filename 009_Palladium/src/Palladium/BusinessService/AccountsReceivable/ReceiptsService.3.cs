@@ -105,7 +105,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         if ((documentEntity.DiscTaken + documentEntity.ReceiptAmount) != 0)
                             docCount++;
 
-                        if (docCount == 1)
+                        if (docCount == 1 && (documentEntity.DiscTaken + documentEntity.ReceiptAmount) != 0)
                         {
                             arrDocumentNumberSecondPart = documentEntity.DocumentNumber;
                             if (arrDocumentNumberSecondPart.IndexOf("-") >= 0)
@@ -121,7 +121,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // department is used.
                 if (iDOCDeptID == 0)
                 {
-                    if (receiptsHelper.ReceiptGridData.Count == 1)
+                    if (receiptsHelper.ReceiptGridData != null && receiptsHelper.ReceiptGridData.Count == 1)
                     {
                         //Getting single document number from grid and splitting the dataset to get only the first part of the document for comparing 
                         if (receiptsHelper.ReceiptGridData.ElementAt(0).DocumentNumber.IndexOf("-") >= 0)
@@ -163,7 +163,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     int CustDepID = GetCustomerDepartment(strDocumentNumber).GetValueOrDefault();
                     int InvoiceDeptID = 0;
                     bool RcvInvwithDept = false;
-                    if (receiptsHelper.ReceiptGridData.Count == 1)
+                    if (receiptsHelper.ReceiptGridData != null && receiptsHelper.ReceiptGridData.Count == 1)
                     {
                         //Getting single document number from grid and splitting the dataset to get only the first part of the document for comparing 
                         if (receiptsHelper.ReceiptGridData.ElementAt(0).DocumentNumber.IndexOf("-") >= 0)
@@ -503,12 +503,12 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
 
                 // The tax part of the discount goes to each tax line's linked account, and the
-                // sign of ReturnTotalTax() picks the side.
+                // sign of that line's tax amount picks the side.
                 if (receiptsHelper.DiscMatched != 0 && !receiptsHelper.oTaxCodes.TaxNotSetup && receiptsHelper.taxline != null && receiptsHelper.taxline.Count > 0)
                 {
                     for (int i = 0; i < receiptsHelper.taxline.Count; i++)
                     {
-                        decimal decTaxValue = receiptsHelper.taxline.ReturnTotalTax();
+                        decimal decTaxValue = receiptsHelper.taxline[i].ReturnTaxAmount();
                         if (!receiptsHelper.IsForeign)
                         {
                             if (decTaxValue > 0)
