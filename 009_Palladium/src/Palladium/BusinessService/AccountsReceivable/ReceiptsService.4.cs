@@ -390,9 +390,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                     _dBContext.AddParameters("Currency", receiptsHelper.CustomerCurrencyCode);
                     _dBContext.AddParameters("IsForeign", true);
                     _dBContext.AddParameters("Exchange", receiptsHelper.CustExchangeLocal);
-                    // AmountF is always the receipt Total, including when a tender type supplied
-                    // Amount.
-                    _dBContext.AddParameters("AmountF", receiptsHelper.Total);
+                    // AmountF is the receipt Total, or the tender's amount when a tender type
+                    // supplied Amount.
+                    _dBContext.AddParameters("AmountF", tenderTypesEntity == null ? receiptsHelper.Total : tenderTypesEntity.MethodAmount);
                     _dBContext.AddParameters("DepositF", receiptsHelper.Deposit);
                 }
                 _dBContext.AddParameters("FromInvPaymt", false);
