@@ -44,6 +44,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                             YTDSales = salesPerson.decYTDSales,
                             Inactive = salesPerson.bitInactive,
                             IsWorkshopTechnician = salesPerson.bitIsWorkshopTechnician,
+                            ID = salesPerson.uID
                         }).Where(a => a.IsWorkshopTechnician == IsWorkshopTechnician)
                             .OrderBy(a => a.SalesName).ToList();
 
