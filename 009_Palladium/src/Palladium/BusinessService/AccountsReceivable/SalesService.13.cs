@@ -29,9 +29,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                         partNumLIst += item.Number + ",";
                 }
 
-                // Needs at least one line with a part number. With none, the list is empty and
-                // Substring(0, -1) throws before anything is posted.
-                partNumLIst = partNumLIst.Substring(0, partNumLIst.Length - 1);
+                // Drops the trailing comma. With no part numbers, the list stays empty.
+                if (partNumLIst.Length > 0)
+                    partNumLIst = partNumLIst.Substring(0, partNumLIst.Length - 1);
                 var invEntity = GeInvData(partNumLIst).ToList();
 
                 // Stock is issued only when the accrual type is non-zero, no "DA-" document is
