@@ -45,9 +45,9 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 if (!salesHelperEntity.IsForeign)
                 {
-                    // TotalAmount is still zero here, so InvAmount is the negated total; for a
-                    // positive total it is negative and an SO- number does not post.
-                    InvAmount = TotalAmount - salesHelperEntity.Total;
+                    // TotalAmount is still zero here, so InvAmount is the total itself; a positive
+                    // total posts for an SO- number and a negative one for a CR- number.
+                    InvAmount = salesHelperEntity.Total - TotalAmount;
                     // Only document numbers prefixed SO- or CR- can post; any other prefix leaves
                     // haveValue false and nothing is written.
                     if (existingSoNumber.StartsWith("SO-"))
@@ -64,10 +64,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                 }
                 else
                 {
-                    // InvAmount is taken from InvAmountForeign before that variable is assigned on
-                    // the next line, so it uses the initial zero.
-                    InvAmount = TotalAmount - InvAmountForeign;
-                    InvAmountForeign = TotalamountF - salesHelperEntity.Total;
+                    // The foreign amount is set first and the home amount is its value at the
+                    // exchange rate, rounded to cents.
+                    InvAmountForeign = salesHelperEntity.Total - TotalamountF;
+                    InvAmount = Math.Round(InvAmountForeign * salesHelperEntity.ExchangeValue, 2) - TotalAmount;
                     if (existingSoNumber.StartsWith("SO-"))
                     {
                         if (InvAmountForeign > 0)
