@@ -158,7 +158,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                             PartNumbers = PartNumbers + invAdjItemEntity.PartNumber + ",";
                         }
                     }
-                    PartNumbers = PartNumbers.Substring(0, PartNumbers.Length - 1);
+                    if (PartNumbers.Length > 0)
+                    {
+                        PartNumbers = PartNumbers.Substring(0, PartNumbers.Length - 1);
+                    }
 
                     List<InvEntity> inventoryList = GeInvData(PartNumbers).ToList();
 
