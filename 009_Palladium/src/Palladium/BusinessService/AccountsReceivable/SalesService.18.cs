@@ -189,6 +189,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                         {
                             return false;
                         }
+
+                        return false;
                     }
 
                     salesHelperEntity.ExistingReqNumber = _docNumbers[daCount];
