@@ -157,12 +157,13 @@ namespace Palladium.BusinessService.AccountsReceivable
                 else if (salesHelperEntity.IsMultipleDA && salesHelperEntity.TransactionType == (int)AccountsReceivableTransactionRecordEnum.Invoice)
                 {
                     SOConvert soConvert = new SOConvert();
-                    // ExistingDANumber is a comma-separated list. String.Contains tests for a
-                    // substring, so a line matches when its DA ID appears anywhere in that text.
+                    // ExistingDANumber is a comma-separated list. A line matches only when its DA
+                    // ID equals one of the entries in that list.
                     // Only lines with both a remaining quantity and a remaining stock quantity not
                     // equal to 0 are loaded.
+                    var daIdList = salesHelperEntity.ExistingDANumber.Replace("'", "").Split(',').Select(s => s.Trim()).ToList();
                     soConvert.SoLinesList = _dBContext.Repository<tblOrderDocDADT>().Table()
-                        .Where(s => salesHelperEntity.ExistingDANumber.Contains(s.strOrdDADocID) && s.decQtyRemain != 0
+                        .Where(s => daIdList.Contains(s.strOrdDADocID) && s.decQtyRemain != 0
                         && s.decStockQtyRemain != 0)
                         .Select(item => new SOLinesEntity
                         {
