@@ -323,7 +323,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 return this._dBContext.Repository<tblInvoiceDocREV>()
                                        .Table()
                                        .Where(i => i.strInvDocID == documentId && i.intModule == module)
-                                       .Select(i => i.intRevisionNumber).Cast<string>();
+                                       .Select(i => i.intRevisionNumber).AsEnumerable().Select(r => r.ToString());
             }
             catch (Exception e)
             {
