@@ -571,7 +571,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                                                 PartNumber = salesHelperEntity.SalesEntities[i].Number,
                                                 LotNumber = serialUserData[j].SerialNumber,
                                                 LocationName = salesHelperEntity.SalesEntities[i].Location,
-                                                Quantity = salesHelperEntity.SalesEntities[i].Qty,
+                                                Quantity = quantity,
                                                 IsExpiryDate = serialUserData[j].IsExpiryDateExists,
                                                 ExpiryDate = serialUserData[j].IsExpiryDateExists == false ? (DateTime?)null : serialUserData[j].ExpiryDate,
                                                 UpdatedDate = System.DateTime.Now,
