@@ -385,7 +385,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 {
                     _dBContext.AddParameters("SoNumber", salesHelperEntity.ExistingQuoteNumber);
                 }
-                if (salesHelperEntity.IsSoToInvoice)
+                else if (salesHelperEntity.IsSoToInvoice)
                 {
                     _dBContext.AddParameters("SoNumber", salesHelperEntity.ExistingSoNumber);
                 }
