@@ -130,7 +130,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                             {
                                 TaxLineExemption = new clTaxExemptions();
                                 TaxLine = new List<string>(this._commonService.GetTaxInvName(item.PartNumber));
-                                TaxLineExemption.Add(TaxLine.ToString());
+                                foreach (string exemptName in TaxLine)
+                                {
+                                    TaxLineExemption.Add(exemptName);
+                                }
                                 var tx = new clTaxLine(ref Txcode, ref taxType, ref TaxLineExemption);
                                 tx.InputTaxCode = item.TaxCode;
                                 if (item.BillingMethod == 7)
@@ -201,11 +204,13 @@ namespace Palladium.BusinessService.AccountsReceivable
                                     { cost = cost > minCost ? cost : minCost; }
 
                                     TaxExemption = new clTaxExemptions();
-                                    // The tax exemption is looked up by the part number of the
-                                    // incoming row, whereas the tax code and amount belong to the
+                                    // The tax exemption, tax code and amount all belong to the
                                     // group being closed.
-                                    List<string> TaxName = new List<string>(this._commonService.GetTaxInvName(dr.PartNumber));
-                                    TaxExemption.Add(TaxName.ToString());
+                                    List<string> TaxName = new List<string>(this._commonService.GetTaxInvName(partNumber));
+                                    foreach (string exemptName in TaxName)
+                                    {
+                                        TaxExemption.Add(exemptName);
+                                    }
                                     clTaxLine tx = new clTaxLine(ref Txcode, ref taxType, ref TaxExemption);
                                     tx.InputTaxCode = oldTaxCode;
                                     tx.InputLineAmount = cost;
@@ -388,7 +393,10 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                             TaxExemption = new clTaxExemptions();
                             List<string> TaxName = new List<string>(this._commonService.GetTaxInvName(partNumber));
-                            TaxExemption.Add(TaxName.ToString());
+                            foreach (string exemptName in TaxName)
+                            {
+                                TaxExemption.Add(exemptName);
+                            }
                             clTaxLine tx = new clTaxLine(ref Txcode, ref taxType, ref TaxExemption);
                             tx.InputTaxCode = oldTaxCode;
                             tx.InputLineAmount = cost;
