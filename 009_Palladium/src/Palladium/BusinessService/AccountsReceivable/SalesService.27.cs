@@ -69,7 +69,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // instead of failing.
                 fileRow.SetByte(9, (byte)item.StatusInvoice);
                 fileRow.SetBoolean(10, item.IsExpiryDate);
-                fileRow.SetDateTime(11, Convert.ToDateTime(item.ExpiryDate));
+                if (item.ExpiryDate == null)
+                    fileRow.SetDBNull(11);
+                else
+                    fileRow.SetDateTime(11, Convert.ToDateTime(item.ExpiryDate));
                 // A null BinID converts to 0.
                 fileRow.SetInt64(12, Convert.ToInt64(item.BinID));
                 yield return fileRow;
