@@ -339,7 +339,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     report.Parameters["IsLogoDisplayed"].Values.Add(param17);
 
                     var param18 = new GrapeCity.ActiveReports.Expressions.ExpressionObjectModel.ParameterValue();
-                    param18.Value = "_custVATId";
+                    param18.Value = new SalesDocInfoService().GetCustomerDescription(customerName)?.VAT;
                     report.Parameters["CustVAT"].Values.Add(param18);
 
                     if (orderDocEntity == null)
@@ -712,10 +712,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                             }
 
                             //Export to URL -lets you create the params and pass them on at a subsequent email call
-                            string pdfPath2 = GetPathInFolder(serverFolderPath, string.IsNullOrEmpty(fileNamePrefix)
-                                                ? "Sales_" + docNumber + ".pdf"
-                                                : fileNamePrefix + "_" + docNumber + ".pdf");
-                            pdfPath = pdfPath + "/" + "Sales_" + document.DocumentNumber + ".pdf";
+                            string fileName = (string.IsNullOrEmpty(fileNamePrefix) ? "Sales" : fileNamePrefix) + "_" + document.DocumentNumber + ".pdf";
+                            string pdfPath2 = GetPathInFolder(serverFolderPath, fileName);
+                            pdfPath = pdfPath + "/" + fileName;
 
                             PdfExport pdf = new PdfExport();
                             pdf.Export(report, pdfPath2);
