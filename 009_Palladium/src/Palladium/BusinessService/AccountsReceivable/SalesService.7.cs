@@ -71,20 +71,20 @@ namespace Palladium.BusinessService.AccountsReceivable
                             new SqlParameter("strREName", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.RecurringName },
                             new SqlParameter("dteLastProcDate", SqlDbType.SmallDateTime) { Value = salesSaveDocSetEntity.SalesREEntity.LastProcDate == null ? (object)DBNull.Value : salesSaveDocSetEntity.SalesREEntity.LastProcDate },
                             new SqlParameter("strCustName", SqlDbType.NVarChar) { Value = !string.IsNullOrEmpty(salesSaveDocSetEntity.SalesREEntity.CustomerName) ? salesSaveDocSetEntity.SalesREEntity.CustomerName : (object)DBNull.Value },
-                            new SqlParameter("strSoldTo", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.SoldTo },
-                            new SqlParameter("strShipTo", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.ShipTo },
-                            new SqlParameter("strReference", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.Reference },
+                            new SqlParameter("strSoldTo", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.SoldTo ?? (object)DBNull.Value },
+                            new SqlParameter("strShipTo", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.ShipTo ?? (object)DBNull.Value },
+                            new SqlParameter("strReference", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.Reference ?? (object)DBNull.Value },
                             new SqlParameter("decSubTotal", SqlDbType.Decimal) { Value = salesSaveDocSetEntity.SalesREEntity.SubTotal },
                             new SqlParameter("decVAT", SqlDbType.Decimal) { Value = salesSaveDocSetEntity.SalesREEntity.VAT },
                             new SqlParameter("decTotal", SqlDbType.Decimal) { Value = salesSaveDocSetEntity.SalesREEntity.Total },
-                            new SqlParameter("strNotes", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.Notes },
+                            new SqlParameter("strNotes", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.Notes ?? (object)DBNull.Value },
                             new SqlParameter("intPaidBy", SqlDbType.Int) { Value = salesSaveDocSetEntity.SalesREEntity.PaidByCode },
                             new SqlParameter("intAccount", SqlDbType.NVarChar) { Value = !string.IsNullOrEmpty(salesSaveDocSetEntity.SalesREEntity.AccountNumber) ? salesSaveDocSetEntity.SalesREEntity.AccountNumber : (object)DBNull.Value },
                             new SqlParameter("strSalesName", SqlDbType.NVarChar) { Value = !string.IsNullOrEmpty(salesSaveDocSetEntity.SalesREEntity.SalesName) ? salesSaveDocSetEntity.SalesREEntity.SalesName : (object)DBNull.Value },
-                            new SqlParameter("strAddInfo", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.AdditionalInfo },
+                            new SqlParameter("strAddInfo", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.AdditionalInfo ?? (object)DBNull.Value },
                             new SqlParameter("decDiscPerc", SqlDbType.Decimal) { Value = salesSaveDocSetEntity.SalesREEntity.DiscountPerc },
                             new SqlParameter("decDiscAmt", SqlDbType.Decimal) { Value = salesSaveDocSetEntity.SalesREEntity.DiscountAmount },
-                            new SqlParameter("strPaidBy", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.PaidBy }
+                            new SqlParameter("strPaidBy", SqlDbType.NVarChar) { Value = salesSaveDocSetEntity.SalesREEntity.PaidBy ?? (object)DBNull.Value }
                             );
 
                         // This runs after the procedure inside the same scope, so any pending
