@@ -358,7 +358,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                var firstInstallmentDate = _dBContext.Repository<tblPaymentPlan>().Table().Where(p => p.strInvDocID == documentId).FirstOrDefault().FirstInstallmentDate.ToString();
+                var firstInstallmentDate = _dBContext.Repository<tblPaymentPlan>().Table().Where(p => p.strInvDocID == documentId).FirstOrDefault()?.FirstInstallmentDate.ToString() ?? string.Empty;
                 return firstInstallmentDate;
             }
             catch (Exception ex)
@@ -473,21 +473,21 @@ namespace Palladium.BusinessService.AccountsReceivable
                         // one order are consecutive. Example: if GetRCNumber returns 120, the
                         // first receipt is 121 and the second is 122.
                         var nextRCNumber = receiptsService.GetRCNumber() + 1;
+                        // If the order total is above zero, the split-payment change is used;
+                        // otherwise the payment-plan change is used.
+                        decimal splitPaymentChangeAmount = salesHelperEntity.Total > decimal.Zero ? salesHelperEntity.SplitPaymentChangeAmount : salesHelperEntity.PaymentPlanChangeAmount;
                         for (int i = 0; i < salesHelperEntity.SplitPaymentTenderTypeEntities.Count; i++)
                         {
-                            // If the order total is above zero, the split-payment change is used;
-                            // otherwise the payment-plan change is used. The value is the same on
-                            // every pass of the loop.
-                            decimal splitPaymentChangeAmount = salesHelperEntity.Total > decimal.Zero ? salesHelperEntity.SplitPaymentChangeAmount : salesHelperEntity.PaymentPlanChangeAmount;
                             // For a cash tender with an account and positive change, the change is
                             // removed from the tendered amount before the receipt is recorded.
-                            // Example: cash 500 with change 30 records 470. Every cash tender that
-                            // meets these conditions is reduced, and the reduced amount stays on
-                            // the caller's entity.
+                            // Example: cash 500 with change 30 records 470. Only the first cash
+                            // tender that meets these conditions is reduced, and the reduced amount
+                            // stays on the caller's entity.
                             if (salesHelperEntity.SplitPaymentTenderTypeEntities[i].IsCash && !string.IsNullOrWhiteSpace(salesHelperEntity.SplitPaymentTenderTypeEntities[i].MethodAccount) && splitPaymentChangeAmount > 0)
                             {
                                 decimal cashAmount = salesHelperEntity.SplitPaymentTenderTypeEntities[i].MethodAmount - splitPaymentChangeAmount;
                                 salesHelperEntity.SplitPaymentTenderTypeEntities[i].MethodAmount = cashAmount;
+                                splitPaymentChangeAmount = 0;
                             }
                             // "On Account" tenders and zero amounts produce no receipt and use up
                             // no receipt number.
