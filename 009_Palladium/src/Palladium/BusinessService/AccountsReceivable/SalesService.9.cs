@@ -166,11 +166,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                     if (salesHelperEntity.TransactionType == (int)Save.SalesOrder || salesHelperEntity.TransactionType == (int)Save.WebOrder)
                     {
                         // When the deposit write for an installment-term order reports failure,
-                        // the whole save is run again with the same entity. There is no retry
-                        // limit, so a write that keeps failing keeps recursing.
+                        // the save is aborted.
                         if (!WriteTblPaymentPlanDeposit(salesHelperEntity, true, isMulticurrency))
                         {
-                            SalesDocument(salesHelperEntity);
+                            throw new Palladium.Common.Helpers.ArgumentException();
                         }
                     }
                 }
