@@ -169,19 +169,19 @@ namespace Palladium.BusinessService.Business.Projects
                     _dBContext.AddParameters("SQuidCenterID", (SQuidCenterID == Guid.Empty) ? DBNull.Value : (object)SQuidCenterID);
                     _dBContext.AddParameters("SQintProjType", SQintProjType == null ? DBNull.Value : (object)SQintProjType);
                     _dBContext.AddParameters("SQintStatus", SQintStatus == null ? DBNull.Value : (object)SQintStatus);
-                    _dBContext.AddParameters("SQdteSubmitted", SQdteSubmitted == null ? DBNull.Value : (object)SQdteSubmitted);
-                    _dBContext.AddParameters("SQdteAccepted", SQdteAccepted == null ? DBNull.Value : (object)SQdteAccepted);
-                    _dBContext.AddParameters("SQdteBegins", SQdteBegins == null ? DBNull.Value : (object)SQdteBegins);
-                    _dBContext.AddParameters("SQdteEstComplete", SQdteEstComplete == null ? DBNull.Value : (object)SQdteEstComplete);
-                    _dBContext.AddParameters("SQdteActComplete", SQdteActComplete == null ? DBNull.Value : (object)SQdteActComplete);
+                    _dBContext.AddParameters("SQdteSubmitted", SQdteSubmitted == default(DateTime) ? DBNull.Value : (object)SQdteSubmitted);
+                    _dBContext.AddParameters("SQdteAccepted", SQdteAccepted == default(DateTime) ? DBNull.Value : (object)SQdteAccepted);
+                    _dBContext.AddParameters("SQdteBegins", SQdteBegins == default(DateTime) ? DBNull.Value : (object)SQdteBegins);
+                    _dBContext.AddParameters("SQdteEstComplete", SQdteEstComplete == default(DateTime) ? DBNull.Value : (object)SQdteEstComplete);
+                    _dBContext.AddParameters("SQdteActComplete", SQdteActComplete == default(DateTime) ? DBNull.Value : (object)SQdteActComplete);
                     _dBContext.AddParameters("SQdecDeposit", SQdecDeposit == null ? DBNull.Value : (object)SQdecDeposit);
-                    _dBContext.AddParameters("SQdteDepRec", SQdteDepRec == null ? DBNull.Value : (object)SQdteDepRec);
+                    _dBContext.AddParameters("SQdteDepRec", SQdteDepRec == default(DateTime) ? DBNull.Value : (object)SQdteDepRec);
                     _dBContext.AddParameters("SQbitRetainAmt", SQbitRetainAmt == null ? DBNull.Value : (object)SQbitRetainAmt);
                     _dBContext.AddParameters("SQdecRetainAmt", SQdecRetainAmt == null ? DBNull.Value : (object)SQdecRetainAmt);
                     _dBContext.AddParameters("SQbitRetainPct", SQbitRetainPct == null ? DBNull.Value : (object)SQbitRetainPct);
                     _dBContext.AddParameters("SQdecRetainPct", SQdecRetainPct == null ? DBNull.Value : (object)SQdecRetainPct);
-                    _dBContext.AddParameters("SQdteRetainEstRcpt", SQdteRetainEstRcpt == null ? DBNull.Value : (object)SQdteRetainEstRcpt);
-                    _dBContext.AddParameters("SQdteRetainActRcpt", SQdteRetainActRcpt == null ? DBNull.Value : (object)SQdteRetainActRcpt);
+                    _dBContext.AddParameters("SQdteRetainEstRcpt", SQdteRetainEstRcpt == default(DateTime) ? DBNull.Value : (object)SQdteRetainEstRcpt);
+                    _dBContext.AddParameters("SQdteRetainActRcpt", SQdteRetainActRcpt == default(DateTime) ? DBNull.Value : (object)SQdteRetainActRcpt);
                     _dBContext.AddParameters("SQstrField1", string.IsNullOrEmpty(SQstrField1) ? string.Empty : SQstrField1);
                     _dBContext.AddParameters("SQstrField2", string.IsNullOrEmpty(SQstrField2) ? string.Empty : SQstrField2);
                     _dBContext.AddParameters("SQstrField3", string.IsNullOrEmpty(SQstrField3) ? string.Empty : SQstrField3);
@@ -192,8 +192,8 @@ namespace Palladium.BusinessService.Business.Projects
                     _dBContext.AddParameters("SQstrField8", string.IsNullOrEmpty(SQstrField8) ? string.Empty : SQstrField8);
                     _dBContext.AddParameters("SQstrField9", string.IsNullOrEmpty(SQstrField9) ? string.Empty : SQstrField9);
                     _dBContext.AddParameters("SQstrField10", string.IsNullOrEmpty(SQstrField10) ? string.Empty : SQstrField10);
-                    _dBContext.AddParameters("SQdteField11", (SQdteField11 == null) ? DBNull.Value : (object)SQdteField11);
-                    _dBContext.AddParameters("SQdteField12", (SQdteField12 == null) ? DBNull.Value : (object)SQdteField12);
+                    _dBContext.AddParameters("SQdteField11", (SQdteField11 == default(DateTime)) ? DBNull.Value : (object)SQdteField11);
+                    _dBContext.AddParameters("SQdteField12", (SQdteField12 == default(DateTime)) ? DBNull.Value : (object)SQdteField12);
                     _dBContext.AddParameters("SQstrNotes", string.IsNullOrEmpty(SQstrNotes) ? string.Empty : SQstrNotes);
                     // Unlike the other strings, an empty or null salesperson name is sent as
                     // DBNull rather than an empty string, so "no salesperson" stays
@@ -1015,19 +1015,19 @@ namespace Palladium.BusinessService.Business.Projects
                     _dBContext.AddParameters("SQuidCenterID", (SQuidCenterID == Guid.Empty) ? DBNull.Value : (object)SQuidCenterID);
                     _dBContext.AddParameters("SQintProjType", SQintProjType == null ? DBNull.Value : (object)SQintProjType);
                     _dBContext.AddParameters("SQintStatus", SQintStatus == null ? DBNull.Value : (object)SQintStatus);
-                    _dBContext.AddParameters("SQdteSubmitted", SQdteSubmitted == null ? DBNull.Value : (object)SQdteSubmitted);
-                    _dBContext.AddParameters("SQdteAccepted", SQdteAccepted == null ? DBNull.Value : (object)SQdteAccepted);
-                    _dBContext.AddParameters("SQdteBegins", SQdteBegins == null ? DBNull.Value : (object)SQdteBegins);
-                    _dBContext.AddParameters("SQdteEstComplete", SQdteEstComplete == null ? DBNull.Value : (object)SQdteEstComplete);
-                    _dBContext.AddParameters("SQdteActComplete", SQdteActComplete == null ? DBNull.Value : (object)SQdteActComplete);
+                    _dBContext.AddParameters("SQdteSubmitted", SQdteSubmitted == default(DateTime) ? DBNull.Value : (object)SQdteSubmitted);
+                    _dBContext.AddParameters("SQdteAccepted", SQdteAccepted == default(DateTime) ? DBNull.Value : (object)SQdteAccepted);
+                    _dBContext.AddParameters("SQdteBegins", SQdteBegins == default(DateTime) ? DBNull.Value : (object)SQdteBegins);
+                    _dBContext.AddParameters("SQdteEstComplete", SQdteEstComplete == default(DateTime) ? DBNull.Value : (object)SQdteEstComplete);
+                    _dBContext.AddParameters("SQdteActComplete", SQdteActComplete == default(DateTime) ? DBNull.Value : (object)SQdteActComplete);
                     _dBContext.AddParameters("SQdecDeposit", SQdecDeposit == null ? DBNull.Value : (object)SQdecDeposit);
-                    _dBContext.AddParameters("SQdteDepRec", SQdteDepRec == null ? DBNull.Value : (object)SQdteDepRec);
+                    _dBContext.AddParameters("SQdteDepRec", SQdteDepRec == default(DateTime) ? DBNull.Value : (object)SQdteDepRec);
                     _dBContext.AddParameters("SQbitRetainAmt", SQbitRetainAmt == null ? DBNull.Value : (object)SQbitRetainAmt);
                     _dBContext.AddParameters("SQdecRetainAmt", SQdecRetainAmt == null ? DBNull.Value : (object)SQdecRetainAmt);
                     _dBContext.AddParameters("SQbitRetainPct", SQbitRetainPct == null ? DBNull.Value : (object)SQbitRetainPct);
                     _dBContext.AddParameters("SQdecRetainPct", SQdecRetainPct == null ? DBNull.Value : (object)SQdecRetainPct);
-                    _dBContext.AddParameters("SQdteRetainEstRcpt", SQdteRetainEstRcpt == null ? DBNull.Value : (object)SQdteRetainEstRcpt);
-                    _dBContext.AddParameters("SQdteRetainActRcpt", SQdteRetainActRcpt == null ? DBNull.Value : (object)SQdteRetainActRcpt);
+                    _dBContext.AddParameters("SQdteRetainEstRcpt", SQdteRetainEstRcpt == default(DateTime) ? DBNull.Value : (object)SQdteRetainEstRcpt);
+                    _dBContext.AddParameters("SQdteRetainActRcpt", SQdteRetainActRcpt == default(DateTime) ? DBNull.Value : (object)SQdteRetainActRcpt);
                     _dBContext.AddParameters("SQstrField1", string.IsNullOrEmpty(SQstrField1) ? string.Empty : SQstrField1);
                     _dBContext.AddParameters("SQstrField2", string.IsNullOrEmpty(SQstrField2) ? string.Empty : SQstrField2);
                     _dBContext.AddParameters("SQstrField3", string.IsNullOrEmpty(SQstrField3) ? string.Empty : SQstrField3);
@@ -1038,8 +1038,8 @@ namespace Palladium.BusinessService.Business.Projects
                     _dBContext.AddParameters("SQstrField8", string.IsNullOrEmpty(SQstrField8) ? string.Empty : SQstrField8);
                     _dBContext.AddParameters("SQstrField9", string.IsNullOrEmpty(SQstrField9) ? string.Empty : SQstrField9);
                     _dBContext.AddParameters("SQstrField10", string.IsNullOrEmpty(SQstrField10) ? string.Empty : SQstrField10);
-                    _dBContext.AddParameters("SQdteField11", (SQdteField11 == null) ? DBNull.Value : (object)SQdteField11);
-                    _dBContext.AddParameters("SQdteField12", (SQdteField12 == null) ? DBNull.Value : (object)SQdteField12);
+                    _dBContext.AddParameters("SQdteField11", (SQdteField11 == default(DateTime)) ? DBNull.Value : (object)SQdteField11);
+                    _dBContext.AddParameters("SQdteField12", (SQdteField12 == default(DateTime)) ? DBNull.Value : (object)SQdteField12);
                     _dBContext.AddParameters("SQstrNotes", string.IsNullOrEmpty(SQstrNotes) ? string.Empty : SQstrNotes);
                     // SQstrSalesName must not be null, because Contains on a null string throws.
                     // Any value containing the "-- None --" placeholder, not only an exact match,
