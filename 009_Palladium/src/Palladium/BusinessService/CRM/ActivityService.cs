@@ -125,7 +125,7 @@ namespace Palladium.BusinessService.CRM
                 _dBContext.ProcedureName = "GetActivityListbyUser";
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("IsAdmin", isAdmin);
-                _dBContext.AddParameters("UserName", userName);
+                _dBContext.AddParameters("UserName", (object)userName ?? DBNull.Value);
                 List<ActivityEntity> activityentitylist = _dBContext.ExecWithStoreProcedure<ActivityEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
                 _dBContext.Save();
                 return activityentitylist;
