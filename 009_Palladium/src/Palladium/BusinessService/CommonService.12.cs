@@ -630,16 +630,17 @@ namespace Palladium.BusinessService
 
             var lstInvBinExtEntity = GetItemsByBinForLocation(location);
 
-            // Max throws InvalidOperationException when the location returns no rows. Every row id
-            // from 1 to max must have at least one row, or FirstOrDefault().Total below meets a
-            // null.
-            var max = lstInvBinExtEntity.Max(x => x.intRowId);
+            // A location with no rows gives no groups. Row ids from 1 to max that have no rows are
+            // skipped.
+            var max = lstInvBinExtEntity.Any() ? lstInvBinExtEntity.Max(x => x.intRowId) : 0;
 
             // This builds one group per row id, in ascending id order. The bin code, description
             // and total are taken from the first row of each group.
             for (int i = 1; i <= max; i++)
             {
                 var invListRows = lstInvBinExtEntity.Where(x => x.intRowId == i).ToList();
+                if (!invListRows.Any())
+                    continue;
 
                 itemsByBinForLocationEntities.Add(new ItemsByBinForLocationEntity
                 {
