@@ -33,7 +33,7 @@ namespace Palladium.BusinessService
             {
                 GLNumber = Acct.intGLNumber, OpenBalance = Acct.decOpenBalance,
                 Balance = Acct.decBalance, Currency = Acct.strCurrency,
-                OpenBalanceF = Acct.decBalanceF, BalanceF = Acct.decBalanceF
+                OpenBalanceF = Acct.decOpenBalanceF, BalanceF = Acct.decBalanceF
             });
         }
 
@@ -295,9 +295,9 @@ namespace Palladium.BusinessService
         {
             try
             {
-                // The scope is never completed, so work enlisted in it is rolled back when the
-                // scope is disposed.
-                using (new TransactionScope())
+                // The scope suppresses any ambient transaction, so the mode change runs and
+                // persists on its own.
+                using (new TransactionScope(TransactionScopeOption.Suppress))
                 {
                     _dBContext.ProcedureName = "SetDBSingleUser";
                     _dBContext.CreateParameters();
@@ -313,13 +313,13 @@ namespace Palladium.BusinessService
         }
 
         /// <summary>
-        /// Mirrors SetDBSingleUser. The scope here is also never completed.
+        /// Mirrors SetDBSingleUser. The scope here also suppresses any ambient transaction.
         /// </summary>
         public string SetDBMultiUser(string databaseName)
         {
             try
             {
-                using (new TransactionScope())
+                using (new TransactionScope(TransactionScopeOption.Suppress))
                 {
                     _dBContext.ProcedureName = "SetDBMultiUser";
                     _dBContext.CreateParameters();
