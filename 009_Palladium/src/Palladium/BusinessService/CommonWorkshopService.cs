@@ -70,7 +70,7 @@ namespace Palladium.BusinessService
             try
             {
                 return _dBContext.Repository<tblWSProcessDocREV>().Table().
-                Where(i => i.ProcessDocID == documentId && i.Module == module).Select(i => i.RevisionNumber).Cast<string>();
+                Where(i => i.ProcessDocID == documentId && i.Module == module).Select(i => i.RevisionNumber).AsEnumerable().Select(r => r.ToString());
             }
             catch (Exception ex)
             {
