@@ -146,7 +146,7 @@ namespace Palladium.BusinessService.ControlPanel
                     glSegment => new GLSegmentFormatSetupEntity
                     {
                         GLAccountSegment = glSegment.strGLAccountSegment
-                    }).Take(1).FirstOrDefault().GLAccountSegment;
+                    }).Take(1).FirstOrDefault()?.GLAccountSegment;
             }
             catch (Exception ex)
             {
