@@ -1466,7 +1466,7 @@ namespace Palladium.BusinessService.ControlPanel
             {
                 using (TransactionScope tx = new TransactionScope())
                 {
-                    _dBContext.ProcedureName = "GetLandedCostAccountsCY";
+                    _dBContext.ProcedureName = "GetServiceSetsAccountsCY";
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("bitGLAccountAccess", glAccountAccess);
                     _dBContext.AddParameters("bitShowAllCurrency", showAllCurrency);
