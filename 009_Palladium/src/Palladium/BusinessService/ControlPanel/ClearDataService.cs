@@ -240,6 +240,7 @@ namespace Palladium.BusinessService.ControlPanel
                 {
 
                     {
+                        _connectionString.EnlistTransaction(System.Transactions.Transaction.Current);
                         SqlCommand command;
                         // A transaction goes only if it is dated on or before the cut-off and its
                         // non-reversed detail lines sum to exactly zero. For example, lines of 150
@@ -329,6 +330,7 @@ namespace Palladium.BusinessService.ControlPanel
                 {
 
                     {
+                        _connectionString.EnlistTransaction(System.Transactions.Transaction.Current);
                         SqlCommand command;
                         // intDocType 2 documents are removed on date alone, with no check for
                         // references.
@@ -388,6 +390,7 @@ namespace Palladium.BusinessService.ControlPanel
                 {
 
                     {
+                        _connectionString.EnlistTransaction(System.Transactions.Transaction.Current);
                         SqlCommand command;
                         // A vendor transaction goes only if it is dated on or before the cut-off
                         // and its non-reversed detail lines sum to exactly zero. For example, 80
