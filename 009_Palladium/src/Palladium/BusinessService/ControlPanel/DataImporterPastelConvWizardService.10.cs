@@ -432,8 +432,8 @@ namespace Palladium.BusinessService.ControlPanel
 
                         _dBContext.AddParameters("InvGroup", myDataSetH.Tables[0].Rows[i]["InvGroup"] == null ? System.DBNull.Value : myDataSetH.Tables[0].Rows[i]["InvGroup"]);
                         // This line reads the Description column and adds it under the parameter
-                        // name InvGroup, the same name used on the line above.
-                        _dBContext.AddParameters("InvGroup", myDataSetH.Tables[0].Rows[i]["Description"] == null ? System.DBNull.Value : myDataSetH.Tables[0].Rows[i]["Description"]);
+                        // name Description.
+                        _dBContext.AddParameters("Description", myDataSetH.Tables[0].Rows[i]["Description"] == null ? System.DBNull.Value : myDataSetH.Tables[0].Rows[i]["Description"]);
                         _dBContext.AddParameters("SalesAcc", myDataSetH.Tables[0].Rows[i]["SalesAcc"] == null ? System.DBNull.Value : myDataSetH.Tables[0].Rows[i]["SalesAcc"]);
                         _dBContext.AddParameters("PurchAcc", myDataSetH.Tables[0].Rows[i]["PurchAcc"] == null ? System.DBNull.Value : myDataSetH.Tables[0].Rows[i]["PurchAcc"]);
                         _dBContext.AddParameters("COSAcc", myDataSetH.Tables[0].Rows[i]["COSAcc"] == null ? System.DBNull.Value : myDataSetH.Tables[0].Rows[i]["COSAcc"]);
