@@ -326,6 +326,14 @@ namespace Palladium.BusinessService.ControlPanel
             {
                 // Fill record and send it
                 lineRow.SetSqlString(0, CheckForDBNullValueForString(((System.Data.DataRow)(loopRow))["AccNumber"]).ToString()); //[AccNumber]
+                // Balance, LastBalance and ForBalance columns: every ordinal except the flags at 27 to 29.
+                // A column the source table does not have is left null.
+                for (int i = 1; i < 215; i++)
+                {
+                    string colName = lineRow.GetName(i).Trim('[', ']');
+                    if ((i >= 27 && i <= 29) || !((System.Data.DataRow)(loopRow)).Table.Columns.Contains(colName)) continue;
+                    lineRow.SetSqlMoney(i, new SqlMoney(Convert.ToDecimal(CheckForDBNullValueForDecimal(((System.Data.DataRow)(loopRow))[colName]))));
+                }
                 // Ordinal 27 is bIsBalanceSheet only because exactly 1 + 13 + 13 columns come
                 // before it. Adding or removing a column ahead of it in the metadata shifts this
                 // index. A null value throws InvalidCastException, since Convert.ToBoolean is
