@@ -920,7 +920,7 @@ namespace Palladium.BusinessService.ControlPanel
                         // insert joins the same ambient transaction. A failure in any row goes to
                         // the outer catch, which rolls back every row already inserted in this
                         // call together with the delete.
-                        for (int intCnt = 0; intCnt < helperEntity.myDataSetH.Tables[0].Rows.Count - 1; intCnt += 1)
+                        for (int intCnt = 0; intCnt < helperEntity.myDataSetH.Tables[0].Rows.Count; intCnt += 1)
                         {
                             helperEntity.StatusBarValue += 1;
                             // For example, after the 3rd of 40 rows this shows "Importing
