@@ -85,6 +85,7 @@ public partial class DataImporterPastelConvWizardService : BaseService
             lineRow.SetSqlString(9, CheckForDBNullValueForString(row["PhysicalAddress01"]).ToString());
             lineRow.SetSqlString(10, CheckForDBNullValueForString(row["PhysicalAddress02"]).ToString());
             lineRow.SetSqlString(11, CheckForDBNullValueForString(row["PhysicalAddress03"]).ToString());
+            lineRow.SetSqlString(12, CheckForDBNullValueForString(row["PhysicalAddress04"]).ToString());
             lineRow.SetSqlString(13, CheckForDBNullValueForString(row["PhysicalAddress05"]).ToString());
             lineRow.SetSqlString(15, CheckForDBNullValueForString(row["Telephone"]).ToString());
             lineRow.SetSqlString(16, CheckForDBNullValueForString(row["Fax"]).ToString());
