@@ -187,10 +187,10 @@ namespace Palladium.BusinessService.ControlPanel
                 // so 2.5 becomes 2. A value beyond the Int64 range throws OverflowException.
                 lineRow.SetSqlInt64(30, Convert.ToInt64(CheckForDBNullValueForDecimal(utilityPervHistoryLine["LinkNum"])));
                 lineRow.SetSqlString(34, CheckForDBNullValueForString(utilityPervHistoryLine["MultiStore"]).ToString());
-                // bitEvo has no DBNull guard. Convert.ToBoolean throws InvalidCastException on
-                // DBNull, so a null bitEvo stops the enumeration at that row. Numbers map to false
-                // when zero and true otherwise. This column is set only in this first pass.
-                lineRow.SetSqlBoolean(46, Convert.ToBoolean(utilityPervHistoryLine["bitEvo"]));
+                // A DBNull bitEvo is sent as false, like the zero default of the other columns.
+                // Numbers map to false when zero and true otherwise. This column is set only in
+                // this first pass.
+                lineRow.SetSqlBoolean(46, utilityPervHistoryLine["bitEvo"] == DBNull.Value ? false : Convert.ToBoolean(utilityPervHistoryLine["bitEvo"]));
                 lineRow.SetSqlString(49, CheckForDBNullValueForString(utilityPervHistoryLine["TaxCode"]).ToString());
                 // Convert.ToInt32 rounds like the Int64 case, so 7.5 becomes 8. It throws
                 // OverflowException outside the Int32 range.
