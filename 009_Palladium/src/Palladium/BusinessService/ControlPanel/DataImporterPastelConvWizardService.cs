@@ -131,7 +131,7 @@ namespace Palladium.BusinessService.ControlPanel
         {
             // The fetch runs inside an ambient transaction. Returning without Complete would roll
             // back anything the procedure enlisted.
-            using (var scope = new TransactionScope())
+            using (var scope = new TransactionScope(TransactionScopeOption.Required, TransactionManager.MaximumTimeout))
             {
                 try
                 {
@@ -332,40 +332,40 @@ namespace Palladium.BusinessService.ControlPanel
                     // The procedure name is set once. Each loop pass only rebuilds the parameters.
                     _dBContext.ProcedureName = "SaveUtilityAllHistoryType";
 
-                    for (int i = 0; i < spastel.Tables[0].Rows.Count - 1; i++)
+                    for (int i = 0; i < spastel.Tables[0].Rows.Count; i++)
                     {
                         System.Windows.Forms.Application.DoEvents();
-                        _dBContext.AddParameters("DocumentType", Convert.ToInt16(dspastel.Tables[0].Rows[i]["DocumentType"]));
-                        _dBContext.AddParameters("DocumentNumber", dspastel.Tables[0].Rows[i]["DocumentNumber"]);
-                        _dBContext.AddParameters("CustomerCode", dspastel.Tables[0].Rows[i]["CustomerCode"]);
+                        _dBContext.CreateParameters();
+                        _dBContext.AddParameters("DocumentType", Convert.ToInt16(spastel.Tables[0].Rows[i]["DocumentType"]));
+                        _dBContext.AddParameters("DocumentNumber", spastel.Tables[0].Rows[i]["DocumentNumber"]);
+                        _dBContext.AddParameters("CustomerCode", spastel.Tables[0].Rows[i]["CustomerCode"]);
 
                         DateTime documentDateResult;
                         // An empty or unparsable DocumentDate is stored as DateTime.MinValue
                         // rather than failing the row.
-                        if (string.IsNullOrEmpty(dspastel.Tables[0].Rows[i]["DocumentDate"].ToString()))
+                        if (string.IsNullOrEmpty(spastel.Tables[0].Rows[i]["DocumentDate"].ToString()))
                             documentDateResult = new DateTime();
-                        else if (!DateTime.TryParse(dspastel.Tables[0].Rows[i]["DocumentDate"].ToString(), out documentDateResult))
+                        else if (!DateTime.TryParse(spastel.Tables[0].Rows[i]["DocumentDate"].ToString(), out documentDateResult))
                             documentDateResult = new DateTime();
 
                         _dBContext.AddParameters("DocumentDate", documentDateResult);
-                        _dBContext.AddParameters("OrderNumber", dspastel.Tables[0].Rows[i]["OrderNumber"]);
-                        _dBContext.AddParameters("SalesmanCode", dspastel.Tables[0].Rows[i]["SalesmanCode"]);
-                        _dBContext.AddParameters("Message01", dspastel.Tables[0].Rows[i]["Message01"]);
-                        _dBContext.AddParameters("Message02", dspastel.Tables[0].Rows[i]["Message02"]);
-                        _dBContext.AddParameters("Message03", dspastel.Tables[0].Rows[i]["Message03"]);
-                        _dBContext.AddParameters("Terms", dspastel.Tables[0].Rows[i]["Terms"]);
-                        _dBContext.AddParameters("CurrencyCode", dspastel.Tables[0].Rows[i]["CurrencyCode"]);
-                        _dBContext.AddParameters("ExchangeRate", dspastel.Tables[0].Rows[i]["ExchangeRate"]);
-                        _dBContext.AddParameters("DiscountPercent", dspastel.Tables[0].Rows[i]["DiscountPercent"]);
+                        _dBContext.AddParameters("OrderNumber", spastel.Tables[0].Rows[i]["OrderNumber"]);
+                        _dBContext.AddParameters("SalesmanCode", spastel.Tables[0].Rows[i]["SalesmanCode"]);
+                        _dBContext.AddParameters("Message01", spastel.Tables[0].Rows[i]["Message01"]);
+                        _dBContext.AddParameters("Message02", spastel.Tables[0].Rows[i]["Message02"]);
+                        _dBContext.AddParameters("Message03", spastel.Tables[0].Rows[i]["Message03"]);
+                        _dBContext.AddParameters("Terms", spastel.Tables[0].Rows[i]["Terms"]);
+                        _dBContext.AddParameters("CurrencyCode", spastel.Tables[0].Rows[i]["CurrencyCode"]);
+                        _dBContext.AddParameters("ExchangeRate", spastel.Tables[0].Rows[i]["ExchangeRate"]);
+                        _dBContext.AddParameters("DiscountPercent", spastel.Tables[0].Rows[i]["DiscountPercent"]);
 
-                        _dBContext.AddParameters("Total", dspastel.Tables[0].Rows[i]["Total"]);
-                        _dBContext.AddParameters("FCurrTotal", dspastel.Tables[0].Rows[i]["FCurrTotal"]);
-                        _dBContext.AddParameters("TotalTax", dspastel.Tables[0].Rows[i]["TotalTax"]);
-                        _dBContext.AddParameters("FCurrTotalTax", dspastel.Tables[0].Rows[i]["FCurrTotalTax"]);
+                        _dBContext.AddParameters("Total", spastel.Tables[0].Rows[i]["Total"]);
+                        _dBContext.AddParameters("FCurrTotal", spastel.Tables[0].Rows[i]["FCurrTotal"]);
+                        _dBContext.AddParameters("TotalTax", spastel.Tables[0].Rows[i]["TotalTax"]);
+                        _dBContext.AddParameters("FCurrTotalTax", spastel.Tables[0].Rows[i]["FCurrTotalTax"]);
                         // Utility type 0 marks header rows. The lines method uses 1 for both the
                         // removal and the save, so each method clears only its own staged rows.
                         _dBContext.AddParameters("UtilityTypes", 0);
-                        _dBContext.CreateParameters();
 
                         _dBContext.ExecWithStoreProcedure<DateTime>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                         _dBContext.Save();
@@ -496,39 +496,39 @@ namespace Palladium.BusinessService.ControlPanel
                     // The name is set once for the whole loop, as in the header method.
                     _dBContext.ProcedureName = "SaveUtilityAllHistoryType";
 
-                    for (int i = 0; i < spastel.Tables[0].Rows.Count - 1; i++)
+                    for (int i = 0; i < spastel.Tables[0].Rows.Count; i++)
                     {
                         System.Windows.Forms.Application.DoEvents();
-                        _dBContext.AddParameters("DocumentType", Convert.ToInt16(dspastel.Tables[0].Rows[i]["DocumentType"]));
-                        _dBContext.AddParameters("DocumentNumber", dspastel.Tables[0].Rows[i]["DocumentNumber"]);
-                        _dBContext.AddParameters("CustomerCode", dspastel.Tables[0].Rows[i]["CustomerCode"]);
+                        _dBContext.CreateParameters();
+                        _dBContext.AddParameters("DocumentType", Convert.ToInt16(spastel.Tables[0].Rows[i]["DocumentType"]));
+                        _dBContext.AddParameters("DocumentNumber", spastel.Tables[0].Rows[i]["DocumentNumber"]);
+                        _dBContext.AddParameters("CustomerCode", spastel.Tables[0].Rows[i]["CustomerCode"]);
 
                         DateTime documentDateResult;
                         // An empty or unparsable date becomes DateTime.MinValue so the row is
                         // still saved.
-                        if (string.IsNullOrEmpty(dspastel.Tables[0].Rows[i]["DocumentDate"].ToString()))
+                        if (string.IsNullOrEmpty(spastel.Tables[0].Rows[i]["DocumentDate"].ToString()))
                             documentDateResult = new DateTime();
-                        else if (!DateTime.TryParse(dspastel.Tables[0].Rows[i]["DocumentDate"].ToString(), out documentDateResult))
+                        else if (!DateTime.TryParse(spastel.Tables[0].Rows[i]["DocumentDate"].ToString(), out documentDateResult))
                             documentDateResult = new DateTime();
 
                         _dBContext.AddParameters("DocumentDate", documentDateResult);
-                        _dBContext.AddParameters("OrderNumber", dspastel.Tables[0].Rows[i]["OrderNumber"]);
-                        _dBContext.AddParameters("SalesmanCode", dspastel.Tables[0].Rows[i]["SalesmanCode"]);
-                        _dBContext.AddParameters("Message01", dspastel.Tables[0].Rows[i]["Message01"]);
-                        _dBContext.AddParameters("Message02", dspastel.Tables[0].Rows[i]["Message02"]);
-                        _dBContext.AddParameters("Message03", dspastel.Tables[0].Rows[i]["Message03"]);
-                        _dBContext.AddParameters("Terms", dspastel.Tables[0].Rows[i]["Terms"]);
-                        _dBContext.AddParameters("CurrencyCode", dspastel.Tables[0].Rows[i]["CurrencyCode"]);
-                        _dBContext.AddParameters("ExchangeRate", dspastel.Tables[0].Rows[i]["ExchangeRate"]);
-                        _dBContext.AddParameters("DiscountPercent", dspastel.Tables[0].Rows[i]["DiscountPercent"]);
+                        _dBContext.AddParameters("OrderNumber", spastel.Tables[0].Rows[i]["OrderNumber"]);
+                        _dBContext.AddParameters("SalesmanCode", spastel.Tables[0].Rows[i]["SalesmanCode"]);
+                        _dBContext.AddParameters("Message01", spastel.Tables[0].Rows[i]["Message01"]);
+                        _dBContext.AddParameters("Message02", spastel.Tables[0].Rows[i]["Message02"]);
+                        _dBContext.AddParameters("Message03", spastel.Tables[0].Rows[i]["Message03"]);
+                        _dBContext.AddParameters("Terms", spastel.Tables[0].Rows[i]["Terms"]);
+                        _dBContext.AddParameters("CurrencyCode", spastel.Tables[0].Rows[i]["CurrencyCode"]);
+                        _dBContext.AddParameters("ExchangeRate", spastel.Tables[0].Rows[i]["ExchangeRate"]);
+                        _dBContext.AddParameters("DiscountPercent", spastel.Tables[0].Rows[i]["DiscountPercent"]);
 
-                        _dBContext.AddParameters("Total", dspastel.Tables[0].Rows[i]["Total"]);
-                        _dBContext.AddParameters("FCurrTotal", dspastel.Tables[0].Rows[i]["FCurrTotal"]);
-                        _dBContext.AddParameters("TotalTax", dspastel.Tables[0].Rows[i]["TotalTax"]);
-                        _dBContext.AddParameters("FCurrTotalTax", dspastel.Tables[0].Rows[i]["FCurrTotalTax"]);
+                        _dBContext.AddParameters("Total", spastel.Tables[0].Rows[i]["Total"]);
+                        _dBContext.AddParameters("FCurrTotal", spastel.Tables[0].Rows[i]["FCurrTotal"]);
+                        _dBContext.AddParameters("TotalTax", spastel.Tables[0].Rows[i]["TotalTax"]);
+                        _dBContext.AddParameters("FCurrTotalTax", spastel.Tables[0].Rows[i]["FCurrTotalTax"]);
                         // Utility type 1 marks the staged rows as history lines.
                         _dBContext.AddParameters("UtilityTypes", 1);
-                        _dBContext.CreateParameters();
 
                         _dBContext.ExecWithStoreProcedure<DateTime>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                         _dBContext.Save();
