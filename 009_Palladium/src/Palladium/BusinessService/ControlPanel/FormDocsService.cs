@@ -24,9 +24,8 @@ namespace Palladium.BusinessService.ControlPanel
                     if (pType == PL_INV_SO_DocType.Label)
                     {
                         // Labels have no type column, so the ordering starts at the global flag.
-                        // Rows stored with an empty machine name do not match this filter, because
-                        // only null is tested here.
-                        FormDocsEntity = _dBContext.Repository<tblLabelFormsDocs>().Table().Where(x => x.strMachine == Environment.MachineName || x.strMachine == null).OrderBy(x => x.bitGlobal).ThenBy(x => x.strName).Select(
+                        // Rows stored with a null or empty machine name also match this filter.
+                        FormDocsEntity = _dBContext.Repository<tblLabelFormsDocs>().Table().Where(x => x.strMachine == Environment.MachineName || x.strMachine == null || x.strMachine == "").OrderBy(x => x.bitGlobal).ThenBy(x => x.strName).Select(
                                  FormDocs => new FormDocsEntity
                                  {
                                      DocDefault = FormDocs.bitDocDefault,
@@ -40,7 +39,7 @@ namespace Palladium.BusinessService.ControlPanel
                     {
                         // Unknown acts as "every type" here: no type filter is applied, and rows
                         // are grouped by type first.
-                        FormDocsEntity = _dBContext.Repository<tblFormsDoc>().Table().Where(x => x.strMachine == Environment.MachineName || x.strMachine == null).OrderBy(x => x.intType).ThenBy(x => x.bitGlobal).ThenBy(x => x.strName).Select(
+                        FormDocsEntity = _dBContext.Repository<tblFormsDoc>().Table().Where(x => x.strMachine == Environment.MachineName || x.strMachine == null || x.strMachine == "").OrderBy(x => x.intType).ThenBy(x => x.bitGlobal).ThenBy(x => x.strName).Select(
                                  FormDocs => new FormDocsEntity
                                  {
                                      DocDefault = FormDocs.bitDocDefault,
@@ -83,7 +82,7 @@ namespace Palladium.BusinessService.ControlPanel
                     }
                     else
                     {
-                        // Unlike the label and unknown-type branches, this filter also accepts an
+                        // Like the label and unknown-type branches, this filter also accepts an
                         // empty machine name, which is what AddFormDocSet stores for global
                         // entries.
                         FormDocsEntity = _dBContext.Repository<tblFormsDoc>().Table().Where(x => x.intType == (int)pType && (x.strMachine == Environment.MachineName || x.strMachine == null || x.strMachine == "")).OrderBy(x => x.intType).ThenBy(x => x.bitGlobal).ThenBy(x => x.strName).Select(
