@@ -144,10 +144,12 @@ namespace Palladium.BusinessService.ControlPanel
                     id = _dBContext.ExecWithStoreProcedure<int>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                     _dBContext.Save();
 
-                    // Replace-all rather than merge: the four mapping sets for the store are
-                    // deleted first and then reinserted from the entity, so a set passed as null
-                    // or empty leaves the store with no rows of that kind once the scope
+                    // Replace-all rather than merge: under SQL Server the four mapping sets for the
+                    // store are deleted first and then reinserted from the entity, so a set passed
+                    // as null or empty leaves the store with no rows of that kind once the scope
                     // completes.
+                    if (_dBContext.ProviderType == DataProvider.SqlServer)
+                    {
                     _dBContext.ProcedureName = "DeleteGAAPDepartmentsByStoreId";
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("StoreId", id);
@@ -170,10 +172,11 @@ namespace Palladium.BusinessService.ControlPanel
                     _dBContext.AddParameters("StoreId", id);
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     _dBContext.Save();
+                    }
 
                     // The table-valued inserts exist only for SQL Server; under any other provider
-                    // the deletes above still run, so the store keeps no department, customer,
-                    // tender or supplier mappings after this call.
+                    // the deletes above are skipped too, so the store keeps its existing
+                    // department, customer, tender and supplier mappings after this call.
                     if (_dBContext.ProviderType == DataProvider.SqlServer)
                     {
                         if (gAAPStoreEntity.GAAPDepartmentEntities != null && gAAPStoreEntity.GAAPDepartmentEntities.Count > 0)
