@@ -463,12 +463,11 @@ namespace Palladium.BusinessService.ControlPanel
                     // cost code skips this step.
                     if (!string.IsNullOrEmpty(costCode))
                     {
-                        // Substring(0, 50) requires the document ID to be at least 50 characters
-                        // long. A shorter ID throws ArgumentOutOfRangeException, and the whole
-                        // line import rolls back. A longer ID keeps only its first 50 characters.
+                        // A shorter document ID is used whole. A longer ID keeps only its first
+                        // 50 characters.
                         tblInvoiceDocDTPrj prj = new tblInvoiceDocDTPrj
                         {
-                            strInvDocID = entity.InvDocID.Substring(0, 50),
+                            strInvDocID = entity.InvDocID.Substring(0, Math.Min(50, entity.InvDocID.Length)),
                             intLineNo = entity.LineNo,
                             strProjNumber = costCode
                         };
@@ -488,8 +487,8 @@ namespace Palladium.BusinessService.ControlPanel
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("Module", module);
                     // Takes the same first 50 characters as the project row, so both refer to the
-                    // same document key. It needs the same minimum length.
-                    _dBContext.AddParameters("DocID", entity.InvDocID.Substring(0, 50));
+                    // same document key.
+                    _dBContext.AddParameters("DocID", entity.InvDocID.Substring(0, Math.Min(50, entity.InvDocID.Length)));
                     // The revision status is always 1 for imported lines.
                     _dBContext.AddParameters("RevisionNumberStatus", 1);
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
@@ -621,11 +620,11 @@ namespace Palladium.BusinessService.ControlPanel
                     // The project link is added only for a non-empty cost code.
                     if (!string.IsNullOrEmpty(costCode))
                     {
-                        // Needs an ID of at least 50 characters for Substring(0, 50). Otherwise an
-                        // exception rolls back the line inserted above.
+                        // Keeps at most the first 50 characters of the ID. A shorter ID is used
+                        // whole.
                         tblInvoiceDocPDTPrj prj = new tblInvoiceDocPDTPrj
                         {
-                            strInvPDocID = entity.InvPDocID.Substring(0, 50),
+                            strInvPDocID = entity.InvPDocID.Substring(0, Math.Min(50, entity.InvPDocID.Length)),
                             intLineNo = entity.LineNo,
                             strProjNumber = costCode
                         };
@@ -640,7 +639,7 @@ namespace Palladium.BusinessService.ControlPanel
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("Module", module);
                     // Uses the same first-50-character key as the project row.
-                    _dBContext.AddParameters("PDocID", entity.InvPDocID.Substring(0, 50));
+                    _dBContext.AddParameters("PDocID", entity.InvPDocID.Substring(0, Math.Min(50, entity.InvPDocID.Length)));
                     _dBContext.AddParameters("RevisionNumberStatus", 1);
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
 
