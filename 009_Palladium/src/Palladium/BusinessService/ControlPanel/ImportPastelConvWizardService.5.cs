@@ -780,7 +780,7 @@ namespace Palladium.BusinessService.ControlPanel
                     orderDocPDT.strPartDesc = entity.PartDesc;
                     orderDocPDT.decBuyQty = entity.BuyQty;
                     orderDocPDT.decBuyQtyRemain = entity.BuyQtyRemain;
-                    orderDocPDT.strBuyUnit = entity.StockUnit;
+                    orderDocPDT.strBuyUnit = entity.BuyUnit;
                     orderDocPDT.decStockQty = entity.StockQty;
                     orderDocPDT.decStockQtyRemain = entity.StockQtyRemain;
                     orderDocPDT.strStockUnit = entity.StockUnit;
