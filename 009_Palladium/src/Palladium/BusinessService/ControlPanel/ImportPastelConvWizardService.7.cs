@@ -104,7 +104,7 @@ namespace Palladium.BusinessService.ControlPanel
                                 strCustName = entity.CustName,
                                 strCustDesc = entity.CustDesc,
                                 strCenter = entity.Center,
-                                uidCenterID = Guid.Empty
+                                uidCenterID = entity.CenterID
                             };
                             _dBContext.Repository<tblUtilityProjects>().Insert(model);
 
