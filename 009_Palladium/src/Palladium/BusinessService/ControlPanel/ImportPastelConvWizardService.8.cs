@@ -499,10 +499,6 @@ namespace Palladium.BusinessService.ControlPanel
             try
             {
 
-                // This call runs against whatever command and parameters _dBContext holds from
-                // earlier, and its result is discarded.
-                _dBContext.ExecWithStoreProcedure<OpenItemCustomersInsertEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-
                 // These parameters carry no SqlDbType, so their types are inferred from the
                 // values: bool and string.
                 List<SqlParameter> parameters = new List<SqlParameter>()
