@@ -44,8 +44,6 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                this._dBContext.ExecWithStoreProcedure<OpenItemCustomersInsertEntity>(this._dBContext.GetExecuteSqlCommand(), this._dBContext.Parameters.ToArray<object>());
-
                 // The parameter names must match the procedure's parameter names exactly. Names
                 // are matched, not positions, so the order of the list does not matter.
                 List<SqlParameter> arParameters = new List<SqlParameter> 
