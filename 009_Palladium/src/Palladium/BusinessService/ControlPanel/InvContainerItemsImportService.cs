@@ -65,7 +65,7 @@ namespace Palladium.BusinessService.ControlPanel
                         ItemsCount++;
                         // Items with an empty part number are skipped but still counted for error
                         // positions.
-                        if (invContainer.PartNumber.Length > 0)
+                        if (!string.IsNullOrEmpty(invContainer.PartNumber))
                         {
                             _dBContext.ProcedureName = "ImportInventoryContainer";
                             _dBContext.CreateParameters();
