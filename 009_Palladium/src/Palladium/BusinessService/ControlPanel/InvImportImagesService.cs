@@ -133,9 +133,9 @@ namespace Palladium.BusinessService.ControlPanel
                             this._dBContext.AddParameters("imageID", inventoryImage.ImageID);
                             this._dBContext.AddParameters("strPartNumber", inventoryImage.PartNumber);
                             this._dBContext.AddParameters("imgData", inventoryImage.ImageData);
-                            // This path always sends false for the default-image flag, while the
-                            // table-valued path sends each item's IsDefaultImage.
-                            this._dBContext.AddParameters("bitDefaultImage", false);
+                            // This path sends each item's IsDefaultImage, as the table-valued
+                            // path does.
+                            this._dBContext.AddParameters("bitDefaultImage", Convert.ToBoolean(inventoryImage.IsDefaultImage));
 
                             this._dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                             this._dBContext.Save();
