@@ -332,8 +332,8 @@ namespace Palladium.BusinessService.ControlPanel
 
                 if (pricelist != null)
                 {
-                    pricelist.dteStartDate = selectedDates.StartDate;
-                    pricelist.dteFinishDate = selectedDates.FinishDate;
+                    pricelist.dteStartDate = NormalizeToSmallDateTime(selectedDates.StartDate, false);
+                    pricelist.dteFinishDate = NormalizeToSmallDateTime(selectedDates.FinishDate, true);
                     pricelist.bitInactive = false;
                     pricelist.UpdatedDate = DateTime.Now;
                     pricelist.UpdatedBy = Environment.UserName;
@@ -401,11 +401,12 @@ namespace Palladium.BusinessService.ControlPanel
 
             if (isUpdatePreferred)
             {
-                // Only when the whole tblInvVend table holds a single distinct vendor name is a
-                // row marked preferred, and that is whichever row the database returns first.
-                if (_dBContext.Repository<tblInvVend>().Table().Select(iv => iv.strVendName).Distinct().Count() == 1)
+                // Only when the imported part has a single distinct vendor name is its row for
+                // this vendor marked preferred.
+                _dBContext.Save();
+                if (_dBContext.Repository<tblInvVend>().Table().Where(iv => iv.strPartNumber == invVendor.PartNumber).Select(iv => iv.strVendName).Distinct().Count() == 1)
                 {
-                    var itemToUpdate = _dBContext.Repository<tblInvVend>().Table().FirstOrDefault();
+                    var itemToUpdate = _dBContext.Repository<tblInvVend>().Table().FirstOrDefault(iv => iv.strPartNumber == invVendor.PartNumber && iv.strVendName == invVendor.VendorName);
                     itemToUpdate.bitPreferred = true;
 
                 }
