@@ -40,8 +40,9 @@ namespace Palladium.BusinessService.ControlPanel
             // Only active departments are returned, and the department must equal both the
             // requested Dept and the one linked to the account; a non-numeric Dept fails
             // conversion.
+            int deptNo = Convert.ToInt32(Dept);
             return _dBContext.Repository<tblDepartment>().Table()
-                   .Where(x => x.bitInactive == false && x.intDept == Convert.ToInt32(Dept)  && x.intDept == Convert.ToInt32(intDept))
+                   .Where(x => x.bitInactive == false && x.intDept == deptNo  && intDept.Contains(x.intDept))
                    .Select(x => new DepartmentEntity
                    {
                        Dept = x.intDept,
