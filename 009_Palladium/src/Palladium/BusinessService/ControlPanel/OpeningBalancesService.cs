@@ -165,7 +165,7 @@ namespace Palladium.BusinessService.ControlPanel
         }
         /// <summary>
         /// Gives each vendor invoice the next PI number and posts it. When a number is already
-        /// taken, the list is renumbered and posted again.
+        /// taken, the rows not yet posted are renumbered and posted again.
         /// </summary>
         public string OpeningBalanceVendors(List<OpeningBalanceEntity> openingBalanceVendors)
         {
@@ -187,12 +187,13 @@ namespace Palladium.BusinessService.ControlPanel
 
                     bool retry;
                     string result;
+                    int posted = 0;
                     do
                     {
                         retry = false;
                         result = string.Empty;
 
-                        foreach (OpeningBalanceEntity openingBalanceVendor in openingBalanceVendors)
+                        foreach (OpeningBalanceEntity openingBalanceVendor in openingBalanceVendors.Skip(posted))
                         {
                             lastIndex++;
                             string NextNumberValue = "";
@@ -241,6 +242,7 @@ namespace Palladium.BusinessService.ControlPanel
 
                                 result = _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                                 _dBContext.Save();
+                                posted++;
                             }
                             catch (SqlException ex) when (ex.Number == 2601)
                             {
@@ -249,7 +251,6 @@ namespace Palladium.BusinessService.ControlPanel
                             }
                             catch (SqlException ex) when (ex.Number == 2627)
                             {
-                                transactionScope.Dispose();
                                 retry = true;
                                 break;
                             }
@@ -574,7 +575,7 @@ namespace Palladium.BusinessService.ControlPanel
                 _dBContext.AddParameters("lngBinID", binId);
                 result = _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                 _dBContext.Save();
-                if (!result.Contains("Success"))
+                if (result.Contains("Success"))
                 {
                     return result;
                 }
