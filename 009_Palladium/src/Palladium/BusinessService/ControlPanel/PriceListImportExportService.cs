@@ -301,8 +301,11 @@ namespace Palladium.BusinessService.ControlPanel
             foreach (var invPrice in invPrices)
             {
                 invPrice.decSelling = priceToBeUpdated;
-                invPrice.decEstLocalCost = priceListItem.EstLocalCost;
-                invPrice.decEstImportCost = priceListItem.EstImportCost;
+                if (isEstimatedCost)
+                {
+                    invPrice.decEstLocalCost = priceListItem.EstLocalCost;
+                    invPrice.decEstImportCost = priceListItem.EstImportCost;
+                }
 
                 // A null flag counts as false and clears all promotional fields. PromotionalPrice
                 // is copied as given, including null.
