@@ -681,8 +681,9 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                bool rv = false;
+                bool rv = this._dBContext.Repository<tblTaxCodeExt>().Table().Any(x => x.strTaxCode == taxCode);
                 this._dBContext.Repository<tblTaxCodeExt>().Delete(x => x.strTaxCode == taxCode);
+                this._dBContext.Save();
                 return rv;
             }
             catch (Exception ex)
