@@ -43,9 +43,12 @@ namespace Palladium.BusinessService.ControlPanel
         public RepackReasonEntity GetRepackagingReason(string repackagingReason)
         {
             RepackReasonEntity entity = new RepackReasonEntity();
-            // The lookup is by key, and a missing row makes the next line fail with a null
-            // reference instead of returning an empty entity.
+            // The lookup is by key, and a missing row returns an empty entity.
             tblRepackReason model = _dBContext.Repository<tblRepackReason>().GetByID(repackagingReason);
+            if (model == null)
+            {
+                return entity;
+            }
             entity.ID = model.lngID;
             entity.RepackagingReasonCode = model.strRepackagingReasonCode;
             entity.RepackagingReasonDesc = model.strRepackagingReasonDesc;
