@@ -2186,7 +2186,7 @@ namespace Palladium.BusinessService
         {
             try
             {
-                _dBContext.ProcedureName = "GetDepositLastTransactionDateGetDepositLastTransactionDate";
+                _dBContext.ProcedureName = "GetDepositLastTransactionDate";
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("CustomerName", customerName);
                 return _dBContext.ExecWithStoreProcedure<DateTime>(
