@@ -160,6 +160,9 @@ namespace Palladium.BusinessService.Dashboard
                 // Clear previously allocated parameters
                 _dBContext.CreateParameters();
 
+                //Add parameters with value
+                _dBContext.AddParameters("VendCategory", categoryName);
+
                 // Execute procedure with params so we can avoid sql injections
                 return _dBContext.ExecWithStoreProcedure<VendorEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
 
