@@ -482,8 +482,9 @@ namespace Palladium.BusinessService
                                 }
 
                                 // Department-level current earnings are posted per line, to the
-                                // line's own GL number and department, and only for lines that
-                                // have both a department and a nonzero earnings effect.
+                                // linked current-earnings account under the line's department, and
+                                // only for lines that have both a department and a nonzero
+                                // earnings effect.
                                 foreach (var journalEntry in JournalEntries)
                                 {
                                     decimal currentEarningsEffectiveAmount = journalEntry.CurrentEarningsEffectiveAmount();
@@ -491,7 +492,7 @@ namespace Palladium.BusinessService
                                     {
                                         _dBContext.ProcedureName = "AccountDeptUpdate";
                                         _dBContext.CreateParameters();
-                                        _dBContext.AddParameters("GLNumber", journalEntry.GLNumber);
+                                        _dBContext.AddParameters("GLNumber", GLEntry.LinkedAcctCYCurrEarning);
                                         _dBContext.AddParameters("DeptNumber", journalEntry.Department);
                                         _dBContext.AddParameters("AmtChange", currentEarningsEffectiveAmount);     // amount 1  
                                         _dBContext.AddParameters("AmtChange1", 0);   // amount 2
@@ -888,7 +889,7 @@ namespace Palladium.BusinessService
                                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                                         _dBContext.Save();
 
-                                        _dBContext.ProcedureName = "AccountDeptUpdate";
+                                        _dBContext.ProcedureName = "AccountsDeptLYUpdate";
                                         _dBContext.CreateParameters();
                                         if (string.IsNullOrEmpty(GLEntry.LinkedAcctTrCurrEarning))
                                             _dBContext.AddParameters("GLNumber", DBNull.Value);
@@ -896,11 +897,7 @@ namespace Palladium.BusinessService
                                             _dBContext.AddParameters("GLNumber", GLEntry.LinkedAcctTrCurrEarning);
                                         _dBContext.AddParameters("DeptNumber", journalEntry.Department);
                                         _dBContext.AddParameters("AmtChange", currentEarningsEffectiveAmount);     // amount 3						
-                                        _dBContext.AddParameters("AmtChange1", 0);
-                                        _dBContext.AddParameters("AmtChange2", 0);
                                         _dBContext.AddParameters("AmtChangeF", 0);  // amount 3 - foreign
-                                        _dBContext.AddParameters("AmtChange1F", 0);
-                                        _dBContext.AddParameters("AmtChange2F", 0);
                                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                                         _dBContext.Save();
                                     }
@@ -993,7 +990,7 @@ namespace Palladium.BusinessService
                     decimal glBalance;
                     try
                     {
-                        glBalance = GetGLBalance();
+                        glBalance = GetGLBalanceLY();
                     }
                     catch (Exception)
                     {
