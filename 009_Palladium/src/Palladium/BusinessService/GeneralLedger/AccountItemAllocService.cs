@@ -18,9 +18,16 @@ namespace Palladium.BusinessService.GeneralLedger
     {
         public DateTime GetJournalDate()
         {
-            // Max on an empty table has no value to return for a non-nullable DateTime, so this
-            // throws when tblJournal holds no rows.
-            return _dBContext.Repository<tblJournal>().Table().Max(x => x.dteJournalDate);
+            // Max on an empty table has no value to return for a non-nullable DateTime, so the
+            // count check falls back to the current local time when tblJournal holds no rows.
+            if (_dBContext.Repository<tblJournal>().Table().Select(x => x.dteJournalDate).Count() > 0)
+            {
+                return _dBContext.Repository<tblJournal>().Table().Max(x => x.dteJournalDate);
+            }
+            else
+            {
+                return DateTime.Now;
+            }
         }
         public DateTime GetJournalLYDate()
         {
