@@ -423,7 +423,7 @@ namespace Palladium.BusinessService.GeneralLedger
             _dBContext.AddParameters("Field5", Field5 ?? "");
             _dBContext.AddParameters("Field6", Field6 ?? "");
             _dBContext.AddParameters("OldNumber", oldGLNumber);
-            _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+            _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
             _dBContext.Save();
             // "Done" is returned whenever the call does not throw. It carries no row count or
             // status from the procedure.
@@ -520,7 +520,7 @@ namespace Palladium.BusinessService.GeneralLedger
         {
             _dBContext.ProcedureName = "UpdateGLSegmentFormatSetupIsUsed";
             _dBContext.CreateParameters();
-            _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+            _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
             _dBContext.Save();
             return "Done";
         }
@@ -749,7 +749,7 @@ namespace Palladium.BusinessService.GeneralLedger
                         _dBContext.ProcedureName = "GetAccountsDept";
                         _dBContext.CreateParameters();
                         _dBContext.AddParameters("SQGLNumber", accountsHelper.GLNumber.ToString() ?? (object)DBNull.Value);
-                        _dBContext.AddParameters("SQDept", (object)accountsHelper.DeptNumber ?? DBNull.Value);
+                        _dBContext.AddParameters("SQDept", (object)deptEntity.Dept ?? DBNull.Value);
                         var accountsDept = _dBContext.ExecWithStoreProcedure<AccountEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                         // A null result is treated as a failure, but without adding anything to
                         // AccountsErrors.
@@ -861,7 +861,7 @@ namespace Palladium.BusinessService.GeneralLedger
                     {
                         List<SqlParameter> parameterList = new List<SqlParameter>();
                         parameterList.Add(new SqlParameter { ParameterName = "GLNumber", Value = accountsHelper.GLNumber });
-                        parameterList.Add(new SqlParameter { ParameterName = "Dept", Value = accountsHelper.DeptNumber });
+                        parameterList.Add(new SqlParameter { ParameterName = "Dept", Value = deptEntity.Dept });
                         var accountsDept = ADONetOperations.ConvertToList<AccountsDeptEntity>(ADONetOperations.GetDataInDataTable(_dBContext.ConnectionString, "GetAccountsDeptCheckData", parameterList)).ToList();
                         if (accountsDept == null)
                             return false;
