@@ -292,7 +292,7 @@ namespace Palladium.BusinessService.GeneralLedger
                                 _dBContext.AddParameters("TotalOthTax", 0);
                                 _dBContext.AddParameters("Currency", journalEntryHelperEntitity.EntriesList.ElementAt(i).Currency);
                                 _dBContext.AddParameters("IsForeign", true);
-                                _dBContext.AddParameters("TaxAmountF", 0);
+                                _dBContext.AddParameters("TotalOthTaxF", 0);
                             }
 
                             _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
@@ -544,7 +544,7 @@ namespace Palladium.BusinessService.GeneralLedger
                                 _dBContext.AddParameters("Currency",
                                     journalEntryHelperEntitity.EntriesList.ElementAt(i).Currency);
                                 _dBContext.AddParameters("IsForeign", true);
-                                _dBContext.AddParameters("TaxAmountF", 0);
+                                _dBContext.AddParameters("TotalOthTaxF", 0);
                             }
 
                             _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(),
