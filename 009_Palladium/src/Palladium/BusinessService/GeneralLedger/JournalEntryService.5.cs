@@ -16,8 +16,8 @@ namespace Palladium.BusinessService.GeneralLedger
         /// <summary>
         /// Writes the sales-tax records for a general journal: one tblTax header carrying the
         /// passed totals, then one detail row per tax detail line of every GL entry whose TaxType
-        /// is 2. The three totals are stored as given; nothing here checks them against the detail
-        /// rows.
+        /// is 2. The three totals are stored as given, converted at ExchangeValue in the home
+        /// fields of a foreign journal; nothing here checks them against the detail rows.
         /// </summary>
         private void SaveTaxForGL_AR(JournalEntryHelperEntity journalEntryHelperEntitity,
             decimal totalGLAPSubTaxAmt, decimal totalGLAPTaxAmt, decimal totalGLAPTotTaxAmt)
@@ -46,9 +46,12 @@ namespace Palladium.BusinessService.GeneralLedger
             _dBContext.AddParameters("JournalID", journalEntryHelperEntitity.JournalID);
             _dBContext.AddParameters("VendCustName", journalEntryHelperEntitity.CommentText);
             _dBContext.AddParameters("DocNumber", journalEntryHelperEntitity.DocumentNumber);
-            _dBContext.AddParameters("Amount", totalGLAPSubTaxAmt);
-            _dBContext.AddParameters("VAT", totalGLAPTaxAmt);
-            _dBContext.AddParameters("Total", totalGLAPTotTaxAmt);
+            var isForeignGL = SystemVariables.PL_MulticurrencyEnabled &&
+                string.Compare(journalEntryHelperEntitity.SelectedCurrencyCode, SystemVariables.PL_HomeCurrencyCode,
+                               true) != 0;
+            _dBContext.AddParameters("Amount", isForeignGL ? Math.Round(totalGLAPSubTaxAmt * journalEntryHelperEntitity.ExchangeValue, 2) : totalGLAPSubTaxAmt);
+            _dBContext.AddParameters("VAT", isForeignGL ? Math.Round(totalGLAPTaxAmt * journalEntryHelperEntitity.ExchangeValue, 2) : totalGLAPTaxAmt);
+            _dBContext.AddParameters("Total", isForeignGL ? Math.Round(totalGLAPTotTaxAmt * journalEntryHelperEntitity.ExchangeValue, 2) : totalGLAPTotTaxAmt);
             _dBContext.AddParameters("Module", modTxFunctions.PL_TaxModule.PL_TxGeneralJournal);
             _dBContext.AddParameters("Type", modTxFunctions.PL_TaxType.PL_TxSales);
             // Home-currency journals, or any journal when multicurrency is off, store the totals
@@ -66,9 +69,8 @@ namespace Palladium.BusinessService.GeneralLedger
             }
             else
             {
-                // Foreign journals pass the same totals into both the home and the foreign fields
-                // unconverted, while detail rows below convert their home amounts at
-                // ExchangeValue.
+                // Foreign journals keep the unconverted totals in the foreign fields; the home
+                // fields above hold them converted at ExchangeValue, as the detail rows below do.
                 _dBContext.AddParameters("Currency", journalEntryHelperEntitity.SelectedCurrencyCode);
                 _dBContext.AddParameters("IsForeign", true);
                 _dBContext.AddParameters("AmountF", totalGLAPSubTaxAmt);
@@ -216,9 +218,12 @@ namespace Palladium.BusinessService.GeneralLedger
             _dBContext.AddParameters("JournalID", journalEntryHelperEntitity.JournalID);
             _dBContext.AddParameters("VendCustName", journalEntryHelperEntitity.CommentText);
             _dBContext.AddParameters("DocNumber", journalEntryHelperEntitity.DocumentNumber);
-            _dBContext.AddParameters("Amount", totalGLAPSubTaxAmt);
-            _dBContext.AddParameters("VAT", totalGLAPTaxAmt);
-            _dBContext.AddParameters("Total", totalGLAPTotTaxAmt);
+            var isForeignGL = SystemVariables.PL_MulticurrencyEnabled &&
+                string.Compare(journalEntryHelperEntitity.SelectedCurrencyCode, SystemVariables.PL_HomeCurrencyCode,
+                               true) != 0;
+            _dBContext.AddParameters("Amount", isForeignGL ? Math.Round(totalGLAPSubTaxAmt * journalEntryHelperEntitity.ExchangeValue, 2) : totalGLAPSubTaxAmt);
+            _dBContext.AddParameters("VAT", isForeignGL ? Math.Round(totalGLAPTaxAmt * journalEntryHelperEntitity.ExchangeValue, 2) : totalGLAPTaxAmt);
+            _dBContext.AddParameters("Total", isForeignGL ? Math.Round(totalGLAPTotTaxAmt * journalEntryHelperEntitity.ExchangeValue, 2) : totalGLAPTotTaxAmt);
             _dBContext.AddParameters("Module", modTxFunctions.PL_TaxModule.PL_TxGeneralJournal);
             _dBContext.AddParameters("Type", modTxFunctions.PL_TaxType.PL_TxPurchase);
             if (!SystemVariables.PL_MulticurrencyEnabled ||
