@@ -207,7 +207,8 @@ namespace Palladium.BusinessService.GeneralLedger
                     // These hold the home-currency tax totals, rounded to 2 places. For a
                     // signed-amount line they are the line totals with their sign flipped when
                     // LocalAmount is not positive. Otherwise they are the foreign totals times the
-                    // line exchange rate. For example, LineTotExc 100 at exchange 1.2345 gives
+                    // line exchange rate, or the header rate on a GL line whose line rate is 0.
+                    // For example, LineTotExc 100 at exchange 1.2345 gives
                     // 123.45.
                     decimal txAmountE = 0;
                     decimal taxActualAmount = 0;
@@ -230,9 +231,12 @@ namespace Palladium.BusinessService.GeneralLedger
                     }
                     else
                     {
-                        txAmountE = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).LineTotExc) * Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).ExchangeValue);
-                        taxActualAmount = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).LineTaxAmt) * Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).ExchangeValue);
-                        totalAmountE = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).LineTotInc) * Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).ExchangeValue);
+                        decimal lineRate = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).ExchangeValue);
+                        if (lineRate == 0 && journalEntryHelperEntitity.EntriesList.ElementAt(i).SelectedModule.Contains("GL"))
+                            lineRate = Convert.ToDecimal(journalEntryHelperEntitity.ExchangeValue);
+                        txAmountE = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).LineTotExc) * lineRate;
+                        taxActualAmount = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).LineTaxAmt) * lineRate;
+                        totalAmountE = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).LineTotInc) * lineRate;
                     }
 
                     txAmountE = Math.Round(txAmountE, 2);
@@ -249,8 +253,7 @@ namespace Palladium.BusinessService.GeneralLedger
 
                         // When the line exchange is 0, the header rate converts the amounts. For
                         // example, debit 100 at a header rate of 1.5 gives 150.00. Otherwise the
-                        // debit and credit are multiplied by LocalAmount, not by the line's
-                        // ExchangeValue.
+                        // debit and credit are multiplied by the line's ExchangeValue.
                         if (Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).ExchangeValue) == 0)
                         {
                             newdebit = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).DebitValue) * journalEntryHelperEntitity.ExchangeValue;
@@ -260,9 +263,9 @@ namespace Palladium.BusinessService.GeneralLedger
                         }
                         else
                         {
-                            newdebit = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).DebitValue) * journalEntryHelperEntitity.EntriesList.ElementAt(i).LocalAmount;
+                            newdebit = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).DebitValue) * Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).ExchangeValue);
                             newdebit = Math.Round(newdebit, 2);
-                            newcredit = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).CreditValue) * journalEntryHelperEntitity.EntriesList.ElementAt(i).LocalAmount;
+                            newcredit = Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).CreditValue) * Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(i).ExchangeValue);
                             newcredit = Math.Round(newcredit, 2);
                         }
 
