@@ -59,12 +59,12 @@ namespace Palladium.BusinessService.GeneralLedger
                 }
                 else { _dBContext.AddParameters("InvAmount", Convert.ToDecimal(journalEntryHelperEntitity.EntriesList.ElementAt(row).CreditValue)); }
                 // With revaluation on, AccountClassContra carries the currency code for a
-                // home-currency line. An empty value falls back to the home currency with rate 1.
+                // home-currency line. An empty value or -1 falls back to the home currency with rate 1.
                 if (journalEntryHelperEntitity.IsRevaluationClicked)
                 {
                     if (journalEntryHelperEntitity.EntriesList.ElementAt(row).AccountClassContra.ToString() != null)
                     {
-                        if (journalEntryHelperEntitity.EntriesList.ElementAt(row).AccountClassContra.ToString() != "")
+                        if (journalEntryHelperEntitity.EntriesList.ElementAt(row).AccountClassContra.ToString() != "" && journalEntryHelperEntitity.EntriesList.ElementAt(row).AccountClassContra.ToString() != "-1")
                         {
                             _dBContext.AddParameters("Currency", journalEntryHelperEntitity.EntriesList.ElementAt(row).AccountClassContra.ToString());
                             _dBContext.AddParameters("IsForeign", true);
