@@ -427,8 +427,8 @@ namespace Palladium.BusinessService.GeneralLedger
                                         _dBContext.AddParameters("Credits", Convert.ToDecimal(entriesList[i].LocalAmount));
                                     }
 
-                                    _dBContext.AddParameters("Debits", Convert.ToDecimal(entriesList[i].DebitValue));
-                                    _dBContext.AddParameters("Credits", Convert.ToDecimal(entriesList[i].CreditValue));
+                                    _dBContext.AddParameters("DebitsF", Convert.ToDecimal(entriesList[i].DebitValue));
+                                    _dBContext.AddParameters("CreditsF", Convert.ToDecimal(entriesList[i].CreditValue));
                                 }
                                 // Every line that reaches this branch is marked as a foreign
                                 // account, whatever its module.
