@@ -161,7 +161,7 @@ namespace Palladium.BusinessService.GeneralLedger.Maintenance
         /// <summary>
         /// Brings the department's account links in line with the form: each selected account and
         /// both earnings accounts are updated or, when no row matched, added; each unselected
-        /// account has its link deleted.
+        /// account with no balance and no use has its link deleted.
         /// </summary>
         public string EditAccountsDept(string intCurrent, int nudDeptNumber, string intRetained, System.Collections.ObjectModel.ObservableCollection<AccountEntity> entities)
         {
@@ -257,16 +257,19 @@ namespace Palladium.BusinessService.GeneralLedger.Maintenance
                             {
                                 strAcctDeptAll = strAcctDeptAll + entity.AcctDept + "\t";
                             }
-                            if (!entityFC.Used)
+                            if (entityFC.Used)
                             {
                                 strAcctDeptAll = strAcctDeptAll + entity.AcctDept + "\t";
                             }
-                            if (!entityFC.UsedLY)
+                            if (entityFC.UsedLY)
                             {
                                 strAcctDeptAll = strAcctDeptAll + entity.AcctDept + "\t";
                             }
                         }
-                        DeleteAccountsDept(nudDeptNumber, entity);
+                        if (strAcctDeptAll == "")
+                        {
+                            DeleteAccountsDept(nudDeptNumber, entity);
+                        }
                     }
                 }
                 return "Done";
@@ -389,8 +392,7 @@ namespace Palladium.BusinessService.GeneralLedger.Maintenance
         }
 
         /// <summary>
-        /// FirstOrDefault returns null on an empty result, so reading Dept then throws instead of
-        /// returning 0.
+        /// FirstOrDefault returns null on an empty result, and the method then returns 0.
         /// </summary>
         public int GetAccountsDeptByDept(int deptNumber)
         {
@@ -399,7 +401,7 @@ namespace Palladium.BusinessService.GeneralLedger.Maintenance
                 _dBContext.ProcedureName = "GetAccountsDeptByDept";
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("SQDept", (object)deptNumber ?? System.DBNull.Value);
-                return Convert.ToInt32(_dBContext.ExecWithStoreProcedure<DepartmentEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault().Dept);
+                return Convert.ToInt32(_dBContext.ExecWithStoreProcedure<DepartmentEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault()?.Dept);
             }
             catch (Exception ex)
             {
