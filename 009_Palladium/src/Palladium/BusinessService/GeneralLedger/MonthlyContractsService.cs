@@ -128,14 +128,16 @@ namespace Palladium.BusinessService.GeneralLedger
                     .Where(y => y.strContractType == monthlyContractsEntity.ContractTypes)
                     .Select(x => x.lngID).FirstOrDefault();
 
+                using (TransactionScope scope = new TransactionScope())
+                {
                 // For a new contract the id is the current maximum plus one; with no existing
                 // contracts FirstOrDefault gives 0, so the first id is 1.
                 if (isEdit == false)
                 {
                     _dBContext.ProcedureName = "MaxContractID";
                     _dBContext.CreateParameters();
-                    // The maximum is read before the transaction scope opens, so it is not part of
-                    // the transaction that saves with it.
+                    // The maximum is read inside the transaction scope, so it is part of the
+                    // transaction that saves with it.
                     conID = (_dBContext.ExecWithStoreProcedure<long>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray())).FirstOrDefault() + 1;
                 }
                 else
@@ -143,8 +145,6 @@ namespace Palladium.BusinessService.GeneralLedger
                     conID = monthlyContractsEntity.ID;
                 }
 
-                using (TransactionScope scope = new TransactionScope())
-                {
                     _dBContext.ProcedureName = "prContracts_Save";
                     _dBContext.CreateParameters();
                     // conID and contractType are long values and never null, so they are always
@@ -164,9 +164,8 @@ namespace Palladium.BusinessService.GeneralLedger
                     // entity's ID, not conID.
                     if (monthlyContractsEntity.ID >= 0 && selectedContractTypeEntitiesDT.Count > 0)
                     {                        
-                        // The bound stops at Count - 1, so the last line in the collection is not
-                        // saved; one line saves none.
-                        for (int i=0; i < selectedContractTypeEntitiesDT.Count-1; i++)
+                        // Every line in the collection is saved.
+                        for (int i=0; i < selectedContractTypeEntitiesDT.Count; i++)
                         {
                             _dBContext.ProcedureName = "prContractsDT_Save";
                             _dBContext.CreateParameters();
