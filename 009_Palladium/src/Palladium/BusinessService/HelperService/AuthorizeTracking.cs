@@ -63,7 +63,7 @@ namespace Palladium.BusinessService.HelperService
                     {
                         // The next id is computed as the current maximum plus one, once per
                         // entity, so each insert must complete before the next id is read.
-                        long newId = _dBContext.Repository<AuthorizeTrackingEntity>().Table().Select(u => u.AuthoRizeTrackID).Max() + 1;
+                        long newId = (_dBContext.Repository<AuthorizeTrackingEntity>().Table().Select(u => (long?)u.AuthoRizeTrackID).Max() ?? 0) + 1;
 
                         _dBContext.ProcedureName = "AuthorizeTrackingInsertData";
                         _dBContext.CreateParameters();
