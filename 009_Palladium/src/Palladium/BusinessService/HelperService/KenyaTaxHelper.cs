@@ -1112,32 +1112,32 @@ namespace Palladium.BusinessService.HelperService
                     // "A-1" adds nothing here.
                     if (line.TaxCode == "A")
                     {
-                        taxblAmtA += line.Price;
-                        taxRtA += line.TaxRate;
+                        taxblAmtA += Convert.ToDecimal(lineData.taxblAmt);
+                        taxRtA = line.TaxRate;
                         taxAmtA += line.LineTaxAmount;
                     }
                     else if (line.TaxCode == "B")
                     {
-                        taxblAmtB += line.Price;
-                        taxRtB += line.TaxRate;
+                        taxblAmtB += Convert.ToDecimal(lineData.taxblAmt);
+                        taxRtB = line.TaxRate;
                         taxAmtB += line.LineTaxAmount;
                     }
                     else if (line.TaxCode == "C")
                     {
-                        taxblAmtC += line.Price;
-                        taxRtC += line.TaxRate;
+                        taxblAmtC += Convert.ToDecimal(lineData.taxblAmt);
+                        taxRtC = line.TaxRate;
                         taxAmtC += line.LineTaxAmount;
                     }
                     else if (line.TaxCode == "D")
                     {
-                        taxblAmtD += line.Price;
-                        taxRtD += line.TaxRate;
+                        taxblAmtD += Convert.ToDecimal(lineData.taxblAmt);
+                        taxRtD = line.TaxRate;
                         taxAmtD += line.LineTaxAmount;
                     }
                     else if (line.TaxCode == "E")
                     {
-                        taxblAmtE += line.Price;
-                        taxRtE += line.TaxRate;
+                        taxblAmtE += Convert.ToDecimal(lineData.taxblAmt);
+                        taxRtE = line.TaxRate;
                         taxAmtE += line.LineTaxAmount;
                     }
                 }
@@ -1701,7 +1701,7 @@ namespace Palladium.BusinessService.HelperService
                         readerGetMax.Close();
                         if (string.IsNullOrEmpty(decimalNumber))
                         {
-                            decimalNumber = string.Format("{0,7:0000000}", Convert.ToInt32(decimalNumber) + 1);
+                            decimalNumber = string.Format("{0,7:0000000}", Convert.ToInt32(0) + 1);
                         }
                         data.itemCd = "KE" + (String.IsNullOrEmpty(typeValue) ? "1" : typeValue) + "NTNO" + decimalNumber;
                         SqlCommand command1 = new SqlCommand();
