@@ -387,23 +387,21 @@ namespace Palladium.BusinessService.HelperService
                         throw;
                     }
 
-                    // An ERROR status inside a successful HTTP response is not thrown. The receipt
-                    // is still filled in, with no QR code.
+                    // An ERROR status inside a successful HTTP response is thrown with the raw
+                    // response body, and no receipt is filled in.
                     if (invoiceResponseEntity.status == "ERROR")
                     {
-                        mRAReceiptStatusEntity.QRcode = null;
+                        throw new Exception("ESD Error: " + commonResponseData.Data);
                     }
                     else
                     {
-                        // Only the first fiscalised invoice is read, even for a batch. The decoded
-                        // bytes are not kept: calling ToString on a byte array gives its type
-                        // name, not its content.
+                        // Only the first fiscalised invoice is read, even for a batch. The QR code
+                        // is kept as the Base64 text returned by the service.
                         byte[] data = Convert.FromBase64String(invoiceResponseEntity.fiscalisedInvoices.FirstOrDefault().qrCode);
-                        mRAReceiptStatusEntity.QRcode = data.ToString();
+                        mRAReceiptStatusEntity.QRcode = Convert.ToBase64String(data);
                     }
 
-                    // This line assumes fiscalisedInvoices has at least one entry, and it runs for
-                    // both ERROR and success statuses.
+                    // This line assumes fiscalisedInvoices has at least one entry.
                     mRAReceiptStatusEntity.InvoiceNum = invoiceResponseEntity.fiscalisedInvoices.FirstOrDefault().invoiceIdentifier;
                     mRAReceiptStatusEntity.ResponseId = invoiceResponseEntity.responseId;
                     mRAReceiptStatusEntity.RequestId = invoiceResponseEntity.requestId;
