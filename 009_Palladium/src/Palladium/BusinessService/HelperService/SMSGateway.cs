@@ -68,9 +68,9 @@ namespace Palladium.BusinessService.HelperService
                             {
                                 long serverResponse = sendSMS.SingleSMS(smsControl.SMSUser, smsControl.SMSPwd, message.CellNumber, message.Message);
                                 message.ServerResponse = serverResponse.ToString();
-                                // The response is already a long, so this test always passes and
-                                // every message that returns without an exception is marked sent.
-                                if (Information.IsNumeric(serverResponse))
+                                // A response above zero means sent; zero or a negative error code
+                                // is reported as a failure.
+                                if (serverResponse > 0)
                                 {
                                     message.IsSent = true;
 
@@ -94,8 +94,9 @@ namespace Palladium.BusinessService.HelperService
                             catch (Exception ex)
                             {
 
-                                // Any send exception stops the loop, so messages already marked
-                                // sent in this run are not saved and remain queued.
+                                // Any send exception stops the loop; messages already marked
+                                // sent in this run are saved first so they are not sent again.
+                                SaveSentMessages(sendMessage);
                                 throw;
                             }
 
@@ -125,9 +126,9 @@ namespace Palladium.BusinessService.HelperService
                                 serverResponse = PalladSMS2012.SingleSMS(smsControl.SMSUser, smsControl.SMSPwd, smsControl.Sender, message.Message, message.CellNumber);
                                 message.ServerResponse = serverResponse;
                                 // Infobip returns its result as text; a value above zero means
-                                // sent, while a non-numeric response throws here and stops the
-                                // run.
-                                if (Convert.ToDecimal(serverResponse) > 0)
+                                // sent, while a non-numeric response is reported as a failure.
+                                decimal responseValue;
+                                if (decimal.TryParse(serverResponse, out responseValue) && responseValue > 0)
                                 {
                                     message.IsSent = true;
 
@@ -143,6 +144,7 @@ namespace Palladium.BusinessService.HelperService
                             catch (Exception ex)
                             {
 
+                                SaveSentMessages(sendMessage);
                                 throw;
                             }
 
@@ -280,6 +282,15 @@ namespace Palladium.BusinessService.HelperService
                 throw ex;
             }
             return true;
+        }
+
+        private void SaveSentMessages(ObservableCollection<SMSMessagesEntity> messages)
+        {
+            var sent = (from m in messages where m.IsSent == true select m).ToList();
+            if (sent.Count > 0)
+            {
+                _smsMessagesService.UpdateSentMessages(sent);
+            }
         }
 
 
