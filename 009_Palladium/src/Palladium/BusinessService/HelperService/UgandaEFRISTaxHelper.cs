@@ -644,10 +644,11 @@ namespace Palladium.BusinessService.HelperService
                                     item3.exciseFlag = "2";
                                     item3.itemCode = itemCode;
                                     decimal rateSingle = Disc / quantityStr;
-                                    // This backs the tax out of a tax-inclusive discount at a
-                                    // fixed 18 percent. For example, Disc 118 over qty 2 gives
-                                    // rateSingle 59, tax 50 and TaxAmt (59 - 50) * 2 = 18.
-                                    decimal tax = (rateSingle / 1.18m);
+                                    // This backs the tax out of a tax-inclusive discount at the
+                                    // line's own tax share. For example, with line tax 180 on
+                                    // gross 1180, Disc 118 over qty 2 gives rateSingle 59, tax 50
+                                    // and TaxAmt (59 - 50) * 2 = 18.
+                                    decimal tax = grossAmount != 0 ? rateSingle * (1 - TaxAmount / grossAmount) : rateSingle;
                                     TaxAmt = (rateSingle - tax) * quantityStr;
                                     // The main line's tax becomes the line tax minus the tax
                                     // inside the discount. For example, LineTaxAmt 180 with TaxAmt
@@ -694,9 +695,9 @@ namespace Palladium.BusinessService.HelperService
                                         return ugandaEFRISReturnEntity;
                                     }
                                 }
-                                // This handles lines with no discount, which are sent with
-                                // discountFlag "2" and no discount line.
-                                if (discPerc.ToString() == "0.0000")
+                                // This handles lines with no discount or a full discount, which
+                                // are sent with discountFlag "2" and no discount line.
+                                if (discPerc.ToString() == "0.0000" || discPerc.ToString() == "100.0000")
                                 {
                                     item3.tax = Math.Round(TaxAmount, 2).ToString();
                                     item3.discountTotal = "";
@@ -882,6 +883,8 @@ namespace Palladium.BusinessService.HelperService
                         };
                         cmd.Parameters.Add("DocumentNumber", System.Data.SqlDbType.VarChar).Value = documentNumber;
                         var reader = cmd.ExecuteReader();
+                        try
+                        {
                         while (reader.Read())
                         {
                             TaxRateOld = 0;
@@ -939,7 +942,7 @@ namespace Palladium.BusinessService.HelperService
                                     item3.exciseFlag = "2";
                                     item3.itemCode = itemCode;
                                     decimal rateSingle = Disc / quantityStr;
-                                    decimal tax = (rateSingle / 1.18m);
+                                    decimal tax = grossAmount != 0 ? rateSingle * (1 - TaxAmount / grossAmount) : rateSingle;
                                     TaxAmt = (rateSingle - tax) * quantityStr;
                                     taxAmountold = TaxAmt * -1 + TaxAmount;
                                     item3.tax = Math.Round(taxAmountold, 2).ToString();
@@ -983,7 +986,7 @@ namespace Palladium.BusinessService.HelperService
                                         return ugandaEFRISReturnEntity;
                                     }
                                 }
-                                if (discPerc.ToString() == "0.0000")
+                                if (discPerc.ToString() == "0.0000" || discPerc.ToString() == "100.0000")
                                 {
                                     item3.tax = Math.Round(TaxAmount, 2).ToString();
                                     item3.discountTotal = "";
@@ -1127,7 +1130,11 @@ namespace Palladium.BusinessService.HelperService
                             SumGrossAmt += decimal.Parse(item4.grossAmount);
                             i++;
                         }
-                        reader.Close();
+                        }
+                        finally
+                        {
+                            reader.Close();
+                        }
                     }
 
 
@@ -1157,7 +1164,7 @@ namespace Palladium.BusinessService.HelperService
             try
             {
                 UgandaEFRISTransactionCommonEntity ugandaEFRISTransactionCommonEntity = new UgandaEFRISTransactionCommonEntity();
-                ugandaEFRISTransactionCommonEntity = GetCustomerInvoiceDetails(returnInvoiceNo,true);
+                ugandaEFRISTransactionCommonEntity = GetCustomerInvoiceDetails(returnInvoiceNo,true) ?? new UgandaEFRISTransactionCommonEntity();
                 ugandaEFRISTransactionCommonEntity.CNDocNo = documentNumber;
                 // The credit note only goes out once the credit request is marked approved.
                 // Without a reference number the request was never sent; with one, it is still
@@ -1200,7 +1207,7 @@ namespace Palladium.BusinessService.HelperService
                 // The inquiry is only sent while the request is not yet approved.
                 if (ugandaEFRISTransactionCommonEntity.IsCRApproved == false)
                 {
-                    ugandaEFRISReturnEntity = CreditNoteInquiry("", ugandaEFRISTransactionCommonEntity.CreditRequestRecallId, ugandaEFRISTransactionCommonEntity.SystemDatetime, documentNumber, UgandaEFRISTransactionType.CreditInquiry, ugandaEFRISTransactionCommonEntity);
+                    ugandaEFRISReturnEntity = CreditNoteInquiry(ugandaEFRISTransactionCommonEntity.CRReferenceNo, ugandaEFRISTransactionCommonEntity.CreditRequestRecallId, ugandaEFRISTransactionCommonEntity.SystemDatetime, documentNumber, UgandaEFRISTransactionType.CreditInquiry, ugandaEFRISTransactionCommonEntity);
                 }
                 else
                 {
@@ -1452,7 +1459,7 @@ namespace Palladium.BusinessService.HelperService
                                     return ugandaEFRISReturnEntity;
                                 }
                             }
-                            if (discPerc.ToString() == "0.0000")
+                            if (discPerc.ToString() == "0.0000" || discPerc.ToString() == "100.0000")
                             {
                                 item3.tax = Math.Round(TaxAmount, 2).ToString();
                                 item3.discountTotal = "";
@@ -1545,6 +1552,8 @@ namespace Palladium.BusinessService.HelperService
                         };
                         cmdCr.Parameters.Add("DocumentNumber", System.Data.SqlDbType.VarChar).Value = documentNumber;
                         var reader = cmdCr.ExecuteReader();
+                        try
+                        {
                         while (reader.Read())
                         {
                             TaxRateOld = 0;
@@ -1619,7 +1628,7 @@ namespace Palladium.BusinessService.HelperService
                                     return ugandaEFRISReturnEntity;
                                 }
                             }
-                            if (discPerc.ToString() == "0.0000")
+                            if (discPerc.ToString() == "0.0000" || discPerc.ToString() == "100.0000")
                             {
                                 item3.tax = Math.Round(TaxAmount, 2).ToString();
                                 item3.discountTotal = "";
@@ -1675,7 +1684,11 @@ namespace Palladium.BusinessService.HelperService
                             SumNetAmt += decimal.Parse(item4.netAmount);
                             SumGrossAmt += decimal.Parse(item4.grossAmount);
                         }
-                        reader.Close();
+                        }
+                        finally
+                        {
+                            reader.Close();
+                        }
                     }
                     // The credit request is built against the recall id of the original invoice,
                     // and the credit request document number is used as the seller reference.
