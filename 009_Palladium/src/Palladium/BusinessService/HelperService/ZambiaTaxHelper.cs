@@ -131,8 +131,11 @@ namespace Palladium.BusinessService.HelperService
 
                     itemsss.TaxLabels = new List<string>();
                     // Exempt items are labelled "D"; all others carry the line's own tax code.
-                    itemsss.TaxLabels.Add((((clTaxLine)salesEntity.TaxObject).get_DetailLine(0)).ItemIsExempt ? "D" : salesEntity.TaxCode);
-                    itemsss.isTaxInclusive = ((clTaxLine)salesEntity.TaxObject).get_DetailLine(0).Included;
+                    itemsss.TaxLabels.Add((salesEntity.TaxObject != null && (((clTaxLine)salesEntity.TaxObject).get_DetailLine(0)).ItemIsExempt) ? "D" : salesEntity.TaxCode);
+                    if (salesEntity.TaxObject != null)
+                    {
+                        itemsss.isTaxInclusive = ((clTaxLine)salesEntity.TaxObject).get_DetailLine(0).Included;
+                    }
                     if (zambiaCountryTransactionHelperEntity.IsInvoiceChecked && salesEntity.TaxObject != null)
                     {
 
