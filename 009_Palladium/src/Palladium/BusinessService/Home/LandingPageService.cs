@@ -332,15 +332,21 @@ namespace Palladium.BusinessService.Home
                 // The code, name and symbol come from the first currency flagged as home, in the
                 // order the stored procedure returns them.
                 var homeCurrency = allCurrency.Where((h) => { return h.IsHomeCurrency; }).FirstOrDefault();
-                SystemVariables.PL_HomeCurrencyCode = homeCurrency.CurrencyCode;
-                SystemVariables.PL_HomeCurrencyName = homeCurrency.CurrencyName;
-                SystemVariables.PL_HomeCurrencySymbol = homeCurrency.CurrencySymbol;
+                if (homeCurrency != null)
+                {
+                    SystemVariables.PL_HomeCurrencyCode = homeCurrency.CurrencyCode;
+                    SystemVariables.PL_HomeCurrencyName = homeCurrency.CurrencyName;
+                    SystemVariables.PL_HomeCurrencySymbol = homeCurrency.CurrencySymbol;
+                }
 
                 var posOptions = GetAllPOSOptions();
-                SystemVariables.PL_POSAIBC = posOptions.POSAIBC;
-                SystemVariables.PL_PosPricelist = posOptions.PosPricelist;
-                SystemVariables.PL_UsePosPricelist = posOptions.UsePosPricelist;
-                SystemVariables.PL_POSDisabled = posOptions.DisablePOS;
+                if (posOptions != null)
+                {
+                    SystemVariables.PL_POSAIBC = posOptions.POSAIBC;
+                    SystemVariables.PL_PosPricelist = posOptions.PosPricelist;
+                    SystemVariables.PL_UsePosPricelist = posOptions.UsePosPricelist;
+                    SystemVariables.PL_POSDisabled = posOptions.DisablePOS;
+                }
 
                 var coOptsNData = GetAllCompanyOptionsN();
                 // With no option row, every label gets its default and every mandatory flag is
@@ -966,6 +972,10 @@ namespace Palladium.BusinessService.Home
             {
                 throw ex;
             }
+            finally
+            {
+                _dBContext.Dispose();
+            }
         }
 
         public IEnumerable<GeneralTranReportEntity> GeneralTransactionFindEntry(string SQAcct, DateTime SQStart)
@@ -977,11 +987,15 @@ namespace Palladium.BusinessService.Home
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("SQAcct", SQAcct);
                 _dBContext.AddParameters("SQStart", SQStart);
-                return _dBContext.ExecWithStoreProcedure<GeneralTranReportEntity>(_dBContext.ProcedureName, _dBContext.Parameters.ToArray()).ToList();
+                return _dBContext.ExecWithStoreProcedure<GeneralTranReportEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                _dBContext.Dispose();
             }
         }
 
@@ -1000,6 +1014,10 @@ namespace Palladium.BusinessService.Home
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                _dBContext.Dispose();
             }
         }
 
