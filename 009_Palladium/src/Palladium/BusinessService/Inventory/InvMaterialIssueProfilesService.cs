@@ -196,7 +196,7 @@ namespace Palladium.BusinessService.Inventory
                         // table, unlike the SQL Server branch.
                         foreach (DataRow dr in dtProfileDT.Rows)
                         {
-                            _dBContext.ProcedureName = "@tblEmpMaterialIssueProfileDT";
+                            _dBContext.ProcedureName = "InsertEmpMaterialIssueProfileDT";
                             _dBContext.CreateParameters();
 
                             // Source column names carry type prefixes (lngProfileID,
