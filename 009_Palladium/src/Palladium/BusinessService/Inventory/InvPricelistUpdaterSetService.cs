@@ -178,13 +178,13 @@ namespace Palladium.BusinessService.Inventory
                 {
                     _dBContext.ProcedureName = "UpdateInvPriceAndInvData";
                     _dBContext.CreateParameters();
-                    // Three parameter names here end in a comma; they are passed to AddParameters
+                    // Parameter names here are passed to AddParameters
                     // exactly as written and must match what the procedure call expects.
-                    _dBContext.AddParameters("NewSell,", newSell);
+                    _dBContext.AddParameters("NewSell", newSell);
                     _dBContext.AddParameters("NewLocalCost", newLocalCost);
-                    _dBContext.AddParameters("NewImportCost,", newImportCost);
+                    _dBContext.AddParameters("NewImportCost", newImportCost);
                     _dBContext.AddParameters("PartNumber", partNumber);
-                    _dBContext.AddParameters("PriceList,", priceList);
+                    _dBContext.AddParameters("PriceList", priceList);
                     // The price-based id is passed as a string here, while other methods pass it
                     // as a Guid.
                     _dBContext.AddParameters("PriceBasedID", uid);
