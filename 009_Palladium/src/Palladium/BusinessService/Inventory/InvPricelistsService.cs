@@ -2030,7 +2030,7 @@ namespace Palladium.BusinessService.Inventory
                                         }
 
 
-                                        if ((calculatedPrice < pricelistExcPrice && item.IsOnlySellingPriceIncrease)
+                                        if ((calculatedPrice < pricelistExcPrice && !item.IsOnlySellingPriceIncrease)
                                             || (calculatedPrice > pricelistExcPrice))
                                         {
                                             TrackEntity InventoryChangesAutoUpdate = new TrackEntity();
@@ -2083,7 +2083,7 @@ namespace Palladium.BusinessService.Inventory
                         foreach (TrackEntity trackerror in trackingerror)
                         {
                             _invPricelistUpdaterSetService.UpdateInvPriceBasedOnPricelistTracking(trackerror.Pricelist, trackerror.PriceGuid, trackerror.PartNumber, trackerror.PriceTo);
-                            oPricelistTracking.Save(InventoryChanges.PartNumber, Source, InventoryChanges.Pricelist, InventoryChanges.PriceFrom, InventoryChanges.PriceTo, InventoryChanges.PriceGuid,
+                            oPricelistTracking.Save(trackerror.PartNumber, Source, trackerror.Pricelist, trackerror.PriceFrom, trackerror.PriceTo, trackerror.PriceGuid,
                                                   false, null, null, null,
                                                   false, null, null, null, helperData.UserName);
                         }
