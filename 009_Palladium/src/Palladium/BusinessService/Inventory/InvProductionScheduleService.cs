@@ -318,6 +318,7 @@ namespace Palladium.BusinessService.Inventory
                 {
                     return "2627-Primary Key Violation";
                 }
+                throw;
             }
             catch (Exception ex)
             {
@@ -341,6 +342,7 @@ namespace Palladium.BusinessService.Inventory
                 {
                     foreach (InvBOMEntity invBOMEntity in invBOM)
                     {
+                        qtyToUseNew = default;
                         // Dividing by BOMQty is only done when it is greater than zero, so a zero
                         // batch size never causes a division by zero.
                         if (invBOMEntity.BOMQty > 0)
