@@ -140,7 +140,7 @@ namespace Palladium.BusinessService.Inventory
                     {
                         foreach (DataRow dr in dtVoucher.Rows)
                         {
-                            _dBContext.ProcedureName = "@tblVoucherCodes";
+                            _dBContext.ProcedureName = "SaveVoucherCodes";
                             _dBContext.CreateParameters();
                             _dBContext.AddParameters("VoucherCode", dr["strVoucherCode"]);
                             _dBContext.AddParameters("Description", dr["strDescription"]);
