@@ -132,9 +132,9 @@ namespace Palladium.BusinessService.Inventory
                 }
                 else
                 {
-                    if (loAllDeps != null)
+                    if (loAllDeps != null && loAllDeps.Count > 0)
                     {
-                        // First throws when the list is empty; only a null list is guarded here.
+                        // The first department is taken when the list has any entries.
                         lstrDepartment = loAllDeps.First();
                     }
                 }
@@ -149,10 +149,15 @@ namespace Palladium.BusinessService.Inventory
                 lstrFirstTaxCode = _dBContext.Repository<tblTaxCode>().Table().Where(a => a.bitDefCustomers == true)
                     .Select(a => a.strTaxCode).FirstOrDefault();
           
-                // Reads index 0 and 1 without the count check above, so a result with fewer than
-                // two entries throws here.
-                obj.DocNumber = Convert.ToString(nextDocNo[0]);
-                obj.DocumentForm = Convert.ToString(nextDocNo[1]);
+                // Index 0 and 1 are read only when the result holds them.
+                if (nextDocNo != null && nextDocNo.Count > 0)
+                {
+                    obj.DocNumber = Convert.ToString(nextDocNo[0]);
+                }
+                if (nextDocNo != null && nextDocNo.Count > 1)
+                {
+                    obj.DocumentForm = Convert.ToString(nextDocNo[1]);
+                }
                 obj.Date = objSystemVariables.SysVariableEntitys.dteSessionDate;
                 // The required date is the session date plus the ReqRec days, e.g. a session date
                 // of the 10th with ReqRec 5 gives the 15th.
@@ -226,7 +231,16 @@ namespace Palladium.BusinessService.Inventory
             string dbServerName = EncryptionHelper.DecryptString(ConfigurationManager.AppSettings["DBServer"], SystemVariables.PL_EncryptKeyOwnership);
             string dbUserId = dbUserName;
             string dbUserPassword = dbPassword;
-            SqlConnection sqlCnn = new SqlConnection(string.Format("Data Source={0};persist security info=True;User ID={1};Password={2};MultipleActiveResultSets=True;App=EntityFramework", dbServerName, dbUserId, dbUserPassword));
+            SqlConnectionStringBuilder cnnBuilder = new SqlConnectionStringBuilder
+            {
+                DataSource = dbServerName ?? string.Empty,
+                PersistSecurityInfo = true,
+                UserID = dbUserId ?? string.Empty,
+                Password = dbUserPassword ?? string.Empty,
+                MultipleActiveResultSets = true,
+                ApplicationName = "EntityFramework"
+            };
+            SqlConnection sqlCnn = new SqlConnection(cnnBuilder.ConnectionString);
             try
             {
                 string lstrcommand;
