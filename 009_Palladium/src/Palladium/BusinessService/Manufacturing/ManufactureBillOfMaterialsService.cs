@@ -451,7 +451,7 @@ namespace Palladium.BusinessService.Manufacturing
             {
                 _dBContext.ProcedureName = "LineNumber";
                 _dBContext.CreateParameters();
-                _dBContext.AddParameters("SQlngManBOMID", (object)BOMID ?? DBNull.Value);
+                _dBContext.AddParameters("ManBOMID", (object)BOMID ?? DBNull.Value);
                 string name = _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                 if (name == null)
                     return "0";
