@@ -280,18 +280,18 @@ namespace Palladium.BusinessService.Manufacturing
             try
             {
                 #region Inventory Entries Logic
-                // A single journal holds both issues and returns for every line. Its entry order
-                // must match InventoryList, because the G/L loop below writes amounts back by
-                // index.
+                // A single journal holds both issues and returns for every line. postedLines keeps
+                // the line behind each journal entry in the same order, because the G/L loop
+                // below writes amounts back by index.
                 InvEntry invEntry = new InvEntry(Common.Enums.InvEntryTypeEnum.intetInventory,
                     objIssueWIPData.DocumentDate, false, Entities.eTIMSStockType.Manufactured);
 
+                List<InventoryWIPEntity> postedLines = new List<InventoryWIPEntity>();
                 foreach (var objInventoryEntity in objIssueWIPData.InventoryList)
                 {
                     // A line whose ToPostQty is above zero is an issue, and this check takes
                     // priority. A line that has both quantities set is treated only as an issue. A
-                    // line that has neither adds no journal entry, and that shifts the index
-                    // alignment with InventoryList used further down.
+                    // line that has neither adds no journal entry and is not kept in postedLines.
                     if (objInventoryEntity.ToPostQty > 0)
                     {
                         // Issues go in as negative quantities with no cost supplied, so the
@@ -300,6 +300,7 @@ namespace Palladium.BusinessService.Manufacturing
                             objInventoryEntity.Location,
                             Convert.ToDecimal(objInventoryEntity.ToPostQty) * -1,
                             objInventoryEntity.LineNumber, false, 0, 0, 0, false);
+                        postedLines.Add(objInventoryEntity);
 
                         // Bin rows follow their line and carry the same sign, so stock is taken
                         // out of each bin.
@@ -358,6 +359,7 @@ namespace Palladium.BusinessService.Manufacturing
                          objInventoryEntity.LineNumber, true,
                            Math.Round((PPUnitPrice * Convert.ToDecimal(objInventoryEntity.ToReturnQty)),2), 0, 0, false,
                            0, 0, false, 0, false, false, true);
+                        postedLines.Add(objInventoryEntity);
 
                         // Bin rows for a return are positive, so each bin's stock goes back up.
                         if (objInventoryEntity.BinData != null)
@@ -395,8 +397,8 @@ namespace Palladium.BusinessService.Manufacturing
                 GL.Comment = objIssueWIPData.DocumentNumber;
                 GL.Source = objIssueWIPData.DocumentNumber;
 
-                // Index i is used for the journal entry and for InventoryList, which assumes one
-                // entry per line in the same order.
+                // Index i is used for the journal entry and for postedLines, which hold one line
+                // per entry in the same order.
                 for (int i = 0; i <= invEntry.EntriesCount - 1; i++)
                 {
                     // A return line books its revenue, expense and variance amounts, plus the
@@ -427,7 +429,7 @@ namespace Palladium.BusinessService.Manufacturing
                         // the total and in the stored PostAmount. That sign is what the balancing
                         // line relies on.
                         GlTotalResult += Convert.ToDecimal(invEntry.Entries(i).AmountAsset * -1);
-                        objIssueWIPData.InventoryList[i].ToPostAmount = Convert.ToDecimal(invEntry.Entries(i).AmountAsset * -1);
+                        postedLines[i].ToPostAmount = Convert.ToDecimal(invEntry.Entries(i).AmountAsset * -1);
                     }
                     else
                     {
@@ -438,7 +440,7 @@ namespace Palladium.BusinessService.Manufacturing
                             objIssueWIPData.DocumentNumber, 0, 0, "", false, "", 0, false, false, false);
 
                         GlTotalResult += Convert.ToDecimal(invEntry.Entries(i).AmountAsset);
-                        objIssueWIPData.InventoryList[i].ToPostAmount = Convert.ToDecimal(invEntry.Entries(i).AmountAsset);
+                        postedLines[i].ToPostAmount = Convert.ToDecimal(invEntry.Entries(i).AmountAsset);
                     }
                 }
 
@@ -547,9 +549,8 @@ namespace Palladium.BusinessService.Manufacturing
 
                 Boolean CrudionBool_Tr = objLinkedAccountForSetUpGLService_Tr.GetAllAccounts();
 
-                // This stays 0 when either account load fails. In that case the ledger is never
-                // committed, and the inventory transactions and WIP header below are written with
-                // journal number 0.
+                // This is set by the ledger commit. When either account load fails, posting stops
+                // with an exception, so nothing below is written with journal number 0.
                 Int64 RETURNTransJournalNumber = 0;
 
                 if (CrudionBool_CY && CrudionBool_Tr)
@@ -567,6 +568,10 @@ namespace Palladium.BusinessService.Manufacturing
                     GL.uCommit(glEntryHelperEntity, false, false);
 
                     RETURNTransJournalNumber = GL.RETURNTransJournalNumber;
+                }
+                else
+                {
+                    throw new InvalidOperationException("The linked earnings accounts could not be loaded.");
                 }
 
                 // UCommit Inv Entries
@@ -631,8 +636,9 @@ namespace Palladium.BusinessService.Manufacturing
 
                     objIssueWIPData.ManWIPCompInvEntityList.Add(objManWIPCompInvEntity);
 
-                    // BinData is read here without a null check, whereas the posting loop allows
-                    // it to be null. Only bins with a positive quantity are saved.
+                    // Lines without BinData are skipped here, as in the posting loop. Only bins
+                    // with a positive quantity are saved.
+                    if (objInventoryEntity.BinData != null)
                     foreach (InvDocDTBinEntity objInvDocDTBinEntity in objInventoryEntity.BinData)
                     {
                         if (objInvDocDTBinEntity.Qty > 0)
