@@ -38,9 +38,9 @@ namespace Palladium.BusinessService.Manufacturing
                 // the DBNull fallback is never used.
                 _dBContext.AddParameters("SQStart", StartDate.ToString("yyyy-MM-dd") ?? (object)DBNull.Value);
                 _dBContext.AddParameters("SQEnd", FinishDate.ToString("yyyy-MM-dd") ?? (object)DBNull.Value);
-                // The close type is sent as the fixed value 1 here whatever pL_JobCloseType holds,
-                // while GetRptManVarianceReportData sends the enum value.
-                _dBContext.AddParameters("SQTypeCL", 1);
+                // The close type is sent as the enum's integer value, as
+                // GetRptManVarianceReportData does.
+                _dBContext.AddParameters("SQTypeCL", (int)pL_JobCloseType);
                 return _dBContext.ExecWithStoreProcedure<RptManVarianceEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
             }
             catch (Exception ex)
