@@ -945,10 +945,10 @@ namespace Palladium.BusinessService
                                                                                                       IsolationLevel = IsolationLevel.ReadUncommitted
                                                                                                   }))
                 {
-                    var List = _dBContext.Repository<tblAuthorizeReason>().Table().Where(a => a.bitInactive == false);
+                    var List = _dBContext.Repository<tblAuthorizeReason>().Table().Where(a => a.bitInactive == false).Select(a => a.strAuthReasonCode).Distinct().ToList();
 
                     transaction.Complete();
-                    return List.Select(a => a.strAuthReasonCode).Distinct().ToList();
+                    return List;
                 }
             }
             catch (Exception ex)
