@@ -169,8 +169,8 @@ namespace Palladium.BusinessService.PointOfSale
                 #region CustomerTransaction
 
                 // This appends to the _customerTransactionTableCollection field and returns
-                // nothing. The field is not cleared in this method, so anything it already holds
-                // is sent along with these rows.
+                // nothing. The field is cleared first, so only these rows are sent.
+                _customerTransactionTableCollection.Clear();
                 BindCustomerTransactionData(salesHelperEntity, processReceiptInputData, jourID, isHPDeposit);
                 #endregion
                 #region CustomerTransactionDT
@@ -266,17 +266,18 @@ namespace Palladium.BusinessService.PointOfSale
                         // resume from.
                         if (lastRCNumber > 0)
                         {
-                            // Non-sync retries have no limit. Sync retries go on while the shared
-                            // counter is at most 100, which allows up to 101 attempts.
-                            if (!isSync || (isSync && receiptSyncAttampt <= 100))
+                            // Retries go on while the shared counter is at most 100, which allows
+                            // up to 101 attempts.
+                            if (receiptSyncAttampt <= 100)
                             {
                                 receiptSyncAttampt++;
                                 // Receipt numbers resume after lastRCNumber. Payment and
                                 // transaction IDs are read again from the tables.
-                                ProcessReceipt(salesHelperEntity, processReceiptInputData, jourID, custTrans, isHPDeposit, true, lastRCNumber, isSync, isTerminal);
+                                return ProcessReceipt(salesHelperEntity, processReceiptInputData, jourID, custTrans, isHPDeposit, true, lastRCNumber, isSync, isTerminal);
                             }
                             else
                             {
+                                receiptSyncAttampt = 0;
                                 throw ex;
                             }
                         }
