@@ -334,7 +334,8 @@ namespace Palladium.BusinessService.PointOfSale
                     }
                 }
 
-                invPartNumber = invPartNumber.Substring(0, invPartNumber.Length - 1);
+                if (invPartNumber.Length > 0)
+                    invPartNumber = invPartNumber.Substring(0, invPartNumber.Length - 1);
 
                 var invData = GeInvData(invPartNumber).ToList();
 
