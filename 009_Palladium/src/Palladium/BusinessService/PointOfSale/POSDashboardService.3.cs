@@ -168,7 +168,7 @@ namespace Palladium.BusinessService.PointOfSale
                 _dBContext.AddParameters("DeliveryCostFormatted", salesHelperEntity.DeliveryCostFormatted ?? (object)DBNull.Value);
                 // An unset date in Field13 is replaced with the current time.
                 _dBContext.AddParameters("Field13", salesHelperEntity.Field13 == DateTime.MinValue ? DateTime.Now : salesHelperEntity.Field13);
-                _dBContext.AddParameters("Field14", salesHelperEntity.Field13 == DateTime.MinValue ? DateTime.Now : salesHelperEntity.Field13);
+                _dBContext.AddParameters("Field14", salesHelperEntity.Field14 == DateTime.MinValue ? DateTime.Now : salesHelperEntity.Field14);
                 _dBContext.AddParameters("OrdFQDocID", DBNull.Value);
                 _dBContext.AddParameters("StatusTypeCode", DBNull.Value);
                 if (string.IsNullOrEmpty(salesHelperEntity.CNReason))
@@ -561,7 +561,7 @@ namespace Palladium.BusinessService.PointOfSale
                 {
                     // Change reduces cash on a normal sale and is added on a negative (refund)
                     // sale. For example, cash 200 on a sale of 150 gives a change line of -50.
-                    if (tender.IsCash && salesHelperEntity.SplitPaymentChangeAmount != 0 && tenderType.Name == tender.Name)
+                    if (tender.IsCash && salesHelperEntity.SplitPaymentChangeAmount != 0 && tenderType != null && tenderType.Name == tender.Name)
                     {
                         _invoiceDocSplitPmtList.Add(new InvoiceDocSplitPmtEntity
                         {
