@@ -395,16 +395,16 @@ namespace Palladium.BusinessService.PointOfSale
                                         {
                                             if (salesHelperEntity.IsConvertingDA)
                                             {
-                                                // The break leaves the whole serial loop for this
-                                                // line, not just this entry. Later entries get no
-                                                // doc serial row and no tracking, and this entry
-                                                // also skips the status and location check below. It
+                                                // The continue skips only the rest of this entry.
+                                                // Its doc serial row is already added, but it gets
+                                                // no tracking and skips the status and location
+                                                // check below; later entries are handled as usual. It
                                                 // fires only when the stored status differs from the
                                                 // new one and LastDoc is non-empty and does not
                                                 // contain "DA-". UpdateNextLotNumber after the loop
                                                 // still runs.
-                                                if (status.ToString().CompareTo(invSerialExtEntity.Status.ToString()) != 0 && !transactionserialation[serialListIndex].LastDoc.Contains("DA-") && transactionserialation[serialListIndex].LastDoc.Length > 0)
-                                                    break;
+                                                if (status.ToString().CompareTo(invSerialExtEntity.Status.ToString()) != 0 && !string.IsNullOrEmpty(transactionserialation[serialListIndex].LastDoc) && !transactionserialation[serialListIndex].LastDoc.Contains("DA-"))
+                                                    continue;
                                             }
 
                                             // Rejects the serial when its stored status already
@@ -474,7 +474,7 @@ namespace Palladium.BusinessService.PointOfSale
                                             PartNumber = salesHelperEntity.SalesEntities[invoiceDocIndex].Number,
                                             LotNumber = transactionserialation[serialListIndex].SerialNumber,
                                             LocationName = salesHelperEntity.SalesEntities[invoiceDocIndex].Location,
-                                            Quantity = salesHelperEntity.SalesEntities[invoiceDocIndex].Qty,
+                                            Quantity = serialQty,
                                             IsExpiryDate = transactionserialation[serialListIndex].IsExpiryDateExists,
                                             ExpiryDate = (transactionserialation[serialListIndex].IsExpiryDateExists == false) ? (DateTime?)null :
                                             transactionserialation[serialListIndex].ExpiryDate,
@@ -638,10 +638,6 @@ namespace Palladium.BusinessService.PointOfSale
                                         });
                                     }
                                 }
-                            }
-                            else
-                            {
-                                invoiceSeialLotExtEntity = new InvoiceSeialLotExtEntity();
                             }
                         }
 
