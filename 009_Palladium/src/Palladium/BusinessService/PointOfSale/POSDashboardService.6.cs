@@ -410,7 +410,7 @@ namespace Palladium.BusinessService.PointOfSale
                         _dBContext.AddParameters("InvAmount", salesHelper.IsForeign ? total : salesHelper.Total);
                         _dBContext.AddParameters("InvAmountF", salesHelper.IsForeign ? salesHelper.Total : 0);
                         _dBContext.AddParameters("IsNeedToSettle", isSettled);
-                        _dBContext.AddParameters("IsSettled", salesHelper.Total == totalSettled);
+                        _dBContext.AddParameters("IsSettled", salesHelper.Total == -totalSettled);
                         _dBContext.AddParameters("JournalDate", salesHelper.JournalDate);
                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
 
