@@ -273,7 +273,7 @@ namespace Palladium.BusinessService.PointOfSale
                             {
                                 splitPaymentTotal = splitPaymentTotal + (salesHelperEntity.IsForeign ? payment.MethodAmountF : payment.MethodAmount);
 
-                                if (payment.IsCash && salesHelperEntity.SplitPaymentChangeAmount > decimal.Zero && cashTenderType.Name == payment.Name)
+                                if (payment.IsCash && salesHelperEntity.SplitPaymentChangeAmount > decimal.Zero && cashTenderType != null && cashTenderType.Name == payment.Name)
                                 {
                                     // The receipt for that cash line is what was tendered less the
                                     // change given. For example, 50.00 cash with 7.50 change
@@ -478,7 +478,7 @@ namespace Palladium.BusinessService.PointOfSale
                     // The change row is added on top of the cash tender's full row below, so the
                     // drawer nets out. For example, 50.00 cash with 7.50 change gives rows of
                     // 50.00 and -7.50, and paymentAmt comes to 42.50.
-                    if (payment.IsCash && salesHelperEntity.SplitPaymentChangeAmount != decimal.Zero && cashTenderType.Name == payment.Name)
+                    if (payment.IsCash && salesHelperEntity.SplitPaymentChangeAmount != decimal.Zero && cashTenderType != null && cashTenderType.Name == payment.Name)
                     {
                         var paymentItem = new POSDrsSplitPmtEntity();
 
