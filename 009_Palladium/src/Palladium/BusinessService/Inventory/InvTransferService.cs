@@ -2952,8 +2952,6 @@ namespace Palladium.BusinessService.Inventory
                     var result = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(),
                         _dBContext.Parameters.ToArray());
 
-                    scope.Complete();
-
                     // The single & evaluates both sides. The document is saved under DocNum only
                     // when a number is given and the search returned a result.
                     if (result != null & !string.IsNullOrEmpty(DocNum))
@@ -2961,6 +2959,9 @@ namespace Palladium.BusinessService.Inventory
                         documentEntity.DocumentNumber = DocNum;
                         DocumentSave(documentEntity);
                     }
+
+                    scope.Complete();
+
                     return result;
                 }
             }
