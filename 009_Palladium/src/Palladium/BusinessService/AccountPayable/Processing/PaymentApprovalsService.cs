@@ -490,7 +490,6 @@ namespace Palladium.BusinessService.AccountPayable.Processing
                     _dBContext.AddParameters("bitPosted",                       (object)documentEntity.IsPosted ?? DBNull.Value);
 
                     IEnumerable<DocumentEntity> documentEntitySearchResults = _dBContext.ExecWithStoreProcedure<DocumentEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-                    transactionScope.Complete();
                     // The null check only tests whether a sequence object came back. An empty
                     // result still triggers the save.
                     if (documentEntitySearchResults !=null)
@@ -501,6 +500,7 @@ namespace Palladium.BusinessService.AccountPayable.Processing
                         // afterwards may run against the changed context state.
                         DocumentSave(documentEntity);
                     }
+                    transactionScope.Complete();
                     return documentEntitySearchResults;
                 }
             }
