@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using System.Net.Http;
 using System.Text;
 using System.Web.Http;
 using System.Web.Http.Controllers;
+using Microsoft.SqlServer.Server;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.AccountPayable;
@@ -83,6 +85,23 @@ namespace Palladium.Tests
             Assert.Equal("PI-000000100", next((byte)TransactionType.InvoieProcessTransaction, 10, 1));
             Assert.Equal("DN-000000006", next((byte)TransactionType.InvoieProcessTransaction, -10, 1));
             Assert.Equal("DN-000000006", next((byte)TransactionType.InvoieProcessTransaction, 0, -2));
+        }
+
+        // An invoice's serial rows go to the database as a table parameter; a row with no
+        // quantity is left out, not sent again as a copy of the row before it.
+        [Fact]
+        public void InvoiceSerialRows_LeaveOutARowWithNoQuantity()
+        {
+            var records = typeof(PurchasesService).GetMethod("CreateSqlDataRecordsForInvoiceDocPDTSerial", BindingFlags.NonPublic | BindingFlags.Static);
+            var rows = new List<InvoiceOrderDocPDTSerialEntity>
+            {
+                new InvoiceOrderDocPDTSerialEntity { InvPDocID = "PI-000000001", LineNo = 1, SerialNumber = "S1", Qty = 1, Unit = "each", BinID = "0" },
+                new InvoiceOrderDocPDTSerialEntity { InvPDocID = "PI-000000001", LineNo = 2, SerialNumber = "S2", Qty = 0, Unit = "each", BinID = "0" }
+            };
+
+            var lines = ((IEnumerable<SqlDataRecord>)records.Invoke(null, new object[] { rows })).Select(record => record.GetInt32(1)).ToList();
+
+            Assert.Equal(new[] { 1 }, lines);
         }
     }
 }
