@@ -19,9 +19,10 @@ namespace Palladium.Tests
     public class PostedListsTests
     {
         // Lists posted as the clients post them: the entity and the Guid arrive as a JSON object and a
-        // string. A requisition conversion with no part line fails in the service before anything is
-        // read (the session date keeps SalesService's constructor off the database), and a profit
-        // centre with no accounts has nothing to store, so both answer without SQL Server.
+        // string. A requisition conversion with no part line goes on to the database, which is not
+        // there here, and its failure comes back on the document (the session date keeps
+        // SalesService's constructor off the database); a profit centre with no accounts has nothing
+        // to store and answers without SQL Server.
         [Fact]
         public void PostedLists_ReachTheService_WithTheEntityAndTheGuidAsTheClientsPostThem()
         {

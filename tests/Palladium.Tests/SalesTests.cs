@@ -23,8 +23,8 @@ namespace Palladium.Tests
             NorreLio.Obberen.Common.Settings.mSysVariables.dteSessionDate = DateTime.Today;
         }
 
-        // An invoice with no part line fails before anything is posted: the failure comes back on
-        // the document and its discount line is taken off, through the program's route.
+        // An invoice with no part line goes on to the database, which is not there here: the failure
+        // comes back on the document and its discount line is taken off, through the program's route.
         [Fact]
         public void ProcessInvoice_HandsTheFailureBackOnTheDocument_ThroughTheProgramsRoute()
         {

@@ -69,9 +69,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                         partList = partList + item.Number + ",";
                     }
                 }
-                // This drops the trailing comma, so "A,B," becomes "A,B". At least one line must
-                // have a part number; with none, partList is empty and Substring(0, -1) throws.
-                partList = partList.Substring(0, partList.Length - 1);
+                // This drops the trailing comma, so "A,B," becomes "A,B". With no part numbers,
+                // partList stays empty.
+                if (partList.Length > 0)
+                    partList = partList.Substring(0, partList.Length - 1);
                 // Inventory data for every part on the invoice is fetched in one call with the
                 // comma-separated list.
                 var invEntityList = GeInvData(partList).ToList();
