@@ -194,7 +194,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 pdfPageDoc.Parameters["IsLogoDisplayed"].Values.Add(IsLogoDisplayed);
 
                 ParameterValue CustVAT = new ParameterValue();
-                CustVAT.Value = "_custVATId";
+                CustVAT.Value = new SalesDocInfoService().GetCustomerDescription(odfq.CustomerName)?.VAT;
                 pdfPageDoc.Parameters["CustVAT"].Values.Add(CustVAT);
 
                 if (odfq == null)
