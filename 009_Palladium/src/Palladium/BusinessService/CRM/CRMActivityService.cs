@@ -1744,7 +1744,7 @@ namespace Palladium.BusinessService.CRM
                 _dBContext.ProcedureName = "GetActivityListbyUser";
                 _dBContext.CreateParameters();
                 _dBContext.AddParameters("IsAdmin", isAdmin);
-                _dBContext.AddParameters("UserName", userName);
+                _dBContext.AddParameters("UserName", (object)userName ?? DBNull.Value);
                 var _list = _dBContext.ExecWithStoreProcedure<CRMActivityEntity>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).ToList();
                 _dBContext.Save();
                 return _list;
