@@ -560,7 +560,7 @@ namespace Palladium.BusinessService.ControlPanel
                         strLocation = entity.Location,
                         strPartDesc = entity.PartDesc,
                         decBuyQty = entity.BuyQty,
-                        strBuyUnit = entity.StockUnit,
+                        strBuyUnit = entity.BuyUnit,
                         decStockQty = entity.StockQty,
                         strStockUnit = entity.StockUnit,
                         intType = entity.Type,
