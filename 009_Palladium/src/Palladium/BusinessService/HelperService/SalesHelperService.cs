@@ -133,6 +133,7 @@ namespace Palladium.BusinessService.HelperService
                 ObservableCollection<CustomerPayEntity> customerPayTableCollection = this.BindCustomerPayTableData(salesHelperEntity, processReceiptInputData, jourID, isHPDeposit);
                 
                 //Bind tblCustomerTransaction
+                _customerTransactionTableCollection.Clear();
                 this.BindCustomerTransactionData(salesHelperEntity, processReceiptInputData, jourID, isHPDeposit);
 
                 //Bind tblCustomerTransactionDT
