@@ -494,10 +494,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                                             {
                                                 // On a DA conversion, a serial whose status differs
                                                 // from the target and whose document is not a DA
-                                                // document ends the loop. Because this is break, the
-                                                // remaining entries of this line get no rows.
+                                                // document is skipped; the remaining entries of this
+                                                // line are handled as usual.
                                                 if (invoiceStatus.ToString().CompareTo(invSerial.Status.ToString()) != 0 && (String.IsNullOrEmpty(invSerial.DocID) || (!invSerial.DocID.Contains(SharedValues.DAPrefix))))
-                                                    break;
+                                                    continue;
                                             }
                                             // A serial that already has the target status, or that
                                             // sits in a different location from the line, cannot
