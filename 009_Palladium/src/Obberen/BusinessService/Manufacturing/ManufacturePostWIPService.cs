@@ -34,9 +34,6 @@ namespace Palladium.BusinessService.Manufacturing
     /// </summary>
     public class ManufacturePostWIPService : BaseService
     {
-        // Journal number of the posting whose centre entries are being written.
-        private long _centerJournalID;
-
         #region Methods
 
         /// <summary>
@@ -3378,8 +3375,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                     // Errors inside WriteCenterEntries are shown in a dialog and not rethrown, so
                     // a failed centre allocation neither stops nor rolls back the posting.
-                    _centerJournalID = JournalID;
-                    WriteCenterEntries(InventoryEntities, LabourEntities, MachineryEntities, RecoveryCostsEntities, ProfitCenter, currentUser);
+                    WriteCenterEntries(InventoryEntities, LabourEntities, MachineryEntities, RecoveryCostsEntities, ProfitCenter, currentUser, JournalID);
 
                     try
                     {
@@ -3991,9 +3987,10 @@ namespace Palladium.BusinessService.Manufacturing
         /// <param name="RecoveryCostsEntities">RecoveryCostsEntities</param>
         /// <param name="ProfitCenter">ProfitCenter</param>
         /// <param name="currentUser">currentUser</param>
+        /// <param name="committedJournalID">the journal the centre entries are allocated against</param>
         private void WriteCenterEntries(ObservableCollection<InventoryWIPEntity> InventoryEntities, ObservableCollection<LabourEntity> LabourEntities,
         ObservableCollection<ManufactureMachineryEntity> MachineryEntities, ObservableCollection<AccountPickerDisplayEntity> RecoveryCostsEntities,
-        Guid? ProfitCenter, String currentUser
+        Guid? ProfitCenter, String currentUser, long committedJournalID
         )
         {
             // For each labour, machinery and overhead row that has a centre, allocates the row's
@@ -4033,7 +4030,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                         if (ProfitCenter != Guid.Empty)
                         {
-                            long journalID = _centerJournalID;
+                            long journalID = committedJournalID;
                             bool enclosed = false;
                             int iEnclosed = 0;
                             List<CenterLinesEntity> JournalLines;
@@ -4223,7 +4220,7 @@ namespace Palladium.BusinessService.Manufacturing
 
                         if (ProfitCenter != Guid.Empty)
                         {
-                            long journalID = _centerJournalID;
+                            long journalID = committedJournalID;
                             bool enclosed = false;
                             int iEnclosed = 0;
                             List<CenterLinesEntity> JournalLines;
@@ -4385,7 +4382,7 @@ namespace Palladium.BusinessService.Manufacturing
                         // Only a Guid.Empty centre skips the row.
                         if (ProfitCenter != Guid.Empty)
                         {
-                            long journalID = _centerJournalID;
+                            long journalID = committedJournalID;
                             bool enclosed = false;
                             int iEnclosed = 0;
                             List<CenterLinesEntity> JournalLines;
