@@ -56,9 +56,7 @@ namespace Palladium.BusinessService.GeneralLedger
             _dBContext.AddParameters("Type", modTxFunctions.PL_TaxType.PL_TxSales);
             // Home-currency journals, or any journal when multicurrency is off, store the totals
             // once with foreign fields at zero and rate 1. The currency match ignores case.
-            if (!SystemVariables.PL_MulticurrencyEnabled ||
-                string.Compare(journalEntryHelperEntitity.SelectedCurrencyCode, SystemVariables.PL_HomeCurrencyCode,
-                               true) == 0)
+            if (!isForeignGL)
             {
                 _dBContext.AddParameters("Currency", SystemVariables.PL_HomeCurrencyCode);
                 _dBContext.AddParameters("IsForeign", false);
@@ -226,9 +224,7 @@ namespace Palladium.BusinessService.GeneralLedger
             _dBContext.AddParameters("Total", isForeignGL ? Math.Round(totalGLAPTotTaxAmt * journalEntryHelperEntitity.ExchangeValue, 2) : totalGLAPTotTaxAmt);
             _dBContext.AddParameters("Module", modTxFunctions.PL_TaxModule.PL_TxGeneralJournal);
             _dBContext.AddParameters("Type", modTxFunctions.PL_TaxType.PL_TxPurchase);
-            if (!SystemVariables.PL_MulticurrencyEnabled ||
-                string.Compare(journalEntryHelperEntitity.SelectedCurrencyCode, SystemVariables.PL_HomeCurrencyCode,
-                               true) == 0)
+            if (!isForeignGL)
             {
                 _dBContext.AddParameters("Currency", SystemVariables.PL_HomeCurrencyCode);
                 _dBContext.AddParameters("IsForeign", false);
