@@ -161,11 +161,7 @@ namespace Palladium.BusinessService.HelperService
                
                 // Only messages marked sent are written back; failures stay unprocessed and are
                 // retried on the next call.
-                var updatemessages = (from m in sendMessage where m.IsSent == true select m).ToList();
-                if (updatemessages != null && updatemessages.Count > 0)
-                {
-                    _smsMessagesService.UpdateSentMessages(updatemessages);
-                }
+                SaveSentMessages(sendMessage);
 
                 //Reciev
                 //read replies
