@@ -307,13 +307,8 @@ namespace Palladium.BusinessService
         {
             try
             {
-                long result = 0;
-                try
-                {
-                    result = _dBContext.Repository<tblCustTran>().Table().Max(c => (long?)c.lngCustTrID) ?? 0;
-                }
-                catch { throw; }
-                // The nullable Max gives null when the table has no rows, so result stays 0
+                long result = _dBContext.Repository<tblCustTran>().Table().Max(c => (long?)c.lngCustTrID) ?? 0;
+                // The nullable Max gives null when the table has no rows, so result is 0
                 // and the first number issued is 1. Math.Max also lifts a
                 // negative stored maximum to 0. For example, a highest lngCustTrID of 41 returns
                 // 42, and an empty table returns 1.
@@ -329,12 +324,7 @@ namespace Palladium.BusinessService
         {
             try
             {
-                long result = 0;
-                try
-                {
-                    result = _dBContext.Repository<tblVendTran>().Table().Max(c => (long?)c.lngVendTrID) ?? 0;
-                }
-                catch { throw; }
+                long result = _dBContext.Repository<tblVendTran>().Table().Max(c => (long?)c.lngVendTrID) ?? 0;
                 // This uses the same rule as the customer numbers. An empty tblVendTran
                 // leaves result at 0 and returns 1. Otherwise the result is the
                 // highest lngVendTrID plus one, so a maximum of 7 gives 8.

@@ -84,10 +84,6 @@ namespace Palladium.BusinessService.AccountsReceivable
                     {
                         intDepartmentNo = mSysFunctions.GetDepartmentNumber(receiptsHelper.txtAcct1Text);
                     }
-                    else
-                    {
-                        intDepartmentNo = 0;
-                    }
                 }
 
                 string custCode = receiptsHelper.BankManagerEntity.AccountName;

@@ -171,7 +171,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Any failure, including the invalid-line exceptions above, records the card
                 // authorizations against the order before anything else.
@@ -179,11 +179,6 @@ namespace Palladium.BusinessService.AccountsReceivable
                 authorizeTracking.Save(salesHelperEntity.ExistingSoNumber, salesHelperEntity.AuthorizeTrackingList);
 
                 // Throw the Exception in Backorder Update
-                if (!string.IsNullOrEmpty(salesHelperEntity.REName)) {
-                    // The exception is rethrown here when REName is set. Otherwise it is rethrown
-                    // below after the authorizations are saved.
-                    throw ex;
-                }
                 throw;
             }
 

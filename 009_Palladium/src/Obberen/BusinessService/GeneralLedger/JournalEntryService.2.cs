@@ -182,21 +182,13 @@ namespace Palladium.BusinessService.GeneralLedger
 
                 #region Update Receipt Number
 
-                try
-                {
-                    // This stores newRc as the last receipt number, so the next receipt counts on
-                    // from it.
-                    _dBContext.ProcedureName = "UpdateLastRCID";
-                    _dBContext.CreateParameters();
-                    _dBContext.AddParameters("RCNumber", newRc);
-                    _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-                    _dBContext.Save();
-
-                }
-                catch (Exception ex)
-                {
-                    throw;
-                }
+                // This stores newRc as the last receipt number, so the next receipt counts on
+                // from it; a failure is passed on.
+                _dBContext.ProcedureName = "UpdateLastRCID";
+                _dBContext.CreateParameters();
+                _dBContext.AddParameters("RCNumber", newRc);
+                _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+                _dBContext.Save();
 
                 #endregion
 
