@@ -288,6 +288,7 @@ namespace Palladium.BusinessService.PointOfSale
                 );
 
 
+                fileRow.SetSqlInt64(0, (SqlInt64)jourId);
                 // The sales control account falls back to the default account when none is set. If
                 // both are null, the cast to long throws an InvalidOperationException.
                 fileRow.SetSqlInt64(1, salesHelper.SalesControlAccount == null ? (long)salesHelper.DefiSalesControlAccount : (long)salesHelper.SalesControlAccount);
