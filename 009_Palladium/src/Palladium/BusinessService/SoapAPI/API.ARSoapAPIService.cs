@@ -47,9 +47,9 @@ namespace Palladium.BusinessService.SoapAPI
                 // Declared outside the loop so the catch below can record the document that
                 // failed.
                 SalesHelperEntity mSalesHelperEntity = null;
-                try
+                foreach (var mSalesDocumentEntity in documents)
                 {
-                    foreach (var mSalesDocumentEntity in documents)
+                    try
                     {
                         // Every document gets a fresh helper with empty line, bin, serial and BOM
                         // lists, so nothing carries over from the previous document.
@@ -1221,7 +1221,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             // negative on a credit note.
                                             if (!string.IsNullOrEmpty(Convert.ToString(BinEntity.Quantity)) && BinEntity.Quantity > 0)
                                             {
-                                                BinQty = Convert.ToInt32(Convert.ToString(BinEntity.Quantity));
+                                                BinQty = Convert.ToDecimal(BinEntity.Quantity);
                                             }
                                             invBinExt.IssueQty = BinQty;
                                             ItemBinQty += BinQty;
@@ -1489,7 +1489,7 @@ namespace Palladium.BusinessService.SoapAPI
                                     invBOMList.Add(i1);
 
                                     InvExtBinEntity binEntity = new InvExtBinEntity();
-                                    binEntity.IssueQty = Convert.ToDecimal(i1.Qty * mSalesEntity.Qty);
+                                    binEntity.IssueQty = Convert.ToDecimal(i1.Qty);
                                     binEntity.MainRowId = i + 1;
                                     binEntity.RowId = bomLineId;
                                     binEntity.BinId = i1.BinIdLong;
@@ -1620,13 +1620,13 @@ namespace Palladium.BusinessService.SoapAPI
                         #endregion DelMethod
                         mListSalesHelperEntityResult.Add(mSalesHelperEntity);
                     }
-                }
-                catch (Exception ex)
-                {
-                    // The exception message is kept on the helper, so the rejected document is
-                    // returned together with its error.
-                    mSalesHelperEntity.ExceptionMessage = ex.Message;
-                    mListSalesHelperEntityInvalid.Add(mSalesHelperEntity);
+                    catch (Exception ex)
+                    {
+                        // The exception message is kept on the helper, so the rejected document is
+                        // returned together with its error.
+                        mSalesHelperEntity.ExceptionMessage = ex.Message;
+                        mListSalesHelperEntityInvalid.Add(mSalesHelperEntity);
+                    }
                 }
             }
             catch (Exception ex)
