@@ -511,7 +511,7 @@ namespace Palladium.BusinessService.SoapAPI
                         {
                             // A missing part number is recorded under an empty string key. Nothing
                             // built for this item before the failure is kept.
-                            invalidList.Add(inventoryItem.PartNumber ?? string.Empty, ex.Message);
+                            invalidList[inventoryItem.PartNumber ?? string.Empty] = ex.Message;
                         }
                     }
                 }
