@@ -199,7 +199,7 @@ namespace Palladium.BusinessService.SoapAPI
                         VendorEntity vendorEntity = vendEntities?.FirstOrDefault();
                         // The vendor name is taken from the first record returned for the vendor
                         // number.
-                        item.VendorName = vendorEntity.VendDesc;
+                        item.VendorName = vendorEntity?.VendDesc;
                         item.Lines = GetSalesInvoiceDocumentLines(item);
                         lstEnquiriesModel.Add(item);
                     }
