@@ -459,6 +459,8 @@ namespace Palladium.BusinessService.SoapAPI
                 PurhaceEntityList.ElementAt(addedIndex).Price = PurhaceEntityList.ElementAt(addedIndex).Amount = purchasesHelperEntity.DiscountAmount;
                 PurhaceEntityList.ElementAt(addedIndex).Tax = purchasesHelperEntity.DiscountVAT;
 
+                var addedEntity = PurhaceEntityList.ElementAt(addedIndex);
+
                 // Remove The Empty Items From Collection						
                 for (int i = PurhaceEntityList.Count - 1; i >= 0; i--)
                 {
@@ -474,7 +476,7 @@ namespace Palladium.BusinessService.SoapAPI
                     }
                 }
 
-                PurhaceEntityList.ElementAt(addedIndex).IsVisible = false;
+                addedEntity.IsVisible = false;
 
                 return;
             }
