@@ -192,7 +192,6 @@ namespace Palladium.BusinessService.SoapAPI
                 int index = _listInvBinExt.FindIndex(x => (x.LocName.Equals(invBinExt.LocName) && x.PartNumber.ToLower().Equals(invBinExt.PartNumber.ToLower()) && x.BinCode.Equals(invBinExt.BinCode) && x.RowId.Equals(invBinExt.RowId)));
                 if (index > -1)
                 {
-                    _listInvBinExt[index].Avail += qty;
                     int indexDoc = _listInvBinExtRowId.FindIndex(x => (x.RowId.Equals(invBinExt.RowId) && (x.LocName.Equals(invBinExt.LocName) && x.PartNumber.ToLower().Equals(invBinExt.PartNumber.ToLower()) && x.BinCode.Equals(invBinExt.BinCode))));
                     // When the row already has an entry, its earlier IssueQty is taken back out of
                     // Avail and replaced by qty. This lets a row be re-assigned without counting
