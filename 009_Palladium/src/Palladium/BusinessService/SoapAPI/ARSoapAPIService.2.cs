@@ -335,7 +335,7 @@ namespace Palladium.BusinessService.SoapAPI
                             string strSOValue = customer.InvoiceWorkflowSO?.Trim().ToLower();
                             customerDetailEntity.IsInvWorkflowSO = (
                                 strSOValue == "yes" || strSOValue == "true" || strSOValue == "y" || strSOValue == "1");
-                            if (!String.IsNullOrEmpty(customer.WebSite) && customer.WebSite.Length > 20) { throw new InvalidUserOperationException("The max length for website is 200."); } else { customerDetailEntity.Website = customer.WebSite; }
+                            if (!String.IsNullOrEmpty(customer.WebSite) && customer.WebSite.Length > 200) { throw new InvalidUserOperationException("The max length for website is 200."); } else { customerDetailEntity.Website = customer.WebSite; }
                             if (!String.IsNullOrEmpty(customer.EmailOso) && customer.EmailOso.Length > 50) { throw new InvalidUserOperationException("The max length for email oso is 50."); } else { customerDetailEntity.EmailOso = customer.EmailOso; }
                             customerDetailEntity.NAPrintMethod = customer.NaPrintMethod == null ? 0 : customer.NaPrintMethod.Value;
                             if (!String.IsNullOrEmpty(customer.DelMethodCode) && customer.DelMethodCode.Length > 50) { throw new InvalidUserOperationException("The max length for Delivery Method Code is 50."); } else { customerDetailEntity.DelMethodCode = customer.DelMethodCode; }
@@ -527,6 +527,12 @@ namespace Palladium.BusinessService.SoapAPI
                             IEnumerable<SalesPersonsCommissionEntity> lstComissionTarget = _salesPersonsService.GetCommissionTargets(salesPerson.ID);
                             string strResult = _salesPersonsService.UpdateToSalesPerson
                                 (salesPerson, entSalesPersonsT, FileDetailsList, lstComissionTarget);
+                            soapSalesPersonResults = new SoapSalesPersonResult()
+                            {
+                                SalesName = salesPerson.SalesName,
+                                Status = "FAILED",
+                                ErrorMessage = strResult
+                            };
                             if (strResult != null)
                             {
                                 if (strResult == "Done")
@@ -549,6 +555,12 @@ namespace Palladium.BusinessService.SoapAPI
                                 = new List<CustomSalesPersonFEntity>();
                             string strResult = _salesPersonsService.InsertToSalesPerson
                                 (salesPerson, entSalesPersonsT, FileDetailsList, null);
+                            soapSalesPersonResults = new SoapSalesPersonResult()
+                            {
+                                SalesName = salesPerson.SalesName,
+                                Status = "FAILED",
+                                ErrorMessage = strResult
+                            };
                             if (strResult != null)
                             {
                                 if (strResult == "Done")
