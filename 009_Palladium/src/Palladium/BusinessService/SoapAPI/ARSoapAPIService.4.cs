@@ -33,6 +33,8 @@ namespace Palladium.BusinessService.SoapAPI
 
             try
             {
+                long _lngLastDocumentNumber = 0;
+
                 // Receipts are validated one at a time. A failure in one moves it, with its
                 // exception, to the invalid list and does not stop the rest of the batch.
                 foreach (Receipt _mReceipt in receipts)
@@ -54,8 +56,9 @@ namespace Palladium.BusinessService.SoapAPI
                         }
 
                         // The next receipt number is read from the service for every receipt and
-                        // is not advanced locally within this loop.
-                        long _lngNextDocumentNumber = _objReceiptsService.GetRCNumber() + 1;
+                        // is also advanced locally, so each receipt in the batch gets its own number.
+                        long _lngNextDocumentNumber = Math.Max(_objReceiptsService.GetRCNumber(), _lngLastDocumentNumber) + 1;
+                        _lngLastDocumentNumber = _lngNextDocumentNumber;
 
                         // SourceDoc is also the key in newCustomers and the document number sent
                         // with the card-payment request.
@@ -91,9 +94,7 @@ namespace Palladium.BusinessService.SoapAPI
                             lstCust.Add(mCustomer);
                             // An unknown customer number is created on the fly, using the number
                             // as both number and name. The new customer is recorded against this
-                            // receipt's SourceDoc. Dictionary.Add throws on a duplicate SourceDoc,
-                            // which moves the receipt to the invalid list after the customer has
-                            // been created.
+                            // receipt's SourceDoc.
                             if (Customers(lstCust).Success >= 1)
                             {
                                 _mCustomer = _objCommonService.GetCustomerDetails(_mReceipt.CustNumber);
