@@ -200,7 +200,7 @@ namespace Palladium.BusinessService.SoapAPI
                             // A 100% discount would make the divisor zero. In that case the unit
                             // price falls back to the entered price, and the tax-exclusive price
                             // becomes 0.
-                            if (((100 - itm.DiscountPercentage) / 100) != 0)
+                            if (((100 - itm.DiscountPercentage) / 100) != 0 && itm.Qty != 0)
                             {
                                 fPriceT = fAmountF / ((100 - itm.DiscountPercentage) / 100) / itm.Qty;
                                 fPriceFT = value / ((100 - itm.DiscountPercentage) / 100) / itm.Qty;
@@ -248,7 +248,7 @@ namespace Palladium.BusinessService.SoapAPI
                         salesHelperEntity.TotalFormatted = FormatNumberToCurrency(salesHelperEntity.Total, homeCurrencyCode);
                     }
 
-                    if (obj != null && obj.Count > 0 && obj[0].Included)
+                    if (obj != null && obj.Count > 0 && obj[0].Included && itm.Qty != 0)
                     {
                         if (itm.Qty >= 0)
                         {
@@ -269,7 +269,7 @@ namespace Palladium.BusinessService.SoapAPI
                             decimal fPriceFTF = fPriceFT / exchVal;
                         }
                     }
-                    else if (obj != null && obj.Count > 0 && !obj[0].Included)
+                    else if (obj != null && obj.Count > 0 && !obj[0].Included && itm.Qty != 0)
                     {
                         if (itm.Qty >= 0)
                         {
@@ -389,8 +389,8 @@ namespace Palladium.BusinessService.SoapAPI
                         // case, the earlier lines have already set VAT to foreign figures.
                         tax = Math.Round((salesHelperEntity.VAT * (salesHelperEntity.DiscountPercentage / 100) * exchVal), 2) * -1;
                         value = Math.Round((salesHelperEntity.SubTotal * (salesHelperEntity.DiscountPercentage / 100) * exchVal), 2) * -1;
-                        fTax = 0;
-                        fValue = 0;
+                        fTax = salesHelperEntity.IsForeign ? Math.Round((salesHelperEntity.VAT * (salesHelperEntity.DiscountPercentage / 100)), 2) * -1 : 0;
+                        fValue = salesHelperEntity.IsForeign ? Math.Round((salesHelperEntity.SubTotal * (salesHelperEntity.DiscountPercentage / 100)), 2) * -1 : 0;
                     }
                     else if (salesHelperEntity.IsForeign == false)
                     {
@@ -439,16 +439,16 @@ namespace Palladium.BusinessService.SoapAPI
                             decimal dpfF = (fValue / (1 + (itm.DiscountPercentage / 100))) / itm.Qty * -1;
                         }
 
-                        // This test has no check on the header discount. Any Invoice line with Qty
-                        // -1 that is not "Rounding" takes this path, and its tax is added to
-                        // TotalForeign on top of fValue.
-                        if (salesHelperEntity.TransactionType == (int)TransactionTypes.Invoice && itm.Qty == -1 && itm.Description != "Rounding")
+                        // Only the invoice-level discount line takes this path, and its tax is
+                        // added to TotalForeign on top of fValue.
+                        if (salesHelperEntity.TransactionType == (int)TransactionTypes.Invoice && itm.Qty == -1 && itm.Description != "Rounding"
+                            && salesHelperEntity.DiscountPercentage != 0)
                         {
                             salesHelperEntity.SubTotal += fAmountF;
                             salesHelperEntity.Total += value;
                             salesHelperEntity.VAT += tax;
 
-                            salesHelperEntity.SubTotalForeign += fAmountFTotal;
+                            salesHelperEntity.SubTotalForeign += fValue;
                             salesHelperEntity.TotalForeign += fValue + fTax;
                             salesHelperEntity.VATForeign += fTax;
                         }
@@ -484,7 +484,7 @@ namespace Palladium.BusinessService.SoapAPI
                         {
                             fAmountF = value - tax;
 
-                            if (((100 - itm.DiscountPercentage) / 100) != 0)
+                            if (((100 - itm.DiscountPercentage) / 100) != 0 && itm.Qty != 0)
                             {
                                 fPriceT = fAmountF / ((100 - itm.DiscountPercentage) / 100) / itm.Qty;
                                 fPriceFT = value / ((100 - itm.DiscountPercentage) / 100) / itm.Qty;
@@ -519,7 +519,7 @@ namespace Palladium.BusinessService.SoapAPI
                             // tax. With the example above that is -115.00, while VAT alone moves
                             // by -15.00.
                             if (!itm.IsCostDel)
-                                salesHelperEntity.SubTotal += fAmountF;
+                                salesHelperEntity.SubTotal += value;
                             salesHelperEntity.Total += value + tax;
                             salesHelperEntity.VAT += tax;
                         }
@@ -541,7 +541,7 @@ namespace Palladium.BusinessService.SoapAPI
                         salesHelperEntity.TotalFormatted = FormatNumberToCurrency(salesHelperEntity.Total, homeCurrencyCode);
                     }
 
-                    if (obj != null && obj.Count > 0 && obj[0].Included)
+                    if (obj != null && obj.Count > 0 && obj[0].Included && itm.Qty != 0)
                     {
                         if (itm.Qty >= 0)
                         {
@@ -563,7 +563,7 @@ namespace Palladium.BusinessService.SoapAPI
                             decimal fPriceFTF = fPriceFT / exchVal;
                         }
                     }
-                    else if (obj != null && obj.Count > 0 && !obj[0].Included)
+                    else if (obj != null && obj.Count > 0 && !obj[0].Included && itm.Qty != 0)
                     {
                         if (itm.Qty >= 0)
                         {
@@ -701,12 +701,12 @@ namespace Palladium.BusinessService.SoapAPI
                 decimal overSizedHeightItemsCount = 0;
 
                 // This sums Qty over lines whose part is flagged IsPallet in the inventory data.
-                // It reads SalesEntities directly, whichever list supplied the weights.
-                decimal nonPalletItemsCount = SalesEntities.Where(s => invPalletData.Any(i => i.PartNumber == s.Number && i.IsPallet == true)).Sum(s => s.Qty);
+                // It reads the same list that supplied the weights.
+                decimal nonPalletItemsCount = SalesEntities != null ? SalesEntities.Where(s => invPalletData.Any(i => i.PartNumber == s.Number && i.IsPallet == true)).Sum(s => s.Qty) : FreehandQuotesEntities.Where(s => invPalletData.Any(i => i.PartNumber == s.PartNumber && i.IsPallet == true)).Sum(s => s.Qty);
 
                 // Counts the quantity only on lines whose part number was found in the inventory
                 // data. Lines without a part number add nothing.
-                decimal qty = SalesEntities.Where(s => invPalletData.Any(i => i.PartNumber == s.Number)).Sum(s => s.Qty);
+                decimal qty = SalesEntities != null ? SalesEntities.Where(s => invPalletData.Any(i => i.PartNumber == s.Number)).Sum(s => s.Qty) : FreehandQuotesEntities.Where(s => invPalletData.Any(i => i.PartNumber == s.PartNumber)).Sum(s => s.Qty);
 
                 try
                 {
