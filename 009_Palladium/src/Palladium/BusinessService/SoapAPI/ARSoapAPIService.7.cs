@@ -433,12 +433,16 @@ namespace Palladium.BusinessService.SoapAPI
                 // Tax is taken as given from DiscountVAT and is not derived from a tax code. That
                 // is why TaxCode is cleared earlier.
                 SalesEntities.ElementAt(rowCount).Tax = salesHelperEntity.DiscountVAT;
-                for (var i = 0; i < SalesEntities.Count; i++)
+                for (var i = SalesEntities.Count - 1; i >= 0; i--)
                 {
                     var item = SalesEntities.ElementAt(i);
                     if (string.IsNullOrEmpty(item.Number))
                     {
                         SalesEntities.Remove(item);
+                        if (i < rowCount)
+                        {
+                            rowCount--;
+                        }
                     }
                 }
                 // These run last, so the line is always hidden, has no bin, and sells one "Each"
