@@ -221,7 +221,7 @@ namespace Palladium.BusinessService.SoapAPI
                         journalEntryHelperEntity.CommentText = value.Comment;
 
                         journalEntryHelperEntity.ModuleList = new ObservableCollection<string>();
-                        if (Strings.StrComp(value.CurrencyCode, homeCurrency, CompareMethod.Text) == 0)
+                        if (string.IsNullOrEmpty(value.CurrencyCode) || Strings.StrComp(value.CurrencyCode, homeCurrency, CompareMethod.Text) == 0)
                         {
                             journalEntryHelperEntity.ModuleList = new ObservableCollection<string>(GetModuleList());
                         }
@@ -352,11 +352,11 @@ namespace Palladium.BusinessService.SoapAPI
                                             {
                                                 if (journalEntryHelperEntity.Date < _mSysVariablesEntity.dteCurrentYearBegan)
                                                 {
-                                                    lineEntity.AccClass = _journalEntryService.GetAccClassFromAccountsLY(lineEntity.AccClass.ToString());
+                                                    lineEntity.AccClass = _journalEntryService.GetAccClassFromAccountsLY(accountNumber);
                                                 }
                                                 else
                                                 {
-                                                    lineEntity.AccClass = _journalEntryService.GetAccClassFromAccounts(lineEntity.AccClass.ToString());
+                                                    lineEntity.AccClass = _journalEntryService.GetAccClassFromAccounts(accountNumber);
                                                 }
                                             }
                                             catch (Exception e5)
@@ -693,7 +693,10 @@ namespace Palladium.BusinessService.SoapAPI
                         if (list2 != null && list2.Count > 0)
                         {
                             int index2 = list2.IndexOf(b);
-                            journalEntryHelperEntity.SelectedPaidBy = list2[index2];
+                            if (index2 >= 0)
+                            {
+                                journalEntryHelperEntity.SelectedPaidBy = list2[index2];
+                            }
                         }
 
                         journalEntryHelperEntity.JournalID = 0L;
@@ -1221,23 +1224,23 @@ namespace Palladium.BusinessService.SoapAPI
                                 {
                                     try
                                     {
-                                        _cashBookBatchService.UpdatePaymentTaxCodes(line2.TaxCode);
-                                        lineEntity2.TaxCode = (defaultTaxCodesPayments = line2.TaxCode);
+                                        _cashBookBatchService.UpdateReceiptsTaxCodes(line2.TaxCode);
+                                        lineEntity2.TaxCode = (defaultTaxCodesReceipts = line2.TaxCode);
                                     }
                                     catch (Exception ex)
                                     {
                                         throw new Palladium.Common.Helpers.InvalidUserOperationException($"Payment Line {lineNum + 1} : {ex.Message}");
                                     }
                                 }
-                                lineEntity2.TaxCode = defaultTaxCodesPayments;
+                                lineEntity2.TaxCode = defaultTaxCodesReceipts;
 
                                 clTaxExemptions clTaxExemptions = new clTaxExemptions();
                                 
-                                if (!taxCodesPayments.TaxNotSetup)
+                                if (!taxCodesReceipts.TaxNotSetup)
                                 {
-                                    lineEntity2.TaxCode = defaultTaxCodesPayments;
-                                    clTaxLine tax = new clTaxLine(ref taxCodesPayments, ref oTaxEx2, ref clTaxExemptions);
-                                    tax.InputTaxCode = defaultTaxCodesPayments;
+                                    lineEntity2.TaxCode = defaultTaxCodesReceipts;
+                                    clTaxLine tax = new clTaxLine(ref taxCodesReceipts, ref oTaxEx, ref clTaxExemptions);
+                                    tax.InputTaxCode = defaultTaxCodesReceipts;
                                     lineEntity2.TaxObject = tax;
                                 }
                                 else
@@ -1260,7 +1263,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 clTaxLine clTaxLine = (clTaxLine)lineEntity2.TaxObject;
                                 if (clTaxLine != null)
                                 {
-                                    if (taxCodesPayments.CodeExists(lineEntity2.TaxCode))
+                                    if (taxCodesReceipts.CodeExists(lineEntity2.TaxCode))
                                     {
                                         clTaxLine.InputLineAmount = lineEntity2.LineAmount;
                                         clTaxLine.InputTaxCode = lineEntity2.TaxCode;
@@ -1354,7 +1357,7 @@ namespace Palladium.BusinessService.SoapAPI
                     #region GetAccountBalanceAndType
                     _dBContext.ProcedureName = "GetAccountBalanceAndType";
                     _dBContext.CreateParameters();
-                    _dBContext.AddParameters("SQAcct", generalLedgerFilter.AccountNumber);
+                    _dBContext.AddParameters("SQAcct", item.AccountNumber);
                     _dBContext.AddParameters("Options", generalLedgerFilter.Options);
                     var accountBalanceAndType = _dBContext
                                     .ExecWithStoreProcedure<AccountBalanceAndType>(_dBContext.GetExecuteSqlCommand(),
@@ -1366,7 +1369,7 @@ namespace Palladium.BusinessService.SoapAPI
                     #region GetOpenBalance
                     _dBContext.ProcedureName = "GetJournalSumBeforeDate";
                     _dBContext.CreateParameters();
-                    _dBContext.AddParameters("SQAcct", generalLedgerFilter.AccountNumber);
+                    _dBContext.AddParameters("SQAcct", item.AccountNumber);
                     _dBContext.AddParameters("SQStart", generalLedgerFilter.AsAt);
                     _dBContext.AddParameters("Options", generalLedgerFilter.Options);
                     var openBalance = _dBContext
@@ -1379,7 +1382,7 @@ namespace Palladium.BusinessService.SoapAPI
                     _dBContext.ProcedureName = "GetGeneralLedgerTransactions";
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("Options", generalLedgerFilter.Options);
-                    _dBContext.AddParameters("SQAcct", generalLedgerFilter.AccountNumber);
+                    _dBContext.AddParameters("SQAcct", item.AccountNumber);
                     _dBContext.AddParameters("SQStart", generalLedgerFilter.AsAt);
                     _dBContext.AddParameters("SQModule", 0);
                     _dBContext.AddParameters("UnallocTransactions", generalLedgerFilter.UnallocTransactions);
