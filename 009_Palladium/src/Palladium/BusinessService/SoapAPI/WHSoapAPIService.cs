@@ -85,7 +85,11 @@ namespace Palladium.BusinessService.SoapAPI
                         {
                             success++;
                             soapLine = new EntitySoap.SoapDocumentResult { DocumentNumber = document.DocumentNumber, Status = "SUCCESS" };
-                        }                        
+                        }
+                        else
+                        {
+                            soapLine = new EntitySoap.SoapDocumentResult { DocumentNumber = document.DocumentNumber, Status = "FAILED", ErrorMessage = result };
+                        }
                     }                    
                     catch (Exception ex)
                     {
@@ -398,7 +402,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 throw new InvalidUserOperationException("Line Number is required.");
                             }
 
-                            stockPickTicketsDTEntity.LineNo = row + 1;
+                            stockPickTicketsDTEntity.LineNo = line.LineNo;
 
                             if (string.IsNullOrEmpty(line.PartNumber))
                             {
@@ -440,7 +444,7 @@ namespace Palladium.BusinessService.SoapAPI
                             }
 
                             stockPickTicketsDTEntity = resultItem;
-                            stockPickTicketsDTEntity.RowId = row + 1;
+                            stockPickTicketsDTEntity.RowId = pickTicketDetails.IndexOf(resultItem) + 1;
 
                             if (line.Picked == 0)
                             {
@@ -814,14 +818,14 @@ namespace Palladium.BusinessService.SoapAPI
                                 var StockPickTicketsDTEntities = stockPickHelper.StockPickTicketsDTEntities[row];
                                 if ((row + 1) > stockPickHelper.StockPickTicketsDTEntities.Count)
                                     break;
-                                if (invBOMEntities.FindIndex(x => x.MainLineNo == row + 1) >= 0)
+                                if (invBOMEntities.FindIndex(x => x.MainLineNo == StockPickTicketsDTEntities.RowId) >= 0)
                                 {
-                                    _ = invBOMEntities.RemoveAll(x => x.MainLineNo == row + 1);
+                                    _ = invBOMEntities.RemoveAll(x => x.MainLineNo == StockPickTicketsDTEntities.RowId);
                                 }
 
-                                if (invBinRowIdBOM.FindIndex(x => x.MainRowId == row + 1) >= 0)
+                                if (invBinRowIdBOM.FindIndex(x => x.MainRowId == StockPickTicketsDTEntities.RowId) >= 0)
                                 {
-                                    _ = invBinRowIdBOM.RemoveAll(x => x.MainRowId == row + 1);
+                                    _ = invBinRowIdBOM.RemoveAll(x => x.MainRowId == StockPickTicketsDTEntities.RowId);
                                 }
 
                                 if (invBOMEntities == null || invBOMEntities.Count <= 0)
@@ -836,15 +840,15 @@ namespace Palladium.BusinessService.SoapAPI
                                 foreach (var item in BOMGridEntities)
                                 {
                                     item.Qty = item.Qty * StockPickTicketsDTEntities.QuantityPicked;
-                                    item.MainLineNo = (pickTicketDetails.IndexOf(pickTicketDetails[row]) + 1);
+                                    item.MainLineNo = StockPickTicketsDTEntities.RowId;
                                     item.LineNo = lineno;
                                     item.DocId = stockPickHelper.DocumentNumber;
-                                    item.UsedQty = item.BOMQty * pickTicketDetails[row].QuantityPicked;
+                                    item.UsedQty = item.BOMQty * StockPickTicketsDTEntities.QuantityPicked;
                                     invBOMEntities.Add(item);
                                     var mainBinGridItem = new InvExtBinEntity
                                     {
-                                        IssueQty = Convert.ToDecimal((item.Qty * pickTicketDetails[row].QuantityPicked)),
-                                        MainRowId = (pickTicketDetails.IndexOf(pickTicketDetails[row]) + 1),
+                                        IssueQty = Convert.ToDecimal(item.Qty),
+                                        MainRowId = StockPickTicketsDTEntities.RowId,
                                         RowId = lineno,
                                         BinId = item.BinIdLong,
                                         BinCode = item.BinCode,
@@ -1231,7 +1235,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                             invAdjustmentsDocEntity.NewUnitCost = 0;
                             invAdjustmentsDocEntity.NewValue = 0;
-                            invAdjustmentsDocEntity.Amount = invAdjDetailsEntity.Value;
+                            invAdjustmentsDocEntity.Amount = line.Amount;
                             var invItemBinEntity = GetAllBinItems(invAdjustmentsDocEntity.Number, invAdjHelperEntity.Location, (row + 1));
                             invAdjustmentsDocEntity.LocName = invAdjHelperEntity.Location;
 
@@ -1263,12 +1267,12 @@ namespace Palladium.BusinessService.SoapAPI
 
                             if (invAdjustmentsDocEntity.Qty < 0 && invAdjustmentsDocEntity.Amount > 0)
                             {
-                                invAdjustmentsDocEntity.Qty = fQtyChange;
+                                invAdjustmentsDocEntity.Amount *= (-1);
                             }
 
                             if (invAdjustmentsDocEntity.Qty > 0 && invAdjustmentsDocEntity.Amount < 0)
                             {
-                                invAdjustmentsDocEntity.Qty = fQtyChange;
+                                invAdjustmentsDocEntity.Amount *= (-1);
                             }
 
                             if (line.Amount > 0)
@@ -2029,6 +2033,10 @@ namespace Palladium.BusinessService.SoapAPI
                             {
                                 entity.Amount = line.Amount * (-1);
                             }
+                            else
+                            {
+                                entity.Amount = line.Amount;
+                            }
 
                             if (line.Amount > 0)
                             {
@@ -2525,10 +2533,9 @@ namespace Palladium.BusinessService.SoapAPI
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                System.Windows.MessageBox.Show(ex.Message);
-                result = false;
+                throw;
             }
             return result;
         }
