@@ -272,10 +272,10 @@ namespace Palladium.BusinessService
             {
                 if (isStartWith)
                 {
-                    return this._dBContext.Repository<tblCustomer>().Table().Where(x => x.strCustName.ToLower().StartsWith(StartWith) && x.strCustName.Length == length).OrderBy(x => x.strCustName).ToString();
+                    return this._dBContext.Repository<tblCustomer>().Table().Where(x => x.strCustName.ToLower().StartsWith(StartWith) && x.strCustName.Length == length).OrderBy(x => x.strCustName).Select(x => x.strCustName).FirstOrDefault();
                 }
 
-                return this._dBContext.Repository<tblCustomer>().Table().Where(x => x.strCustName.ToLower().EndsWith(StartWith) && x.strCustName.Length == length).OrderBy(x => x.strCustName).ToString();
+                return this._dBContext.Repository<tblCustomer>().Table().Where(x => x.strCustName.ToLower().EndsWith(StartWith) && x.strCustName.Length == length).OrderBy(x => x.strCustName).Select(x => x.strCustName).FirstOrDefault();
             }
             catch (Exception ex)
             {
@@ -999,7 +999,7 @@ namespace Palladium.BusinessService
                             ParameterName = "PL_HomeCurrencyCode",
                             SqlDbType = SqlDbType.NVarChar,
                             Size = 3,
-                            Value = vendorDetailEntity.Currency
+                            Value = SystemVariables.PL_HomeCurrencyCode ?? (object)DBNull.Value
                         },
                         new SqlParameter
                         {
