@@ -81,6 +81,7 @@ namespace Palladium.BusinessService.Warehouse
                                 new SqlParameter("CustomerName", System.Data.SqlDbType.NVarChar) { Value = customerName}
                             });
                         _dBContext.Save();
+                        msMax += containerList.Count;
                     }
                     else
                     {
