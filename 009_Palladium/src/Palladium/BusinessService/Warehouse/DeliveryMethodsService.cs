@@ -508,11 +508,8 @@ namespace Palladium.BusinessService.Warehouse
                             _dBContext.Save();
 
                             var tempRate = _dBContext.Repository<Model.tblDeliveryMethodRatesService>().Table()
-                           .Select(rateServices => new Entities.DeliveryMethodRatesServicesEntity
-                           {
-                               DelMethodRateService = rateServices.intDelMethodRateService
-                           }).GroupBy(z => z.DelMethodRateService)
-                           .Last();
+                           .Select(rateServices => rateServices.intDelMethodRateService)
+                           .Max();
 
                             // Billing bands are picked per service by matching
                             // DelMethodRateService on the input lists. Bands whose value matches
