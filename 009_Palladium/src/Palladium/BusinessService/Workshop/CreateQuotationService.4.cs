@@ -148,9 +148,9 @@ namespace Palladium.BusinessService.Workshop
                     serialQty = row.Quantity;
                 }
 
-                // This value replaces the Qty written earlier at column 7, so the sign rule above
-                // is what reaches the database.
-                lineRow.SetSqlMoney(7, serialQty);
+                // This value is sent as SerialLotQty at column 4, so the sign rule above is what
+                // reaches the database for the serial or lot quantity.
+                lineRow.SetSqlMoney(4, serialQty);
                 lineRow.SetSqlBoolean(10, row.IsExpiryDateExists);
                 lineRow.SetSqlDateTime(13, System.Data.SqlTypes.SqlDateTime.Null);
                 // UpdatedDate is taken as the current day with no time part, so every row in one
