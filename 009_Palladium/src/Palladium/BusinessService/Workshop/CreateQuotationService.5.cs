@@ -228,7 +228,7 @@ namespace Palladium.BusinessService.Workshop
                     // the home currency.
                     _dBContext.AddParameters("Currency", workshopHelper.ProcessDocEntity.IsForeign ? workshopHelper.CustomerCurrencyCode : workshopHelper.PL_HomeCurrencyCode);
                     _dBContext.AddParameters("IsForeign", workshopHelper.ProcessDocEntity.IsForeign);
-                    _dBContext.AddParameters("AmountF", workshopHelper.ProcessDocEntity.IsForeign ? (workshopHelper.ProcessDocEntity.SubTotal / exchange) + workshopHelper.ProcessDocEntity.DiscAmt : 0m);
+                    _dBContext.AddParameters("AmountF", workshopHelper.ProcessDocEntity.IsForeign ? (workshopHelper.ProcessDocEntity.SubTotal + workshopHelper.ProcessDocEntity.DiscAmt) / exchange : 0m);
                     _dBContext.AddParameters("VATF", workshopHelper.ProcessDocEntity.IsForeign ? workshopHelper.ProcessDocEntity.VAT / exchange : 0m);
                     _dBContext.AddParameters("TotalF", workshopHelper.ProcessDocEntity.IsForeign ? workshopHelper.ProcessDocEntity.Total / exchange : 0m);
                     _dBContext.AddParameters("Exchange", workshopHelper.ProcessDocEntity.IsForeign ? workshopHelper.ProcessDocEntity.Exchange : lineNo);
@@ -282,7 +282,7 @@ namespace Palladium.BusinessService.Workshop
                                     // In this branch TaxNotSetup decides whether the amounts come
                                     // from the tax object's detail line or from the document
                                     // line's own totals.
-                                    if (workshopHelper.TaxNotSetup)
+                                    if (!workshopHelper.TaxNotSetup)
                                     {
                                         lineTotInc = objTax.get_DetailLine(i).ReturnAmountSubjectToTax();
                                         lineTaxAmt = objTax.get_DetailLine(i).ReturnTaxAmount();
