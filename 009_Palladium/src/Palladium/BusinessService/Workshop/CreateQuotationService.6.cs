@@ -112,9 +112,9 @@ namespace Palladium.BusinessService.Workshop
                     }
                 }
 
-                // ID is a long but is written through SetSqlDecimal into a BigInt column; the
+                // ID is a long and is written through SetSqlInt64 into a BigInt column; the
                 // order of these setters must match the SqlMetaData order above.
-                row.SetSqlDecimal(0, innerLine.ID);
+                row.SetSqlInt64(0, innerLine.ID);
                 row.SetSqlDecimal(1, innerLine.Amount);
                 row.SetSqlDecimal(2, innerLine.AmtOwingAtTime);
                 row.SetSqlDecimal(3, innerLine.AmountF);
@@ -144,9 +144,9 @@ namespace Palladium.BusinessService.Workshop
                   new Microsoft.SqlServer.Server.SqlMetaData("LineNo", SqlDbType.Int)
                   );
                 decimal innerTotal = 0;
-                // Foreign documents send SubTotal + DiscAmt as is; only local documents are
+                // Local documents send SubTotal + DiscAmt as is; only foreign documents are
                 // multiplied by Exchange, e.g. (200 + 0) * 1.25 = 250.
-                if (workshopHelper.ProcessDocEntity.IsForeign)
+                if (!workshopHelper.ProcessDocEntity.IsForeign)
                 {
                     innerTotal = workshopHelper.ProcessDocEntity.SubTotal + workshopHelper.ProcessDocEntity.DiscAmt;
                 }
