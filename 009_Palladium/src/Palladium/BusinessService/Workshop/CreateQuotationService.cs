@@ -519,16 +519,16 @@ namespace Palladium.BusinessService.Workshop
                         {
                             MauritiusTaxHelper mauritius = new MauritiusTaxHelper();
                             Palladium.Entities.MauritiusCountryTransactionHelperEntity.MRAReceiptStatusEntity MRAReceiptStatusEntity = new Palladium.Entities.MauritiusCountryTransactionHelperEntity.MRAReceiptStatusEntity();
-                            // Exceptions from the Mauritius submission are discarded. In that case
-                            // MRAReceiptStatusEntity is still the freshly created object, so its
-                            // details are saved and posting continues.
+                            // Exceptions from the Mauritius submission are rethrown with the
+                            // signing-failed message, which aborts the posting.
                             try
                             {
                                 workshopHelperEntity.MauritiusCountryTransactionHelperEntity.OriginalDocNumber = workshopHelperEntity.MauritiusCountryTransactionHelperEntity.DocNumber;
                                 MRAReceiptStatusEntity = mauritius.MauritiusCountryTransaction(workshopHelperEntity.MauritiusCountryTransactionHelperEntity, false, null, false);
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                throw new Exception(SystemVariables.ESDSignedFailedMessage + " " + Environment.NewLine + ex.Message);
                             }
                             if (MRAReceiptStatusEntity != null)
                             {
