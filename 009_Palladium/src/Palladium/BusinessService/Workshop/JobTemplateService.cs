@@ -42,8 +42,8 @@ namespace Palladium.BusinessService.Workshop
             {
                 // This is the highest ID already stored, not the next free one. Callers that need
                 // a new ID must derive it from this value.
-                var max = _dBContext.Repository<tblWSJobTemplate>().Table().Max(a => a.JobTemplateID);
-                return max.ToString();
+                var max = _dBContext.Repository<tblWSJobTemplate>().Table().Max(a => (long?)a.JobTemplateID);
+                return (max ?? 0).ToString();
             }
             catch (Exception ex)
             {
