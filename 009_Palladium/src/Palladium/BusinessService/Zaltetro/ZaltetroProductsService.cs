@@ -142,8 +142,8 @@ namespace Palladium.BusinessService.Zaltetro
 		public void AddProductSyncRecordToContext(tblZaltetroProducts sync)
 		{
 			var query = @"
-		INSERT INTO tblZaltetroProducts (Id, PalladiumPartNumberId, ZaltetroProductId, BuyOut)
-		VALUES (@Id, @PartNumber, @ZaltetroId, @BuyOut)";
+		INSERT INTO tblZaltetroProducts (Id, PalladiumPartNumberId, ZaltetroProductId)
+		VALUES (@Id, @PartNumber, @ZaltetroId)";
 
 			var parameters = new[]
 			{
@@ -217,8 +217,8 @@ namespace Palladium.BusinessService.Zaltetro
 		/// <returns>A list of tblZaltetroProducts objects representing the synced inventory item records from the database.</returns>
 		public List<tblZaltetroProducts> LoadSyncedInventoryItemRecordsFromDatabase()
 		{
-			// Any failure gives back an empty list, the same result as a table with no sync
-			// records.
+			// Any failure is passed on to the caller, so it is not mistaken for a table with no
+			// sync records.
 			try
 			{
 				var syncs = _dBContext.Repository<tblZaltetroProducts>().Table().ToList();
@@ -227,7 +227,7 @@ namespace Palladium.BusinessService.Zaltetro
 			}
 			catch
 			{
-				return new List<tblZaltetroProducts>();
+				throw;
 			}
 		}
 		/// <summary>
@@ -236,8 +236,8 @@ namespace Palladium.BusinessService.Zaltetro
 		/// <returns>A list of tblZaltetroProductLocationsSync objects representing synced product location records.</returns>
 		public List<tblZaltetroProductLocationsSync> LoadSyncedProductLocationRecordsFromDatabase()
 		{
-			// Any failure gives back an empty list, the same result as a table with no location
-			// sync records.
+			// Any failure is passed on to the caller, so it is not mistaken for a table with no
+			// location sync records.
 			try
 			{
 				var syncs = _dBContext.Repository<tblZaltetroProductLocationsSync>().Table().ToList();
@@ -246,7 +246,7 @@ namespace Palladium.BusinessService.Zaltetro
 			}
 			catch
 			{
-				return new List<tblZaltetroProductLocationsSync>();
+				throw;
 			}
 		}
 
