@@ -51,9 +51,9 @@ namespace Palladium.Tests
             });
 
             Assert.Equal(2, table.Rows.Count);
-            Assert.Equal(4, table.Rows[0]["ItemClsLvl"]);
-            Assert.Equal("B", table.Rows[0]["TaxTyCd"]);
-            Assert.Equal(DBNull.Value, table.Rows[1]["TaxTyCd"]);
+            Assert.Equal(4, table.Rows[0]["intItemClsLvl"]);
+            Assert.Equal("B", table.Rows[0]["strTaxTyCd"]);
+            Assert.Equal(DBNull.Value, table.Rows[1]["strTaxTyCd"]);
         }
     }
 }

@@ -625,18 +625,18 @@ namespace Palladium.BusinessService
         public DataTable ConvertToDataTable(List<ZambiaEntity.ItemClsList> itemClsList)
         {
             System.Data.DataTable dtTableCollections = new System.Data.DataTable();
-            dtTableCollections.Columns.Add("ItemClsCd", typeof(string));
-            dtTableCollections.Columns.Add("ItemClsNm", typeof(string));
-            dtTableCollections.Columns.Add("ItemClsLvl", typeof(int));
-            dtTableCollections.Columns.Add("TaxTyCd", typeof(string));
+            dtTableCollections.Columns.Add("strItemClsCd", typeof(string));
+            dtTableCollections.Columns.Add("strItemClsNm", typeof(string));
+            dtTableCollections.Columns.Add("intItemClsLvl", typeof(int));
+            dtTableCollections.Columns.Add("strTaxTyCd", typeof(string));
 
             foreach (ZambiaEntity.ItemClsList list in itemClsList)
             {
                 System.Data.DataRow normalRow = dtTableCollections.NewRow();
-                normalRow["ItemClsCd"] = list.itemClsCd;
-                normalRow["ItemClsNm"] = list.itemClsNm;
-                normalRow["ItemClsLvl"] = list.itemClsLvl;
-                normalRow["TaxTyCd"] = (object)list.taxTyCd ?? System.DBNull.Value;
+                normalRow["strItemClsCd"] = list.itemClsCd;
+                normalRow["strItemClsNm"] = list.itemClsNm;
+                normalRow["intItemClsLvl"] = list.itemClsLvl;
+                normalRow["strTaxTyCd"] = (object)list.taxTyCd ?? System.DBNull.Value;
                 dtTableCollections.Rows.Add(normalRow);
             }
             return dtTableCollections;
