@@ -96,7 +96,7 @@ namespace Palladium.Common.Helpers
                         {
                             if (_pf.PropertyType.Name.ToLower() == "datetime" || _pf.PropertyType.FullName.Contains("System.DateTime"))
                             {
-                                _record.SetSqlString(i, _item.GetType().GetProperty(_pf.Name).GetValue(_item, null) == null ? null : Convert.ToString(Convert.ToDateTime(_item.GetType().GetProperty(_pf.Name).GetValue(_item, null)).ToString("MM-dd-yyyy hh:mm:ss tt")));
+                                _record.SetSqlString(i, _item.GetType().GetProperty(_pf.Name).GetValue(_item, null) == null ? null : Convert.ToString(Convert.ToDateTime(_item.GetType().GetProperty(_pf.Name).GetValue(_item, null)).ToString("MM-dd-yyyy hh:mm:ss tt", CultureInfo.InvariantCulture)));
                             }
                             else
                             {
@@ -134,7 +134,7 @@ namespace Palladium.Common.Helpers
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
         public static SqlParameter CreateSqlTableTypePara(IEnumerable<T> _entityCollection, T t, string _paramName)
@@ -281,7 +281,7 @@ namespace Palladium.Common.Helpers
                         {
                             if (_pf.PropertyType.Name.ToLower() == "datetime" || _pf.PropertyType.FullName.Contains("System.DateTime"))
                             {
-                                _record.SetSqlString(i, _item.GetType().GetProperty(_pf.Name).GetValue(_item, null) == null ? null : Convert.ToString(Convert.ToDateTime(_item.GetType().GetProperty(_pf.Name).GetValue(_item, null)).ToString("MM-dd-yyyy hh:mm:ss tt")));
+                                _record.SetSqlString(i, _item.GetType().GetProperty(_pf.Name).GetValue(_item, null) == null ? null : Convert.ToString(Convert.ToDateTime(_item.GetType().GetProperty(_pf.Name).GetValue(_item, null)).ToString("MM-dd-yyyy hh:mm:ss tt", CultureInfo.InvariantCulture)));
                             }
                             else
                             {
@@ -319,7 +319,7 @@ namespace Palladium.Common.Helpers
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
         public static SqlParameter CreateSqlTableTypeParaBig(IEnumerable<T> _entityCollection, T t, string _paramName)
