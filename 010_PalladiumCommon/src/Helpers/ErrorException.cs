@@ -224,6 +224,13 @@ namespace Palladium.Common.Helpers
                     message = ex.Message;
                     resolve = ExceptionResolveMessage.IOExceptionResolveRDLX;
                 }
+                else
+                {
+                    title = ExceptionTitle.GeneralErrorTitle;
+                    message = ex.Message;
+                    resolve = ExceptionResolveMessage.POSGeneralErrorResolve;
+                    isReportToPalladium = true;
+                }
             }
             else if (ex.GetBaseException() is SqlException)
             {
@@ -342,13 +349,20 @@ namespace Palladium.Common.Helpers
             }
             else if (ex.GetBaseException() is COMException)
             {
-                // Only this HRESULT is handled; any other COM error returns empty text with no
-                // report.
+                // Only this HRESULT has its own wording; any other COM error gets the general
+                // error text and is reported.
                 if ((ex.GetBaseException() as COMException).ErrorCode == -2147467259)
                 {
                     title = ExceptionTitle.COMExceptionTitle;
                     message = ex.Message;
                     resolve = ExceptionResolveMessage.COMExceptionResolve;
+                    isReportToPalladium = true;
+                }
+                else
+                {
+                    title = ExceptionTitle.GeneralErrorTitle;
+                    message = ex.Message;
+                    resolve = ExceptionResolveMessage.POSGeneralErrorResolve;
                     isReportToPalladium = true;
                 }
             }
