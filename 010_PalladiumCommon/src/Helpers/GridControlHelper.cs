@@ -35,7 +35,7 @@ namespace Palladium.Common.Helpers
                 new PropertyMetadata(string.Empty));
 
         /// <summary>
-        /// An empty string is not null, so the "Sheet" fallback used during export never applies to
+        /// The default is an empty string, so the "Sheet" fallback used during export applies to
         /// the default.
         /// </summary>
         public static readonly DependencyProperty ExportSheetNameProperty =
@@ -78,6 +78,7 @@ namespace Palladium.Common.Helpers
                         }
 
                         string exportSheetName = Convert.ToString(gridControl.GetValue(ExportSheetNameProperty));
+                        exportSheetName = string.IsNullOrEmpty(exportSheetName) ? null : exportSheetName;
 
                         SaveFileDialog saveFileDialog = new SaveFileDialog
                         {
