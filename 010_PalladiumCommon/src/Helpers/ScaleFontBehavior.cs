@@ -86,15 +86,18 @@ namespace Palladium.Common.Helpers
                   
                 }
 
-                ColumnDefinition columnDefinition =
-                    AssociatedObject.ColumnDefinitions[Grid.GetColumn(tb)];
-                double parentWidth = columnDefinition.Width == GridLength.Auto ? double.MaxValue : columnDefinition.ActualWidth;
+                ColumnDefinitionCollection columns = AssociatedObject.ColumnDefinitions;
+                ColumnDefinition columnDefinition = columns.Count > 0
+                    ? columns[Math.Min(Grid.GetColumn(tb), columns.Count - 1)]
+                    : null;
+                double columnWidth = columnDefinition != null ? columnDefinition.ActualWidth : AssociatedObject.ActualWidth;
+                double parentWidth = columnDefinition != null && columnDefinition.Width == GridLength.Auto ? double.MaxValue : columnWidth;
 
                 if(parentWidth < textWidth)
                 {
                     // Same scaling for width. For example, text 150 wide in a 100 wide column at
                     // max 20 gives size 13.33.
-                    double fw = ((textWidth - xMargins) / (columnDefinition.ActualWidth - xMargins));
+                    double fw = ((textWidth - xMargins) / (columnWidth - xMargins));
                     newSize = Math.Min(newSize, MaxFontSize / fw);
                 }                
             }
