@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Runtime.InteropServices;
@@ -22,11 +23,17 @@ namespace Palladium.DataTransfer.Common
         [DllImport("odbc32.dll", CharSet = CharSet.Ansi)]
         internal static extern int SQLAllocEnv(ref long EnvHandle);
 
+        [DllImport("odbc32.dll", CharSet = CharSet.Ansi)]
+        private static extern int SQLAllocEnv(ref IntPtr EnvHandle);
+
+        [DllImport("odbc32.dll", CharSet = CharSet.Ansi)]
+        private static extern int SQLDataSources(IntPtr EnvHandle, int Direction, StringBuilder ServerName, int ServerNameBufferLenIn, ref int ServerNameBufferLenOut, StringBuilder Driver, int DriverBufferLenIn, ref int DriverBufferLenOut);
+
         public static List<ODBC_System_DSN_Entry> ListODBCsources()
         {
             List<ODBC_System_DSN_Entry> odbc_Entry = new List<ODBC_System_DSN_Entry>();
             long lResult;
-            int lEvHandle = 0;
+            IntPtr lEvHandle = IntPtr.Zero;
             // Any result other than -1 is treated as a usable environment handle; on -1 the caller
             // gets null rather than an empty list.
             if (OdbcWrapper.SQLAllocEnv(ref lEvHandle) != -1)
