@@ -53,6 +53,8 @@ namespace Palladium.Common.Services
                 // with the exception message as Data.
                 response = (HttpWebResponse)request.GetResponse();
                 streamResponse = response.GetResponseStream();
+                using (response)
+                using (streamResponse)
                 if (response != null)
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
