@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 using Newtonsoft.Json;
 using Palladium.Entities;
 using System.Collections.Generic;
@@ -79,7 +80,15 @@ namespace Palladium.Common.Services
             }
             if (!string.IsNullOrEmpty(this.response))
             {
-                var responseEntity = JsonConvert.DeserializeObject<FEFTSaleResponseEntity>(this.response.Trim());
+                FEFTSaleResponseEntity responseEntity = null;
+                try
+                {
+                    responseEntity = JsonConvert.DeserializeObject<FEFTSaleResponseEntity>(this.response.Trim());
+                }
+                catch (JsonException)
+                {
+                    return false;
+                }
 
                 // Only a response code of "800" counts as connected. Any other code, an empty body
                 // or a network error means false.
@@ -113,9 +122,9 @@ namespace Palladium.Common.Services
                 using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     // The JSON is built by joining strings, with no escaping. A quote in any value
-                    // breaks the body. Amount uses the current culture's decimal separator, for
-                    // example "12,50" on some systems.
-                    this.request = "{\"TransKey\":\"" + TransactionKey + "\",\"Bank\":\"" + settings[0].FEFTTransaction.ToString() + "\",\"Amount\":\"" + Amount.ToString() + "\",\"CashBack\":\"" + CashBack + "\", \"TillNO\":\"" + Tillno + "\",\"CashierId\":\"" + CashierId + "\"}";
+                    // breaks the body. Amount is written with the invariant culture, so the
+                    // decimal separator is always a point.
+                    this.request = "{\"TransKey\":\"" + TransactionKey + "\",\"Bank\":\"" + settings[0].FEFTTransaction.ToString() + "\",\"Amount\":\"" + Amount.ToString(CultureInfo.InvariantCulture) + "\",\"CashBack\":\"" + CashBack + "\", \"TillNO\":\"" + Tillno + "\",\"CashierId\":\"" + CashierId + "\"}";
                     streamWriter.Write(this.request);
                     streamWriter.Flush();
                     streamWriter.Close();
@@ -134,7 +143,7 @@ namespace Palladium.Common.Services
             if (!string.IsNullOrEmpty(this.response))
             {
                 // A body that is not valid JSON makes this throw, because it is outside the try
-                // block. The same applies to the echo test and reversal parsing.
+                // block. The same applies to reversal parsing.
                 return JsonConvert.DeserializeObject<FEFTSaleResponseEntity>(this.response.Trim());
             }
             else
@@ -157,7 +166,7 @@ namespace Palladium.Common.Services
                 //---- Request body Here
                 using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
-                    this.request = "{\"TransKey\":\"" + TransactionKey + "\",\"Bank\":\"" + settings[0].FEFTTransaction.ToString() + "\",\"Amount\":\"" + Amount.ToString() + "\"}";
+                    this.request = "{\"TransKey\":\"" + TransactionKey + "\",\"Bank\":\"" + settings[0].FEFTTransaction.ToString() + "\",\"Amount\":\"" + Amount.ToString(CultureInfo.InvariantCulture) + "\"}";
                     streamWriter.Write(this.request);
                     streamWriter.Flush();
                     streamWriter.Close();
