@@ -119,7 +119,7 @@ namespace Palladium.Common.Services
                 try
                 {
                     //http result of request call
-                    var response = httpClient.GetAsync(requestUrl).Result;
+                    var response = await httpClient.GetAsync(requestUrl);
                     // Only 2xx responses reach the envelope; on any other status
                     // HttpRequestException is thrown here and an error envelope in the body is
                     // never read.
@@ -145,7 +145,7 @@ namespace Palladium.Common.Services
                 try
                 {
                     //http result of request call
-                    var response = httpClient.GetAsync(requestUrl).Result;
+                    var response = await httpClient.GetAsync(requestUrl);
                     response.EnsureSuccessStatusCode();
                     //return result of response
                     return await GetResultFromResponse<string>(response);
@@ -194,11 +194,11 @@ namespace Palladium.Common.Services
         }
 
         /// <summary>
-        /// Blocks on GetResponseString, so errors from it surface wrapped in AggregateException.
+        /// Awaits GetResponseString, so errors from it surface without AggregateException wrapping.
         /// </summary>
         public static async Task<string> GetResponseResultStringAsync(string requestUrl = null)
         {
-            return GetResponseString(requestUrl).Result;
+            return await GetResponseString(requestUrl);
         }
 
         /// <summary>
@@ -251,10 +251,10 @@ namespace Palladium.Common.Services
                 try
                 {
                     //http result of request call
-                    var response = httpClient.GetAsync(requestUrl).Result;
+                    var response = await httpClient.GetAsync(requestUrl);
                     response.EnsureSuccessStatusCode();
                     //return result of response
-                    return GetResultFromResponse<TEntity>(response).Result;
+                    return await GetResultFromResponse<TEntity>(response);
                 }
                 catch (Exception e)
                 {
@@ -264,8 +264,8 @@ namespace Palladium.Common.Services
         }
 
         /// <summary>
-        /// Blocking form of GetSingleResponseAsync, with the same AggregateException wrapping for
-        /// send and unwrap failures.
+        /// Blocking form of GetSingleResponseAsync; send and unwrap failures arrive wrapped in
+        /// AggregateException.
         /// </summary>
         public static TEntity GetSingleResponse(string requestUrl = null)
         {
@@ -297,7 +297,7 @@ namespace Palladium.Common.Services
                 try
                 {
                     //http result of request call
-                    var response = httpClient.GetAsync(requestUrl).Result;
+                    var response = await httpClient.GetAsync(requestUrl);
                     response.EnsureSuccessStatusCode();
                     //return result of response
                     return await GetResultFromResponse<DataSet>(response);
@@ -319,7 +319,7 @@ namespace Palladium.Common.Services
                 try
                 {
                     //http result of request call
-                    var response = httpClient.GetAsync(requestUrl).Result;
+                    var response = await httpClient.GetAsync(requestUrl);
                     response.EnsureSuccessStatusCode();
                     //return result of response
                     return await GetResultFromResponse<DataTable>(response);
