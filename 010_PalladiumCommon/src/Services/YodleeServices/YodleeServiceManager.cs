@@ -146,7 +146,10 @@ namespace Palladium.Common.Services.YodleeServices
                     else
                     {
                         relativeURL = baseURL + relativeURL;
-                        relativeURL = relativeURL.Substring(0, relativeURL.Length-1);
+                        if (relativeURL.EndsWith("?"))
+                        {
+                            relativeURL = relativeURL.Substring(0, relativeURL.Length-1);
+                        }
                     }
 
                 }
