@@ -2161,7 +2161,7 @@ namespace Palladium.Common.Shared
       /// <summary>
       /// {0} is the code shown in brackets.
       /// </summary>
-      public static string VendorNotSetupForInvoice = SystemVariables.PL_NameCustomer + "({0}) " + Properties.languages.Resources.txtVendorNotSetupForInvoice;
+      public static string VendorNotSetupForInvoice = SystemVariables.PL_NameVendors + "({0}) " + Properties.languages.Resources.txtVendorNotSetupForInvoice;
       public static string LoadPOToContinue = Properties.languages.Resources.txtLoadPOToContinue;
 
       /// <summary>
