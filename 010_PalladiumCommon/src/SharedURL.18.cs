@@ -22,11 +22,7 @@ namespace Palladium.Common
 
         public static string OrderStatSPCustStateOrdersOpt10 { get { return SharedConstants.WebAPIHostURL + "" + "/RptSerialLotItemTracking/OrderStatSPCustStateOrdersOpt10"; } }
 
-        /// <summary>
-        /// The property name and the action segment in the path need not agree. Callers depend on
-        /// the property name, and the server depends only on the path string.
-        /// </summary>
-        public static string OrderStatSPCustStateOrdersOpt11 { get { return SharedConstants.WebAPIHostURL + "" + "/RptSerialLotItemTracking/OrderStatSPCustStateOrdersOpt8"; } }
+        public static string OrderStatSPCustStateOrdersOpt11 { get { return SharedConstants.WebAPIHostURL + "" + "/RptSerialLotItemTracking/OrderStatSPCustStateOrdersOpt11"; } }
 
         /// <summary>
         /// The class is partial, so other files can add members to it. Each property name must be
