@@ -829,9 +829,7 @@ namespace Palladium.Common
         /// </summary>
         public static string EmpFingerprintsCount
         {
-            // This property returns the same path as DeleteRequisitionReason, not a path derived
-            // from its own name.
-            get { return SharedConstants.WebAPIHostURL + "/RequisitionRason/DeleteRequisitionReason"; }
+            get { return SharedConstants.WebAPIHostURL + "/InvAdjustments/EmpFingerprintsCount"; }
         }
 
         /// <summary>
@@ -848,7 +846,7 @@ namespace Palladium.Common
         /// </summary>
         public static string EmpFingerprintsDetails
         {
-            // Unlike EmpFingerprintsCount above, this entry's path does follow its property name.
+            // Like EmpFingerprintsCount above, this entry's path follows its property name.
             get { return SharedConstants.WebAPIHostURL + "/RequisitionRason/EmpFingerprintsDetails"; }
         }
 
