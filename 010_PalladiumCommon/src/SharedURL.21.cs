@@ -303,11 +303,7 @@ namespace Palladium.Common
         public static string GetDefaultTaxCode { get { return SharedConstants.WebAPIHostURL + "/POSDashboard/GetDefaultTaxCode"; } }
         public static string GetDefaultDashboardMenuScreenId { get { return SharedConstants.WebAPIHostURL + "/POSDashboard/GetDefaultDashboardMenuScreenId"; } }
         public static string GetDefaultSalesPersonAndDepartmentForPOS { get { return SharedConstants.WebAPIHostURL + "/POSDashboard/GetDefaultSalesPersonAndDepartment"; } }
-        /// <summary>
-        /// The server path here does not follow the property name. Callers reach whatever
-        /// POSDashboard/GetItemImageByPartName returns.
-        /// </summary>
-        public static string GetNextDocNumbersPosSales { get { return SharedConstants.WebAPIHostURL + "/POSDashboard/GetItemImageByPartName"; } }
+        public static string GetNextDocNumbersPosSales { get { return SharedConstants.WebAPIHostURL + "/POSDashboard/GetNextDocNumbersPosSales"; } }
         /// <summary>
         /// GetSalesPersons and GetSalesPersonList are separate server actions with separate
         /// addresses.
