@@ -338,7 +338,7 @@ namespace Palladium.Common
         /// <summary>
         /// To Get Offline ChangeUser Data.
         /// </summary>
-        public static string GetOfflineChangeData => SharedConstants.WebAPIHostURL + "/POSDashboard/GetInvSerialTypeDataPOS";
+        public static string GetOfflineChangeData => SharedConstants.WebAPIHostURL + "/POSDashboard/GetOfflineChangeData";
 
         /// <summary>
         /// To Update Offline ChangeUser DT Sync Status.
