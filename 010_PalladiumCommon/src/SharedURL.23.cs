@@ -93,10 +93,10 @@ namespace Palladium.Common
         /// </summary>
         public static string GetWorkCentreCount => GetJobsbyWorkCentre;
         /// <summary>
-        /// This resolves to the same address as GetJobsbyWorkCentre, the same as
-        /// GetWorkCentreCount. Both follow any edit made to that member.
+        /// This resolves to the same address as UpdateWorkCentre and follows any edit made to
+        /// that member.
         /// </summary>
-        public static string UpdateJobWorkCentre => GetJobsbyWorkCentre;
+        public static string UpdateJobWorkCentre => UpdateWorkCentre;
         #endregion
 
         #region Manufacture → Work Centres
