@@ -43,7 +43,7 @@ namespace Palladium.Common
 
         public static string UpdateCustomersOnOpenSO { get { return SharedConstants.WebAPIHostURL + "/ImportPastelConvWizard/UpdateCustomersOnOpenSO"; } }
 
-        public static string UpdateVendorsOnOpenPO { get { return SharedConstants.WebAPIHostURL + "/ImportPastelConvWizard/UpdateCustomersOnOpenSO"; } }
+        public static string UpdateVendorsOnOpenPO { get { return SharedConstants.WebAPIHostURL + "/ImportPastelConvWizard/UpdateVendorsOnOpenPO"; } }
 
         public static string GetAccountsCount { get { return SharedConstants.WebAPIHostURL + "/ImportPastelConvWizard/GetAccountsCount"; } }
         public static string GetInventoryCountByType { get { return SharedConstants.WebAPIHostURL + "/ImportPastelConvWizard/GetInventoryCountByType"; } }
