@@ -411,7 +411,7 @@ namespace Palladium.Common
 
         public static string SaveDataOfUtilityTable { get { return SharedConstants.WebAPIHostURL + "/DataImporterUtility/SaveDataOfUtilityTable"; } }
 
-        public static string SaveUtilityPervHistoryHeader { get { return SharedConstants.WebAPIHostURL + "/DataImporterUtility/DeleteAllUtilityPervHistoryHeader"; } }
+        public static string SaveUtilityPervHistoryHeader { get { return SharedConstants.WebAPIHostURL + "/DataImporterUtility/SaveUtilityPervHistoryHeader"; } }
 
     }
 }
