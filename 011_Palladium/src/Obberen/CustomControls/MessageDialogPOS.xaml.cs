@@ -146,13 +146,13 @@ public partial class MessageDialogPOS : ViewBase
                     Message = Message + ",<PRIVATEKEY>";
 
                 tblockErrorResolve.Text = "Connecting to Server....";
-                Message = Message + "," + Localex.Message;
+                Message = Message + "," + (Localex != null ? Localex.Message : string.Empty);
                 // The message and the stack trace are each capped at 4000 characters. A
                 // 4500-character message keeps its first 4000.
                 Message = Message.Length <= 4000 ? Message : Message = Message.Substring(0, 4000);
 
                 // A null or empty stack trace is sent as an empty string.
-                string StackTrace = string.IsNullOrEmpty(Localex.StackTrace) ? string.Empty :
+                string StackTrace = Localex == null || string.IsNullOrEmpty(Localex.StackTrace) ? string.Empty :
                     Localex.StackTrace.Length <= 4000 ? Localex.StackTrace : Localex.StackTrace.Substring(0, 4000);
 
                 var EmailAddress = errorDialog.txtEmail.Text;
