@@ -31,8 +31,8 @@ namespace Palladium.CustomControls
             new UIPropertyMetadata(true));
 
         /// <summary>
-        /// The default collection is created once with the metadata, so every viewer that never
-        /// assigns MultipleImageValue shares that same instance.
+        /// The default collection is created once with the metadata; each viewer sets its own
+        /// collection in the constructor so instances do not share it.
         /// </summary>
         public static readonly DependencyProperty MultipleImageListValueProperty =
             DependencyProperty.Register("MultipleImageValue", typeof(IEnumerable<ImageDataEntity>), typeof(CustomImageViewer),
@@ -109,6 +109,7 @@ namespace Palladium.CustomControls
         /// reference equality, so only the same array instance matches, not equal content.
         /// </summary>
         private byte[] CurrentImageByte;
+        private bool _IsAddingImages;
 
         #endregion
 
@@ -143,6 +144,7 @@ namespace Palladium.CustomControls
             // The control is its own DataContext so the XAML binding to IsEnabledIamgeControlPanel
             // resolves against this instance.
             DataContext = this;
+            SetCurrentValue(MultipleImageListValueProperty, new ObservableCollection<ImageDataEntity>());
             TextBoxImageCount.Text = "0";
             TextBlockCountOfImage.Text = LanguageResources.lblof + "0";
             IsShowOperation = true;
@@ -543,7 +545,9 @@ namespace Palladium.CustomControls
                         if (chkDefaultImage.IsChecked == true)
                         {
                             imageDataEntity.IsDefaultImage = false;
+                            _IsAddingImages = true;
                             chkDefaultImage.IsChecked = false;
+                            _IsAddingImages = false;
                         }
                         else
                         {
@@ -623,7 +627,7 @@ namespace Palladium.CustomControls
                         CurrentImageByte = MultipleImageValue[j].ImageByte;
                         chkDefaultImage.IsChecked = MultipleImageValue[j].IsDefaultImage;
                         ImageMain.Source = CommonFunctions.GetBitmapImage(CurrentImageByte);
-                        i = j-1;
+                        i = j;
                     }
                     else if (MultipleImageValue.Count == j)
                     {
@@ -681,7 +685,7 @@ namespace Palladium.CustomControls
 
 		private void chkDefaultImage_Unchecked(object sender, RoutedEventArgs e)
 		{
-			if (MultipleImageValue.Count != 0)
+			if (MultipleImageValue.Count != 0 && !_IsAddingImages)
 			{
 				// Unchecking clears only the current image's flag, which can leave no image marked
 				// as default.
