@@ -112,6 +112,8 @@ namespace Palladium.CustomControls.ImageNavigator
             // cleared below.
             IsShowDefaultImageCBox = true;
 
+            SetCurrentValue(MultipleImageListValueProperty, new ObservableCollection<ImageDataEntity>());
+
             if (MultipleImageValue != null)
             {
                 MultipleImageValue.Clear();
