@@ -143,7 +143,7 @@ namespace Palladium.Entities
                 _custName = value;
                 // The string passed to OnPropertyChanged is the name listeners receive, so screens
                 // watching this value must listen for exactly this string.
-                OnPropertyChanged("CustName");
+                OnPropertyChanged("CustomerNumber");
             }
         }
 
@@ -808,9 +808,8 @@ namespace Palladium.Entities
         /// </summary>
         private decimal _discPerc { get; set; }
         /// <summary>
-        /// The notification raised here uses the text "DiscPerc", which is also the name of the
-        /// separate DiscPerc auto-property below. Listeners receive that string, not
-        /// "DiscountPercentage".
+        /// The notification raised here uses the text "DiscountPercentage". The separate DiscPerc
+        /// auto-property below is not notified by this setter.
         /// </summary>
         public decimal DiscountPercentage
         {
@@ -818,7 +817,7 @@ namespace Palladium.Entities
             set
             {
                 _discPerc = value;
-                OnPropertyChanged("DiscPerc");
+                OnPropertyChanged("DiscountPercentage");
             }
         }
 
