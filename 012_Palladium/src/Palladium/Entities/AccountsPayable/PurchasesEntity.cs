@@ -96,12 +96,12 @@ namespace Palladium.Entities.AccountsPayable
             {
                 return _openQty;
             }
-            // Change notification is raised under the name "OpenQty", not "RemainingQty".
-            // Listeners that filter by property name must use "OpenQty" to see this value change.
+            // Change notification is raised under the property name "RemainingQty".
+            // Listeners that filter by property name must use "RemainingQty" to see this value change.
             set
             {
                 _openQty = value;
-                OnPropertyChanged("OpenQty");
+                OnPropertyChanged("RemainingQty");
             }
         }
 
