@@ -115,8 +115,8 @@ namespace Palladium.Entities
         }
 
         /// <summary>
-        /// Buckets DueDate against today's local date: 1 today, 2 seven or more days ahead, 3 more
-        /// than seven days back, 4 one to six days back, 5 one to six days ahead. Example, today
+        /// Buckets DueDate against today's local date: 1 today, 2 seven or more days ahead, 3 seven
+        /// or more days back, 4 one to six days back, 5 one to six days ahead. Example, today
         /// the 10th: the 10th gives 1, the 17th gives 2, the 2nd gives 3, the 5th gives 4, the 13th
         /// gives 5.
         /// </summary>
@@ -130,7 +130,7 @@ namespace Palladium.Entities
             {
                 LabelID = 2;
             }
-            else if (DueDate.Date < System.DateTime.Now.Date.AddDays(-7))
+            else if (DueDate.Date <= System.DateTime.Now.Date.AddDays(-7))
             {
                 LabelID = 3;
             }
