@@ -49,12 +49,12 @@ namespace Palladium.Entities
             {
                 return _lineNumber;
             }
-            // The change notice names "LineNum", not "LineNumber", so a binding on LineNumber is
-            // not told when this setter runs.
+            // The change notice names "LineNumber", so a binding on LineNumber is
+            // told when this setter runs.
             set
             {
                 _lineNumber = value;
-                OnPropertyChanged("LineNum");
+                OnPropertyChanged("LineNumber");
             }
         }
 
