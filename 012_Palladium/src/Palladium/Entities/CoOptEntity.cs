@@ -5574,8 +5574,8 @@ namespace Palladium.Entities
 
         #region IsUserTrackingActivate
         /// <summary>
-        /// The property is named intUserTrackingActivate but notifies "IsUserTrackingActivate".
-        /// Bindings must use that notified name to refresh.
+        /// The property notifies under its own name and also under "IsUserTrackingActivate".
+        /// Bindings to either name refresh.
         /// </summary>
         private int _intUserTrackingActivate;
         public int intUserTrackingActivate
@@ -5583,6 +5583,7 @@ namespace Palladium.Entities
             set
             {
                 _intUserTrackingActivate = value;
+                OnPropertyChanged("intUserTrackingActivate");
                 OnPropertyChanged("IsUserTrackingActivate");
             }
             get
