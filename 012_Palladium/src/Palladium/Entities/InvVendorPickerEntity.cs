@@ -34,10 +34,10 @@ namespace Palladium.Entities
             {
                 decLandedCostFactor = value;
                 // Setting the factor recalculates EditionalLandedCost from decPrice and
-                // decDiscPerc only, and the factor itself is not used; for example a price of 200
-                // with a 10 percent value gives 200 * 110 / 100 = 220. decPrice and decDiscPerc
-                // must be set before the factor for the result to use them.
-                EditionalLandedCost = decPrice * ((decDiscPerc + 100) / 100);
+                // the factor as a percentage; for example a price of 200
+                // with a 10 percent value gives 200 * 110 / 100 = 220. decPrice
+                // must be set before the factor for the result to use it.
+                EditionalLandedCost = decPrice * ((decLandedCostFactor + 100) / 100);
                 OnPropertyChanged("LandedCostFactor");
             }
         }
