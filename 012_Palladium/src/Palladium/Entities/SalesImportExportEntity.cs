@@ -943,6 +943,7 @@ namespace Palladium.Entities
             //constructor
             this.strDocID = "";
             this.strCustAcct = "";
+            this.dteJournalDate = DateTime.Now;
 
 
             this.strReference = "";
