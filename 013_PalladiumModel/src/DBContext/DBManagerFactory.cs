@@ -134,9 +134,9 @@ namespace Palladium.Model.DBContext
 					return new SqlParameter{SqlDbType = SqlDbType.Image, ParameterName = paramName, Value = System.DBNull.Value};
 				}
 			}
-			// The DbType is passed to the SqlParameter(string, SqlDbType) overload, where the enum
-			// is converted by number rather than by matching name.
-			return new SqlParameter(paramName, dbType){Value = objValue};
+			// The DbType is assigned to the parameter's DbType property, which maps it to the
+			// matching SqlDbType.
+			return new SqlParameter{ParameterName = paramName, DbType = dbType, Value = objValue};
 		}
 	}
 }
