@@ -109,9 +109,14 @@ namespace Palladium.Model.DBContext
             }
 
 
+            bool openedHere = false;
             try
             {
-                _context.Database.Connection.Open();
+                if (_context.Database.Connection.State != System.Data.ConnectionState.Open)
+                {
+                    _context.Database.Connection.Open();
+                    openedHere = true;
+                }
                 var drd = command.ExecuteReader();
                 // DataTable.Load moves the reader on to the next result set and closes it after
                 // the last one, so this loop adds one table per result set, in order. A procedure
@@ -125,7 +130,10 @@ namespace Palladium.Model.DBContext
             }
             finally
             {
-                _context.Database.Connection.Close();
+                if (openedHere)
+                {
+                    _context.Database.Connection.Close();
+                }
             }
 
             return dataSet;
@@ -330,7 +338,14 @@ namespace Palladium.Model.DBContext
                 {
                     cmd.Parameters.Add(p);
                 }
-                result = cmd.ExecuteNonQuery();
+                try
+                {
+                    result = cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Parameters.Clear();
+                }
             }
             return result;
         }
@@ -473,7 +488,7 @@ namespace Palladium.Model.DBContext
             {
                 case DataProvider.Oracle:
                     if (string.IsNullOrEmpty(commandParams))
-                        return "begin " + this.ProcedureName + " end;";
+                        return "begin " + this.ProcedureName + "; end;";
                     else
                         return "begin " + this.ProcedureName + "(" + commandParams.Trim(new char[] { ','}) + "); end;";
                 case DataProvider.MySql:
