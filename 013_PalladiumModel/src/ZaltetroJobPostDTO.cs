@@ -9,6 +9,7 @@ using System.ComponentModel.DataAnnotations;
 public class ZaltetroJobPostDTO
 {
     [Required]
+    [RegularExpression("^(?!00000000-0000-0000-0000-000000000000$).*$")]
     public Guid GroupId { get; set; }
 
     public int? ClientLocationId { get; set; }
