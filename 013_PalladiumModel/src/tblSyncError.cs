@@ -13,6 +13,7 @@ namespace Palladium.Model
     public class tblSyncError
     {
         [Key]
+        [Column(Order = 0)]
         [System.Obsolete("This member is in a frozen legacy project. All new development goes in M&A.* projects. See README_GOVERNANCE_AND_ARCHITECTURE.md.")]
         public Guid Id { get; set; }
 
@@ -21,6 +22,7 @@ namespace Palladium.Model
         /// to build the composite key; without it model building fails.
         /// </summary>
         [Key]
+        [Column(Order = 1)]
         [System.Obsolete("This member is in a frozen legacy project. All new development goes in M&A.* projects. See README_GOVERNANCE_AND_ARCHITECTURE.md.")]
         public string EntityID { get; set; }
 
