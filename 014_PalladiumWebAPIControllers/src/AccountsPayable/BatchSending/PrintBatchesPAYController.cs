@@ -18,7 +18,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.BatchSending
             _printBatchesPAYService = new PrintBatchesPAYService();
         }
 
-        [System.Web.Mvc.HttpPostAttribute]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetPrintBatchData(ArrayList paramList)
         {
             return HandleException(() =>
