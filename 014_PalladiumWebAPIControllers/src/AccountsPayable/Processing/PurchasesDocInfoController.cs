@@ -20,7 +20,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             _purchasesDocInfoService = new PurchasesDocInfoService();
         }
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetVendorDescription(ArrayList paramList)
         {
             return HandleException(() =>
@@ -32,7 +32,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             });
         }
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetOverdueInvoices(ArrayList paramList)
         {
             return HandleException(() =>
@@ -44,7 +44,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             });
         }
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetOpenOrders(ArrayList paramList)
         {
             return HandleException(() =>
@@ -54,7 +54,7 @@ namespace Palladium.WebAPI.Controllers.AccountsPayable.Processing
             });
         }
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetQuotes(ArrayList paramList)
         {
             return HandleException(() =>
