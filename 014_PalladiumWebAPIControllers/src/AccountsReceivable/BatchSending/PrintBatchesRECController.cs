@@ -33,7 +33,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.BatchSending
             byte selectedStatus = Convert.ToByte(paramList[1]);
             DateTime startDate = Convert.ToDateTime(paramList[2]);
             DateTime endDate = Convert.ToDateTime(paramList[3]);
-            string customerName = Convert.ToString(paramList[3]);
+            string customerName = Convert.ToString(paramList[4]);
 
             return HandleException(() =>
            {
