@@ -78,9 +78,9 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.BatchSending
         }
 
         /// <summary>
-        /// This has no verb attribute. The "Get" prefix makes Web API route it as GET, even though
-        /// it takes a list parameter.
+        /// This is routed as POST because its list parameter is bound from the request body.
         /// </summary>
+        [HttpPost]
         public HttpResponseMessage GetShipmentAuditTrailReportData(ArrayList paramList) {
             return HandleException(() =>
             {
