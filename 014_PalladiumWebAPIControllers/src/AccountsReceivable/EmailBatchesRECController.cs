@@ -39,9 +39,8 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable
 
             var endDate = Convert.ToDateTime(paramList[3]);
 
-            // The customer name is read from index 3, the same element used for the end date, so
-            // it receives the end-date value as text.
-            var customerName = Convert.ToString(paramList[3]);
+            // The customer name is read from index 4, the element after the end date.
+            var customerName = Convert.ToString(paramList[4]);
 
             return HandleException(() => _emailBatchesRECService.GetInvoiceOrderDetails(selectedDocType,selectedStatus, startDate, endDate, customerName));
 
