@@ -49,7 +49,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable
         }
         
 
-        [HttpGet]
+        [HttpGet, HttpPost]
         public HttpResponseMessage GetCurrSymbol(System.Collections.ArrayList paramList)
         {
             return HandleException(() =>
