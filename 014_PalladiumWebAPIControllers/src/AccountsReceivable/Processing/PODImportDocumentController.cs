@@ -73,15 +73,18 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         [HttpGet]
         public HttpResponseMessage GetDepreciationListReportAssets(ArrayList paramList)
         {
-            // These conversions run before HandleException. A short or malformed list therefore
-            // throws outside the wrapper and does not get the wrapper's response.
-            string selectedCustomersList = paramList[0].ToString();
-            var optionIndex = Convert.ToInt32(paramList[1]);
-            DateTime ReportStartDate = Convert.ToDateTime(paramList[2]);
-            DateTime ReportFinishDate = Convert.ToDateTime(paramList[3]); 
+            return HandleException(() =>
+            {
+                // These conversions run inside HandleException. A missing, short or malformed list therefore
+                // throws inside the wrapper and gets the wrapper's response.
+                string selectedCustomersList = paramList[0].ToString();
+                var optionIndex = Convert.ToInt32(paramList[1]);
+                DateTime ReportStartDate = Convert.ToDateTime(paramList[2]);
+                DateTime ReportFinishDate = Convert.ToDateTime(paramList[3]); 
 
-            // Despite the action's name, this call returns proof-of-delivery management data.
-            return HandleException(() => _pODImportDocumentService.GetPODManagementData(selectedCustomersList, optionIndex, ReportStartDate, ReportFinishDate));
+                // Despite the action's name, this call returns proof-of-delivery management data.
+                return _pODImportDocumentService.GetPODManagementData(selectedCustomersList, optionIndex, ReportStartDate, ReportFinishDate);
+            });
         }
     }
 }
