@@ -42,10 +42,10 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         }
 
         /// <summary>
-        /// Marked as a GET, yet it takes a complex type, which Web API binds from the body by
+        /// Marked as a POST, since it takes a complex type, which Web API binds from the body by
         /// default.
         /// </summary>
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage AddParcelType(InvoiceDocParcelsEntity parcelTypeEntity)
         {
             return HandleException<string>(() =>
