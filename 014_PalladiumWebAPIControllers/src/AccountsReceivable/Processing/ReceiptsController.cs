@@ -63,10 +63,10 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         }
 
         /// <summary>
-        /// Although this is a GET, the receipts helper is a complex type, so Web API binds it from
-        /// the request body unless the caller sends it some other way.
+        /// The receipts helper is a complex type, so Web API binds it from the request body,
+        /// which is why this is a POST.
         /// </summary>
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage ProcessReversal(ReceiptsHelper receiptsHelper)
         {
             return HandleException<string>(() =>
