@@ -83,6 +83,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         /// Index 0 is the report name and index 1 the warehouse. Convert.ToString lets null
         /// elements through as empty strings.
         /// </summary>
+        [HttpPost]
         public HttpResponseMessage GetFormLocationForEmailSalesDocInfo(ArrayList paramList)
         {
             return HandleException<string>(() =>
