@@ -39,9 +39,9 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         }
 
         /// <summary>
-        /// A GET that deletes, so any plain request to this URL removes the entry for that ID.
+        /// Deletes the recurring entry for that ID.
         /// </summary>
-        [HttpGet]
+        [HttpDelete]
         public HttpResponseMessage DeleteREEntry(string id)
         {
             return HandleException<string>(() =>
