@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Web;
-using System.Web.Mvc;
+using HttpPostAttribute = System.Web.Http.HttpPostAttribute;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.BusinessService.Inventory;
 using Palladium.Common.Enums;
@@ -78,7 +78,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
                 return _RptCallSheetService.CallSheetSalesPersons(strGroupRef, isIncludeBlank1);
             });
         }
-        [HttpPost]
+        [System.Web.Http.NonAction]
         public HttpResponseMessage RecPeriod<T>(ArrayList paramList)
         {
             return HandleException<IEnumerable<T>>(() =>
