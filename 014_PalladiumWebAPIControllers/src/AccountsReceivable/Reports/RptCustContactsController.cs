@@ -48,7 +48,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
             return HandleException(() =>
             {
                 string strSearchField = Convert.ToString(paramList[0]);
-                long lngCurrentCust = Convert.ToInt64(paramList[0]);
+                long lngCurrentCust = Convert.ToInt64(paramList[1]);
 
                 return _RptCustContactsService.SearchContactReport(strSearchField, lngCurrentCust);
             });
