@@ -25,7 +25,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
             });
         }
 
-        [System.Web.Http.HttpGet]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetCustomerTransactionCurrencyListReportData(int type, ObservableCollection<CustomerEntity> customerEntities, DateTime StartDate, DateTime FinishDate,
                                                    bool IsZeroValueReceiptChecked)
         {
