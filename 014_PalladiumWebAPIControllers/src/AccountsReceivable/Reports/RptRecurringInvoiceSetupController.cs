@@ -34,10 +34,9 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
                 // reverse of most other report endpoints.
                 var EndDt = Convert.ToDateTime(paramList[0]);
                 var StartDt = Convert.ToDateTime(paramList[1]);
-                // ShowInactive and ZeroBalances both read index 2, so they always hold the same
-                // value.
+                // ShowInactive reads index 2 and ZeroBalances reads index 3.
                 var ShowInactive = Convert.ToBoolean(paramList[2]);
-                var ZeroBalances = Convert.ToBoolean(paramList[2]);
+                var ZeroBalances = Convert.ToBoolean(paramList[3]);
                 return _rptRecurringInvoiceSetupService.GetRecurringInvoiceListReportData(EndDt, StartDt, ShowInactive, ZeroBalances);
 
             });
