@@ -42,10 +42,9 @@ namespace Palladium.WebAPI.Controllers.Business.Reports
         {
             return HandleException(() =>
             {
-                // This is a direct cast, not Convert, so it only works when the item is already a
-                // DateTime; a JSON string deserialised into the ArrayList fails with
-                // InvalidCastException.
-                DateTime dtCompetitionTimeFrom = (DateTime)paramList[0];
+                // Convert handles the item whether it is already a DateTime or a JSON string
+                // deserialised into the ArrayList.
+                DateTime dtCompetitionTimeFrom = Convert.ToDateTime(paramList[0]);
                 string sProjTypeCode = Convert.ToString(paramList[1]);
                 return _rptPrjActualVSBudgetService.GetRptPrjActualVSBudgetReportData(dtCompetitionTimeFrom, sProjTypeCode);
             });
