@@ -43,7 +43,7 @@ namespace Palladium.WebAPI.Controllers.Common
             });
         }
 
-        [HttpGet]
+        [System.Web.Http.HttpGet]
         public HttpResponseMessage DeleteContractTypes(string ContractTypesName)
         {
             return HandleException(() =>
