@@ -106,11 +106,13 @@ namespace Palladium.WebAPI.Controllers.Common
             return HandleException(() => _vendorService.ValidateItemPricing(vendorname));
         }
         [HttpGet]
+        [HttpPost]
         public HttpResponseMessage UpdateVenorPricing(VendorPriceListHelperEntity vendorPriceListHelperEntity)
         {
             return HandleException(() => _vendorService.UpdateVenorPricing(vendorPriceListHelperEntity));
         }
         [HttpGet]
+        [HttpPost]
         public HttpResponseMessage InsertVendorPricing(VendorPriceListHelperEntity vendorPriceListHelperEntity)
         {
             return HandleException(() => _vendorService.InsertVendorPricing(vendorPriceListHelperEntity));
