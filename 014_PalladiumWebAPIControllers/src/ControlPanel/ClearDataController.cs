@@ -102,7 +102,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
             });
         }
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage DeleteCustWithoutSales()
         {
             return this.HandleException<string>(() =>
@@ -136,7 +136,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel
             });
         }
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage DeleteInvItemsWithoutSales()
         {
             return this.HandleException<string>(() =>
