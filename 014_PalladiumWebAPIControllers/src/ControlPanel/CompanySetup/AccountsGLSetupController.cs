@@ -3,7 +3,7 @@ using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
 using System.Data;
 using System.Net.Http;
-using System.Web.Mvc;
+using HttpGetAttribute = System.Web.Http.HttpGetAttribute;
 
 namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
 {
