@@ -130,7 +130,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         /// Create journal entries for the accounts having zero balance due
         /// </summary>        
         /// <returns></returns>
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage CreateJournalEntriesToBalanceAccounts(LinkedAccountSaveRequestEntity pRequestEntity)
         {
             return HandleException<string>(() =>
