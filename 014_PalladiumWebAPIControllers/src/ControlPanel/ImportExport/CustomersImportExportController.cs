@@ -54,7 +54,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage UpdateAccountsFlags(List<CustomerEntity> customerEntities, List<CustomerEntity> updatedCustomerEntities, List<CustomerEntity> oldCustomerEntities)
+        public HttpResponseMessage UpdateAccountsFlags([FromUri] List<CustomerEntity> customerEntities, [FromUri] List<CustomerEntity> updatedCustomerEntities, [FromUri] List<CustomerEntity> oldCustomerEntities)
         {
             return HandleException<string>(() =>
             {
@@ -84,7 +84,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage CreateJournalEntriesToBalanceAccounts(List<CustomerEntity> updatedCustomerEntities, List<CustomerEntity> oldCustomerEntities)
+        public HttpResponseMessage CreateJournalEntriesToBalanceAccounts([FromUri] List<CustomerEntity> updatedCustomerEntities, [FromUri] List<CustomerEntity> oldCustomerEntities)
         {
             return HandleException(() => _customersImportExportService.CreateJournalEntriesToBalanceAccounts(updatedCustomerEntities, oldCustomerEntities));
         }
