@@ -46,9 +46,10 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         /// <summary>
-        /// Overload by parameter type alone; Web API picks between the two ImportCustomerItems
-        /// actions from the body, so keep their shapes distinct.
+        /// Overload by parameter type alone; Web API cannot pick between the two ImportCustomerItems
+        /// actions from the body, so this one is exposed under its own action name.
         /// </summary>
+        [System.Web.Http.ActionName("ImportCustomerItem")]
         public HttpResponseMessage ImportCustomerItems(CustomerItemEntity item)
         {
             return HandleException(() =>
