@@ -27,6 +27,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             return HandleException(() => _invContainerItemsImportService.ImportInvContainers(invContainerItems));
         }
 
+        [NonAction]
         public HttpResponseMessage ImportInvContainers(InvContainerEntity invContainerItem)
         {
             return HandleException(() => _invContainerItemsImportService.ImportInvContainers(invContainerItem));
