@@ -60,6 +60,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             return HandleException(() => _invLocImportService.ImportInventoryLocation(inventoryLocations));
         }
         [HttpPost]
+        [ActionName("ImportInventoryLocationItem")]
         public HttpResponseMessage ImportInventoryLocation(ImportInvLocEntity item)
         {
             return HandleException(() => _invLocImportService.ImportInventoryLocation(item));
