@@ -4,7 +4,7 @@ using Palladium.BusinessService.ControlPanel;
 using Palladium.Entities.ControlPanel;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Web.Mvc;
+using System.Web.Http;
 
 #endregion Namespaces
 
