@@ -31,7 +31,6 @@ namespace Palladium.WebAPI.Controllers
         }
 
         [HttpPost]
-        [AllowAnonymous]
         public HttpResponseMessage GetCustomerGridData(GetCustomerDataSetEntity getCustomerDataSetEntity)
         {
             return HandleException(() => _customerService.GetCustomerGridData(getCustomerDataSetEntity, getCustomerDataSetEntity.PageIndex, 
@@ -195,7 +194,6 @@ namespace Palladium.WebAPI.Controllers
         }
 
         [HttpPost]
-        [AllowAnonymous]
         public HttpResponseMessage SaveAddEditCustomerDetails(CustomerDetailEntity customerDetailEntity)
         {
             return HandleException(() => _customerService.SaveAddEditCustomerDetails(customerDetailEntity));
@@ -212,7 +210,7 @@ namespace Palladium.WebAPI.Controllers
             return HandleException(()=>_customerService.GetCustomeCenters(id));
         }
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage ExcludeCustomerFromCommission(ArrayList paramList)
         {
             return HandleException(()=>
