@@ -78,7 +78,7 @@ namespace Palladium.WebAPI.Controllers.DashBoard
             model.UserList = _dashBoardService.GetUserName().ToList<UserInfoEntity>();
             model.userDetailLists = _dashBoardService.GetUserTimeAndDistanceDetails(DateTime.UtcNow, DateTime.UtcNow);
             model.SalesPurchaseDocumentCount = _dashBoardService.GetTotalInvoices(DateTime.UtcNow, DateTime.UtcNow, "");
-            model.appointmentDetailsEntity = _dashBoardService.GetAppointmentDetails("User1");
+            model.appointmentDetailsEntity = _dashBoardService.GetAppointmentDetails(sessionHelper.UserName);
             Session["GroupType"] = Convert.ToInt32(SchedulerGroupType.Resource);
             List<SelectListItem> source = new List<SelectListItem>();
             foreach (var item in Enum.GetValues(typeof(SchedulerGroupType)).Cast<SchedulerGroupType>().Select(e => new { ID = (int)e, Name = e.ToString() }))
