@@ -24,7 +24,7 @@ namespace Palladium.WebAPI.Controllers.FixedAssets.Maintenance
         /// The service is created here rather than injected, so each controller instance gets its
         /// own AssetService.
         /// </summary>
-        private AssetController()
+        public AssetController()
         {
             _assetService = new AssetService();
         }
