@@ -34,7 +34,7 @@ namespace Palladium.WebAPI.Controllers.FixedAssets.Maintenance
         /// them can come from the body, so the client must send the data in a shape this binding
         /// accepts.
         /// </summary>
-        public HttpResponseMessage SaveDepreciationMethod(DepreciationMethodEntity depreciationMethod, ObservableCollection<DepreciationMethodYearEntity> yearData)
+        public HttpResponseMessage SaveDepreciationMethod([FromUri] DepreciationMethodEntity depreciationMethod, [FromBody] ObservableCollection<DepreciationMethodYearEntity> yearData)
         {
             return HandleException(() => _depreciationMethodService.SaveDepreciationMethod(depreciationMethod, yearData));
         }
