@@ -1,7 +1,9 @@
+using Newtonsoft.Json;
 using Palladium.BusinessService.FixedAssets.Reports;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Web.Mvc;
@@ -35,14 +37,23 @@ namespace Palladium.WebAPI.Controllers.FixedAssets.Reports
         }
 
         /// <summary>
-        /// This action takes two collections and two dates as parameters. Complex types bind from
-        /// the body by default, and only one parameter can be read from the body.
+        /// The two collections cannot each bind from the body, and the address cannot carry assets,
+        /// so they come as a positional array like the other asset reports: [0] selected assets,
+        /// [1] listed assets, [2] all, [3] include inactive, [4] sort by number, [5] start date,
+        /// [6] end date.
         /// </summary>
         [System.Web.Mvc.HttpGet]
-        public HttpResponseMessage GetRptDepreciationReportData(ObservableCollection<AssetEntity> SelectedAssetEntities, ObservableCollection<AssetEntity> AssetEntities, bool isOptAll, bool isChkInactive, bool isOptSortNumber, DateTime startDate, DateTime endDate)
+        public HttpResponseMessage GetRptDepreciationReportData(ArrayList paramList)
         {
             return HandleException(() =>
                 {
+                    var SelectedAssetEntities = JsonConvert.DeserializeObject<ObservableCollection<AssetEntity>>(Convert.ToString(paramList[0]));
+                    var AssetEntities = JsonConvert.DeserializeObject<ObservableCollection<AssetEntity>>(Convert.ToString(paramList[1]));
+                    bool isOptAll = Convert.ToBoolean(paramList[2]);
+                    bool isChkInactive = Convert.ToBoolean(paramList[3]);
+                    bool isOptSortNumber = Convert.ToBoolean(paramList[4]);
+                    DateTime startDate = Convert.ToDateTime(paramList[5]);
+                    DateTime endDate = Convert.ToDateTime(paramList[6]);
                     return _rptAssetDepreciationService.GetRptDepreciationReportData(SelectedAssetEntities, AssetEntities, isOptAll, isChkInactive, isOptSortNumber, startDate, endDate);                    
                 });
         }
