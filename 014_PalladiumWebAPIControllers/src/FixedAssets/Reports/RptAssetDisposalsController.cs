@@ -41,7 +41,7 @@ namespace Palladium.WebAPI.Controllers.FixedAssets.Reports
             });
         }
 
-        [System.Web.Mvc.HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetRptAssetDisposalsListReportData(ArrayList paramList)
         {
             return HandleException(() =>
