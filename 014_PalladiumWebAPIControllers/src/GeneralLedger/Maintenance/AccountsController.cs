@@ -119,7 +119,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Maintenance
         /// UpdateAccountsProcess
         /// </summary>
         /// <returns>object</returns>
-        [System.Web.Http.HttpGet]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage UpdateAccountsProcess(Palladium.Entities.GeneralLedger.AccountsHelperEntity accountsHelper)
         {
             return this.HandleException(() =>
