@@ -32,7 +32,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
             return HandleException(() => _depositSlipsService.FileRecord(depositSlipHelperEntity));
         }
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetBulkRequestUserData2(ArrayList paramList)
         {
             return HandleException(() => _depositSlipsService.GetBulkRequestUserData2(Convert.ToString(paramList[0])));
