@@ -400,7 +400,7 @@ namespace Palladium.WebAPI.Controllers.Inventory
             return HandleException(() => _objInvTransferService.GetInvTransferDocSerialDataByDocNumber(id, id1));
         }
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage NavigateDocumentByNumberInvTransfer(ArrayList paramList)
         {
             return HandleException(() =>
