@@ -3,7 +3,7 @@ using Palladium.Entities;
 using System;
 using System.Collections;
 using System.Net.Http;
-using System.Web.Mvc;
+using HttpPostAttribute = System.Web.Http.HttpPostAttribute;
 using Palladium.WebAPI.Controllers.Common;
 
 namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
