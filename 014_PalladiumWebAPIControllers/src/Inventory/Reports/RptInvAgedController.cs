@@ -31,7 +31,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
 
         #region HTTP Post Methods
 
-        [System.Web.Mvc.HttpPost]
+        [System.Web.Http.HttpPost]
         public System.Net.Http.HttpResponseMessage GetRptInvAgedLocationData(ArrayList paramList)
         {
             // Any conversion or index error raised inside the lambda goes to HandleException
