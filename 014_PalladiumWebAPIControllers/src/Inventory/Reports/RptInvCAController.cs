@@ -36,7 +36,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         /// </summary>
         /// <param name="paramList"></param>
         /// <returns></returns>
-        [System.Web.Mvc.HttpPost]
+        [System.Web.Http.HttpPost]
         public System.Net.Http.HttpResponseMessage GetRptInvCALocationData(ArrayList paramList)
         {
             return HandleException(() =>
@@ -55,7 +55,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         /// </summary>
         /// <param name="paramList"></param>
         /// <returns></returns>
-        [System.Web.Mvc.HttpPost]
+        [System.Web.Http.HttpPost]
         public System.Net.Http.HttpResponseMessage GetRptInvCAItemData(ArrayList paramList)
         {
             return HandleException(() =>
@@ -83,7 +83,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         /// </summary>
         /// <param name="paramList"></param>
         /// <returns></returns>
-        [System.Web.Mvc.HttpPost]
+        [System.Web.Http.HttpPost]
         public System.Net.Http.HttpResponseMessage GetRptInvCACurrentReportData(ArrayList paramList)
         {
             return HandleException(() =>
@@ -118,7 +118,7 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
         /// </summary>
         /// <param name="paramList"></param>
         /// <returns></returns>
-        [System.Web.Mvc.HttpPost]
+        [System.Web.Http.HttpPost]
         public System.Net.Http.HttpResponseMessage GetRptInvCAAsAtReportData(ArrayList paramList)
         {
             return HandleException(() =>
