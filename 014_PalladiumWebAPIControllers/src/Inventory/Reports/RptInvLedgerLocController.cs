@@ -80,8 +80,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Reports
             {
                 string sFilterItem = Convert.ToString(paramList[0]);
                 bool allLoc = Convert.ToBoolean(paramList[1]);
-                bool blnIncludeTermBin= Convert.ToBoolean(paramList[1]);
-                DateTime dtFrmDate = Convert.ToDateTime(paramList[5]);
+                bool blnIncludeTermBin= Convert.ToBoolean(paramList[2]);
+                DateTime dtFrmDate = Convert.ToDateTime(paramList[4]);
                 DateTime dtToDate = Convert.ToDateTime(paramList[5]);
                 string sLocation = Convert.ToString(paramList[3]);
                 return _rptInvLedgerLocService.GeRptInvLedgerLocDetailsSortReportData(sFilterItem, allLoc,
