@@ -202,8 +202,11 @@ namespace Palladium.WebAPI.Controllers
                             File.Delete(physicalSavePath);
                         }
 
-                        System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(item.ImgData));
-                        img.Save(physicalSavePath);
+                        using (var stream = new MemoryStream(item.ImgData))
+                        using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
+                        {
+                            img.Save(physicalSavePath);
+                        }
 
                         item.ImagePath = "/ImagesPath/" + WebUtility.UrlEncode(item.PartNumber) + ".png";
                     }
@@ -270,8 +273,11 @@ namespace Palladium.WebAPI.Controllers
                             File.Delete(physicalSavePath);
                         }
 
-                        System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(item.ImgData));
-                        img.Save(physicalSavePath);
+                        using (var stream = new MemoryStream(item.ImgData))
+                        using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
+                        {
+                            img.Save(physicalSavePath);
+                        }
 
                         item.ImagePath = "/ImagesPath/" + WebUtility.UrlEncode(item.PartNumber) + ".png";
                     }
@@ -333,8 +339,11 @@ namespace Palladium.WebAPI.Controllers
                             File.Delete(physicalSavePath);
                         }
 
-                        var img = System.Drawing.Image.FromStream(new MemoryStream(item.ImgData));
-                        img.Save(physicalSavePath);
+                        using (var stream = new MemoryStream(item.ImgData))
+                        using (var img = System.Drawing.Image.FromStream(stream))
+                        {
+                            img.Save(physicalSavePath);
+                        }
 
                         item.ImagePath = "/ImagesPath/" + WebUtility.UrlEncode(item.PartNumber) + ".png";
                     }
@@ -395,8 +404,11 @@ namespace Palladium.WebAPI.Controllers
                            {
                                File.Delete(physicalSavePath);
                            }
-                           System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(item.ImgData));
-                           img.Save(physicalSavePath);
+                           using (var stream = new MemoryStream(item.ImgData))
+                           using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
+                           {
+                               img.Save(physicalSavePath);
+                           }
 
                            item.ImagePath = "/ImagesPath/" + WebUtility.UrlEncode(item.PartNumber) + ".png";
                        }
@@ -462,8 +474,11 @@ namespace Palladium.WebAPI.Controllers
                             File.Delete(physicalSavePath);
                         }
 
-                        System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(item.ImgData));
-                        img.Save(physicalSavePath);
+                        using (var stream = new MemoryStream(item.ImgData))
+                        using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
+                        {
+                            img.Save(physicalSavePath);
+                        }
 
                         item.ImagePath = "/ImagesPath/" + WebUtility.UrlEncode(item.PartNumber) + ".png";
                     }
@@ -553,8 +568,11 @@ namespace Palladium.WebAPI.Controllers
                         {
                             File.Delete(physicalSavePath);
                         }
-                        var img = System.Drawing.Image.FromStream(new MemoryStream(item.ImgData));
-                        img.Save(physicalSavePath);
+                        using (var stream = new MemoryStream(item.ImgData))
+                        using (var img = System.Drawing.Image.FromStream(stream))
+                        {
+                            img.Save(physicalSavePath);
+                        }
 
                         item.ImagePath = "/ImagesPath/" + WebUtility.UrlEncode(item.PartNumber) + ".png";
                     }
