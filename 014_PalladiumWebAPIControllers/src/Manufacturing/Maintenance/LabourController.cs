@@ -56,7 +56,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Maintenance
                 return _labourService.GetManPickerLabData(WCSet);
             });
         }
-        [HttpGet]
+        [System.Web.Http.HttpGet, System.Web.Http.HttpDelete]
         public HttpResponseMessage DeleteLabour(string LabourCode)
         {
             return HandleException<string>(() =>
