@@ -964,7 +964,7 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
                 decimal man_lotsize = Convert.ToDecimal(paramList[3]);
                 decimal man_yield = Convert.ToDecimal(paramList[4]);
                 string userid = Convert.ToString(paramList[5]);
-                DateTime? man_rel = Convert.ToDateTime(paramList[6]);
+                DateTime? man_rel = paramList[6] == null ? (DateTime?)null : Convert.ToDateTime(paramList[6]);
                 string man_bom_notes = Convert.ToString(paramList[7]);
                 return _manufactureJobsService.InsertJobByProduct(man_prod, man_bp_prod, man_order, man_lotsize, man_yield, userid, man_rel, man_bom_notes);
             });
