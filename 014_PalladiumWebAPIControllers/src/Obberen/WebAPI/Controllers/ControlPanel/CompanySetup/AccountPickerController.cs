@@ -94,7 +94,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         /// Same nine-element layout and the same null and type rules as GetAllAccountsCY, for the
         /// previous financial year.
         /// </summary>
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage GetAllAccountsLY(ArrayList paramList)
         {
             return HandleException(() =>
