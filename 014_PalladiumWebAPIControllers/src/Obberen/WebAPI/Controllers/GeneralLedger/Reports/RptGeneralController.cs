@@ -21,7 +21,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 
         }
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetGeneralRefreshData(ArrayList paramList)
         {
             return HandleException(() =>
