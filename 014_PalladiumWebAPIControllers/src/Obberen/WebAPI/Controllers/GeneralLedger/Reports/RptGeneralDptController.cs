@@ -26,7 +26,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(() =>
             {
                 // Reads index 1 before index 0, and indexes 2 and 4 are never read, so the list
-                // must still hold at least nine items.
+                // must still hold at least twelve items.
                 string IncludeAccount = Convert.ToString(paramList[1]);
                 int PeriodStartYear = Convert.ToInt32(paramList[0]);
                 Guid CurrencyId = Guid.Parse(Convert.ToString(paramList[5]));
@@ -34,11 +34,11 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 DateTime PerdStartDate = Convert.ToDateTime(paramList[6]);
                 // Read as decimal, although other actions read period numbers as int.
                 decimal ToPeriod = Convert.ToDecimal(paramList[7]);
-                // All four flags come from index 8, so they always share the same value.
+                // The four flags come from indexes 8 to 11, in the order the service takes them.
                 bool IsJE = Convert.ToBoolean(paramList[8]);
-                bool IsAP = Convert.ToBoolean(paramList[8]);
-                bool IsAR = Convert.ToBoolean(paramList[8]);
-                bool IsEmpty = Convert.ToBoolean(paramList[8]);
+                bool IsAP = Convert.ToBoolean(paramList[9]);
+                bool IsAR = Convert.ToBoolean(paramList[10]);
+                bool IsEmpty = Convert.ToBoolean(paramList[11]);
                 return _rptGeneralDptService.ucRptGLGeneralDptLoadQuery_1( IncludeAccount,  PeriodStartYear,  CurrencyId,  DtPeriodStartYear,  PerdStartDate, ToPeriod, IsJE, IsAP, IsAR,IsEmpty);
             });
         }
