@@ -228,7 +228,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         /// </summary>
         /// <param name="salesHelperEntity"></param>
         /// <returns></returns>
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage UpdateNextDocNumberForTerminal(SalesHelperEntity salesHelperEntity)
         {
             return HandleException<string>(() =>
@@ -1856,7 +1856,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
             });
         }
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage UpdatePOSDrsStatusAndTerminal(POSDrsStatusHelperEnity pOSDrsStatusHelperEnity)
         {
             return HandleException<string>(() =>
