@@ -26,7 +26,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
                 return _pOSDrawersService.GetPOSDrawers();
             });
         }
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage UpdatePOSDrsStatusAndTerminal(POSDrsStatusHelperEnity pOSDrsStatusHelperEnity)
         {
             return HandleException(() =>
@@ -130,7 +130,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
                 return _pOSDrawersService.GetPOSDrByDrName(drName);
             });
         }
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage SavePOSDrawerData(POSDrawerEntity pOSDrHelper)
         {
             return HandleException(() =>
@@ -154,7 +154,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
                 return _pOSDrawersService.GetPOSDrTenderTypesByDrawerName(drawerName);
             });
         }
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage UpdatePOSDrawerData(POSDrawerEntity pOSDrHelper)
         {
             return HandleException(() =>
@@ -226,7 +226,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
                 return _pOSDrawersService.GetAccountDesc(accountNumber);
             });
         }
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage SavePOSDrawerAssign(POSDrawerAssignHelper pOSDrawerAssignHelper)
         {
             return HandleException(() =>
