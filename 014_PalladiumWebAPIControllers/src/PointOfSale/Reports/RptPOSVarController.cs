@@ -23,7 +23,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale.Reports
 
         #region Public Methods
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetRecurringInvoiceListReportData(ArrayList paramList)
         {
             return HandleException(() =>
