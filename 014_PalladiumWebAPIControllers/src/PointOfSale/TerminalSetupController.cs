@@ -147,7 +147,7 @@ namespace Palladium.WebAPI.Controllers.PointOfSale
         /// <param name="nextDocNumbersPosSalesEntity">The entity.</param>
         /// <returns></returns>
         [HttpPost]
-        public HttpResponseMessage UpdateLastIDs(TerminalSetupEntity terminalSetupEntity, NextDocNumbersPosSalesEntity nextDocNumbersPosSalesEntity)
+        public HttpResponseMessage UpdateLastIDs(TerminalSetupEntity terminalSetupEntity, [FromUri] NextDocNumbersPosSalesEntity nextDocNumbersPosSalesEntity)
         {
             return HandleException(() =>
             {
