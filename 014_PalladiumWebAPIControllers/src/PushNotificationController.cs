@@ -35,7 +35,6 @@ namespace Palladium.WebAPI.Controllers
         /// Call Android push notification to authrize and approve
         /// </summary>
         /// <returns></returns>
-        [AllowAnonymous]
         [HttpPost]
         public HttpResponseMessage SendAndroidPushNotification(AuthorizeApproveRejectEntity authorizeApproveRejectEntity)
         {
