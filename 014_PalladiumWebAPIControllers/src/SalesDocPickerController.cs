@@ -30,23 +30,22 @@ namespace Palladium.WebAPI.Controllers
         }
 
         [HttpPost]
-        [AllowAnonymous]
         public HttpResponseMessage GetSalesDocumentList(ArrayList paramList)
         {
             return HandleException<IEnumerable<SalesDocPartialEntity>>(() =>
             {
                 string filterText= (string)paramList[0];
                 string filterBy = (string)paramList[1];
-                int filterStartValue = Convert.ToInt16(paramList[2]);
-                int filterEndValue = Convert.ToInt16(paramList[3]);
+                int filterStartValue = Convert.ToInt32(paramList[2]);
+                int filterEndValue = Convert.ToInt32(paramList[3]);
                 DateTime dateFilterStartValue = Convert.ToDateTime(paramList[4]);
                 DateTime dateFilterEndValue = Convert.ToDateTime(paramList[5]);
-                int customerBranchID = Convert.ToInt16(paramList[6]);
+                int customerBranchID = Convert.ToInt32(paramList[6]);
                 bool isFilterByModifiedDocs = Convert.ToBoolean(paramList[7]);
                 bool doNotDisplayDocsCreatedByFutureDate = Convert.ToBoolean(paramList[8]);
                 bool isServerConnectionEnabled = Convert.ToBoolean(paramList[9]);
                 string whereClause = (string)paramList[10];
-                int transactionTypeID = Convert.ToInt16(paramList[11]);
+                int transactionTypeID = Convert.ToInt32(paramList[11]);
                 string searchDocRef = (string)paramList[12];
 
                 string partNumber = (string)paramList[13];
