@@ -19,7 +19,6 @@ using Receipt = Palladium.Entities.SoapAPI.AR.Receipt;
 
 namespace Palladium.WebAPI.Controllers.SoapAPI
 {
-    [AllowAnonymous]
     public class SoapAPIController : ApiController
     {
         private readonly ARSoapAPIService _arSoapApiService;
