@@ -10,7 +10,7 @@ namespace Palladium.WebAPI.Controllers
     {
         private readonly VoucherPickerService _voucherPickerService;
 
-        private VoucherPickerController()
+        public VoucherPickerController()
         {
             _voucherPickerService = new VoucherPickerService();
         }
