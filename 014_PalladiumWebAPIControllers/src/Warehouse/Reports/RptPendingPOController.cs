@@ -31,7 +31,7 @@ namespace Palladium.WebAPI.Controllers.Warehouse.Reports
             });
         }
 
-        [HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetRptPendingPOReportData(ArrayList paramList)
         {
             return HandleException(() =>
