@@ -215,7 +215,7 @@ namespace Palladium.WebAPI.Controllers.Warehouse
             long binId = Convert.ToInt64(paramList[2]);
             return HandleException(() =>
             {
-                return _stockPickService.GetInventorySerialExtData(partNumber, location, binId);
+                return _stockPickService.GetInventoryLotExtData(partNumber, location, binId);
             });
         }
         
