@@ -9,7 +9,6 @@ using System.Web.Http;
 
 namespace Palladium.WebAPI.Controllers.WebstoreAPI
 {
-    [AllowAnonymous]
     public class WebstoreAPIController : Common.ApiController
     {
         private readonly WebstoreAPIService _webstoreAPIService;
