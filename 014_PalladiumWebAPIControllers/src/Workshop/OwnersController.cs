@@ -4,7 +4,7 @@ using Palladium.Entities.Workshop;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Web;
-using System.Web.Mvc;
+using System.Web.Http;
 
 namespace Palladium.WebAPI.Controllers.Workshop
 {
