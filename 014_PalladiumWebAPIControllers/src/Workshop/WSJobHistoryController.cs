@@ -71,7 +71,7 @@ namespace Palladium.WebAPI.Controllers.Workshop
         );
         }
 
-        [System.Web.Mvc.HttpPost]
+        [System.Web.Http.HttpPost]
         public HttpResponseMessage GetJobHistoryReportData(ArrayList paramList)
         {
             return HandleException<IEnumerable<WSJobHistoryReportEntity>>(() =>
