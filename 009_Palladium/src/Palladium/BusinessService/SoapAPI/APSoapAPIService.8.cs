@@ -200,10 +200,6 @@ namespace Palladium.BusinessService.SoapAPI
                 // means the RowId differs.
                 if (index1 > -1)
                 {
-                    // Avail is raised by qty here and again in each branch below. For example,
-                    // with Avail 10, qty 5 and a previous row IssueQty of 3, the result is 10 + 5
-                    // + 5 - 3 = 17.
-                    _listInvBinExt[index1].Avail += qty;
                     int index = _listInvBinExtRowId.FindIndex(
                         x => x.RowId.Equals(invBinExt.RowId) && x.LocName.Equals(invBinExt.LocName) &&
                            x.PartNumber.ToLower().Equals(invBinExt.PartNumber.ToLower()) && x.BinCode.Equals(invBinExt.BinCode));
