@@ -37,6 +37,7 @@ namespace Palladium.BusinessService.SoapAPI
 
             try
             {
+                long lastPaymentNumber = 0;
                 foreach (var payment in payments)
                 {
                     PaymentsHelper paymentHelper = new PaymentsHelper();
@@ -59,7 +60,9 @@ namespace Palladium.BusinessService.SoapAPI
                         else
                         {
                             // The next document number is the stored payments number plus one. It
-                            // is fetched again for every payment in the batch.
+                            // is also advanced locally, so each payment in the batch gets its own number.
+                            nextPaymentNumber = Math.Max(nextPaymentNumber.Value, lastPaymentNumber);
+                            lastPaymentNumber = nextPaymentNumber.Value + 1;
                             paymentHelper.SourceDoc = CommonFunctions.GetNextDocNumberPayment(0, nextPaymentNumber.Value + 1, string.Empty);
                         }
 
@@ -705,8 +708,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                         paymentHelper.taxline = null;
                         paymentHelper.CurrentYearBegan = _mSysVariablesEntity.dteCurrentYearBegan;
-                        // This keeps the fetched number. SourceDoc was built from that number plus
-                        // one.
+                        // SourceDoc was built from this number plus one.
                         paymentHelper.NextPYNumber = nextPaymentNumber.Value;
                         paymentHelper.PaymentsGridData = new ObservableCollection<PaymentsEntity>(dgTransactions);
                         paymentHelper.oTaxCodes = null;
