@@ -39,8 +39,14 @@ namespace Palladium.BusinessService.SoapAPI
                     try
                     {
                         // Only the exact result "Done" counts as a success. Any other value,
-                        // including null, leaves the result entry null.
+                        // including null, reports the customer failed with that value.
                         string strResult = _objCustomerService.SaveAddEditCustomerDetails(customer);
+                        soapCustomerResults = new SoapCustomerResult()
+                        {
+                            Number = customer.CustomerName,
+                            Status = "FAILED",
+                            ErrorMessage = strResult
+                        };
 
                         if (strResult != null)
                         {
