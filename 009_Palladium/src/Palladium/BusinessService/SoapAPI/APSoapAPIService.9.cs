@@ -779,6 +779,12 @@ namespace Palladium.BusinessService.SoapAPI
                     try
                     {
                         string result = this._objVendorService.SaveAddEditVendorDetails(data);
+                        vendorResult = new SoapVendorResult()
+                        {
+                            Number = data.VendorName,
+                            Status = "FAILED",
+                            ErrorMessage = result
+                        };
                         if (result != null && result == "Done")
                         {
                             Success++;
