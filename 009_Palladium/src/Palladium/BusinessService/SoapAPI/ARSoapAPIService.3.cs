@@ -292,6 +292,15 @@ namespace Palladium.BusinessService.SoapAPI
 
                                 transaction.Complete();
                             }
+                            else
+                            {
+                                soapDepartmentResult = new SoapDepartmentResult()
+                                {
+                                    Number = department.Number,
+                                    Status = "FAILED",
+                                    ErrorMessage = addDepartmentResult != "Done" ? addDepartmentResult : addAccountsDeptResult
+                                };
+                            }
                         }
                         catch (Exception ex)
                         {
