@@ -621,6 +621,7 @@ namespace Palladium.BusinessService.SoapAPI
                             if (inv.Item1) /* Edit Item with Master and Items*/
                             {
                                 string validation = _objInvItemService.InsertInvEditData(inv.Item2);
+                                SoapInvResult = new SoapInventoryItemResult { PartNumber = inv.Item2.PartNumber, Status = "FAILED", ErrorMessage = validation };
                                 // Every location update gets the same default bin: the LocName of
                                 // the first location marked IsDefault, or empty if none is marked.
                                 var bin = inv.Item3.FirstOrDefault(x => x.IsDefault)?.LocName ?? string.Empty;
@@ -654,6 +655,7 @@ namespace Palladium.BusinessService.SoapAPI
                             else /* Insert Item with Master and Items and Pricelist*/
                             {
                                 string validation = _objInvItemService.InsertInvData(inv.Item2);
+                                SoapInvResult = new SoapInventoryItemResult { PartNumber = inv.Item2.PartNumber, Status = "FAILED", ErrorMessage = validation };
                                 foreach (var invExtItem in inv.Item3)
                                 {
                                     _objInvItemService.InsertInvExtDetails(invExtItem.PartNumber, invExtItem.LocName,
