@@ -73,5 +73,15 @@ namespace Palladium.Tests
             Assert.EndsWith("Vendor Number AB1234 segment 1 doesn't comply with the Coding Convention Specified in Company Options", errors[1]);
             Assert.EndsWith("Vendor Number ABC12X segment 2 doesn't comply with the Coding Convention Specified in Company Options", errors[2]);
         }
+
+        [Fact]
+        public void InventoryItems_TwoWithoutAPartNumberComeBackFailed()
+        {
+            var response = Service<APSoapAPIService>().InventoryItems(new List<InventoryItem> { new InventoryItem(), new InventoryItem() });
+
+            Assert.Equal(0, response.Success);
+            Assert.All(response.InventoryItems, i => Assert.Equal("FAILED", i.Status));
+            Assert.All(response.InventoryItems, i => Assert.Equal("Item Part Number is required.", i.ErrorMessage));
+        }
     }
 }
