@@ -970,7 +970,7 @@ namespace Palladium.BusinessService.SoapAPI
                     {
                         CustomerEntity _objCustomer = _objCommonService.GetCustomerDetails(salesOrder.CustomerNumber);
                         // The name returned for the order is the customer record's Description.
-                        salesOrder.CustomerName = _objCustomer.Description;
+                        salesOrder.CustomerName = _objCustomer?.Description;
 
                         // Lines are loaded per order, so the cost grows with the number of orders
                         // in the range.
