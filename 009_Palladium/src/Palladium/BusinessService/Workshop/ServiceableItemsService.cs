@@ -287,9 +287,8 @@ namespace Palladium.BusinessService.Workshop
         {
             try
             {
-                // Max() over an empty table throws, because the non-nullable long result has no
-                // value to take.
-                return _dBContext.Repository<tblWSJobTemplate>().Table().Select(p => p.JobTemplateID).Max();
+                // An empty table gives 0.
+                return _dBContext.Repository<tblWSJobTemplate>().Table().Select(p => (long?)p.JobTemplateID).Max() ?? 0;
             }
             catch (Exception ex)
             {
