@@ -115,10 +115,10 @@ namespace Palladium.BusinessService.Workshop
                 // ID is a long and is written through SetSqlInt64 into a BigInt column; the
                 // order of these setters must match the SqlMetaData order above.
                 row.SetSqlInt64(0, innerLine.ID);
-                row.SetSqlDecimal(1, innerLine.Amount);
-                row.SetSqlDecimal(2, innerLine.AmtOwingAtTime);
-                row.SetSqlDecimal(3, innerLine.AmountF);
-                row.SetSqlDecimal(4, innerLine.AmtOwingAtTimeF);
+                row.SetSqlMoney(1, innerLine.Amount);
+                row.SetSqlMoney(2, innerLine.AmtOwingAtTime);
+                row.SetSqlMoney(3, innerLine.AmountF);
+                row.SetSqlMoney(4, innerLine.AmtOwingAtTimeF);
 
                 // The same record instance is reused and overwritten on each iteration, so
                 // consumers must read each row before asking for the next.
@@ -158,7 +158,7 @@ namespace Palladium.BusinessService.Workshop
                 row.SetSqlInt64(1, tax.TaxCode.TaxID);
                 // A tax code without a value is sent as rate 0.
                 row.SetSqlDecimal(2, tax.TaxCode.Value.HasValue ? tax.TaxCode.Value.Value : 0);
-                row.SetSqlDecimal(3, innerTotal);
+                row.SetSqlMoney(3, innerTotal);
                 row.SetSqlInt32(4, 0);
                 yield return row;
             }
