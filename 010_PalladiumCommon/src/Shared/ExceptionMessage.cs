@@ -901,9 +901,9 @@ namespace Palladium.Common.Shared
             BinPartNotSetup =Resources.msgBinPartNotSetup+": {0}";
             BinSecurityEnforced=Resources.exmsgBinSecurityEnforced + " {0}";
             BinLocationNotSetUp =Resources.msgBinLocNotSetup+ " : {0}";
-            // The customer term is joined to "({0})" with no space, unlike the customer version of
+            // The vendor term is joined to "({0})" with no space, unlike the customer version of
             // this message.
-            VendorNotSetupForInvoice = SystemVariables.PL_NameCustomer+"({0}) "+ Resources.txtVendorNotSetupForInvoice;
+            VendorNotSetupForInvoice = SystemVariables.PL_NameVendors+"({0}) "+ Resources.txtVendorNotSetupForInvoice;
             LoadPOToContinue =Resources.txtLoadPOToContinue;
             // This uses "#" before the line number, while the stock-quantity variant below uses
             // ":".
