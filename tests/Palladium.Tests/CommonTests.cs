@@ -158,5 +158,20 @@ namespace Palladium.Tests
                 Assert.Equal("20231215000000", (string)JObject.Parse(request[1])["lastReqDt"]);
             }
         }
+
+        public class PhotoRow
+        {
+            public byte[] Front { get; set; }
+            public byte[] Back { get; set; }
+            public byte[] Side { get; set; }
+        }
+
+        [Fact]
+        public void TableParameter_ForARowThatDoesNotFitTheTableType_FailsRatherThanSendingNoRows()
+        {
+            var row = new PhotoRow { Front = new byte[] { 1 }, Back = new byte[] { 2 }, Side = new byte[] { 3 } };
+
+            Assert.Throws<IndexOutOfRangeException>(() => CommonGeneric<PhotoRow>.CreateSqlTableTypePara(new List<PhotoRow> { row }, row, "@tbl"));
+        }
     }
 }

@@ -152,7 +152,7 @@ namespace Palladium.Common.Helpers
             catch (Exception)
             {
 
-                return null;
+                throw;
             }
         }
 
@@ -337,7 +337,7 @@ namespace Palladium.Common.Helpers
             catch (Exception)
             {
 
-                return null;
+                throw;
             }
         }
 
