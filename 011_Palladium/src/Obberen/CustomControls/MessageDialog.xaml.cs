@@ -157,9 +157,9 @@ namespace Palladium.CustomControls
 
                     tblockErrorResolve.Text = "Connecting to Server....";
 
-                    // Localex is set only by the exception constructor, which this line depends
-                    // on.
-                    Message = Message + "," + Localex.Message;
+                    // Localex is set only by the exception constructor; without it the message
+                    // part is empty.
+                    Message = Message + "," + (Localex != null ? Localex.Message : string.Empty);
                     // The whole line is capped at 4000 characters. The exception message comes
                     // last, so a 4100-character line loses only the end of the message and keeps
                     // the header fields.
@@ -167,7 +167,7 @@ namespace Palladium.CustomControls
 
                     // The stack trace is capped separately at 4000 characters, and a null or empty
                     // trace becomes an empty string.
-                    string StackTrace = string.IsNullOrEmpty(Localex.StackTrace) ? string.Empty : (Localex.StackTrace.Length > 4000 ? Localex.StackTrace.Substring(0, 4000) : Localex.StackTrace);
+                    string StackTrace = Localex == null || string.IsNullOrEmpty(Localex.StackTrace) ? string.Empty : (Localex.StackTrace.Length > 4000 ? Localex.StackTrace.Substring(0, 4000) : Localex.StackTrace);
 
                     var EmailAddress = rq.txtEmail.Text;
 
