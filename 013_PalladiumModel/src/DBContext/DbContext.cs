@@ -162,9 +162,14 @@ namespace Palladium.Model.DBContext
             }
 
 
+            bool openedHere = false;
             try
             {
-                _context.Database.Connection.Open();
+                if (_context.Database.Connection.State != System.Data.ConnectionState.Open)
+                {
+                    _context.Database.Connection.Open();
+                    openedHere = true;
+                }
                 var drd = command.ExecuteReader();
                 // Each pass replaces dataTable, so only the last result set is returned and
                 // earlier ones are read and dropped.
@@ -177,7 +182,10 @@ namespace Palladium.Model.DBContext
             }
             finally
             {
-                _context.Database.Connection.Close();
+                if (openedHere)
+                {
+                    _context.Database.Connection.Close();
+                }
             }
 
             return dataTable;
