@@ -31,5 +31,13 @@ namespace Palladium.Tests
             user.IsAdmin = false;
             Assert.False(user.InvInventoryActive);
         }
+
+        [Fact]
+        public void LandedCostFactor_AddsItsPercentageToThePrice_NotTheDiscount()
+        {
+            var option = new InvVendorPickerEntity { decPrice = 200m, decDiscPerc = 5m, LandedCostFactor = 10m };
+
+            Assert.Equal(220m, option.EditionalLandedCost);
+        }
     }
 }
