@@ -87,5 +87,16 @@ namespace Palladium.Tests
                 .Where(c => types.Any(t => t.Name == c.Table && !t.GetProperties().Any(p => (p.GetCustomAttribute<ColumnAttribute>()?.Name ?? p.Name) == c.Column)));
             Assert.Empty(invented);
         }
+
+        [Fact]
+        public void AddParameters_WithADbType_SendsThatType()
+        {
+            var db = NewWrapper("CustomerFind");
+            db.AddParameters("Code", "AB1", DbType.AnsiString);
+
+            var code = (SqlParameter)db.Parameters.Single();
+            Assert.Equal(SqlDbType.VarChar, code.SqlDbType);
+            Assert.Equal("AB1", code.Value);
+        }
     }
 }
