@@ -3,9 +3,11 @@ using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Text;
 using System.Web.Http;
+using System.Web.Http.Controllers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.AccountsReceivable;
+using Palladium.Common;
 using Palladium.Common.Helpers;
 using Palladium.Common.Shared;
 using Palladium.Entities;
@@ -50,6 +52,34 @@ namespace Palladium.Tests
 
             var refusal = Assert.Throws<InvalidUserOperationException>(() => new ContractBillingService().RecordData(contract));
             Assert.Equal(string.Format(ExceptionMessage.SellUnitBlank, 2), refusal.Message);
+        }
+
+        // The call sheet's period list is posted by name; its generic helper of the same name is no
+        // action, so the post finds the one action rather than two.
+        [Fact]
+        public void CallSheetRecPeriod_PostedAsTheClientPostsIt_FindsOneAction()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            config.EnsureInitialized();
+            string host = SharedConstants.WebAPIHostURL;
+            SharedConstants.WebAPIHostURL = "http://localhost/api";
+            try
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, SharedURL.RecPeriod);
+                request.SetConfiguration(config);
+                var routeData = config.Routes.GetRouteData(request);
+                request.SetRouteData(routeData);
+                var controller = config.Services.GetHttpControllerSelector().SelectController(request);
+                var action = (ReflectedHttpActionDescriptor)config.Services.GetActionSelector().SelectAction(new HttpControllerContext(config, routeData, request) { ControllerDescriptor = controller });
+
+                Assert.Equal("RecPeriod", action.ActionName);
+                Assert.False(action.MethodInfo.IsGenericMethodDefinition);
+            }
+            finally
+            {
+                SharedConstants.WebAPIHostURL = host;
+            }
         }
     }
 }
