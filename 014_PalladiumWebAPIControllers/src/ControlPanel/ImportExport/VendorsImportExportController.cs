@@ -50,7 +50,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage UpdateAccountsFlags(List<VendorEntity> vendorEntities, List<VendorEntity> updatedVendorEntities, List<VendorEntity> oldVendorEntities)
+        public HttpResponseMessage UpdateAccountsFlags([FromUri] List<VendorEntity> vendorEntities, [FromUri] List<VendorEntity> updatedVendorEntities, [FromUri] List<VendorEntity> oldVendorEntities)
         {
             return HandleException(() => _vendorsImportExportService.UpdateAccountsFlags(vendorEntities, updatedVendorEntities, oldVendorEntities));
         }
@@ -86,7 +86,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage CreateJournalEntriesToBalanceAccounts(List<VendorEntity> updatedVendorEntities, List<VendorEntity> oldVendorEntities)
+        public HttpResponseMessage CreateJournalEntriesToBalanceAccounts([FromUri] List<VendorEntity> updatedVendorEntities, [FromUri] List<VendorEntity> oldVendorEntities)
         {
             return HandleException(() => _vendorsImportExportService.CreateJournalEntriesToBalanceAccounts(updatedVendorEntities, oldVendorEntities));
         }
