@@ -44,5 +44,16 @@ namespace Palladium.Tests
 
             Assert.Equal("Done", new CustomersImportExportService().CreateJournalEntriesToBalanceAccounts(updated, old));
         }
+
+        // The old and changed lists come from the address, as the GET action reads them; from the body, two lists could not bind and the action never ran.
+        [Fact]
+        public void ImportExport_AccountChangeLists_BindFromTheAddress()
+        {
+            var customers = Get("CustomersImportExport/CreateJournalEntriesToBalanceAccounts?updatedCustomerEntities[0].CustomerName=Acme&updatedCustomerEntities[0].ARAccount=1100-0001&oldCustomerEntities[0].CustomerName=Acme&oldCustomerEntities[0].ARAccount=1100-0000");
+            var vendors = Get("VendorsImportExport/CreateJournalEntriesToBalanceAccounts?updatedVendorEntities[0].VendorName=Acme&updatedVendorEntities[0].APAccount=2000-0001&oldVendorEntities[0].VendorName=Acme&oldVendorEntities[0].APAccount=2000-0000");
+
+            Assert.Equal("Done", (string)customers["Data"]);
+            Assert.Equal("Done", (string)vendors["Data"]);
+        }
     }
 }
