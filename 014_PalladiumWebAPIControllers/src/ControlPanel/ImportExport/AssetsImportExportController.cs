@@ -64,6 +64,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         /// Import Assets
         /// </summary>
         /// <param name="assets">assets</param>
+        [NonAction]
         [HttpPost]
         public HttpResponseMessage ImportAssets(AssetsEntity assets)
         {
