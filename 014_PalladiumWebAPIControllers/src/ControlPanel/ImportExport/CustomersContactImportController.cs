@@ -59,6 +59,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             return HandleException(() => _customersContactImportService.ImportCustomerContacts(customerContacts));
         }
 
+        [NonAction]
         [HttpPost]
         public HttpResponseMessage ImportCustomerContacts(CustomerContactsEntity customerContacts)
         {
