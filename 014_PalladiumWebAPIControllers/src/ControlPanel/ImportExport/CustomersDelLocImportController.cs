@@ -53,6 +53,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             return HandleException(() => _customersDelLocImportExportService.ImportCustomerDelLoc(customersLoc));
         }
 
+        [NonAction]
         [HttpPost]
         public HttpResponseMessage ImportCustomerDelLoc(CustomerLocEntity item)
         {
