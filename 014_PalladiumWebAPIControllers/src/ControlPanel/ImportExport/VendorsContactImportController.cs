@@ -27,6 +27,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
             return HandleException(() => _vendorsContactImportService.ImportVendorContacts(vendorContacts));
         }
 
+        [NonAction]
         public HttpResponseMessage ImportVendorContacts(VendorContactsEntity vendorContacts)
         {
             return HandleException(() => _vendorsContactImportService.ImportVendorContacts(vendorContacts));
