@@ -219,16 +219,9 @@ namespace Palladium.BusinessService.Zaltetro
 		{
 			// Any failure is passed on to the caller, so it is not mistaken for a table with no
 			// sync records.
-			try
-			{
-				var syncs = _dBContext.Repository<tblZaltetroProducts>().Table().ToList();
+			var syncs = _dBContext.Repository<tblZaltetroProducts>().Table().ToList();
 
-				return syncs ?? new List<tblZaltetroProducts>();
-			}
-			catch
-			{
-				throw;
-			}
+			return syncs ?? new List<tblZaltetroProducts>();
 		}
 		/// <summary>
 		/// Loads synced product location records from the database.
@@ -238,16 +231,9 @@ namespace Palladium.BusinessService.Zaltetro
 		{
 			// Any failure is passed on to the caller, so it is not mistaken for a table with no
 			// location sync records.
-			try
-			{
-				var syncs = _dBContext.Repository<tblZaltetroProductLocationsSync>().Table().ToList();
+			var syncs = _dBContext.Repository<tblZaltetroProductLocationsSync>().Table().ToList();
 
-				return syncs ?? new List<tblZaltetroProductLocationsSync>();
-			}
-			catch
-			{
-				throw;
-			}
+			return syncs ?? new List<tblZaltetroProductLocationsSync>();
 		}
 
 		/// <summary>
