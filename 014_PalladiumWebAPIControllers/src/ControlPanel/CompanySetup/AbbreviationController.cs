@@ -7,7 +7,7 @@ using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 
 namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
 {
-    public class AbbreviationController : Palladium.WebAPI.Controllers.Common.ApiController
+    public class AbbreviationController : ApiController
     {
         private readonly AbbreviationService _abbreviationService;
 
