@@ -1,8 +1,0 @@
-using MELRONIX.Application.IServices.Navigation;
-
-namespace MELRONIX.Infrastructure.Service.Navigation
-{
-    public partial class NavigationService : INavigationService
-    {
-    }
-}
