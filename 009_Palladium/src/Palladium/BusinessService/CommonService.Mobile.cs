@@ -447,17 +447,17 @@ namespace Palladium.BusinessService
                         _NotificationData.Description = notificationDetail;
                         break;
                 }
-                string str1 = JsonConvert.SerializeObject(_NotificationData);
+                string notificationJson = JsonConvert.SerializeObject(_NotificationData);
                 // The re-serialized JSON with the new title is what gets stored. The same string
                 // is also embedded in the push payload as NotificationData.
-                authorizeApproveRejectEntity.NotificationJsonData = str1;
+                authorizeApproveRejectEntity.NotificationJsonData = notificationJson;
 
                 // The notification row is saved before the push request is sent. If the send
                 // fails, the stored record still exists and the exception still reaches the
                 // caller.
                 AddUpdateNotificationData(authorizeApproveRejectEntity);
 
-                string strNew = JsonConvert.SerializeObject(new
+                string pushRequestJson = JsonConvert.SerializeObject(new
                 {
                     registration_ids = array,
                     priority = "high",
@@ -481,14 +481,14 @@ namespace Palladium.BusinessService
                     }
                 }).ToString();
 
-                Byte[] byteArray = Encoding.UTF8.GetBytes(strNew);
+                Byte[] byteArray = Encoding.UTF8.GetBytes(pushRequestJson);
 
                 using (StreamWriter strmWriter = new StreamWriter(tRequest.GetRequestStream()))
 
                 {
                     // StreamWriter writes UTF-8 without a byte-order mark by default, which
                     // matches the application/json content type.
-                    strmWriter.Write(strNew);
+                    strmWriter.Write(pushRequestJson);
                     strmWriter.Flush();
                 }
 

@@ -287,10 +287,10 @@ namespace Palladium.BusinessService.PointOfSale
                         taxDTTVPparam.ParameterName = "TaxDTData";
                         taxDTTVPparam.SqlDbType = SqlDbType.Structured;
 
-                        // flag becomes true only when at least one line carries a tax object with
-                        // one or more entries. Otherwise the detail procedure receives a null
+                        // hasTaxEntries becomes true only when at least one line carries a tax object
+                        // with one or more entries. Otherwise the detail procedure receives a null
                         // table.
-                        bool flag = false;
+                        bool hasTaxEntries = false;
                         foreach (var x in salesHelper.SalesEntities)
                         {
                             if (x.TaxObject != null)
@@ -298,11 +298,11 @@ namespace Palladium.BusinessService.PointOfSale
                                 clTaxLine y = (clTaxLine)x.TaxObject;
                                 for (int j = 0; j < y.Count; j++)
                                 {
-                                    flag = true;
+                                    hasTaxEntries = true;
                                 }
                             }
                         }
-                        if (flag)
+                        if (hasTaxEntries)
                         {
                             taxDTTVPparam.Value = CreateSqlDataRecordsForTaxDT(salesHelper, jourId, taxId);
                         }
@@ -330,7 +330,7 @@ namespace Palladium.BusinessService.PointOfSale
         {
             try
             {
-                bool flag = false;
+                bool isUpdated = false;
                 string sono = salesHelper.ExistingSoNumber;
                 // Settlement runs only when an existing sales order is being turned into an
                 // invoice. It returns true only when the order's customer transaction was found
@@ -434,10 +434,10 @@ namespace Palladium.BusinessService.PointOfSale
                             _dBContext.ExecuteWithStoreProcedure("CustTransDTUpdatePOS @CustomerTransData", customerTransData);
                             _dBContext.Save();
                         }
-                        flag = true;
+                        isUpdated = true;
                     }
                 }
-                return flag;
+                return isUpdated;
             }
             catch (Exception ex)
             {
