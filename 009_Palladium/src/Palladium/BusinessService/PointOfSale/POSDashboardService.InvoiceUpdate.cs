@@ -180,7 +180,7 @@ namespace Palladium.BusinessService.PointOfSale
         {
             Guid profitCenterUID = salesHelperEntity.ProfitCenterUID;
             //default value set to empty Guid
-            if (profitCenterUID != Guid.Parse("{00000000-0000-0000-0000-000000000000}"))
+            if (profitCenterUID != Guid.Empty)
             {
                 Boolean lastYearOn = false;
 
