@@ -114,7 +114,6 @@ namespace Palladium.BusinessService.AccountsReceivable
                 new SqlMetaData("COGS", SqlDbType.Money),
                 new SqlMetaData("SalesName", SqlDbType.NVarChar,50),
 
-                //9761 Starts
                 new SqlMetaData("ItemWeight", SqlDbType.Money),
                 new SqlMetaData("VolumetricWeight", SqlDbType.Money),
                 new SqlMetaData("ContainerItem", SqlDbType.Bit),
@@ -126,10 +125,10 @@ namespace Palladium.BusinessService.AccountsReceivable
                         new SqlMetaData("LineNumber", SqlDbType.Int),
                         new SqlMetaData("ProjNumber", SqlDbType.NVarChar, 50),
                 new SqlMetaData("ContainerItemID", SqlDbType.UniqueIdentifier),
-                new SqlMetaData("BitFromGRV", SqlDbType.Bit),//#149864
+                new SqlMetaData("BitFromGRV", SqlDbType.Bit),
 				new SqlMetaData("StrGRVDocNum", SqlDbType.NVarChar, 200),
                 new SqlMetaData("IntGRVLineNo", SqlDbType.Int)
-				);//9761 Ends
+				);
             
 
             // Each entity produces exactly one row. No line is filtered out here, including lines
@@ -207,7 +206,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                 // The GRV columns, 61 to 63, are the last three entries in the metadata and must
                 // stay in that trailing position.
-                fileRow.SetSqlBoolean(61, insertDADTCustomEntity.BitFromGRV); //#149864
+                fileRow.SetSqlBoolean(61, insertDADTCustomEntity.BitFromGRV);
 				fileRow.SetSqlString(62, insertDADTCustomEntity.StrGRVDocNum);
                 fileRow.SetSqlInt32(63, insertDADTCustomEntity.IntGRVLineNo);
 
@@ -237,11 +236,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                  new SqlMetaData("SerialLotType", SqlDbType.Int),
                  new SqlMetaData("IsDimensionExists", SqlDbType.Bit),
                  new SqlMetaData("Dimension", SqlDbType.NVarChar, -1),
-                    new SqlMetaData("SerialLotQty", SqlDbType.Decimal, 18, 4), //6045
+                    new SqlMetaData("SerialLotQty", SqlDbType.Decimal, 18, 4),
                 new SqlMetaData("LastDocLen", SqlDbType.Bit), //SerialLot all Documents Update
-                    // #70539 Sprint - 11  Starts…
                 new SqlMetaData("BinID", SqlDbType.BigInt)  // Serial Location Enhancement
-            // #70539 Sprint - 11  ------ Ends
             );
 
             foreach (SerialNoTrackingCustomEntity serialNoTrackingCustomEntity in serialNoTrackingCustomEntityList)

@@ -51,7 +51,6 @@ namespace Palladium.BusinessService.AccountsReceivable
                     objorderdocDTdata.StockUnit = daHelper.OrderDocDADTData[i].StockUnit;
                     objorderdocDTdata.Type = daHelper.OrderDocDADTData[i].Type;
 
-                    //#768 Fix START
                     if (objorderdocDTdata.TaxObject == null)
                     {
                         // The tax line is rebuilt from the display total, the display tax amount
@@ -65,14 +64,12 @@ namespace Palladium.BusinessService.AccountsReceivable
                         objorderdocDTdata.TaxObj = NorreLio.Obberen.Common.Tax.modTxFunctions.TaxObjectSerialize(taxObject);
                     }
 
-                    //#768 Fix END
 
                     if (!daHelper.TaxNotSetup && daHelper.OrderDocDADTData.ElementAt(i).TaxObject != null)
                     {
                         NorreLio.Obberen.Common.Tax.clTaxLine objTax = (NorreLio.Obberen.Common.Tax.clTaxLine)daHelper.OrderDocDADTData.ElementAt(i).TaxObject;
 
 
-                        //#672 Fix
                         decimal LineQty;
                         // A Type of 1 divides by the order quantity, and every other type divides
                         // by the stock quantity. The unit price therefore follows the unit in
@@ -85,7 +82,6 @@ namespace Palladium.BusinessService.AccountsReceivable
                         {
                             LineQty = daHelper.OrderDocDADTData[i].StockQty;
                         }
-                        //#672 Fix END
                         decimal unitCostExc = objTax.ReturnSubTotal() / LineQty;
                         unitCostExc = Math.Round(unitCostExc, 2);
 
