@@ -103,9 +103,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                     if (daDTData.TaxObject == null)
                     {
                         clTaxLine TaxObject = _objCommonService.PopulateTaxObjectIfNull(null, daDTData.PartNumber, daHelper.OrderDocDADTData[i].TaxCode, daHelper.OrderDocDADTData[i].DisplayLineTot, daHelper.OrderDocDADTData[i].DisplayLineTaxAmt, daHelper.CustNumber);
-                        var TaxObjectTemp = TaxObject;
-                        daHelper.OrderDocDADTData.ElementAt(i).TaxObject = TaxObjectTemp;
-                        daDTData.TaxObject = TaxObjectTemp;
+                        daHelper.OrderDocDADTData.ElementAt(i).TaxObject = TaxObject;
+                        daDTData.TaxObject = TaxObject;
                         daDTData.TaxObj = modTxFunctions.TaxObjectSerialize(TaxObject);
                     }
                     // When tax is not set up, the line falls through to the else branch and stores

@@ -57,10 +57,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                         // and the customer. It is stored on the source line as well, so the checks
                         // further down that read the source line see it.
                         var taxObject = _objCommonService.PopulateTaxObjectIfNull(null, objorderdocDTdata.PartNumber, daHelper.OrderDocDADTData[i].TaxCode, daHelper.OrderDocDADTData[i].DisplayLineTot, daHelper.OrderDocDADTData[i].DisplayLineTaxAmt, daHelper.CustNumber);
-                        object BinOBBB;
-                        BinOBBB = taxObject;
-                        daHelper.OrderDocDADTData.ElementAt(i).TaxObject = BinOBBB;
-                        objorderdocDTdata.TaxObject = BinOBBB;
+                        daHelper.OrderDocDADTData.ElementAt(i).TaxObject = taxObject;
+                        objorderdocDTdata.TaxObject = taxObject;
                         objorderdocDTdata.TaxObj = NorreLio.Obberen.Common.Tax.modTxFunctions.TaxObjectSerialize(taxObject);
                     }
 
