@@ -72,7 +72,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         // A Type of 1 divides by the order quantity, and every other type divides
                         // by the stock quantity. The unit price therefore follows the unit in
                         // which the line was entered.
-                        if (daHelper.OrderDocDADTData[i].Type == 1)
+                        if (daHelper.OrderDocDADTData[i].Type == (int)DOCTYPE.DACASH)
                         {
                             LineQty = daHelper.OrderDocDADTData[i].Qty;
                         }

@@ -34,7 +34,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // The numeric transaction type decides the stored document type: 2 is a sales
                 // order, 1 and 3 are quotations, and 9 is a repair job. Any other value throws
                 // before the procedure runs.
-                if ((int)salesHelperEntity.TransactionType == 2)
+                if ((int)salesHelperEntity.TransactionType == SalesTransactionTypeEnum.SalesInvoiceOrder)
                 {
                     _dBContext.AddParameters("DocType", OrderDocTypeEnum.SalesOrder);
                 }
@@ -42,7 +42,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 {
                     _dBContext.AddParameters("DocType", OrderDocTypeEnum.Quote);
                 }
-                else if ((int)salesHelperEntity.TransactionType == 9)
+                else if ((int)salesHelperEntity.TransactionType == SalesTransactionTypeEnum.RepairJob)
                 {
                     _dBContext.AddParameters("DocType", OrderDocTypeEnum.RepairJob);
                 }
@@ -192,8 +192,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                 _dBContext.AddParameters("SOReasonCode", DBNull.Value);
                 _dBContext.AddParameters("IsShipmentsAuditTrail", false);
 
-                if ((int)salesHelperEntity.TransactionType == 2 || (int)salesHelperEntity.TransactionType == 1 ||
-                    (int)salesHelperEntity.TransactionType == 9 || (int)salesHelperEntity.TransactionType == 3)
+                if ((int)salesHelperEntity.TransactionType == SalesTransactionTypeEnum.SalesInvoiceOrder || (int)salesHelperEntity.TransactionType == 1 ||
+                    (int)salesHelperEntity.TransactionType == SalesTransactionTypeEnum.RepairJob || (int)salesHelperEntity.TransactionType == 3)
                 {
                     // With no revision selected, the document is saved as revision 1.
                     _dBContext.AddParameters("RevisionNumber",
