@@ -319,10 +319,9 @@ namespace Palladium.BusinessService.AccountsReceivable
                 this._dBContext.CreateParameters();
                 this._dBContext.AddParameters("CustNumber", custNumber);
                 this._dBContext.AddParameters("InvDocID", invDocID);
-                var abc = this._dBContext
+                return this._dBContext
                     .ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray())
                     .FirstOrDefault();
-                return abc;
             }
             catch (Exception ex)
             {
