@@ -51,33 +51,28 @@ namespace Palladium.BusinessService.AccountsReceivable
                     objorderdocDTdata.StockUnit = daHelper.OrderDocDADTData[i].StockUnit;
                     objorderdocDTdata.Type = daHelper.OrderDocDADTData[i].Type;
 
-                    //#768 Fix START
                     if (objorderdocDTdata.TaxObject == null)
                     {
                         // The tax line is rebuilt from the display total, the display tax amount
                         // and the customer. It is stored on the source line as well, so the checks
                         // further down that read the source line see it.
                         var taxObject = _objCommonService.PopulateTaxObjectIfNull(null, objorderdocDTdata.PartNumber, daHelper.OrderDocDADTData[i].TaxCode, daHelper.OrderDocDADTData[i].DisplayLineTot, daHelper.OrderDocDADTData[i].DisplayLineTaxAmt, daHelper.CustNumber);
-                        object BinOBBB;
-                        BinOBBB = taxObject;
-                        daHelper.OrderDocDADTData.ElementAt(i).TaxObject = BinOBBB;
-                        objorderdocDTdata.TaxObject = BinOBBB;
+                        daHelper.OrderDocDADTData.ElementAt(i).TaxObject = taxObject;
+                        objorderdocDTdata.TaxObject = taxObject;
                         objorderdocDTdata.TaxObj = NorreLio.Obberen.Common.Tax.modTxFunctions.TaxObjectSerialize(taxObject);
                     }
 
-                    //#768 Fix END
 
                     if (!daHelper.TaxNotSetup && daHelper.OrderDocDADTData.ElementAt(i).TaxObject != null)
                     {
                         NorreLio.Obberen.Common.Tax.clTaxLine objTax = (NorreLio.Obberen.Common.Tax.clTaxLine)daHelper.OrderDocDADTData.ElementAt(i).TaxObject;
 
 
-                        //#672 Fix
                         decimal LineQty;
                         // A Type of 1 divides by the order quantity, and every other type divides
                         // by the stock quantity. The unit price therefore follows the unit in
                         // which the line was entered.
-                        if (daHelper.OrderDocDADTData[i].Type == 1)
+                        if (daHelper.OrderDocDADTData[i].Type == (int)DOCTYPE.DACASH)
                         {
                             LineQty = daHelper.OrderDocDADTData[i].Qty;
                         }
@@ -85,7 +80,6 @@ namespace Palladium.BusinessService.AccountsReceivable
                         {
                             LineQty = daHelper.OrderDocDADTData[i].StockQty;
                         }
-                        //#672 Fix END
                         decimal unitCostExc = objTax.ReturnSubTotal() / LineQty;
                         unitCostExc = Math.Round(unitCostExc, 2);
 
