@@ -1,4 +1,4 @@
-// Gap: RecordJournalEntry, which the controller and GLSoapAPIService call; it joins the journal's record pieces.
+// RecordJournalEntry, called by the controller and GLSoapAPIService: it records a journal from the postings, header, detail and tax rows of the other pieces.
 using System;
 using System.Collections.Generic;
 using System.Linq;
