@@ -149,17 +149,14 @@ namespace Palladium.BusinessService.SoapAPI
                         {
                             for (int index = 0; index <= coOptJournalDetails.Count - 1; ++index)
                             {
-                                bool flag4 = Convert.ToBoolean(coOptJournalDetails[index].IsPCJournal);
-                                flag3 = Convert.ToBoolean(coOptJournalDetails[index].IsJELinked);
-                                bool flag5 = Convert.ToBoolean(coOptJournalDetails[index].IsProjJournal);
-                                bool flag6 = Convert.ToBoolean(coOptJournalDetails[index].IsPCAllocPerc);
+                                flag3 = coOptJournalDetails[index].IsJELinked;
                             }
                         }
 
                         if (string.IsNullOrEmpty(value.DocNo))
                         {
                             long maxJENumber = _journalEntryService.GetMaxJENumber();
-                            long num = _journalEntryService.GetNextGLANumber();
+                            _journalEntryService.GetNextGLANumber();
                             string nextDocNumber = GetNextDocNumber(maxJENumber, 0L);
                             if (string.IsNullOrEmpty(nextDocNumber))
                             {
@@ -175,7 +172,6 @@ namespace Palladium.BusinessService.SoapAPI
                                 throw new Palladium.Common.Helpers.InvalidUserOperationException("The max length for document number is 50.");
                             }
 
-                            JournalEntryEntity journalEntryEntity = new JournalEntryEntity();
                             if (_journalEntryService.GetJournalEntryDocDetailsForDocID(value.DocNo) != null)
                             {
                                 journalEntryHelperEntity.IsAdjustingEntry = true;
@@ -539,7 +535,6 @@ namespace Palladium.BusinessService.SoapAPI
                                                 if (dataFromAccountsLYForGLContaAccount != null)
                                                 {
                                                     lineEntity.GLContaAccount = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsLYForGLContaAccount.GLNumber, num5);
-                                                    string accountNumberForDisplay = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsLYForGLContaAccount.GLNumber, num5);
                                                     lineEntity.GLContraDescription = dataFromAccountsLYForGLContaAccount.Desc;
                                                 }
                                                 else
@@ -554,7 +549,6 @@ namespace Palladium.BusinessService.SoapAPI
                                                 if (dataFromAccountsForGLContaAccount != null)
                                                 {
                                                     lineEntity.GLContaAccount = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsForGLContaAccount.GLNumber, num5);
-                                                    string accountNumberForDisplay2 = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsForGLContaAccount.GLNumber, num5);
                                                     lineEntity.GLContraDescription = dataFromAccountsForGLContaAccount.Desc;
                                                 }
                                                 else
@@ -619,9 +613,9 @@ namespace Palladium.BusinessService.SoapAPI
                         } //if
 
                         LinkedAccountForSetUpGLService linkedAccountForSetUpGLService = null;
-                        LinkedAccountForSetUpGLService linkedAccountForSetUpGLService2 = new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
+                        new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
                         LinkedAccountForSetUpGLService linkedAccountForSetUpGLService3 = new LinkedAccountForSetUpGLService(_mSysVariablesEntity.dteCurrentYearBegan, "");
-                        LinkedAccountForSetUpGLService linkedAccountForSetUpGLService4 = new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
+                        new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
                         GLEntryHelperEntity gLEntryHelperEntity = new GLEntryHelperEntity();
                         gLEntryHelperEntity.CurrencyCode = homeCurrency;
                         gLEntryHelperEntity.InventoryFix = "Inventory Item";
@@ -873,8 +867,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                         if (!string.IsNullOrEmpty(value.AccountNumber))
                         {
-                            object AccountNumber = value.AccountNumber;
-                            cashBookBatchHelperEntity.Account = AccountNumber.ToString();
+                            cashBookBatchHelperEntity.Account = value.AccountNumber;
 
                             AccountEntity accountDetails = _accountsService.GetAccountDetailsForGLNumber(cashBookBatchHelperEntity.Account);
                             if (accountDetails == null)
