@@ -142,14 +142,14 @@ namespace Palladium.BusinessService.SoapAPI
                         journalEntryHelperEntity.UserName = value.UserName;
 
                         journalEntryHelperEntity.IsAdjustingEntry = false;
-                        bool flag3 = false;
+                        bool isJELinked = false;
 
                         ObservableCollection<InvAdjustCoOptsEntity> coOptJournalDetails = new ObservableCollection<InvAdjustCoOptsEntity>(_journalEntryService.GetCoOptJournalDetails());
                         if (coOptJournalDetails != null && coOptJournalDetails.Count > 0)
                         {
                             for (int index = 0; index <= coOptJournalDetails.Count - 1; ++index)
                             {
-                                flag3 = coOptJournalDetails[index].IsJELinked;
+                                isJELinked = coOptJournalDetails[index].IsJELinked;
                             }
                         }
 
@@ -199,12 +199,12 @@ namespace Palladium.BusinessService.SoapAPI
                         }
                         journalEntryHelperEntity.UserName = value.UserName;
 
-                        DateTime temp;
-                        if (!DateTime.TryParse(Convert.ToString(value.DocDate), out temp) || value.DocDate == DateTime.Parse("0001-01-01"))
+                        DateTime docDate;
+                        if (!DateTime.TryParse(Convert.ToString(value.DocDate), out docDate) || value.DocDate == DateTime.Parse("0001-01-01"))
                         {
                             throw new Palladium.Common.Helpers.InvalidUserOperationException("Document Date is required.");
                         }
-                        journalEntryHelperEntity.Date = temp;
+                        journalEntryHelperEntity.Date = docDate;
 
                         if (string.IsNullOrWhiteSpace(value.Comment))
                         {
@@ -289,12 +289,12 @@ namespace Palladium.BusinessService.SoapAPI
                                     string Account = string.Empty;
                                     if (lineEntity.SelectedModule.Contains("GL"))
                                     {
-                                        string text = (line.AccountNumber == null) ? "" : line.AccountNumber;
-                                        string accountNumber = mSysFunctions.GetAccountNumber(text);
-                                        int num4 = 0;
+                                        string lineAccount = (line.AccountNumber == null) ? "" : line.AccountNumber;
+                                        string accountNumber = mSysFunctions.GetAccountNumber(lineAccount);
+                                        int departmentNumber = 0;
                                         if (SystemVariables.PL_DepartmentsEnabled)
                                         {
-                                            num4 = mSysFunctions.GetDepartmentNumber(text);
+                                            departmentNumber = mSysFunctions.GetDepartmentNumber(lineAccount);
                                         }
                                         lineEntity.UserData = null;
                                         lineEntity.SelectedModule = "GL";
@@ -304,12 +304,12 @@ namespace Palladium.BusinessService.SoapAPI
 
                                             if (journalEntryHelperEntity.Date < _mSysVariablesEntity.dteCurrentYearBegan)
                                             {
-                                                AccountsLYEntity data = _journalEntryService.GetDataFromAccountsLY(true, flag3, accountNumber, homeCurrency, journalEntryHelperEntity.SelectedCurrencyCode);
-                                                if (data != null)
+                                                AccountsLYEntity lastYearAccount = _journalEntryService.GetDataFromAccountsLY(true, isJELinked, accountNumber, homeCurrency, journalEntryHelperEntity.SelectedCurrencyCode);
+                                                if (lastYearAccount != null)
                                                 {
-                                                    lineEntity.Account = mSysFunctions.GetAccountNumberForDisplay(data.GLNumber, num4);
-                                                    Account = mSysFunctions.GetAccountNumberForDisplay(data.GLNumber, num4);
-                                                    lineEntity.Description = data.Desc;
+                                                    lineEntity.Account = mSysFunctions.GetAccountNumberForDisplay(lastYearAccount.GLNumber, departmentNumber);
+                                                    Account = mSysFunctions.GetAccountNumberForDisplay(lastYearAccount.GLNumber, departmentNumber);
+                                                    lineEntity.Description = lastYearAccount.Desc;
                                                 }
                                                 else
                                                 {
@@ -318,25 +318,25 @@ namespace Palladium.BusinessService.SoapAPI
                                             }
                                             else
                                             {
-                                                AccountsEntity data2 = _journalEntryService.GetDataFromAccounts(true, flag3, accountNumber, homeCurrency, journalEntryHelperEntity.SelectedCurrencyCode);
-                                                if (data2 != null)
+                                                AccountsEntity currentYearAccount = _journalEntryService.GetDataFromAccounts(true, isJELinked, accountNumber, homeCurrency, journalEntryHelperEntity.SelectedCurrencyCode);
+                                                if (currentYearAccount != null)
                                                 {
-                                                    lineEntity.Account = mSysFunctions.GetAccountNumberForDisplay(data2.GLNumber, num4);
-                                                    Account = mSysFunctions.GetAccountNumberForDisplay(data2.GLNumber, num4);
-                                                    lineEntity.Description = data2.Desc;
+                                                    lineEntity.Account = mSysFunctions.GetAccountNumberForDisplay(currentYearAccount.GLNumber, departmentNumber);
+                                                    Account = mSysFunctions.GetAccountNumberForDisplay(currentYearAccount.GLNumber, departmentNumber);
+                                                    lineEntity.Description = currentYearAccount.Desc;
                                                 }
                                             }
                                             
                                             int accountDepartment;
-                                            if (num4 != 0)
+                                            if (departmentNumber != 0)
                                             {
                                                 if (journalEntryHelperEntity.Date < _mSysVariablesEntity.dteCurrentYearBegan)
                                                 {
-                                                    accountDepartment = _journalEntryService.GetCountFromAccountsDeptLY(accountNumber, num4);
+                                                    accountDepartment = _journalEntryService.GetCountFromAccountsDeptLY(accountNumber, departmentNumber);
                                                 }
                                                 else
                                                 {
-                                                    accountDepartment = _journalEntryService.GetCountFromAccountsDept(accountNumber, num4);
+                                                    accountDepartment = _journalEntryService.GetCountFromAccountsDept(accountNumber, departmentNumber);
                                                 }
                                                 if (accountDepartment < 1)
                                                 {
@@ -375,17 +375,17 @@ namespace Palladium.BusinessService.SoapAPI
 
                                         try
                                         {
-                                            string text5 = homeCurrency;
+                                            string vendorCurrency = homeCurrency;
                                             VendorEntity vendorDataByVendors = _journalEntryService.GetVendorDataByVendors(Account_AP);
                                             if (vendorDataByVendors != null)
                                             {
                                                 lineEntity.Account = vendorDataByVendors.VendorName;
                                                 Account = vendorDataByVendors.VendorName;
                                                 lineEntity.Description = vendorDataByVendors.VendDesc;
-                                                text5 = vendorDataByVendors.Currency;
+                                                vendorCurrency = vendorDataByVendors.Currency;
                                             }
                                             lineEntity.LineComment = journalEntryHelperEntity.CommentText;
-                                            if (string.Compare(text5, homeCurrency) == 0)
+                                            if (string.Compare(vendorCurrency, homeCurrency) == 0)
                                             {
                                                 lineEntity.Currency = null;
                                                 lineEntity.ExchangeValue = decimal.Zero;
@@ -393,7 +393,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             }
                                             else
                                             {
-                                                lineEntity.Currency = text5;
+                                                lineEntity.Currency = vendorCurrency;
                                                 lineEntity.ExchangeValue = journalEntryHelperEntity.ExchangeValue;
                                             }
                                         }
@@ -409,17 +409,17 @@ namespace Palladium.BusinessService.SoapAPI
                                         lineEntity.SelectedModule = "AR";
                                         try
                                         {
-                                            string text6 = SystemVariables.PL_HomeCurrencyCode;
+                                            string customerCurrency = SystemVariables.PL_HomeCurrencyCode;
                                             CustomerEntity customerDataByCustomers = _journalEntryService.GetCustomerDataByCustomers(account_AR);
                                             if (customerDataByCustomers != null)
                                             {
                                                 lineEntity.Account = customerDataByCustomers.CustomerName;
                                                 Account = customerDataByCustomers.CustomerName;
                                                 lineEntity.Description = customerDataByCustomers.Description;
-                                                text6 = customerDataByCustomers.Currency;
+                                                customerCurrency = customerDataByCustomers.Currency;
                                             }
                                             lineEntity.LineComment = journalEntryHelperEntity.CommentText;
-                                            if (string.Compare(text6, homeCurrency) == 0)
+                                            if (string.Compare(customerCurrency, homeCurrency) == 0)
                                             {
                                                 lineEntity.Currency = null;
                                                 lineEntity.ExchangeValue = decimal.Zero;
@@ -427,7 +427,7 @@ namespace Palladium.BusinessService.SoapAPI
                                             }
                                             else
                                             {
-                                                lineEntity.Currency = text6;
+                                                lineEntity.Currency = customerCurrency;
                                                 lineEntity.ExchangeValue = journalEntryHelperEntity.ExchangeValue;
                                             }
                                         }
@@ -451,21 +451,21 @@ namespace Palladium.BusinessService.SoapAPI
                                 {
                                     throw new Palladium.Common.Helpers.InvalidUserOperationException("The max length for department is 50.");
                                 }
-                                int num6 = 0;
+                                int lineDepartment = 0;
                                 if (!string.IsNullOrEmpty(line.Department))
                                 {
-                                    num6 = _dBContext
+                                    lineDepartment = _dBContext
                                                     .Repository<Palladium.Model.tblDepartment>()
                                                     .Table()
                                                     .Where(dept => dept.strDesc == line.Department)
                                                     .Select(dept => dept.intDept)
                                                     .FirstOrDefault();
-                                    if (num6 == 0)
+                                    if (lineDepartment == 0)
                                     {
                                         throw new Palladium.Common.Helpers.InvalidUserOperationException("Department not exists!");
                                     }
                                 }
-                                lineEntity.Dept = num6;
+                                lineEntity.Dept = lineDepartment;
                                 #endregion
 
                                 #region Reference
@@ -505,13 +505,13 @@ namespace Palladium.BusinessService.SoapAPI
                                 #region GL Contra Account
                                 if (!string.IsNullOrWhiteSpace(line.GLAccountNumber))
                                 {
-                                    string text3 = line.GLAccountNumber;
-                                    if (!string.IsNullOrEmpty(text3))
+                                    string contraAccount = line.GLAccountNumber;
+                                    if (!string.IsNullOrEmpty(contraAccount))
                                     {
-                                        string accountNumber3 = mSysFunctions.GetAccountNumber(text3);
+                                        string contraAccountNumber = mSysFunctions.GetAccountNumber(contraAccount);
                                         try
                                         {
-                                            if (lineEntity.SelectedModule.Contains("GL").Equals(true) && lineEntity.Account != null && string.Compare(accountNumber3, mSysFunctions.GetAccountNumber(lineEntity.Account)) == 0)
+                                            if (lineEntity.SelectedModule.Contains("GL").Equals(true) && lineEntity.Account != null && string.Compare(contraAccountNumber, mSysFunctions.GetAccountNumber(lineEntity.Account)) == 0)
                                             {
                                                 lineEntity.GLContaAccount = "";
                                                 lineEntity.GLContraDescription = "";
@@ -522,19 +522,19 @@ namespace Palladium.BusinessService.SoapAPI
                                         {
                                             throw new Palladium.Common.Helpers.InvalidUserOperationException(e4.Message);
                                         }
-                                        int num5 = 0;
+                                        int contraDepartmentNumber = 0;
                                         if (SystemVariables.PL_DepartmentsEnabled)
                                         {
-                                            num5 = mSysFunctions.GetDepartmentNumber(text3);
+                                            contraDepartmentNumber = mSysFunctions.GetDepartmentNumber(contraAccount);
                                         }
                                         try
                                         {
                                             if (journalEntryHelperEntity.Date < _mSysVariablesEntity.dteCurrentYearBegan)
                                             {
-                                                AccountsLYEntity dataFromAccountsLYForGLContaAccount = _journalEntryService.GetDataFromAccountsLYForGLContaAccount(flag3, accountNumber3);
+                                                AccountsLYEntity dataFromAccountsLYForGLContaAccount = _journalEntryService.GetDataFromAccountsLYForGLContaAccount(isJELinked, contraAccountNumber);
                                                 if (dataFromAccountsLYForGLContaAccount != null)
                                                 {
-                                                    lineEntity.GLContaAccount = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsLYForGLContaAccount.GLNumber, num5);
+                                                    lineEntity.GLContaAccount = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsLYForGLContaAccount.GLNumber, contraDepartmentNumber);
                                                     lineEntity.GLContraDescription = dataFromAccountsLYForGLContaAccount.Desc;
                                                 }
                                                 else
@@ -545,10 +545,10 @@ namespace Palladium.BusinessService.SoapAPI
                                             }
                                             else
                                             {
-                                                AccountsEntity dataFromAccountsForGLContaAccount = _journalEntryService.GetDataFromAccountsForGLContaAccount(flag3, accountNumber3);
+                                                AccountsEntity dataFromAccountsForGLContaAccount = _journalEntryService.GetDataFromAccountsForGLContaAccount(isJELinked, contraAccountNumber);
                                                 if (dataFromAccountsForGLContaAccount != null)
                                                 {
-                                                    lineEntity.GLContaAccount = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsForGLContaAccount.GLNumber, num5);
+                                                    lineEntity.GLContaAccount = mSysFunctions.GetAccountNumberForDisplay(dataFromAccountsForGLContaAccount.GLNumber, contraDepartmentNumber);
                                                     lineEntity.GLContraDescription = dataFromAccountsForGLContaAccount.Desc;
                                                 }
                                                 else
@@ -574,18 +574,18 @@ namespace Palladium.BusinessService.SoapAPI
                                                 lineEntity.AccountClassContra = 0;
                                             }
 
-                                            if (num5 != 0)
+                                            if (contraDepartmentNumber != 0)
                                             {
-                                                int glnumberForDeptNumber2;
+                                                int contraAccountDepartment;
                                                 if (journalEntryHelperEntity.Date < _mSysVariablesEntity.dteCurrentYearBegan)
                                                 {
-                                                    glnumberForDeptNumber2 = _journalEntryService.GetCountFromAccountsDeptLY(accountNumber3, num5);
+                                                    contraAccountDepartment = _journalEntryService.GetCountFromAccountsDeptLY(contraAccountNumber, contraDepartmentNumber);
                                                 }
                                                 else
                                                 {
-                                                    glnumberForDeptNumber2 = _journalEntryService.GetCountFromAccountsDept(accountNumber3, num5);
+                                                    contraAccountDepartment = _journalEntryService.GetCountFromAccountsDept(contraAccountNumber, contraDepartmentNumber);
                                                 }
-                                                if (glnumberForDeptNumber2 < 1)
+                                                if (contraAccountDepartment < 1)
                                                 {
                                                     throw new Palladium.Common.Helpers.InvalidUserOperationException("Department number not found.");
                                                 }
@@ -614,14 +614,14 @@ namespace Palladium.BusinessService.SoapAPI
 
                         LinkedAccountForSetUpGLService linkedAccountForSetUpGLService = null;
                         new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
-                        LinkedAccountForSetUpGLService linkedAccountForSetUpGLService3 = new LinkedAccountForSetUpGLService(_mSysVariablesEntity.dteCurrentYearBegan, "");
+                        LinkedAccountForSetUpGLService currentYearLinkedAccounts = new LinkedAccountForSetUpGLService(_mSysVariablesEntity.dteCurrentYearBegan, "");
                         new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
                         GLEntryHelperEntity gLEntryHelperEntity = new GLEntryHelperEntity();
                         gLEntryHelperEntity.CurrencyCode = homeCurrency;
                         gLEntryHelperEntity.InventoryFix = "Inventory Item";
                         gLEntryHelperEntity.CurrentUser = journalEntryHelperEntity.UserName;
-                        gLEntryHelperEntity.LinkedAcctCY_CurrentEarnings = linkedAccountForSetUpGLService3.CurrentEarnings;
-                        gLEntryHelperEntity.LinkedAcctCY_RetainedEarnings = linkedAccountForSetUpGLService3.RetainedEarnings;
+                        gLEntryHelperEntity.LinkedAcctCY_CurrentEarnings = currentYearLinkedAccounts.CurrentEarnings;
+                        gLEntryHelperEntity.LinkedAcctCY_RetainedEarnings = currentYearLinkedAccounts.RetainedEarnings;
                         linkedAccountForSetUpGLService = new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
                         if (gLEntryHelperEntity != null && linkedAccountForSetUpGLService != null)
                         {
@@ -631,65 +631,65 @@ namespace Palladium.BusinessService.SoapAPI
                         }
                         journalEntryHelperEntity.GLHelper = gLEntryHelperEntity;
 
-                        LinkedAccountForSetUpGLService linkedAccountForSetUpGLService5 = new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
-                        bool flag7 = false;
+                        LinkedAccountForSetUpGLService defaultBankLinkedAccounts = new LinkedAccountForSetUpGLService(journalEntryHelperEntity.Date, "");
+                        bool canUseDefaultBank = false;
                         if (userDetails.IsAdmin)
                         {
-                            flag7 = true;
+                            canUseDefaultBank = true;
                         }
                         else if (_accountsSecService.GetTotalCountFromAccountSec() == 0)
                         {
-                            flag7 = true;
+                            canUseDefaultBank = true;
                         }
-                        else if (linkedAccountForSetUpGLService5.DefaultBank == "" && journalEntryHelperEntity.UserName == "")
+                        else if (defaultBankLinkedAccounts.DefaultBank == "" && journalEntryHelperEntity.UserName == "")
                         {
-                            flag7 = false;
+                            canUseDefaultBank = false;
                         }
-                        else if (_accountsSecService.GetTotalCountFromAccountSecByGLNUmber(linkedAccountForSetUpGLService5.DefaultBank) > 0)
+                        else if (_accountsSecService.GetTotalCountFromAccountSecByGLNUmber(defaultBankLinkedAccounts.DefaultBank) > 0)
                         {
-                            if (_accountsSecService.GetCountAccountSecByGLNUmberAndUserName(linkedAccountForSetUpGLService5.DefaultBank, journalEntryHelperEntity.UserName) > 0)
+                            if (_accountsSecService.GetCountAccountSecByGLNUmberAndUserName(defaultBankLinkedAccounts.DefaultBank, journalEntryHelperEntity.UserName) > 0)
                             {
-                                flag7 = true;
+                                canUseDefaultBank = true;
                             }
                             else
                             {
-                                flag7 = false;
+                                canUseDefaultBank = false;
                             }
                         }
                         else
                         {
-                            flag7 = true;
+                            canUseDefaultBank = true;
                         }
-                        if (flag7)
+                        if (canUseDefaultBank)
                         {
-                            journalEntryHelperEntity.AccountNumber = linkedAccountForSetUpGLService5.DefaultBank;
+                            journalEntryHelperEntity.AccountNumber = defaultBankLinkedAccounts.DefaultBank;
                         }
                         else
                         {
                             journalEntryHelperEntity.AccountNumber = "";
                         }
 
-                        string b = "On Account";
-                        List<string> list2 = new List<string>();
+                        string onAccountTender = "On Account";
+                        List<string> tenderTypeNames = new List<string>();
                         ObservableCollection<TenderTypesEntity> tenderTypesEntity = new ObservableCollection<TenderTypesEntity>(_journalEntryService.GetTenderTypeDetails());
                         if (tenderTypesEntity != null && tenderTypesEntity.Count > 0)
                         {
                             for (int j = 0; j <= tenderTypesEntity.Count - 1; j++)
                             {
-                                list2.Add(tenderTypesEntity[j].Name);
+                                tenderTypeNames.Add(tenderTypesEntity[j].Name);
                                 if (Convert.ToBoolean(tenderTypesEntity[j].IsAccount))
                                 {
-                                    b = tenderTypesEntity[j].Name;
+                                    onAccountTender = tenderTypesEntity[j].Name;
                                 }
                             }
                         }
 
-                        if (list2 != null && list2.Count > 0)
+                        if (tenderTypeNames != null && tenderTypeNames.Count > 0)
                         {
-                            int index2 = list2.IndexOf(b);
-                            if (index2 >= 0)
+                            int onAccountIndex = tenderTypeNames.IndexOf(onAccountTender);
+                            if (onAccountIndex >= 0)
                             {
-                                journalEntryHelperEntity.SelectedPaidBy = list2[index2];
+                                journalEntryHelperEntity.SelectedPaidBy = tenderTypeNames[onAccountIndex];
                             }
                         }
 
@@ -727,13 +727,13 @@ namespace Palladium.BusinessService.SoapAPI
         private string GetNextDocNumber(long NextJENumber, long addIncrement = 0L)
         {
             NextJENumber += addIncrement;
-            string text = "";
-            int num = 9 - NextJENumber.ToString().Length;
-            for (int i = 1; i <= num; i++)
+            string padding = "";
+            int paddingLength = 9 - NextJENumber.ToString().Length;
+            for (int i = 1; i <= paddingLength; i++)
             {
-                text += "0";
+                padding += "0";
             }
-            return "JE-" + text + Convert.ToString(NextJENumber);
+            return "JE-" + padding + Convert.ToString(NextJENumber);
         }
         #endregion
 
@@ -936,11 +936,11 @@ namespace Palladium.BusinessService.SoapAPI
                         cashBookBatchHelperEntity.oTaxCodesPayments = taxCodesPayments;
                         cashBookBatchHelperEntity.oTaxCodesReceipts = taxCodesReceipts;
 
-                        clTaxExemptions oTaxEx = new clTaxExemptions();
-                        clTaxExemptions oTaxEx2 = new clTaxExemptions();
+                        clTaxExemptions receiptTaxExemptions = new clTaxExemptions();
+                        clTaxExemptions paymentTaxExemptions = new clTaxExemptions();
 
-                        decimal debitTotal1 = decimal.Zero;
-                        decimal creditTotal1 = decimal.Zero;
+                        decimal paymentDebitTotal = decimal.Zero;
+                        decimal paymentCreditTotal = decimal.Zero;
                         decimal PaymentTaxTotal = decimal.Zero;
                         if (value.PaymentLines != null && value.PaymentLines.Any())
                         {
@@ -952,18 +952,18 @@ namespace Palladium.BusinessService.SoapAPI
                                 if (!string.IsNullOrEmpty(line.AccountNumber))
                                 {
 
-                                    string text = string.Empty;
+                                    string displayAccount = string.Empty;
                                     string AccountNumber = line.AccountNumber;
-                                    string text2 = (AccountNumber == null) ? "" : mSysFunctions.GetAccountNumber(AccountNumber);
-                                    if (!string.IsNullOrEmpty(text2))
+                                    string glNumber = (AccountNumber == null) ? "" : mSysFunctions.GetAccountNumber(AccountNumber);
+                                    if (!string.IsNullOrEmpty(glNumber))
                                     {
-                                        if (text2.Contains("-"))
+                                        if (glNumber.Contains("-"))
                                         {
-                                            Convert.ToInt16(text2.Split('-')[0]);
+                                            Convert.ToInt16(glNumber.Split('-')[0]);
                                         }
                                         else
                                         {
-                                            Convert.ToInt16(text2);
+                                            Convert.ToInt16(glNumber);
                                         }
                                     }
                                     int iDepartmentNumber = 0;
@@ -984,16 +984,16 @@ namespace Palladium.BusinessService.SoapAPI
                                     AccountPaymentEntity accountDetails;
                                     if (cashBookBatchHelperEntity.DtpDate < _mSysVariablesEntity.dteCurrentYearBegan)
                                     {
-                                        accountDetails = _cashBookBatchService.GetLastYearAccountDetail(isLinkedJE, text2, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
+                                        accountDetails = _cashBookBatchService.GetLastYearAccountDetail(isLinkedJE, glNumber, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
                                     }
                                     else
                                     {
-                                        accountDetails = _cashBookBatchService.GetCurrentYearAccountDetail(isLinkedJE, text2, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
+                                        accountDetails = _cashBookBatchService.GetCurrentYearAccountDetail(isLinkedJE, glNumber, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
                                     }
 
                                     if (accountDetails != null)
                                     {
-                                        text = mSysFunctions.GetAccountNumberForDisplay(accountDetails.Account, iDepartmentNumber);
+                                        displayAccount = mSysFunctions.GetAccountNumberForDisplay(accountDetails.Account, iDepartmentNumber);
                                         lineEntity.Account = accountDetails.Account;
                                         lineEntity.Description = accountDetails.Description;
                                     }
@@ -1004,7 +1004,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                                     if (iDepartmentNumber != 0)
                                     {
-                                        if (_cashBookBatchService.GetAccountDepartmentCount(cashBookBatchHelperEntity.DtpDate < _mSysVariablesEntity.dteCurrentYearBegan, text2, iDepartmentNumber) < 1)
+                                        if (_cashBookBatchService.GetAccountDepartmentCount(cashBookBatchHelperEntity.DtpDate < _mSysVariablesEntity.dteCurrentYearBegan, glNumber, iDepartmentNumber) < 1)
                                         {
                                             throw new Palladium.Common.Helpers.InvalidUserOperationException("Department number not found.");
                                         }
@@ -1015,7 +1015,7 @@ namespace Palladium.BusinessService.SoapAPI
                                     lineEntity.LineAmount = decimal.Zero;
                                     lineEntity.Tax = decimal.Zero;
                                     lineEntity.Total = decimal.Zero;
-                                    lineEntity.Account = text;
+                                    lineEntity.Account = displayAccount;
                                 }
                                 else
                                 {
@@ -1063,7 +1063,7 @@ namespace Palladium.BusinessService.SoapAPI
                                 if (!taxCodesPayments.TaxNotSetup)
                                 {
                                     lineEntity.TaxCode = defaultTaxCodesPayments;
-                                    clTaxLine tax = new clTaxLine(ref taxCodesPayments, ref oTaxEx2, ref clTaxExemptions);
+                                    clTaxLine tax = new clTaxLine(ref taxCodesPayments, ref paymentTaxExemptions, ref clTaxExemptions);
                                     tax.InputTaxCode = defaultTaxCodesPayments;
                                     lineEntity.TaxObject = tax;
                                 }
@@ -1082,7 +1082,7 @@ namespace Palladium.BusinessService.SoapAPI
                                     lineEntity.LineAmount = line.Amount * decimal.MinusOne;
                                 }
                                 lineEntity.Total = lineEntity.LineAmount;
-                                debitTotal1 += lineEntity.LineAmount;
+                                paymentDebitTotal += lineEntity.LineAmount;
 
                                 clTaxLine clTaxLine = (clTaxLine)lineEntity.TaxObject;
                                 if (clTaxLine != null)
@@ -1104,37 +1104,37 @@ namespace Palladium.BusinessService.SoapAPI
                                     }
                                 }
                                 PaymentTaxTotal += lineEntity.Tax;
-                                creditTotal1 += lineEntity.Total;
+                                paymentCreditTotal += lineEntity.Total;
                                 lineEntities.Add(lineEntity);
                             }
                             cashBookBatchHelperEntity.AccountPaymentEntities = new ObservableCollection<AccountPaymentEntity>(lineEntities);
                         }
                         
-                        decimal debitTotal2 = decimal.Zero;
-                        decimal creditTotal2 = decimal.Zero;
+                        decimal receiptDebitTotal = decimal.Zero;
+                        decimal receiptCreditTotal = decimal.Zero;
                         decimal ReceiptTaxTotal = decimal.Zero;
                         if (value.ReceiptLines != null && value.ReceiptLines.Any())
                         {
-                            List<AccountPaymentEntity> lineEntities2 = new List<AccountPaymentEntity>();
+                            List<AccountPaymentEntity> receiptLineEntities = new List<AccountPaymentEntity>();
                             for (int lineNum = 0; lineNum < value.ReceiptLines.Count; lineNum++)
                             {
-                                RPJLine line2 = value.ReceiptLines.ElementAt(lineNum);
-                                AccountPaymentEntity lineEntity2 = new AccountPaymentEntity();
-                                if (!string.IsNullOrEmpty(line2.AccountNumber))
+                                RPJLine receiptLine = value.ReceiptLines.ElementAt(lineNum);
+                                AccountPaymentEntity receiptLineEntity = new AccountPaymentEntity();
+                                if (!string.IsNullOrEmpty(receiptLine.AccountNumber))
                                 {
 
-                                    string text = string.Empty;
-                                    string AccountNumber = line2.AccountNumber;
-                                    string text2 = (AccountNumber == null) ? "" : mSysFunctions.GetAccountNumber(AccountNumber);
-                                    if (!string.IsNullOrEmpty(text2))
+                                    string displayAccount = string.Empty;
+                                    string AccountNumber = receiptLine.AccountNumber;
+                                    string glNumber = (AccountNumber == null) ? "" : mSysFunctions.GetAccountNumber(AccountNumber);
+                                    if (!string.IsNullOrEmpty(glNumber))
                                     {
-                                        if (text2.Contains("-"))
+                                        if (glNumber.Contains("-"))
                                         {
-                                            Convert.ToInt16(text2.Split('-')[0]);
+                                            Convert.ToInt16(glNumber.Split('-')[0]);
                                         }
                                         else
                                         {
-                                            Convert.ToInt16(text2);
+                                            Convert.ToInt16(glNumber);
                                         }
                                     }
                                     int iDepartmentNumber = 0;
@@ -1155,18 +1155,18 @@ namespace Palladium.BusinessService.SoapAPI
                                     AccountPaymentEntity accountDetails;
                                     if (cashBookBatchHelperEntity.DtpDate < _mSysVariablesEntity.dteCurrentYearBegan)
                                     {
-                                        accountDetails = _cashBookBatchService.GetLastYearAccountDetail(isLinkedJE, text2, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
+                                        accountDetails = _cashBookBatchService.GetLastYearAccountDetail(isLinkedJE, glNumber, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
                                     }
                                     else
                                     {
-                                        accountDetails = _cashBookBatchService.GetCurrentYearAccountDetail(isLinkedJE, text2, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
+                                        accountDetails = _cashBookBatchService.GetCurrentYearAccountDetail(isLinkedJE, glNumber, homeCurrency, cashBookBatchHelperEntity.SelectedCurrencyCodeCombo.CurrencyCode);
                                     }
 
                                     if (accountDetails != null)
                                     {
-                                        text = mSysFunctions.GetAccountNumberForDisplay(accountDetails.Account, iDepartmentNumber);
-                                        lineEntity2.Account = accountDetails.Account;
-                                        lineEntity2.Description = accountDetails.Description;
+                                        displayAccount = mSysFunctions.GetAccountNumberForDisplay(accountDetails.Account, iDepartmentNumber);
+                                        receiptLineEntity.Account = accountDetails.Account;
+                                        receiptLineEntity.Description = accountDetails.Description;
                                     }
                                     else
                                     {
@@ -1175,96 +1175,96 @@ namespace Palladium.BusinessService.SoapAPI
 
                                     if (iDepartmentNumber != 0)
                                     {
-                                        if (_cashBookBatchService.GetAccountDepartmentCount(cashBookBatchHelperEntity.DtpDate < _mSysVariablesEntity.dteCurrentYearBegan, text2, iDepartmentNumber) < 1)
+                                        if (_cashBookBatchService.GetAccountDepartmentCount(cashBookBatchHelperEntity.DtpDate < _mSysVariablesEntity.dteCurrentYearBegan, glNumber, iDepartmentNumber) < 1)
                                         {
                                             throw new Palladium.Common.Helpers.InvalidUserOperationException("Department number not found.");
                                         }
                                     }
 
-                                    lineEntity2.Reference = cashBookBatchHelperEntity.DocNumber;
-                                    lineEntity2.LineComment = cashBookBatchHelperEntity.Comment;
-                                    lineEntity2.LineAmount = decimal.Zero;
-                                    lineEntity2.Tax = decimal.Zero;
-                                    lineEntity2.Total = decimal.Zero;
-                                    lineEntity2.Account = text;
+                                    receiptLineEntity.Reference = cashBookBatchHelperEntity.DocNumber;
+                                    receiptLineEntity.LineComment = cashBookBatchHelperEntity.Comment;
+                                    receiptLineEntity.LineAmount = decimal.Zero;
+                                    receiptLineEntity.Tax = decimal.Zero;
+                                    receiptLineEntity.Total = decimal.Zero;
+                                    receiptLineEntity.Account = displayAccount;
                                 }
                                 else
                                 {
                                     throw new Palladium.Common.Helpers.InvalidUserOperationException("Account Number for line " + (lineNum + 1).ToString() + " is required.");
                                 }
-                                if (!string.IsNullOrEmpty(line2.Reference))
+                                if (!string.IsNullOrEmpty(receiptLine.Reference))
                                 {
-                                    if (line2.Reference.Length > 200)
+                                    if (receiptLine.Reference.Length > 200)
                                     {
                                         throw new Palladium.Common.Helpers.InvalidUserOperationException("The max length for reference is 200.");
                                     }
-                                    lineEntity2.Reference = line2.Reference;
+                                    receiptLineEntity.Reference = receiptLine.Reference;
                                 }
-                                if (!string.IsNullOrEmpty(line2.LineComment))
+                                if (!string.IsNullOrEmpty(receiptLine.LineComment))
                                 {
-                                    if (line2.LineComment.Length > 200)
+                                    if (receiptLine.LineComment.Length > 200)
                                     {
                                         throw new Palladium.Common.Helpers.InvalidUserOperationException("The max length for line comment is 200.");
                                     }
-                                    lineEntity2.LineComment = line2.LineComment;
+                                    receiptLineEntity.LineComment = receiptLine.LineComment;
                                 }
-                                if (!string.IsNullOrEmpty(line2.TaxCode) && line2.TaxCode.Length > 3)
+                                if (!string.IsNullOrEmpty(receiptLine.TaxCode) && receiptLine.TaxCode.Length > 3)
                                 {
                                     throw new Palladium.Common.Helpers.InvalidUserOperationException("The max length for line tax code is 3.");
                                 }
 
-                                if (!string.IsNullOrEmpty(line2.TaxCode))
+                                if (!string.IsNullOrEmpty(receiptLine.TaxCode))
                                 {
                                     try
                                     {
-                                        _cashBookBatchService.UpdateReceiptsTaxCodes(line2.TaxCode);
-                                        lineEntity2.TaxCode = (defaultTaxCodesReceipts = line2.TaxCode);
+                                        _cashBookBatchService.UpdateReceiptsTaxCodes(receiptLine.TaxCode);
+                                        receiptLineEntity.TaxCode = (defaultTaxCodesReceipts = receiptLine.TaxCode);
                                     }
                                     catch (Exception ex)
                                     {
                                         throw new Palladium.Common.Helpers.InvalidUserOperationException($"Payment Line {lineNum + 1} : {ex.Message}");
                                     }
                                 }
-                                lineEntity2.TaxCode = defaultTaxCodesReceipts;
+                                receiptLineEntity.TaxCode = defaultTaxCodesReceipts;
 
                                 clTaxExemptions clTaxExemptions = new clTaxExemptions();
                                 
                                 if (!taxCodesReceipts.TaxNotSetup)
                                 {
-                                    lineEntity2.TaxCode = defaultTaxCodesReceipts;
-                                    clTaxLine tax = new clTaxLine(ref taxCodesReceipts, ref oTaxEx, ref clTaxExemptions);
+                                    receiptLineEntity.TaxCode = defaultTaxCodesReceipts;
+                                    clTaxLine tax = new clTaxLine(ref taxCodesReceipts, ref receiptTaxExemptions, ref clTaxExemptions);
                                     tax.InputTaxCode = defaultTaxCodesReceipts;
-                                    lineEntity2.TaxObject = tax;
+                                    receiptLineEntity.TaxObject = tax;
                                 }
                                 else
                                 {
-                                    lineEntity2.TaxCode = string.Empty;
+                                    receiptLineEntity.TaxCode = string.Empty;
                                 }
 
-                                if (line2.Amount == decimal.Zero)
+                                if (receiptLine.Amount == decimal.Zero)
                                 {
                                     throw new Palladium.Common.Helpers.InvalidUserOperationException("Amount is required.");
                                 }
-                                lineEntity2.LineAmount = line2.Amount;
-                                if (line2.Amount < decimal.Zero)
+                                receiptLineEntity.LineAmount = receiptLine.Amount;
+                                if (receiptLine.Amount < decimal.Zero)
                                 {
-                                    lineEntity2.LineAmount = line2.Amount * decimal.MinusOne;
+                                    receiptLineEntity.LineAmount = receiptLine.Amount * decimal.MinusOne;
                                 }
-                                lineEntity2.Total = lineEntity2.LineAmount;
-                                debitTotal2 += lineEntity2.LineAmount;
+                                receiptLineEntity.Total = receiptLineEntity.LineAmount;
+                                receiptDebitTotal += receiptLineEntity.LineAmount;
 
-                                clTaxLine clTaxLine = (clTaxLine)lineEntity2.TaxObject;
+                                clTaxLine clTaxLine = (clTaxLine)receiptLineEntity.TaxObject;
                                 if (clTaxLine != null)
                                 {
-                                    if (taxCodesReceipts.CodeExists(lineEntity2.TaxCode))
+                                    if (taxCodesReceipts.CodeExists(receiptLineEntity.TaxCode))
                                     {
-                                        clTaxLine.InputLineAmount = lineEntity2.LineAmount;
-                                        clTaxLine.InputTaxCode = lineEntity2.TaxCode;
+                                        clTaxLine.InputLineAmount = receiptLineEntity.LineAmount;
+                                        clTaxLine.InputTaxCode = receiptLineEntity.TaxCode;
                                         if (!clTaxLine.LineNotValid)
                                         {
-                                            lineEntity2.LineAmount = clTaxLine.ReturnSubTotal();
-                                            lineEntity2.Tax = clTaxLine.ReturnTotalTax();
-                                            lineEntity2.Total = clTaxLine.ReturnTotal();
+                                            receiptLineEntity.LineAmount = clTaxLine.ReturnSubTotal();
+                                            receiptLineEntity.Tax = clTaxLine.ReturnTotalTax();
+                                            receiptLineEntity.Total = clTaxLine.ReturnTotal();
                                         }
                                     }
                                     else
@@ -1272,30 +1272,30 @@ namespace Palladium.BusinessService.SoapAPI
                                         throw new Palladium.Common.Helpers.InvalidUserOperationException($"Payment Line {lineNum + 1} : Tax Code not found.");
                                     }
                                 }
-                                ReceiptTaxTotal += lineEntity2.Tax;
-                                creditTotal2 += lineEntity2.Total;
-                                lineEntities2.Add(lineEntity2);
+                                ReceiptTaxTotal += receiptLineEntity.Tax;
+                                receiptCreditTotal += receiptLineEntity.Total;
+                                receiptLineEntities.Add(receiptLineEntity);
                             }
-                            cashBookBatchHelperEntity.AccountReceiptEntities = new ObservableCollection<AccountPaymentEntity>(lineEntities2);
+                            cashBookBatchHelperEntity.AccountReceiptEntities = new ObservableCollection<AccountPaymentEntity>(receiptLineEntities);
                         }
 
 
-                        LinkedAccountForSetUpGLService linkedAccountForSetUpGLService6 = null;
+                        LinkedAccountForSetUpGLService linkedAccountForSetUpGLService = null;
                         new LinkedAccountForSetUpGLService(cashBookBatchHelperEntity.DtpDate, "");
-                        LinkedAccountForSetUpGLService linkedAccountForSetUpGLService7 = new LinkedAccountForSetUpGLService(_mSysVariablesEntity.dteCurrentYearBegan, "");
+                        LinkedAccountForSetUpGLService currentYearLinkedAccounts = new LinkedAccountForSetUpGLService(_mSysVariablesEntity.dteCurrentYearBegan, "");
                         new LinkedAccountForSetUpGLService(cashBookBatchHelperEntity.DtpDate, "");
                         GLEntryHelperEntity gLEntryHelperEntity = new GLEntryHelperEntity();
                         gLEntryHelperEntity.CurrencyCode = homeCurrency;
                         gLEntryHelperEntity.InventoryFix = "Inventory Item";
                         gLEntryHelperEntity.CurrentUser = cashBookBatchHelperEntity.UserName;
-                        gLEntryHelperEntity.LinkedAcctCY_CurrentEarnings = linkedAccountForSetUpGLService7.CurrentEarnings;
-                        gLEntryHelperEntity.LinkedAcctCY_RetainedEarnings = linkedAccountForSetUpGLService7.RetainedEarnings;
-                        linkedAccountForSetUpGLService6 = new LinkedAccountForSetUpGLService(cashBookBatchHelperEntity.DtpDate, "");
-                        if (gLEntryHelperEntity != null && linkedAccountForSetUpGLService6 != null)
+                        gLEntryHelperEntity.LinkedAcctCY_CurrentEarnings = currentYearLinkedAccounts.CurrentEarnings;
+                        gLEntryHelperEntity.LinkedAcctCY_RetainedEarnings = currentYearLinkedAccounts.RetainedEarnings;
+                        linkedAccountForSetUpGLService = new LinkedAccountForSetUpGLService(cashBookBatchHelperEntity.DtpDate, "");
+                        if (gLEntryHelperEntity != null && linkedAccountForSetUpGLService != null)
                         {
-                            gLEntryHelperEntity.LinkedAcctTrans_CurrencyExchange = linkedAccountForSetUpGLService6.CurrencyExchange;
-                            gLEntryHelperEntity.LinkedAcctTrans_CurrentEarnings = linkedAccountForSetUpGLService6.CurrentEarnings;
-                            gLEntryHelperEntity.LinkedAcctTrans_DeliveryAdvice = linkedAccountForSetUpGLService6.DeliveryAdvice;
+                            gLEntryHelperEntity.LinkedAcctTrans_CurrencyExchange = linkedAccountForSetUpGLService.CurrencyExchange;
+                            gLEntryHelperEntity.LinkedAcctTrans_CurrentEarnings = linkedAccountForSetUpGLService.CurrentEarnings;
+                            gLEntryHelperEntity.LinkedAcctTrans_DeliveryAdvice = linkedAccountForSetUpGLService.DeliveryAdvice;
                         }
                         cashBookBatchHelperEntity.glHelper = gLEntryHelperEntity;
 
@@ -1510,12 +1510,12 @@ namespace Palladium.BusinessService.SoapAPI
                         throw new Palladium.Common.Helpers.InvalidUserOperationException("Account Number  is required.");
                     }
 
-                    AccountEntity selectedAccount1 = _accountsService.GetAccountDetailsForGLNumber(item.AccountNumber);
-                    if (selectedAccount1 == null)
+                    AccountEntity lineAccount = _accountsService.GetAccountDetailsForGLNumber(item.AccountNumber);
+                    if (lineAccount == null)
                     {
                         throw new Palladium.Common.Helpers.InvalidUserOperationException("The specified account number does not exist.");
                     }
-                    else if (selectedAccount1.Inactive)
+                    else if (lineAccount.Inactive)
                     {
                         throw new Palladium.Common.Helpers.InvalidUserOperationException("The specified account number is not active.");
                     }
