@@ -159,7 +159,6 @@ namespace Palladium.BusinessService.AccountPayable
 
         private void InsertingContraSerial(PurchasesHelperEntity purchasesHelper, bool isInvoiceConvert)
         {
-            //Defect#82012 - Down Payment for multiple Items having same serial numbers is not working well
             //This function handles insertion of records related to Serial/Lot for Goods Received Voucher while Converting from GRV to Invoice/Credit Note
 
             try
