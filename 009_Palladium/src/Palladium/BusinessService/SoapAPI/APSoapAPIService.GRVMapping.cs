@@ -725,8 +725,8 @@ namespace Palladium.BusinessService.SoapAPI
                                         try
                                         {
                                             clTaxExemptions TX1_Exemptions = new clTaxExemptions();
-                                            List<string> list1 = new List<string>(_objCommonService.GetTaxInvName(purchasesEntity.PartNumber));
-                                            TX1_Exemptions.Add(list1.ToString());
+                                            List<string> itemTaxNames = new List<string>(_objCommonService.GetTaxInvName(purchasesEntity.PartNumber));
+                                            TX1_Exemptions.Add(itemTaxNames.ToString());
 
                                             clTaxLine TX1_Line = new clTaxLine(ref taxType1Codes, ref taxExemptions, ref TX1_Exemptions);
                                             TX1_Line.InputTaxCode = purchasesEntity.TaxCode;
