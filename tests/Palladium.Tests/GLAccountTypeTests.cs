@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Palladium.Tests
 {
-    public class CoreGapsTests
+    public class GLAccountTypeTests
     {
         [Fact]
         public void AccountTypeFromGLNumber_FindsTheLegendRangeOfTheAccountPart()
