@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRONIX.Domain.Models.Inventory.Reports;
+using MELRONIX.Domain.Models.Inventory.Shared;
 using MELRONIX.Domain.Persistence.ControlPanel.CompanySetup;
 using MELRONIX.Domain.Persistence.Inventory.Reports;
 using MELRONIX.Domain.Persistence.GeneralLedger.Reports;
@@ -165,7 +166,7 @@ internal sealed class InventoryLedgerReportRepository
         // items for every filter.
         var selected = new HashSet<string>(query.SelectedKeys.Where(x => !string.IsNullOrWhiteSpace(x)), StringComparer.OrdinalIgnoreCase);
         var items = await context.InventoryItems.AsNoTracking()
-            .Where(x => x.ItemType == 1 && !x.IsOtherCompany)
+            .Where(x => x.ItemType == (int)InvItemTypeEnum.Item && !x.IsOtherCompany)
             .ToListAsync(cancellationToken)
             .ConfigureAwait(false);
 

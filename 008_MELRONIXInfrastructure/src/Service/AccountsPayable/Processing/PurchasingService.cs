@@ -10,6 +10,7 @@ using MELRONIX.Domain.Models.Common.Attachments;
 using MELRONIX.Domain.Models.AccountsPayable.Processing;
 using MELRONIX.Domain.Models.Common.AutoComplete;
 using MELRONIX.Domain.Models.Common.AuthorizeTracking;
+using MELRONIX.Domain.Models.Inventory.Shared;
 using MELRONIX.Domain.Persistence.AccountsPayable.Processing;
 using MELRONIX.Domain.Repositories.AccountsPayable.Processing;
 using NorreLio.Obberen.Common.Tax;
@@ -588,11 +589,11 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
 
             if (!string.IsNullOrEmpty(addPurchaseOrderRequest.Reference)
                 && rule.APRefChk == 2
-                && addPurchaseOrderRequest.DocType != 2)
+                && addPurchaseOrderRequest.DocType != (int)APPurchaseTypeEnum.Requisition)
             {
                 var transactionType = addPurchaseOrderRequest.DocType switch
                 {
-                    0 => APTransactionTypeEnum.PurchaseInvoice,
+                    (int)APPurchaseTypeEnum.PurchaseInvoice => APTransactionTypeEnum.PurchaseInvoice,
                     _ => APTransactionTypeEnum.PurchaseReturns
                 };
 
@@ -639,7 +640,7 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
                 throw new ArgumentException("PurchaseOrderDocID is required.");
             }
 
-            if (request.DocType != 1 && request.DocType != 2)
+            if (request.DocType != (int)APPurchaseTypeEnum.PurchaseOrder && request.DocType != (int)APPurchaseTypeEnum.Requisition)
             {
                 throw new ArgumentException(
                     "Invalid document type. Only Purchase Orders and Requisitions can be processed.");
@@ -650,12 +651,12 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
                 throw new ArgumentException("VendorName is required.");
             }
 
-            if (request.DocType == 1 && request.NextPONumber == 0)
+            if (request.DocType == (int)APPurchaseTypeEnum.PurchaseOrder && request.NextPONumber == 0)
             {
                 throw new ArgumentException($"NextPONumber is required.");
             }
 
-            if (request.DocType == 2 && request.NextRQNumber == 0)
+            if (request.DocType == (int)APPurchaseTypeEnum.Requisition && request.NextRQNumber == 0)
             {
                 throw new ArgumentException("NextRQNumber is required.");
             }
@@ -846,7 +847,7 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
                 if (item.TaxObj != null && !item.IsDiscountTax)
                 {
                     decimal info = 0;
-                    if (item.Type == 1 || item.Type == 11)
+                    if (item.Type == (int)InvItemTypeEnum.Item || item.Type == (int)InvItemTypeEnum.Buyouts)
                     {
                         info = item.BuyQty;
                     }

@@ -61,8 +61,8 @@ public class SalesService : ISalesService
 
         if (!string.IsNullOrEmpty(arRuleValidationRequest.Reference) && arValidationOption.RefChk == 2)
         {
-            // Transaction types 2 and 11 are exempt from the duplicate-reference check.
-            if (arRuleValidationRequest.TransactionType != 2 && arRuleValidationRequest.TransactionType != 11)
+            // Quotes and freehand quotes are exempt from the duplicate-reference check.
+            if (arRuleValidationRequest.TransactionType != (int)ARSalesTypeEnum.Quote && arRuleValidationRequest.TransactionType != (int)ARSalesTypeEnum.FreehandQoutes)
             {
                 var references = await _repository.GetDocumentsUsingReferenceAsync((ARSalesTypeEnum)arRuleValidationRequest.TransactionType,arRuleValidationRequest.Reference,arRuleValidationRequest.CustomerName,cancellationToken);
                 if (references != null && references.Any())
