@@ -670,7 +670,7 @@ namespace MELRONIX.Infrastructure.Service.AccountsPayable.Processing
                 var vendorTaxName = await _vendorService.GetVendorTaxNamesAsync(vendName, cancellationToken);
                 var inventoryTaxName = await _inventoryItemMaintenanceService.GetInventoryTaxNamesAsync(partNumber, cancellationToken);
 
-                var tax = await (Task<object>)_repository.GetPurchaseOrderLineTaxAsync(
+                var tax = await _repository.GetPurchaseOrderLineTaxAsync(
                     taxObject,
                     partNumber,
                     taxCode,

@@ -47,7 +47,7 @@ namespace Palladium.DataTransfer.Common
                 lResult = OdbcWrapper.SQLDataSources(lEvHandle, 32, pszDSN, pszDSN.Capacity, ref dSN_len, pszDRVR, pszDRVR.Capacity, ref driver_len);
                 // The loop stops on the first non-zero result, so a warning such as truncated
                 // output ends the list early as well as the end-of-data code.
-                while (lResult == (long)OdbcWrapper.SQL_SUCCESS)
+                while (lResult == OdbcWrapper.SQL_SUCCESS)
                 {                    
                     // Strings are copied out before the next call because both buffers are reused
                     // and overwritten on every fetch.
