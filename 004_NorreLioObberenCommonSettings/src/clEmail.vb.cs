@@ -15,9 +15,9 @@ namespace NorreLio.Obberen.Common.Settings
                 // network credentials. Whatever the service returns passes through unchanged.
                 return new CalneroWebWPF { Proxy = new WebProxy { Credentials = CredentialCache.DefaultCredentials } }.SendMail(strMailId, strMessageBody, strSubject);
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exception1);
+                ProjectData.SetProjectError(ex);
                 // Any failure, including service or network errors, returns zero, so callers
                 // cannot tell failure apart from a service result of zero.
                 int num = 0;

@@ -274,9 +274,9 @@ public class clDBOpts
 			}
 			throw new Exception("Default SQL data directory cannot be located.");
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            throw ex2;
+            throw ex;
         }
 	}
 	public string[] RestoreHeaderListOnly(string FileToRestore)
