@@ -20,9 +20,8 @@ namespace NorreLio.Obberen.Common.Settings
                 ProjectData.SetProjectError(ex);
                 // Any failure, including service or network errors, returns zero, so callers
                 // cannot tell failure apart from a service result of zero.
-                int num = 0;
                 ProjectData.ClearProjectError();
-                return num;
+                return 0;
             }
         }
     }
