@@ -168,19 +168,19 @@ namespace Palladium.Entities
         /// </summary>
         public object BinId { get; set; }
 
-        private long _binIdlLong { get; set; }
+        private long _binIdLong { get; set; }
         public long BinIdLong
         {
             get
             {
-                return _binIdlLong;
+                return _binIdLong;
             }
             // Setting BinIdLong also overwrites BinId. Setting BinId directly does not update
             // BinIdLong. Only BinIdLong raises a notice; BinId does not.
             set
             {
-                _binIdlLong = value;
-                BinId = _binIdlLong;
+                _binIdLong = value;
+                BinId = _binIdLong;
                 base.OnPropertyChanged("BinIdLong");
             }
         }

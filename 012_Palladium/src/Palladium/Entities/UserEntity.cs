@@ -6252,16 +6252,16 @@ namespace Palladium.Entities
                 OnPropertyChanged("WSServiceableItemType");
             }
         }
-        private bool _wsobTemplate { get; set; }
+        private bool _wsJobTemplate { get; set; }
         public bool WSJobTemplate
         {
             get
             {
-                return _wsobTemplate;
+                return _wsJobTemplate;
             }
             set
             {
-                _wsobTemplate = value;
+                _wsJobTemplate = value;
                 OnPropertyChanged("WSJobTemplate");
             }
         }
