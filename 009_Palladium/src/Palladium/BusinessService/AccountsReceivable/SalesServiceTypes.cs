@@ -5,8 +5,8 @@ namespace Palladium.BusinessService.AccountsReceivable
 {
     /// <summary>
     /// Line types, prefixes and serial values the sales document posting compares against. SA
-    /// (stock) lines are type 1 and REV lines type 11, as SalesService.10 and .21 describe them;
-    /// serial statuses are those SalesService.15 writes (1 in stock, 2 sold); lot is serial-lot type
+    /// (stock) lines are type 1 and REV lines type 11, as SalesService.OrderLines and .InvoiceDetail describe them;
+    /// serial statuses are those SalesService.PaymentTaxEntries writes (1 in stock, 2 sold); lot is serial-lot type
     /// 0 (mEnums.PL_SerialLotType.LotNumberType) and serial type 1.
     /// </summary>
     public static class SharedValues
@@ -82,7 +82,7 @@ namespace Palladium.BusinessService.AccountsReceivable
     }
 
     /// <summary>
-    /// Line type 5: discount and service-charge lines (SalesService.14).
+    /// Line type 5: discount and service-charge lines (SalesService.GLJournal).
     /// </summary>
     public enum InvoiceItemTypeEnum
     {
@@ -90,7 +90,7 @@ namespace Palladium.BusinessService.AccountsReceivable
     }
 
     /// <summary>
-    /// Line type 1: part lines (SalesService.18).
+    /// Line type 1: part lines (SalesService.RequisitionConvert).
     /// </summary>
     public enum DocumentLineType
     {
