@@ -63,20 +63,20 @@ namespace Palladium.BusinessService
         {
             // Returns Guid.Empty when no customer has that name. With several matches and no
             // ordering, which row comes back is not fixed.
-            return (from c in (IQueryable<Model.tblCustomer>) _dBContext.Repository<Model.tblCustomer>().Table() where c.strCustName == name select c.uID).FirstOrDefault<Guid>();
+            return (from c in _dBContext.Repository<Model.tblCustomer>().Table() where c.strCustName == name select c.uID).FirstOrDefault<Guid>();
         }
 
         public CustomerForZaltetroDTO GetCustomerByUid(Guid id)
         {
             try
             {
-                tblCustomer tblCustomer = (from c in (IQueryable<Model.tblCustomer>) _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where c.uID == id select c).FirstOrDefault<tblCustomer>();
-                return tblCustomer == null ? (CustomerForZaltetroDTO) null : CustomerForZaltetroDTO.FromEntity(tblCustomer);
+                tblCustomer tblCustomer = (from c in _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where c.uID == id select c).FirstOrDefault<tblCustomer>();
+                return tblCustomer == null ? null : CustomerForZaltetroDTO.FromEntity(tblCustomer);
             }
             catch (Exception ex)
             {
                 // Any failure is reported as null, the same as a missing customer.
-                return (CustomerForZaltetroDTO) null;
+                return null;
             }
         }
 
@@ -85,14 +85,14 @@ namespace Palladium.BusinessService
             try
             {
                 // Here id is a customer name, and the description is what comes back.
-                tblCustomer tblCustomer = (from c in (IQueryable<Model.tblCustomer>) _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where c.strCustName == id select c).FirstOrDefault<tblCustomer>();
+                tblCustomer tblCustomer = (from c in _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where c.strCustName == id select c).FirstOrDefault<tblCustomer>();
                 // A missing customer gives "Unknown", while a failure gives null, so callers can
                 // tell the two apart.
                 return tblCustomer == null ? "Unknown" : tblCustomer.strCustDesc;
             }
             catch (Exception ex)
             {
-                return (string) null;
+                return null;
             }
         }
 
@@ -107,8 +107,8 @@ namespace Palladium.BusinessService
                 // If the customer or its sync row is missing, the member access after
                 // FirstOrDefault throws NullReferenceException, which the catch turns into
                 // Guid.Empty. Guid.Empty therefore means either not found or failed.
-                Guid guid = (from c in (IQueryable<Model.tblCustomer>) _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where c.strCustName == id select c).FirstOrDefault<tblCustomer>().uID;
-                return (from c in (IQueryable<tblZaltetroCustomerSync>) _dBContext.Repository<tblZaltetroCustomerSync>().Table().AsNoTracking<tblZaltetroCustomerSync>() where c.PalladiumId == guid select c).FirstOrDefault<tblZaltetroCustomerSync>().ZaltetroId;
+                Guid guid = (from c in _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where c.strCustName == id select c).FirstOrDefault<tblCustomer>().uID;
+                return (from c in _dBContext.Repository<tblZaltetroCustomerSync>().Table().AsNoTracking<tblZaltetroCustomerSync>() where c.PalladiumId == guid select c).FirstOrDefault<tblZaltetroCustomerSync>().ZaltetroId;
             }
             catch (Exception ex)
             {
@@ -122,16 +122,16 @@ namespace Palladium.BusinessService
             {
                 // Only customers billed in the home currency are listed. If no currency is flagged
                 // as home, the result is an empty list.
-                string homeCurrency = (from c in (IQueryable<Model.tblCurrency>) _dBContext.Repository<Model.tblCurrency>().Table().AsNoTracking<tblCurrency>() where c.bitHome select c.strCurrency).FirstOrDefault<string>();
+                string homeCurrency = (from c in _dBContext.Repository<Model.tblCurrency>().Table().AsNoTracking<tblCurrency>() where c.bitHome select c.strCurrency).FirstOrDefault<string>();
                 // ToList runs the query first so FromEntity executes in memory. LINQ to Entities
                 // cannot translate a call to it into SQL.
-                return homeCurrency == null ? new List<CustomerForZaltetroDTO>() : (from cust in (IEnumerable<tblCustomer>) (from cust in (IQueryable<Model.tblCustomer>) _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where cust.strCurrency == homeCurrency select cust).ToList<tblCustomer>() select CustomerForZaltetroDTO.FromEntity(cust)).ToList<CustomerForZaltetroDTO>();
+                return homeCurrency == null ? new List<CustomerForZaltetroDTO>() : (from cust in (IEnumerable<tblCustomer>) (from cust in _dBContext.Repository<Model.tblCustomer>().Table().AsNoTracking<tblCustomer>() where cust.strCurrency == homeCurrency select cust).ToList<tblCustomer>() select CustomerForZaltetroDTO.FromEntity(cust)).ToList<CustomerForZaltetroDTO>();
             }
             catch (SqlException ex)
             {
                 // Every SqlError becomes one line of the form "SQL number (State s, Class c) at
                 // line n: message". The original exception is kept as the inner exception.
-                throw new Exception(string.Join(Environment.NewLine, ex.Errors.Cast<SqlError>().Select<SqlError, string>((Func<SqlError, string>) (e => string.Format("SQL {0} (State {1}, Class {2}) at line {3}: {4}", (object) e.Number, (object) e.State, (object) e.Class, (object) e.LineNumber, (object) e.Message)))), (Exception) ex);
+                throw new Exception(string.Join(Environment.NewLine, ex.Errors.Cast<SqlError>().Select<SqlError, string>(e => string.Format("SQL {0} (State {1}, Class {2}) at line {3}: {4}", e.Number, e.State, e.Class, e.LineNumber, e.Message))), ex);
             }
         }
 
@@ -148,16 +148,16 @@ namespace Palladium.BusinessService
         /// <returns></returns>
         public List<tblCustomerLoc> GetUnsyncedLocations(Guid palladiumId)
         {
-            string customerName = (from c in (IQueryable<Model.tblCustomer>) _dBContext.Repository<Model.tblCustomer>().Table() where c.uID == palladiumId select c.strCustName).FirstOrDefault<string>();
+            string customerName = (from c in _dBContext.Repository<Model.tblCustomer>().Table() where c.uID == palladiumId select c.strCustName).FirstOrDefault<string>();
             // A Guid that matches no customer gives an empty list.
             if (string.IsNullOrEmpty(customerName))
                 return new List<tblCustomerLoc>();
-            tblZaltetroCustomerSync zaltetroCustomerSync = (from c in (IQueryable<tblZaltetroCustomerSync>) _dBContext.Repository<tblZaltetroCustomerSync>().Table() where c.PalladiumId == palladiumId select c).FirstOrDefault<tblZaltetroCustomerSync>();
+            tblZaltetroCustomerSync zaltetroCustomerSync = (from c in _dBContext.Repository<tblZaltetroCustomerSync>().Table() where c.PalladiumId == palladiumId select c).FirstOrDefault<tblZaltetroCustomerSync>();
             if (zaltetroCustomerSync == null)
-                return (from loc in (IQueryable<tblCustomerLoc>) _dBContext.Repository<tblCustomerLoc>().Table() where loc.strCustName == customerName && loc.strCountry == "South Africa" select loc).ToList<tblCustomerLoc>();
+                return (from loc in _dBContext.Repository<tblCustomerLoc>().Table() where loc.strCustName == customerName && loc.strCountry == "South Africa" select loc).ToList<tblCustomerLoc>();
             // This id list is materialised and then sent as an IN list in the next query.
-            List<Guid> syncedLocationIds = (from locSync in (IQueryable<tblZaltetroLocationSync>) _dBContext.Repository<tblZaltetroLocationSync>().Table() where (Guid?) locSync.ZaltetroCustomerSyncId == zaltetroCustomerSync.Id select locSync.LocId).ToList<Guid>();
-            return (from loc in (IQueryable<tblCustomerLoc>) _dBContext.Repository<tblCustomerLoc>().Table() where loc.strCustName == customerName && loc.strCountry == "South Africa" && !syncedLocationIds.Contains(loc.id) select loc).ToList<tblCustomerLoc>();
+            List<Guid> syncedLocationIds = (from locSync in _dBContext.Repository<tblZaltetroLocationSync>().Table() where (Guid?) locSync.ZaltetroCustomerSyncId == zaltetroCustomerSync.Id select locSync.LocId).ToList<Guid>();
+            return (from loc in _dBContext.Repository<tblCustomerLoc>().Table() where loc.strCustName == customerName && loc.strCountry == "South Africa" && !syncedLocationIds.Contains(loc.id) select loc).ToList<tblCustomerLoc>();
         }
 
         public void SaveAPIActivationKeyToDatabase(string activationKey)
@@ -251,7 +251,7 @@ namespace Palladium.BusinessService
 
         public IEnumerable<Entities.CustomerContactsEntity> GetContactsByCustomerGuid(Guid palladiumId)
         {
-            string customerName = (from c in (IQueryable<Model.tblCustomer>)_dBContext.Repository<Model.tblCustomer>().Table() where c.uID == palladiumId select c.strCustName).FirstOrDefault<string>();
+            string customerName = (from c in _dBContext.Repository<Model.tblCustomer>().Table() where c.uID == palladiumId select c.strCustName).FirstOrDefault<string>();
             return string.IsNullOrEmpty(customerName) ? Enumerable.Empty<Entities.CustomerContactsEntity>() : GetCustomerContacts(customerName);
         }
 
@@ -259,7 +259,7 @@ namespace Palladium.BusinessService
         {
             try
             {
-                return ((IEnumerable<tblZaltetroCustomerSync>) _dBContext.Repository<Model.tblZaltetroCustomerSync>().Table()).ToList<tblZaltetroCustomerSync>() ?? new List<tblZaltetroCustomerSync>();
+                return _dBContext.Repository<Model.tblZaltetroCustomerSync>().Table().ToList<tblZaltetroCustomerSync>() ?? new List<tblZaltetroCustomerSync>();
             }
             catch (Exception ex)
             {
@@ -278,7 +278,7 @@ namespace Palladium.BusinessService
             catch (Exception ex)
             {
                 // A failure is reported as null, the same as no record.
-                return (tblZaltetroCustomerSync) null;
+                return null;
             }
         }
 
