@@ -195,9 +195,9 @@ namespace Palladium.BusinessService.AccountPayable
                                 }
                                 else
                                 {
-                                    var amtExcF = Math.Round((decimal)(purchaseOrderDocDTEntity.PriceEaExc * purchaseOrderDocEntity.ExchangeValue), 2);
-                                    var lineExcF = Math.Round((decimal)(purchaseOrderDocDTEntity.LineTotalExc * purchaseOrderDocEntity.ExchangeValue), 2);
-                                    var lineExc = Math.Round((decimal)(purchaseOrderDocDTEntity.LineTaxAmount * purchaseOrderDocEntity.ExchangeValue), 2);
+                                    var amtExcF = Math.Round(purchaseOrderDocDTEntity.PriceEaExc * purchaseOrderDocEntity.ExchangeValue, 2);
+                                    var lineExcF = Math.Round(purchaseOrderDocDTEntity.LineTotalExc * purchaseOrderDocEntity.ExchangeValue, 2);
+                                    var lineExc = Math.Round(purchaseOrderDocDTEntity.LineTaxAmount * purchaseOrderDocEntity.ExchangeValue, 2);
                                     purchaseOrderDocDTEntity1.PriceEaExc = amtExcF;
                                     purchaseOrderDocDTEntity1.LineTotalExc = lineExcF;
                                     purchaseOrderDocDTEntity1.LineTaxAmount = lineExc;
@@ -433,9 +433,9 @@ namespace Palladium.BusinessService.AccountPayable
                                 }
                                 else
                                 {
-                                    var amtExcF = Math.Round((decimal)(purchaseOrderDocDTEntity.PriceEaExc * purchaseOrderDocEntity.ExchangeValue), 2);
-                                    var lineExcF = Math.Round((decimal)(purchaseOrderDocDTEntity.LineTotalExc * purchaseOrderDocEntity.ExchangeValue), 2);
-                                    var lineExc = Math.Round((decimal)(purchaseOrderDocDTEntity.LineTaxAmount * purchaseOrderDocEntity.ExchangeValue), 2);
+                                    var amtExcF = Math.Round(purchaseOrderDocDTEntity.PriceEaExc * purchaseOrderDocEntity.ExchangeValue, 2);
+                                    var lineExcF = Math.Round(purchaseOrderDocDTEntity.LineTotalExc * purchaseOrderDocEntity.ExchangeValue, 2);
+                                    var lineExc = Math.Round(purchaseOrderDocDTEntity.LineTaxAmount * purchaseOrderDocEntity.ExchangeValue, 2);
                                     purchaseOrderDocDTEntity1.PriceEaExc = amtExcF;
                                     purchaseOrderDocDTEntity1.LineTotalExc = lineExcF;
                                     purchaseOrderDocDTEntity1.LineTaxAmount = lineExc;
@@ -915,7 +915,7 @@ namespace Palladium.BusinessService.AccountPayable
             var lngEntID = (long)0;
             lngEntID = _dBContext.Repository<Model.tblInvoiceDocREV>().Table().Count() == 0 ? 1 : _dBContext.Repository<Model.tblInvoiceDocREV>().Table().Max(a => a.lngEntID) + 1;
             var intRevisionNumber = new int?(0);
-            intRevisionNumber = new int?(Convert.ToInt32(_dBContext.Repository<Model.tblInvoiceDocREV>().Table().Where(x => x.strInvDocID == documentNumber).Max(a => (int?)a.intRevisionNumber)));
+            intRevisionNumber = new int?(Convert.ToInt32(_dBContext.Repository<Model.tblInvoiceDocREV>().Table().Where(x => x.strInvDocID == documentNumber).Max(a => a.intRevisionNumber)));
             var nullable = intRevisionNumber;
             intRevisionNumber = nullable.HasValue ? new int?(nullable.GetValueOrDefault() + 1) : new int?();
             _dBContext.ProcedureName = "InsertInvoiceDocREVAndREVDTPurchase";

@@ -547,14 +547,11 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 salesPersonFUpdate.SetSqlString(0, item.VendName);
                 salesPersonFUpdate.SetSqlString(1, item.FileName);
-                // Modified, Size and Enc are cast from nullable values, so a file entry with any
-                // of them null throws InvalidOperationException here, while the parameter rows are
-                // being streamed inside the call, not when the records are built.
-                salesPersonFUpdate.SetDateTime(2, (DateTime)item.Modified);
+                salesPersonFUpdate.SetDateTime(2, item.Modified);
                 salesPersonFUpdate.SetSqlString(3, item.Type);
-                salesPersonFUpdate.SetInt64(4, (long)item.Size);
+                salesPersonFUpdate.SetInt64(4, item.Size);
                 salesPersonFUpdate.SetSqlString(5, item.UserName);
-                salesPersonFUpdate.SetSqlBoolean(6, (bool)item.Enc);
+                salesPersonFUpdate.SetSqlBoolean(6, item.Enc);
                 salesPersonFUpdate.SetSqlBinary(7, item.ImageFile);
 
                 yield return salesPersonFUpdate;

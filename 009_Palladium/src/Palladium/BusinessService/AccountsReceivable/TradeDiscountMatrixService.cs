@@ -337,11 +337,11 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 lineRow.SetGuid(0, objMatrixDT.MatrixID);
                 lineRow.SetSqlInt32(1, (Int32)objMatrixDT.Type);
-                lineRow.SetSqlInt32(2, (Int32)objMatrixDT.LineNo);
-                lineRow.SetSqlMoney(3, (decimal)objMatrixDT.ValueFrom);
-                lineRow.SetSqlMoney(4, (decimal)objMatrixDT.ValueTo);
-                lineRow.SetSqlMoney(5, (decimal)objMatrixDT.DiscPerc);
-                lineRow.SetSqlString(6, (string)objMatrixDT.PartNumber);
+                lineRow.SetSqlInt32(2, objMatrixDT.LineNo);
+                lineRow.SetSqlMoney(3, objMatrixDT.ValueFrom);
+                lineRow.SetSqlMoney(4, objMatrixDT.ValueTo);
+                lineRow.SetSqlMoney(5, objMatrixDT.DiscPerc);
+                lineRow.SetSqlString(6, objMatrixDT.PartNumber);
                 yield return lineRow;
             }
         }
@@ -368,19 +368,17 @@ namespace Palladium.BusinessService.AccountsReceivable
                         new Microsoft.SqlServer.Server.SqlMetaData("[uidMatrixID]", SqlDbType.UniqueIdentifier));
             foreach (var t in tradeDiscTrackingEntity)
             {
-                lineRow.SetSqlString(0, (string)t.MatrixType);
-                // The explicit casts throw InvalidOperationException if UpdatedDate, Type, the
-                // value fields or MatrixID are null.
-                lineRow.SetSqlDateTime(1, (DateTime)t.UpdatedDate);
+                lineRow.SetSqlString(0, t.MatrixType);
+                lineRow.SetSqlDateTime(1, t.UpdatedDate);
                 // MatrixType and UserName longer than 20 characters do not fit the NVarChar(20)
                 // columns declared above.
-                lineRow.SetSqlString(2, (string)t.UserName);
-                lineRow.SetSqlInt32(3, (Int32)t.Type);
-                lineRow.SetSqlMoney(4, (decimal)t.DiscValueFrom);
-                lineRow.SetSqlMoney(5, (decimal)t.DiscValueTo);
-                lineRow.SetSqlMoney(6, (decimal)t.ValueFrom);
-                lineRow.SetSqlMoney(7, (decimal)t.ValueTo);
-                lineRow.SetSqlGuid(8, (Guid)t.MatrixID);
+                lineRow.SetSqlString(2, t.UserName);
+                lineRow.SetSqlInt32(3, t.Type);
+                lineRow.SetSqlMoney(4, t.DiscValueFrom);
+                lineRow.SetSqlMoney(5, t.DiscValueTo);
+                lineRow.SetSqlMoney(6, t.ValueFrom);
+                lineRow.SetSqlMoney(7, t.ValueTo);
+                lineRow.SetSqlGuid(8, t.MatrixID);
                 yield return lineRow;
             }
         }
