@@ -155,7 +155,7 @@ namespace Palladium.BusinessService.Inventory
                 // The next schedule number is one above the highest number stored, e.g. a stored
                 // maximum of 41 gives 42. This number is only read here. Nothing is reserved, and
                 // the stored value changes only through UpdateLastIdForPS.
-                var lngPSNumber = (long)_dBContext.Repository<tblLastID>().Table().Select(a => a.lngPSNumber).Max() + 1;
+                var lngPSNumber = _dBContext.Repository<tblLastID>().Table().Select(a => a.lngPSNumber).Max() + 1;
                 return lngPSNumber;
             }
             catch (Exception ex)

@@ -467,7 +467,7 @@ namespace Palladium.BusinessService.Inventory
                     // LineNo is the zero-based position within its own list and restarts at 0 for
                     // each Type. For example, two bands and one inclusion give band lines 0 and 1
                     // and inclusion line 0.
-                    this._dBContext.AddParameters("LineNo", (int)i);
+                    this._dBContext.AddParameters("LineNo", i);
                     this._dBContext.AddParameters("Category", MatrixDTEntities.ElementAt(i).Category ?? (object)DBNull.Value);
                     this._dBContext.AddParameters("ValueFrom", (object)MatrixDTEntities.ElementAt(i).ValueFrom ?? DBNull.Value);
                     this._dBContext.AddParameters("ValueTo", (object)MatrixDTEntities.ElementAt(i).ValueTo ?? DBNull.Value);
@@ -485,7 +485,7 @@ namespace Palladium.BusinessService.Inventory
 
                     this._dBContext.AddParameters("uidValueBasedID", (object)uidValueBasedID ?? DBNull.Value);
                     this._dBContext.AddParameters("Type", (object)1 ?? DBNull.Value);
-                    this._dBContext.AddParameters("LineNo", (int)i);
+                    this._dBContext.AddParameters("LineNo", i);
                     this._dBContext.AddParameters("Category", InventoryInclusionEntities.ElementAt(i).InvCategory ?? (object)DBNull.Value);
                     // Inclusion and exclusion rows carry no value range or discount, so the
                     // numeric columns are sent as zero rather than null.
@@ -504,7 +504,7 @@ namespace Palladium.BusinessService.Inventory
 
                     this._dBContext.AddParameters("uidValueBasedID", (object)uidValueBasedID ?? DBNull.Value);
                     this._dBContext.AddParameters("Type", (object)2 ?? DBNull.Value);
-                    this._dBContext.AddParameters("LineNo", (int)i);
+                    this._dBContext.AddParameters("LineNo", i);
                     this._dBContext.AddParameters("Category", InventoryExclusionsEntities.ElementAt(i).InvCategory ?? (object)DBNull.Value);
                     this._dBContext.AddParameters("ValueFrom", 0m);
                     this._dBContext.AddParameters("ValueTo", 0m);

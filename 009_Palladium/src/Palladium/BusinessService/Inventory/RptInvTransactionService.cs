@@ -32,13 +32,12 @@ namespace Palladium.BusinessService.Inventory
                 this._dBContext.AddParameters("optAcctSets", optAcctSets);
                 this._dBContext.AddParameters("chkInactiveItems", chkInactiveItems);
                 this._dBContext.AddParameters("optAssets", optAssets);
-                // The (bool) casts on already-boolean values have no effect.
-                this._dBContext.AddParameters("optCategory", (bool)optCategory);
+                this._dBContext.AddParameters("optCategory", optCategory);
                 this._dBContext.AddParameters("blnBPToolsMode", blnBPToolsMode);
-                this._dBContext.AddParameters("optItem", (bool)optItem);
+                this._dBContext.AddParameters("optItem", optItem);
                 this._dBContext.AddParameters("PL_InvSortDescription", PL_InvSortDescription);
                 this._dBContext.AddParameters("optService", optService);
-                this._dBContext.AddParameters("optAll", (bool)optAll);
+                this._dBContext.AddParameters("optAll", optAll);
                 this._dBContext.AddParameters("SQUserName", SQUserName);
                 return this._dBContext.ExecWithStoreProcedure<RptInvTransactionsGridEntity>(this._dBContext.GetExecuteSqlCommand(), this._dBContext.Parameters.ToArray());
             }
@@ -58,22 +57,22 @@ namespace Palladium.BusinessService.Inventory
             {
                 this._dBContext.ProcedureName = "rptInvTransactionReporDetails";
                 this._dBContext.CreateParameters();
-                this._dBContext.AddParameters("optAcctSets", (bool)optAcctSets);
+                this._dBContext.AddParameters("optAcctSets", optAcctSets);
                 this._dBContext.AddParameters("SQAcctSet", SQAcctSet);
-                this._dBContext.AddParameters("optActiveItems", (bool)optActiveItems);
+                this._dBContext.AddParameters("optActiveItems", optActiveItems);
                 this._dBContext.AddParameters("PL_InvSortDescription", PL_InvSortDescription);
-                this._dBContext.AddParameters("optAssets", (bool)optAssets);
+                this._dBContext.AddParameters("optAssets", optAssets);
                 this._dBContext.AddParameters("SQGLNumber", SQGLNumber);
-                this._dBContext.AddParameters("optInactiveItems", (bool)optInactiveItems);
-                this._dBContext.AddParameters("optCategory", (bool)optCategory);
+                this._dBContext.AddParameters("optInactiveItems", optInactiveItems);
+                this._dBContext.AddParameters("optCategory", optCategory);
                 this._dBContext.AddParameters("SQCategory", SQCategory);
                 this._dBContext.AddParameters("SQPartNumber", SQPartNumber);
-                this._dBContext.AddParameters("optItem", (bool)optItem);
-                this._dBContext.AddParameters("optService", (bool)optService);
+                this._dBContext.AddParameters("optItem", optItem);
+                this._dBContext.AddParameters("optService", optService);
                 this._dBContext.AddParameters("optAll", optAll);
                 // Only the detail procedure receives blnDTItemExists. The summary call has no such
                 // parameter.
-                this._dBContext.AddParameters("blnDTItemExists", (bool)blnDTItemExists);
+                this._dBContext.AddParameters("blnDTItemExists", blnDTItemExists);
                 this._dBContext.AddParameters("SQStart", SQStart);
                 this._dBContext.AddParameters("SQEnd", SQEnd);
                 return this._dBContext.ExecWithStoreProcedure<RptInvTransactionReportDetailEntity>(this._dBContext.GetExecuteSqlCommand(), this._dBContext.Parameters.ToArray());

@@ -2061,7 +2061,7 @@ namespace Palladium.BusinessService.Manufacturing
                             {
                                 if (manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).UserData != null)
                                 {
-                                    var serialNumberList = (List<SerialNumberEntity>)manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).UserData;
+                                    var serialNumberList = manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).UserData;
                                     if (serialNumberList != null)
                                     {
                                         for (int j = 1; j <= serialNumberList.Count; j++)
@@ -2144,7 +2144,7 @@ namespace Palladium.BusinessService.Manufacturing
                             {
                                 if (manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).UserData != null)
                                 {
-                                    var serialNumberList = (List<SerialNumberEntity>)manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).UserData;
+                                    var serialNumberList = manufactureHelperEntity.BillOfMaterialsEntities.ElementAt(i).UserData;
                                     if (serialNumberList != null)
                                     {
                                         for (int j = 1; j <= serialNumberList.Count; j++)
@@ -2168,7 +2168,7 @@ namespace Palladium.BusinessService.Manufacturing
                             {
                                 if (manufactureHelperEntity.InventoryEntities.ElementAt(i).UserData != null)
                                 {
-                                    var serialNumberList = (List<SerialNumberEntity>)manufactureHelperEntity.InventoryEntities.ElementAt(i).UserData;
+                                    var serialNumberList = manufactureHelperEntity.InventoryEntities.ElementAt(i).UserData;
                                     if (serialNumberList != null)
                                     {
                                         for (int j = 1; j <= serialNumberList.Count; j++)
@@ -2239,7 +2239,7 @@ namespace Palladium.BusinessService.Manufacturing
                             {
                                 if (manufactureHelperEntity.InventoryEntities.ElementAt(i).UserData != null)
                                 {
-                                    var serialNumberList = (List<SerialNumberEntity>)manufactureHelperEntity.InventoryEntities.ElementAt(i).UserData;
+                                    var serialNumberList = manufactureHelperEntity.InventoryEntities.ElementAt(i).UserData;
                                     if (serialNumberList != null)
                                     {
                                         for (int j = 1; j <= serialNumberList.Count; j++)

@@ -255,7 +255,7 @@ namespace Palladium.BusinessService.Warehouse
                     {
                         // ToList copies the list, so it is never null here. A null argument throws
                         // at this line, before the null check below.
-                        IEnumerable<DeliveryVehiclesFEntity> deliveryVehiclesFiles = ((List<DeliveryVehiclesFEntity>)deliveryVehiclesFilesEntity).ToList();
+                        IEnumerable<DeliveryVehiclesFEntity> deliveryVehiclesFiles = deliveryVehiclesFilesEntity.ToList();
                         SqlParameter deliveryVehiclesFParameter = new SqlParameter
                         {
                             ParameterName = "@tblDataVehicleFiles",
