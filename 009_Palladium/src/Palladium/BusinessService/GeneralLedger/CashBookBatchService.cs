@@ -1110,7 +1110,7 @@ namespace Palladium.BusinessService.GeneralLedger
                                                     taxDTEntity.Line = i + 1;
                                                     taxDTEntity.TaxCode = cashBookBatchHelper.AccountPaymentEntities.ElementAt(i).TaxCode;
                                                     taxDTEntity.TaxName = taxLinesObj.get_DetailLine(m).DefinitionName;
-                                                    taxDTEntity.Status = (int)taxLinesObj.get_DetailLine(m).Status;
+                                                    taxDTEntity.Status = taxLinesObj.get_DetailLine(m).Status;
                                                     taxDTEntity.Rate = taxLinesObj.get_DetailLine(m).Rate;
                                                     taxDTEntity.Refundable = taxLinesObj.get_DetailLine(m).Refundable;
                                                     taxDTEntity.Type = (int)Constants.TaxEntryType.Payment;
@@ -1226,7 +1226,7 @@ namespace Palladium.BusinessService.GeneralLedger
                                                 taxDTEntity.Line = i + 1;
                                                 taxDTEntity.TaxCode = cashBookBatchHelper.AccountReceiptEntities.ElementAt(i).TaxCode;
                                                 taxDTEntity.TaxName = taxLinesObj.get_DetailLine(m).DefinitionName;
-                                                taxDTEntity.Status = (int)taxLinesObj.get_DetailLine(m).Status;
+                                                taxDTEntity.Status = taxLinesObj.get_DetailLine(m).Status;
                                                 taxDTEntity.Rate = taxLinesObj.get_DetailLine(m).Rate;
                                                 taxDTEntity.Refundable = taxLinesObj.get_DetailLine(m).Refundable;
                                                 taxDTEntity.Type = (int)Constants.TaxEntryType.Receipt;

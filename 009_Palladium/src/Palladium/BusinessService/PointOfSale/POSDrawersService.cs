@@ -641,8 +641,8 @@ namespace Palladium.BusinessService.PointOfSale
                     // This posts the mirror of the assignment entry: the same petty cash and cash
                     // tender accounts, the same opening amount, with the flags swapped. The net
                     // effect reverses the opening.
-                    glEntry.AddEntry(PettyCash, OpenVal, false, drawerName, (Int32)strDept);
-                    glEntry.AddEntry(AccReceipt, OpenVal, true, drawerName, (Int32)strDept);
+                    glEntry.AddEntry(PettyCash, OpenVal, false, drawerName, strDept);
+                    glEntry.AddEntry(AccReceipt, OpenVal, true, drawerName, strDept);
                     LinkedAccountForSetUpGLService _SetUpGLService = new LinkedAccountForSetUpGLService(mSysVariables.dteSessionDate, _connectionString);
                     GLEntryHelperEntity GlEntryRequiredData = new GLEntryHelperEntity
                     {
@@ -906,8 +906,8 @@ namespace Palladium.BusinessService.PointOfSale
                     // The opening entry posts the opening cash to petty cash with the flag true
                     // and to the cash tender account with false. Unassigning posts the same pair
                     // with the flags swapped.
-                    glEntry.AddEntry(PettyCash, OpenVal, true, pOSDrawerAssignHelper.DrawerName, (Int32)strDept);
-                    glEntry.AddEntry(AccReceipt, OpenVal, false, pOSDrawerAssignHelper.DrawerName, (Int32)strDept);
+                    glEntry.AddEntry(PettyCash, OpenVal, true, pOSDrawerAssignHelper.DrawerName, strDept);
+                    glEntry.AddEntry(AccReceipt, OpenVal, false, pOSDrawerAssignHelper.DrawerName, strDept);
 
                     LinkedAccountForSetUpGLService _SetUpGLService = new LinkedAccountForSetUpGLService(mSysVariables.dteSessionDate, _connectionString);
                     GLEntryHelperEntity GlEntryRequiredData = new GLEntryHelperEntity

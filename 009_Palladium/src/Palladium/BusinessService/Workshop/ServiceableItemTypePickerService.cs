@@ -24,14 +24,13 @@ namespace Palladium.BusinessService.Workshop
         {
             try
             {
-                // The query is deferred and runs when enumerated; the (bool) cast fails if
-                // IsInactive is null, though the filter has already kept only false values.
+                // The query is deferred and runs when enumerated.
                 return _dBContext.Repository<tblWSServiceableItemType>().Table().Where(a => a.IsInactive == false).Select(itemType => new ServiceableItemTypesEntity()
                 {
                     ServiceableItemTypeId = itemType.ServiceableItemTypeId,
                     ServiceableItemTypeCode = itemType.ServiceableItemTypeCode,
                     ServiceableItemTypeDescription = itemType.ServiceableItemTypeDescription,
-                    IsInactive = (bool)itemType.IsInactive
+                    IsInactive = itemType.IsInactive
                 }
                     );
             }

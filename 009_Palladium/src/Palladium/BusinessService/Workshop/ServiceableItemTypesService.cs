@@ -27,13 +27,12 @@ namespace Palladium.BusinessService.Workshop
         {
             try
             {
-                // Unlike the picker list this one includes inactive types; a null IsInactive makes
-                // the (bool) cast fail when the query is enumerated.
+                // Unlike the picker list this one includes inactive types.
                 return _dBContext.Repository<tblWSServiceableItemType>().Table().Select(itemType => new ServiceableItemTypesEntity()
                 {
                     ServiceableItemTypeCode = itemType.ServiceableItemTypeCode,
                     ServiceableItemTypeDescription = itemType.ServiceableItemTypeDescription,
-                    IsInactive = (bool)itemType.IsInactive,
+                    IsInactive = itemType.IsInactive,
                     ServiceableItemTypeId = itemType.ServiceableItemTypeId
                 }
                      );
@@ -78,7 +77,7 @@ namespace Palladium.BusinessService.Workshop
                 {   ServiceableItemTypeId = itemType.ServiceableItemTypeId,
                     ServiceableItemTypeCode = itemType.ServiceableItemTypeCode,
                     ServiceableItemTypeDescription = itemType.ServiceableItemTypeDescription,
-                    IsInactive = (bool)itemType.IsInactive,
+                    IsInactive = itemType.IsInactive,
                     FrequencyOfService =itemType.FrequencyOfService
                 }).FirstOrDefault();
             }

@@ -572,7 +572,7 @@ namespace Palladium.BusinessService.GeneralLedger.Processing
 
                     // The new entry uses the slip's document date, and the same rate argument as
                     // the reversal.
-                    var GLEntry = new GLEntry((DateTime)depositSlipHelperEntity.DocumentDate, depositSlipHelperEntity.AccountCurrency, depositSlipHelperEntity.BCEndPos30, false, depositSlipHelperEntity.UserName);
+                    var GLEntry = new GLEntry(depositSlipHelperEntity.DocumentDate, depositSlipHelperEntity.AccountCurrency, depositSlipHelperEntity.BCEndPos30, false, depositSlipHelperEntity.UserName);
                     GLEntry.CallingModule = GLEntry.JournalModule.aecjm_GeneralJournal;
                     GLEntry.BankReconTransType = GLEntry.BankReconTransTransactionTypes.Misc;
                     GLEntry.BankReconType = GLEntry.BankReconTransModuleTypes.General;

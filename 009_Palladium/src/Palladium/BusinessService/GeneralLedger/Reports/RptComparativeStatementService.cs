@@ -652,7 +652,7 @@ namespace Palladium.BusinessService.GeneralLedger.Reports
                     }
 
                     var results = new MobileFinanceModuleEntity();
-                    var tblIncomeDataList = new ObservableCollection<TblIncomeEntity>(CommonFunctions.ToListof<TblIncomeEntity>((DataTable)tblIncome.Tables["tblIncome"]));
+                    var tblIncomeDataList = new ObservableCollection<TblIncomeEntity>(CommonFunctions.ToListof<TblIncomeEntity>(tblIncome.Tables["tblIncome"]));
                     results.TblIncomeDataList = tblIncomeDataList;
                     // Each sum selects rows by Type and GroupSeq exactly as written and adds
                     // Balance only. Balance2 and the sub-account columns play no part in these
