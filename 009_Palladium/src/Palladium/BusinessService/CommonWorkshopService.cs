@@ -124,9 +124,7 @@ namespace Palladium.BusinessService
                 {
                     result = 0;
                 }
-                int? nullable1 = result;
-                int? nullable2 = nullable1.HasValue ? new int?(nullable1.GetValueOrDefault() + 1) : new int?();
-                result = nullable2;
+                result = result + 1;
                 return result.ToString();
             }
             catch (Exception ex)

@@ -916,8 +916,7 @@ namespace Palladium.BusinessService.AccountPayable
             lngEntID = _dBContext.Repository<Model.tblInvoiceDocREV>().Table().Count() == 0 ? 1 : _dBContext.Repository<Model.tblInvoiceDocREV>().Table().Max(a => a.lngEntID) + 1;
             var intRevisionNumber = new int?(0);
             intRevisionNumber = new int?(Convert.ToInt32(_dBContext.Repository<Model.tblInvoiceDocREV>().Table().Where(x => x.strInvDocID == documentNumber).Max(a => a.intRevisionNumber)));
-            var nullable = intRevisionNumber;
-            intRevisionNumber = nullable.HasValue ? new int?(nullable.GetValueOrDefault() + 1) : new int?();
+            intRevisionNumber = intRevisionNumber + 1;
             _dBContext.ProcedureName = "InsertInvoiceDocREVAndREVDTPurchase";
             _dBContext.CreateParameters();
             _dBContext.AddParameters("DocumentNumber", documentNumber);
