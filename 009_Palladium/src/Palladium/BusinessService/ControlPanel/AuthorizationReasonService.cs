@@ -164,22 +164,22 @@ namespace Palladium.BusinessService.ControlPanel
         {
             // Returns false only when no row matches the key; when the row exists it returns true,
             // set before Save runs, so a failing Save throws instead of returning.
-            bool flag = false;
+            bool deleted = false;
             // here GetById is used to fetch the particular authorization reason information based on authorizationReasonCode from table tblAuthorizeReason.
             if (_dBContext.Repository<tblAuthorizeReason>().GetByID(authorizationReasonCode) != null)
             {
                 // here IDBRepository<T>. Delete(id) is used to Delete the details part using authorizationReasonCode in tblAuthorizeReason.
                 _dBContext.Repository<tblAuthorizeReason>().Delete(authorizationReasonCode);
-                flag = true;
+                deleted = true;
                 //  save the changes made in the data.
                 _dBContext.Save();
 
             }
             else
             {
-                return flag;
+                return deleted;
             }
-            return flag;
+            return deleted;
 
         }
     }

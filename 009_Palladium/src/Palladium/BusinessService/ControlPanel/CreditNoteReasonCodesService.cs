@@ -173,20 +173,20 @@ namespace Palladium.BusinessService.ControlPanel
 
         public bool DeleteCreditNoteReasonCode(string creditNoteReasonCode)
         {
-            bool flag = false;
+            bool deleted = false;
             // A code that is not found returns false without calling Delete. True is returned only
             // after the delete has been saved.
             if (_dBContext.Repository<tblCreditNoteReason>().GetByID(creditNoteReasonCode) != null)
             {
                 _dBContext.Repository<tblCreditNoteReason>().Delete(creditNoteReasonCode);
-                flag = true;
+                deleted = true;
                 _dBContext.Save();
             }
             else
             {
-                return flag;
+                return deleted;
             }
-            return flag;
+            return deleted;
 
         }
         #endregion

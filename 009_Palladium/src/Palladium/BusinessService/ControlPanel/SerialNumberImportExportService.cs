@@ -264,8 +264,8 @@ namespace Palladium.BusinessService.ControlPanel
                                     }
                                     // The record would be flagged when the serial number matches
                                     // the pattern for its format.
-                                    var flag = System.Text.RegularExpressions.Regex.IsMatch(input2, pattern);
-                                    if (flag)
+                                    var matchesPattern = System.Text.RegularExpressions.Regex.IsMatch(input2, pattern);
+                                    if (matchesPattern)
                                     {
                                         switch (format)
                                         {
@@ -517,8 +517,8 @@ namespace Palladium.BusinessService.ControlPanel
                                 input4 = Mid(input4, 1, i).Replace("-", ".") + Mid(input4, i + 1, input4.Length);
                                 pattern = Mid(pattern, 1, i - 1) + "-" + Mid(pattern, i + 1, pattern.Length);
                             }
-                            var flag = System.Text.RegularExpressions.Regex.IsMatch(input2, pattern);
-                            if (flag)
+                            var matchesPattern = System.Text.RegularExpressions.Regex.IsMatch(input2, pattern);
+                            if (matchesPattern)
                             {
                                 switch (format)
                                 {

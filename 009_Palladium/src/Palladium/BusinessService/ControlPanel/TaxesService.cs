@@ -156,18 +156,18 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                bool flag = false;
+                bool deleted = false;
                 // The key is checked first, so a missing authority returns false and Delete is
                 // never called.
                 if (this._dBContext.Repository<tblTaxDef>().GetByID(taxName) != null)
                 {
                     this._dBContext.Repository<tblTaxDef>().Delete(taxName);
-                    flag = true;
+                    deleted = true;
                     this._dBContext.Save();
                 }
                 else
-                    return flag;
-                return flag;
+                    return deleted;
+                return deleted;
             }
             catch (Exception ex)
             {
@@ -369,18 +369,18 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                bool flag = false;
+                bool deleted = false;
                 // The key is checked first, so a missing code returns false and Delete is never
                 // called.
                 if (this._dBContext.Repository<tblTaxCode>().GetByID(taxCode) != null)
                 {
                     this._dBContext.Repository<tblTaxCode>().Delete(taxCode);
-                    flag = true;
+                    deleted = true;
                     this._dBContext.Save();
                 }
                 else
-                    return flag;
-                return flag;
+                    return deleted;
+                return deleted;
             }
             catch (Exception ex)
             {
@@ -657,19 +657,19 @@ namespace Palladium.BusinessService.ControlPanel
         {
             try
             {
-                bool flag = false;
+                bool deleted = false;
                 // A tax code has several rate lines, so the line is found by code and tax name
                 // together.
                 tblTaxCodeExt objTaxCodeExt = this._dBContext.Repository<tblTaxCodeExt>().Get((tblTaxCodeExt tce) => tce.strTaxCode == taxCode && tce.strTaxName == taxName);
                 if (objTaxCodeExt != null)
                 {
                     this._dBContext.Repository<tblTaxCodeExt>().Delete(objTaxCodeExt);
-                    flag = true;
+                    deleted = true;
                     this._dBContext.Save();
                 }
                 else
-                    return flag;
-                return flag;
+                    return deleted;
+                return deleted;
             }
             catch (Exception ex)
             {
@@ -728,10 +728,10 @@ namespace Palladium.BusinessService.ControlPanel
                     this._dBContext.AddParameters("SQTaxCodeFrom", taxCodeUpdateProcessSetEntity.TaxCodeFrom);
                     this._dBContext.AddParameters("SQTaxCodeTo", taxCodeUpdateProcessSetEntity.TaxCodeTo);
                     this._dBContext.AddParameters("SQOption", taxCodeUpdateProcessSetEntity.Option);
-                    int num = this._dBContext.ExecuteWithStoreProc(this._dBContext.GetExecuteSqlCommand(), this._dBContext.Parameters.ToArray());
+                    int rowsAffected = this._dBContext.ExecuteWithStoreProc(this._dBContext.GetExecuteSqlCommand(), this._dBContext.Parameters.ToArray());
                     this._dBContext.Save();
                     transactionScope.Complete();
-                    return num;
+                    return rowsAffected;
                 }
             }
             catch (Exception ex)
