@@ -2917,19 +2917,19 @@ namespace Palladium.BusinessService.AccountPayable
                     {
                         foreach (var item in purchaseOrderDoc.PurchaseOrderDocDTList)
                         {
-                            var num = item.LineNumber;
+                            var lineNo = item.LineNumber;
 
                             // Every received line must still be open on the order; a line received
                             // in full already, or missing, aborts the receipt.
-                            if (!POConvert.LineExists(num))
+                            if (!POConvert.LineExists(lineNo))
                             {
                                 throw new InvalidUserOperationException(ExceptionMessage.CantConvertLine);
                             }
                             // Lines are matched by the order's own line number, not by position in
                             // the GRV.
-                            POConvert.POLinesByLineNo(num).QtyONINVOICEBUY = item.BuyQtyRemain;
+                            POConvert.POLinesByLineNo(lineNo).QtyONINVOICEBUY = item.BuyQtyRemain;
 
-                            POConvert.POLinesByLineNo(num).QtyONINVOICESTOCK = item.StockQtyRemain;
+                            POConvert.POLinesByLineNo(lineNo).QtyONINVOICESTOCK = item.StockQtyRemain;
                         }
 
                         // Remaining quantities are written back before the completion check, which

@@ -216,14 +216,14 @@ namespace Palladium.BusinessService.Manufacturing
 
                 _dBContext.AddParameters("SQDocNumber", docNumber ?? (object)DBNull.Value);
 
-                string num = _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
+                string docId = _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
                 // A document number the procedure cannot resolve surfaces as an exception, never
                 // as null.
-                if (num == null)
+                if (docId == null)
                 {
                     throw new Exception();
                 }
-                return num;
+                return docId;
             }
             catch (Exception)
             {
@@ -318,14 +318,14 @@ namespace Palladium.BusinessService.Manufacturing
 
                 _dBContext.AddParameters("SQDocNumber", docNumber ?? (object)DBNull.Value);
 
-                string num = _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
+                string docId = _dBContext.ExecWithStoreProcedure<string>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
 
-                if (num == null)
+                if (docId == null)
                 {
                     // As with the minimum, no row means an exception rather than a null number.
                     throw new Exception();
                 }
-                return num;
+                return docId;
             }
             catch (Exception)
             {
@@ -817,8 +817,8 @@ namespace Palladium.BusinessService.Manufacturing
                 _dBContext.AddParameters("SQJBDocID", docNumber ?? (object)DBNull.Value);
                 _dBContext.AddParameters("SQWCSearch", wcCode ?? (object)DBNull.Value);
 
-                decimal num = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
-                return num;
+                decimal value = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
+                return value;
             }
             catch (Exception)
             {
@@ -835,8 +835,8 @@ namespace Palladium.BusinessService.Manufacturing
                 _dBContext.AddParameters("SQJBDocID", docNumber ?? (object)DBNull.Value);
                 _dBContext.AddParameters("SQWCSearch", wcCode ?? (object)DBNull.Value);
 
-                decimal num = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
-                return num;
+                decimal value = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
+                return value;
             }
             catch (Exception)
             {
@@ -853,8 +853,8 @@ namespace Palladium.BusinessService.Manufacturing
                 _dBContext.AddParameters("SQJBDocID", docNumber ?? (object)DBNull.Value);
                 _dBContext.AddParameters("SQWCSearch", wcCode ?? (object)DBNull.Value);
 
-                decimal num = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
-                return num;
+                decimal value = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
+                return value;
             }
             catch (Exception)
             {
@@ -871,8 +871,8 @@ namespace Palladium.BusinessService.Manufacturing
                 _dBContext.AddParameters("SQJBDocID", docNumber ?? (object)DBNull.Value);
                 _dBContext.AddParameters("SQWCSearch", wcCode ?? (object)DBNull.Value);
 
-                decimal num = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
-                return num;
+                decimal value = _dBContext.ExecWithStoreProcedure<decimal>(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray()).FirstOrDefault();
+                return value;
             }
             catch (Exception)
             {
@@ -1735,9 +1735,9 @@ namespace Palladium.BusinessService.Manufacturing
         {
             try
             {
-                long? num = _dBContext.Repository<tblManBOM>().Table().Where(i => i.strPartNumber == partNumber).Select(i => i.lngManBOMID).FirstOrDefault();
+                long? manBOMID = _dBContext.Repository<tblManBOM>().Table().Where(i => i.strPartNumber == partNumber).Select(i => i.lngManBOMID).FirstOrDefault();
                 // A part with no BOM row gives 0.
-                return num != null ? num.Value : 0;
+                return manBOMID != null ? manBOMID.Value : 0;
             }
             catch (Exception)
             {

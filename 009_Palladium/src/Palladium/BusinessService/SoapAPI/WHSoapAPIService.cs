@@ -193,19 +193,19 @@ namespace Palladium.BusinessService.SoapAPI
                         {
                             if (item.Type != 5)
                             {
-                                bool flag = false;
+                                bool searchedByUser = false;
                                 var invBinExtEntity = new InvExtBinEntity();
                                 invBinExtEntity.IsAllowed = true;
                                 invBinExtEntity.PartNumber = item.PartNumber;
                                 invBinExtEntity.LocName = item.Location;
                                 invBinExtEntity.RowId = item.RowId;
                                 invBinExtEntity.DocId = stockPickHelper.DocumentNumber;
-                                flag = true;
+                                searchedByUser = true;
                                 invBinExtEntity.UserName = stockPickHelper.UserName;
                                 List<InvExtBinEntity> listEntity = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
                                 if (companyOptions.AllowBin && listEntity.Count == 0)
                                 {
-                                    if (flag)
+                                    if (searchedByUser)
                                     {
                                         invBinExtEntity.UserName = string.Empty;
                                         listEntity = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
@@ -2325,12 +2325,12 @@ namespace Palladium.BusinessService.SoapAPI
                 if (type == 0)
                 {
                     var tempListEntity = new List<InvExtBinEntity>();
-                    bool flag = false;
+                    bool searchedByUser = false;
                     invBinExtEntity.PartNumber = partNumber;
                     invBinExtEntity.LocName = fromLocation;
                     invBinExtEntity.RowId = rowId;
                     invBinExtEntity.DocId = docId;
-                    flag = true;
+                    searchedByUser = true;
                     invBinExtEntity.UserName = username;
                     fromBinList = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
 
@@ -2347,13 +2347,13 @@ namespace Palladium.BusinessService.SoapAPI
                     }
 
                     invBinExtEntity.LocName = toLocation;
-                    flag = true;
+                    searchedByUser = true;
                     invBinExtEntity.UserName = username;
                     fromBinList = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
 
                     if (companyOptions.AllowBin && fromBinList.Count == 0)
                     {
-                        if (flag)
+                        if (searchedByUser)
                         {
                             invBinExtEntity.UserName = null;
                             tempListEntity = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
@@ -2387,18 +2387,18 @@ namespace Palladium.BusinessService.SoapAPI
                 }
                 else if (type == 1)
                 {
-                    bool flag = false;
+                    bool searchedByUser = false;
                     invBinExtEntity.PartNumber = partNumber;
                     invBinExtEntity.LocName = fromLocation;
                     invBinExtEntity.RowId = rowId;
                     invBinExtEntity.DocId = docId;
-                    flag = true;
+                    searchedByUser = true;
                     invBinExtEntity.UserName = username;
                     fromBinList = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
 
                     if (companyOptions.AllowBin && fromBinList.Count == 0)
                     {
-                        if (flag)
+                        if (searchedByUser)
                         {
                             invBinExtEntity.UserName = null;
                             binListEntity = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
@@ -2431,18 +2431,18 @@ namespace Palladium.BusinessService.SoapAPI
                 }
                 else if (type == 2)
                 {
-                    bool flag = false;
+                    bool searchedByUser = false;
                     invBinExtEntity.PartNumber = partNumber;
                     invBinExtEntity.LocName = toLocation;
                     invBinExtEntity.RowId = rowId;
                     invBinExtEntity.DocId = docId;
-                    flag = true;
+                    searchedByUser = true;
                     invBinExtEntity.UserName = username;
                     fromBinList = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
 
                     if (SystemVariables.PL_BinAllow && fromBinList.Count == 0)
                     {
-                        if (flag)
+                        if (searchedByUser)
                         {
                             invBinExtEntity.UserName = null;
                             toBinList = new List<InvExtBinEntity>(_objCommonService.BinExt_Search(invBinExtEntity));
@@ -2485,26 +2485,26 @@ namespace Palladium.BusinessService.SoapAPI
         {
             string documentNumber = string.Empty;
             _nextDocNumber += addincrement;
-            string str = string.Empty;
+            string zeroPadding = string.Empty;
 
             for (int i = 1; i <= (9 - _nextDocNumber.ToString().Length); i++)
             {
-                str += "0";
+                zeroPadding += "0";
             }
 
             switch (transType)
             {
                 case 1:
-                    documentNumber = "ITR-" + str + _nextDocNumber.ToString();
+                    documentNumber = "ITR-" + zeroPadding + _nextDocNumber.ToString();
                     break;
                 case 3:
-                    documentNumber = "IBT-" + str + _nextDocNumber.ToString();
+                    documentNumber = "IBT-" + zeroPadding + _nextDocNumber.ToString();
                     break;
                 case 4:
-                    documentNumber = "BRC-" + str + _nextDocNumber.ToString();
+                    documentNumber = "BRC-" + zeroPadding + _nextDocNumber.ToString();
                     break;
                 default:
-                    documentNumber = "BTR-" + str + _nextDocNumber.ToString();
+                    documentNumber = "BTR-" + zeroPadding + _nextDocNumber.ToString();
                     break;
             }
 
