@@ -582,7 +582,7 @@ namespace Palladium.BusinessService.PointOfSale
                 {
                     string AccReceipt = string.Empty;
                     string PettyCash = string.Empty;
-                    int strDept = 0;
+                    int dept = 0;
                     _dBContext.ProcedureName = "GetPOSDrByDrName";
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("DrName", drawerName);
@@ -592,7 +592,7 @@ namespace Palladium.BusinessService.PointOfSale
                     if (drawerDetails != null)
                     {
                         PettyCash = drawerDetails.PettyCash;
-                        strDept = drawerDetails.Dept.HasValue ? Convert.ToInt32(drawerDetails.Dept) : 0;
+                        dept = drawerDetails.Dept.HasValue ? Convert.ToInt32(drawerDetails.Dept) : 0;
                     }
                     else
                     {
@@ -641,8 +641,8 @@ namespace Palladium.BusinessService.PointOfSale
                     // This posts the mirror of the assignment entry: the same petty cash and cash
                     // tender accounts, the same opening amount, with the flags swapped. The net
                     // effect reverses the opening.
-                    glEntry.AddEntry(PettyCash, OpenVal, false, drawerName, strDept);
-                    glEntry.AddEntry(AccReceipt, OpenVal, true, drawerName, strDept);
+                    glEntry.AddEntry(PettyCash, OpenVal, false, drawerName, dept);
+                    glEntry.AddEntry(AccReceipt, OpenVal, true, drawerName, dept);
                     LinkedAccountForSetUpGLService _SetUpGLService = new LinkedAccountForSetUpGLService(mSysVariables.dteSessionDate, _connectionString);
                     GLEntryHelperEntity GlEntryRequiredData = new GLEntryHelperEntity
                     {
@@ -816,7 +816,7 @@ namespace Palladium.BusinessService.PointOfSale
                 {
                     string AccReceipt = string.Empty;
                     string PettyCash = string.Empty;
-                    int strDept = 0;
+                    int dept = 0;
 
                     _dBContext.ProcedureName = "GetPOSDrByDrName";
                     _dBContext.CreateParameters();
@@ -826,7 +826,7 @@ namespace Palladium.BusinessService.PointOfSale
                     if (drawerDetails != null)
                     {
                         PettyCash = drawerDetails.PettyCash;
-                        strDept = drawerDetails.Dept.HasValue ? Convert.ToInt32(drawerDetails.Dept) : 0;
+                        dept = drawerDetails.Dept.HasValue ? Convert.ToInt32(drawerDetails.Dept) : 0;
                     }
                     else
                     {
@@ -906,8 +906,8 @@ namespace Palladium.BusinessService.PointOfSale
                     // The opening entry posts the opening cash to petty cash with the flag true
                     // and to the cash tender account with false. Unassigning posts the same pair
                     // with the flags swapped.
-                    glEntry.AddEntry(PettyCash, OpenVal, true, pOSDrawerAssignHelper.DrawerName, strDept);
-                    glEntry.AddEntry(AccReceipt, OpenVal, false, pOSDrawerAssignHelper.DrawerName, strDept);
+                    glEntry.AddEntry(PettyCash, OpenVal, true, pOSDrawerAssignHelper.DrawerName, dept);
+                    glEntry.AddEntry(AccReceipt, OpenVal, false, pOSDrawerAssignHelper.DrawerName, dept);
 
                     LinkedAccountForSetUpGLService _SetUpGLService = new LinkedAccountForSetUpGLService(mSysVariables.dteSessionDate, _connectionString);
                     GLEntryHelperEntity GlEntryRequiredData = new GLEntryHelperEntity
@@ -1158,7 +1158,7 @@ namespace Palladium.BusinessService.PointOfSale
                     }
                     string OvSAccNo = string.Empty;
                     string PettyCashAccNo = string.Empty;
-                    int strDept = 0;
+                    int dept = 0;
 
                     string CashAccNo = string.Empty;
                     _dBContext.ProcedureName = "GetGLNumberFromTenderTypes";
@@ -1177,7 +1177,7 @@ namespace Palladium.BusinessService.PointOfSale
                     {
                         OvSAccNo = drawerDetails.OverShort;
                         PettyCashAccNo = drawerDetails.PettyCash;
-                        strDept = drawerDetails.Dept.HasValue ? Convert.ToInt32(drawerDetails.Dept) : 0;
+                        dept = drawerDetails.Dept.HasValue ? Convert.ToInt32(drawerDetails.Dept) : 0;
                     }
                     else
                     {
@@ -1222,13 +1222,13 @@ namespace Palladium.BusinessService.PointOfSale
                                 // A foreign row is converted with its own exchange rate and
                                 // rounded to two places before posting. For example, a variance of
                                 // 4 at a rate of 1.2367 posts 4.95 to both accounts.
-                                glEntry.AddEntry(TenderAccNo, CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance, false, pOSCloseDrawerHelperEntity.DrawerName, strDept);
-                                glEntry.AddEntry(OvSAccNo, CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance, true, pOSCloseDrawerHelperEntity.DrawerName, strDept);
+                                glEntry.AddEntry(TenderAccNo, CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance, false, pOSCloseDrawerHelperEntity.DrawerName, dept);
+                                glEntry.AddEntry(OvSAccNo, CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance, true, pOSCloseDrawerHelperEntity.DrawerName, dept);
                             }
                             else if (CashVariance < 0)
                             {
-                                glEntry.AddEntry(TenderAccNo, (CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance) * -1, true, pOSCloseDrawerHelperEntity.DrawerName, strDept);
-                                glEntry.AddEntry(OvSAccNo, (CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance) * -1, false, pOSCloseDrawerHelperEntity.DrawerName, strDept);
+                                glEntry.AddEntry(TenderAccNo, (CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance) * -1, true, pOSCloseDrawerHelperEntity.DrawerName, dept);
+                                glEntry.AddEntry(OvSAccNo, (CheckItemForeign ? Math.Round((CashVariance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange), 2) : CashVariance) * -1, false, pOSCloseDrawerHelperEntity.DrawerName, dept);
                             }
                         }
                         else
@@ -1237,13 +1237,13 @@ namespace Palladium.BusinessService.PointOfSale
                             // variance. A zero variance adds no journal line.
                             if (pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance > 0)
                             {
-                                glEntry.AddEntry(TenderAccNo, CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance, false, pOSCloseDrawerHelperEntity.DrawerName, strDept);
-                                glEntry.AddEntry(OvSAccNo, CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance, true, pOSCloseDrawerHelperEntity.DrawerName, strDept);
+                                glEntry.AddEntry(TenderAccNo, CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance, false, pOSCloseDrawerHelperEntity.DrawerName, dept);
+                                glEntry.AddEntry(OvSAccNo, CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance, true, pOSCloseDrawerHelperEntity.DrawerName, dept);
                             }
                             else if (pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance < 0)
                             {
-                                glEntry.AddEntry(TenderAccNo, (CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance) * -1, true, pOSCloseDrawerHelperEntity.DrawerName, strDept);
-                                glEntry.AddEntry(OvSAccNo, (CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance) * -1, false, pOSCloseDrawerHelperEntity.DrawerName, strDept);
+                                glEntry.AddEntry(TenderAccNo, (CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance) * -1, true, pOSCloseDrawerHelperEntity.DrawerName, dept);
+                                glEntry.AddEntry(OvSAccNo, (CheckItemForeign ? Math.Round(pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance * pOSCloseDrawerHelperEntity.TenderTypesEntities[index].decExchange, 2) : pOSCloseDrawerHelperEntity.TenderTypesEntities[index].Variance) * -1, false, pOSCloseDrawerHelperEntity.DrawerName, dept);
                             }
                         }
                     }
@@ -1262,21 +1262,21 @@ namespace Palladium.BusinessService.PointOfSale
                         {
                             if (pOSCloseDrawerHelperEntity.TenderTypesEntities.Where(x => x.strPaymentTypeName == CashTender).FirstOrDefault().Actual < pOSCloseDrawerHelperEntity.PettyCash)
                             {
-                                glEntry.AddEntry(PettyCashAccNo, pOSCloseDrawerHelperEntity.TenderTypesEntities.Where(x => x.strPaymentTypeName == CashTender).FirstOrDefault().Actual, false, pOSCloseDrawerHelperEntity.DrawerName, strDept);
-                                glEntry.AddEntry(CashAccNo, pOSCloseDrawerHelperEntity.TenderTypesEntities.Where(x => x.strPaymentTypeName == CashTender).FirstOrDefault().Actual, true, pOSCloseDrawerHelperEntity.DrawerName, strDept);
+                                glEntry.AddEntry(PettyCashAccNo, pOSCloseDrawerHelperEntity.TenderTypesEntities.Where(x => x.strPaymentTypeName == CashTender).FirstOrDefault().Actual, false, pOSCloseDrawerHelperEntity.DrawerName, dept);
+                                glEntry.AddEntry(CashAccNo, pOSCloseDrawerHelperEntity.TenderTypesEntities.Where(x => x.strPaymentTypeName == CashTender).FirstOrDefault().Actual, true, pOSCloseDrawerHelperEntity.DrawerName, dept);
                             }
                             else
                             {
-                                glEntry.AddEntry(PettyCashAccNo, pOSCloseDrawerHelperEntity.PettyCash, false, pOSCloseDrawerHelperEntity.DrawerName, strDept);
-                                glEntry.AddEntry(CashAccNo, pOSCloseDrawerHelperEntity.PettyCash, true, pOSCloseDrawerHelperEntity.DrawerName, strDept);
+                                glEntry.AddEntry(PettyCashAccNo, pOSCloseDrawerHelperEntity.PettyCash, false, pOSCloseDrawerHelperEntity.DrawerName, dept);
+                                glEntry.AddEntry(CashAccNo, pOSCloseDrawerHelperEntity.PettyCash, true, pOSCloseDrawerHelperEntity.DrawerName, dept);
                             }
                         }
 
                     }
                     else if (pOSCloseDrawerHelperEntity.PettyCash < 0)
                     {
-                        glEntry.AddEntry(PettyCashAccNo, pOSCloseDrawerHelperEntity.PettyCash * -1, true, pOSCloseDrawerHelperEntity.DrawerName, strDept);
-                        glEntry.AddEntry(CashAccNo, pOSCloseDrawerHelperEntity.PettyCash * -1, false, pOSCloseDrawerHelperEntity.DrawerName, strDept);
+                        glEntry.AddEntry(PettyCashAccNo, pOSCloseDrawerHelperEntity.PettyCash * -1, true, pOSCloseDrawerHelperEntity.DrawerName, dept);
+                        glEntry.AddEntry(CashAccNo, pOSCloseDrawerHelperEntity.PettyCash * -1, false, pOSCloseDrawerHelperEntity.DrawerName, dept);
                     }
                     // This service is built with the current-year start date, while assignment and
                     // unassignment build it with the session date.

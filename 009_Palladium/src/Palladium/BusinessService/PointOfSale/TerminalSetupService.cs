@@ -527,7 +527,7 @@ namespace Palladium.BusinessService.PointOfSale
         }
         public bool CheckDatabaseExists(TerminalSetupEntity terminalSetupEntity)
         {
-            bool flag = false;
+            bool exists = false;
 
             // The name checked here matches the catalog used by the offline connection strings.
             var dbName = string.Format("miveza{0}", OfflineDatabaseName);
@@ -548,19 +548,19 @@ namespace Palladium.BusinessService.PointOfSale
                             // being unable to connect, reports false rather than throwing.
                             int.TryParse(r.ToString(), out count);
                         }
-                        flag = count > 0;
+                        exists = count > 0;
                     }
                 }
                 catch (Exception)
                 {
-                    flag = false;
+                    exists = false;
                 }
                 finally
                 {
                     conn.Close();
                 }
             }
-            return flag;
+            return exists;
         }
 
         public string DeleteTerminalSetupDb(TerminalSetupEntity terminalSetupEntity)
