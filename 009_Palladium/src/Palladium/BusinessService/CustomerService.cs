@@ -286,10 +286,10 @@ namespace Palladium.BusinessService
         {
             try
             {
-                int num = _dBContext.Repository<Model.tblZaltetroCustomerSync>().Table().Count<tblZaltetroCustomerSync>();
+                int syncRecordCount = _dBContext.Repository<Model.tblZaltetroCustomerSync>().Table().Count<tblZaltetroCustomerSync>();
                 // This is a plain difference of two row counts, not a match of which customers
                 // have sync rows. A failure gives 0.
-                return _dBContext.Repository<Model.tblCustomer>().Table().Count<tblCustomer>() - num;
+                return _dBContext.Repository<Model.tblCustomer>().Table().Count<tblCustomer>() - syncRecordCount;
             }
             catch (Exception ex)
             {

@@ -93,10 +93,10 @@ namespace Palladium.BusinessService.HelperService
                     kenyaESDSettings.Password = EncryptionHelper.DecryptString(kenyaESDSettings.Password, SystemVariables.PL_EncryptKeyOwnership);
                 }
             }
-            catch (SException exception1) {
+            catch (SException ex) {
                 // Only SException is translated; any other exception from the service or from the
                 // decryption escapes unchanged.
-                throw ExceptionHandler(exception1);
+                throw ExceptionHandler(ex);
             }
         }
 
@@ -1439,17 +1439,17 @@ namespace Palladium.BusinessService.HelperService
                     // caller can roll them back.
                     PE.KenyaCountryTransactionETIMSHelperEntity eTIMSPostData = GetETIMSModelHelper(kenyaCountryTransactionHelperEntity, _eTIMSDocType, IsFromVB, _conn, _trans);
                     #region Code Validation
-                    bool flag = false;
+                    bool hasInvalidTaxType = false;
                     foreach (PE.KenyaETIMSItemsEntity item in eTIMSPostData.itemList)
                     {
                         // eTIMS takes only tax types A to E; any other code on any line stops the
                         // whole document before anything is sent.
                         if (item.taxTyCd != "A" && item.taxTyCd != "B" && item.taxTyCd != "C" && item.taxTyCd != "D" && item.taxTyCd != "E")
                         {
-                            flag = true;
+                            hasInvalidTaxType = true;
                         }
                     }
-                    if (flag)
+                    if (hasInvalidTaxType)
                     {
                         throw new Exception("Item Tax Codes should be (A, B, C, D, E), before you can Proceed eTIMs Transaction.");
                     }
