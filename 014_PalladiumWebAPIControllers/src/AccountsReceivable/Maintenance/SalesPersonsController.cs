@@ -11,7 +11,7 @@ using ApiController = Palladium.WebAPI.Controllers.Common.ApiController;
 using Newtonsoft.Json;
 
 
-namespace Palladium.WebAPI.Controllers.AccountsReceivable.MainTenance
+namespace Palladium.WebAPI.Controllers.AccountsReceivable.Maintenance
 {
     /// <summary>
     /// Maintains sales staff records with their targets, files and commission lines; every action
