@@ -63,8 +63,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 {
 // Index 0 is the sub-account selection and index 1 the class value, both as strings; a missing
 // entry throws out of range inside HandleException, and a null entry becomes an empty string.
-string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[1]);var result = _rptBudgetIncomeFService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,MultGLSubAccShowClsValue);
-                    return result;
+string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[1]);return _rptBudgetIncomeFService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,MultGLSubAccShowClsValue);
                 });
         }
         /// <summary>
@@ -79,8 +78,7 @@ string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAc
                 {
 // The year range is read as start then end; Convert.ToDateTime throws on text it cannot parse, and
 // a null entry becomes DateTime.MinValue rather than failing.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _rptBudgetIncomeFService.ucRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);return _rptBudgetIncomeFService.ucRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -95,8 +93,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
                 {
 // Same layout as the _2 variant, start date at index 0 and end date at index 1; the two differ
 // only in which service method they call.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _rptBudgetIncomeFService.ucRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);return _rptBudgetIncomeFService.ucRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -116,8 +113,7 @@ PL_AccountClass AssetsCls = (PL_AccountClass)Convert.ToInt32(paramList[0]);
     PL_AccountClass CostsCls = (PL_AccountClass)Convert.ToInt32(paramList[4]);
     // Index 5 is a string passed between the cost class and the expenses type; the seven positions
     // must match the service's argument order exactly.
-    string Empty = Convert.ToString(paramList[5]);PL_AccountType ExpensesType = (PL_AccountType)Convert.ToInt32(paramList[6]);var result = _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_1(AssetsCls,LiabilitiesCls,EquityCls,RevenuesType,CostsCls,Empty,ExpensesType);
-                    return result;
+    string Empty = Convert.ToString(paramList[5]);PL_AccountType ExpensesType = (PL_AccountType)Convert.ToInt32(paramList[6]);return _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_1(AssetsCls,LiabilitiesCls,EquityCls,RevenuesType,CostsCls,Empty,ExpensesType);
                 });
         }
     }

@@ -38,8 +38,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
 // Seven integers in the order depts, supplier, docs, expenses, revenues, manual documents, costs;
 // Convert.ToInt32 turns null into 0 and throws on non-numeric text or values outside the Int32
 // range.
-int DeptsCls = Convert.ToInt32(paramList[0]);int SupplierCls = Convert.ToInt32(paramList[1]);int DocsCls = Convert.ToInt32(paramList[2]);int ExpensesType = Convert.ToInt32(paramList[3]);int RevenuesType = Convert.ToInt32(paramList[4]);int ManualDocuments = Convert.ToInt32(paramList[5]);int CostsCls = Convert.ToInt32(paramList[6]);var result = _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_1(DeptsCls,SupplierCls,DocsCls,ExpensesType,RevenuesType,ManualDocuments,CostsCls);
-                    return result;
+int DeptsCls = Convert.ToInt32(paramList[0]);int SupplierCls = Convert.ToInt32(paramList[1]);int DocsCls = Convert.ToInt32(paramList[2]);int ExpensesType = Convert.ToInt32(paramList[3]);int RevenuesType = Convert.ToInt32(paramList[4]);int ManualDocuments = Convert.ToInt32(paramList[5]);int CostsCls = Convert.ToInt32(paramList[6]);return _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_1(DeptsCls,SupplierCls,DocsCls,ExpensesType,RevenuesType,ManualDocuments,CostsCls);
                 });
         }
         /// <summary>
@@ -54,8 +53,7 @@ int DeptsCls = Convert.ToInt32(paramList[0]);int SupplierCls = Convert.ToInt32(p
                 {
 // The order here differs from the _1_1 action, with docs before supplier and a string at index 5,
 // so clients must not reuse the _1_1 list for this call.
-int DeptsCls = Convert.ToInt32(paramList[0]);int DocsCls = Convert.ToInt32(paramList[1]);int SupplierCls = Convert.ToInt32(paramList[2]);int ExpensesType = Convert.ToInt32(paramList[3]);int CostsCls = Convert.ToInt32(paramList[4]);string Empty = Convert.ToString(paramList[5]);int ManualDocuments = Convert.ToInt32(paramList[6]);var result = _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_2(DeptsCls,DocsCls,SupplierCls,ExpensesType,CostsCls,Empty,ManualDocuments);
-                    return result;
+int DeptsCls = Convert.ToInt32(paramList[0]);int DocsCls = Convert.ToInt32(paramList[1]);int SupplierCls = Convert.ToInt32(paramList[2]);int ExpensesType = Convert.ToInt32(paramList[3]);int CostsCls = Convert.ToInt32(paramList[4]);string Empty = Convert.ToString(paramList[5]);int ManualDocuments = Convert.ToInt32(paramList[6]);return _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_2(DeptsCls,DocsCls,SupplierCls,ExpensesType,CostsCls,Empty,ManualDocuments);
                 });
         }
         /// <summary>
@@ -83,8 +81,7 @@ bool Detail = Convert.ToBoolean(paramList[0]);
     int ExpensesType = Convert.ToInt32(paramList[8]);
     int CostsCls = Convert.ToInt32(paramList[9]);
     // Index 10 must hold a Guid; a null entry throws a format exception.
-    Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[10]));var result = _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_1(Detail,CenterTotal,AccountsTotals,DocsCls,SupplierCls,DeptsCls,ManualDocuments,RevenuesType,ExpensesType,CostsCls,subAccountiD);
-                    return result;
+    Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[10]));return _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_1(Detail,CenterTotal,AccountsTotals,DocsCls,SupplierCls,DeptsCls,ManualDocuments,RevenuesType,ExpensesType,CostsCls,subAccountiD);
                 });
         }
         /// <summary>
@@ -98,8 +95,7 @@ bool Detail = Convert.ToBoolean(paramList[0]);
                 () => 
                 {
 // Start date at index 0, end date at index 1; a null entry becomes DateTime.MinValue.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _rptBudgetIncomeSetupService.ucRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);return _rptBudgetIncomeSetupService.ucRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -113,8 +109,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
                 () => 
                 {
 // Same two-date layout as the _1 variant, but it calls a different service method.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _rptBudgetIncomeSetupService.ucRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);return _rptBudgetIncomeSetupService.ucRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -134,8 +129,7 @@ bool Titles = Convert.ToBoolean(paramList[0]);
     bool AccountsTotals = Convert.ToBoolean(paramList[2]);
     Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));
     DateTime YearStart = Convert.ToDateTime(paramList[4]);
-    DateTime YearEnd = Convert.ToDateTime(paramList[5]);var result = _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_2(Titles,CostCenters,AccountsTotals,subAccountiD,YearStart,YearEnd);
-                    return result;
+    DateTime YearEnd = Convert.ToDateTime(paramList[5]);return _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_2(Titles,CostCenters,AccountsTotals,subAccountiD,YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -150,8 +144,7 @@ bool Titles = Convert.ToBoolean(paramList[0]);
                 {
 // Sub-account selection at index 0 and class value at index 1, both as strings, the same layout as
 // the income form's MultiGL action.
-string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[1]);var result = _rptBudgetIncomeSetupService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,MultGLSubAccShowClsValue);
-                    return result;
+string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[1]);return _rptBudgetIncomeSetupService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,MultGLSubAccShowClsValue);
                 });
         }
     }

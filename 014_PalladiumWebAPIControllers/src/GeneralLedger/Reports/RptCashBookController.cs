@@ -37,8 +37,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 {
 // Ten entries: two consecutive strings, four flags, year start and end, a department that must be
 // a Guid, and a decimal value where null becomes 0.
-string FinalConsecutives = Convert.ToString(paramList[0]);string FinalConsecutives2 = Convert.ToString(paramList[1]);bool CheckSubAccounts = Convert.ToBoolean(paramList[2]);bool CheckOnlyActiveAccounts = Convert.ToBoolean(paramList[3]);bool manualDocOptyChecked = Convert.ToBoolean(paramList[4]);bool checkBalance = Convert.ToBoolean(paramList[5]);DateTime YearStart = Convert.ToDateTime(paramList[6]);DateTime YearEnd = Convert.ToDateTime(paramList[7]);Guid finalDepartmentidSelected = Guid.Parse(Convert.ToString(paramList[8]));decimal finalValueSelected = Convert.ToDecimal(paramList[9]);var result = _RptCashBookService.SPRptCashBookLoadQuery_Final(FinalConsecutives,FinalConsecutives2,CheckSubAccounts,CheckOnlyActiveAccounts,manualDocOptyChecked,checkBalance,YearStart,YearEnd,finalDepartmentidSelected,finalValueSelected);
-                    return result;
+string FinalConsecutives = Convert.ToString(paramList[0]);string FinalConsecutives2 = Convert.ToString(paramList[1]);bool CheckSubAccounts = Convert.ToBoolean(paramList[2]);bool CheckOnlyActiveAccounts = Convert.ToBoolean(paramList[3]);bool manualDocOptyChecked = Convert.ToBoolean(paramList[4]);bool checkBalance = Convert.ToBoolean(paramList[5]);DateTime YearStart = Convert.ToDateTime(paramList[6]);DateTime YearEnd = Convert.ToDateTime(paramList[7]);Guid finalDepartmentidSelected = Guid.Parse(Convert.ToString(paramList[8]));decimal finalValueSelected = Convert.ToDecimal(paramList[9]);return _RptCashBookService.SPRptCashBookLoadQuery_Final(FinalConsecutives,FinalConsecutives2,CheckSubAccounts,CheckOnlyActiveAccounts,manualDocOptyChecked,checkBalance,YearStart,YearEnd,finalDepartmentidSelected,finalValueSelected);
                 });
         }
         /// <summary>
@@ -53,8 +52,7 @@ string FinalConsecutives = Convert.ToString(paramList[0]);string FinalConsecutiv
                 {
 // Five flags, then two message strings passed through to the service, then the company, which must
 // be a Guid at index 7.
-bool chkSoloImputables = Convert.ToBoolean(paramList[0]);bool chkConFondos = Convert.ToBoolean(paramList[1]);bool BparaMovmtos = Convert.ToBoolean(paramList[2]);bool chkCruce = Convert.ToBoolean(paramList[3]);bool chkSoloMontos = Convert.ToBoolean(paramList[4]);string msgDocumentosManuales = Convert.ToString(paramList[5]);string msgTodos = Convert.ToString(paramList[6]);Guid CompaniaID = Guid.Parse(Convert.ToString(paramList[7]));var result = _RptCashBookService.SPRptCashBookRefreshForm_1(chkSoloImputables,chkConFondos,BparaMovmtos,chkCruce,chkSoloMontos,msgDocumentosManuales,msgTodos,CompaniaID);
-                    return result;
+bool chkSoloImputables = Convert.ToBoolean(paramList[0]);bool chkConFondos = Convert.ToBoolean(paramList[1]);bool BparaMovmtos = Convert.ToBoolean(paramList[2]);bool chkCruce = Convert.ToBoolean(paramList[3]);bool chkSoloMontos = Convert.ToBoolean(paramList[4]);string msgDocumentosManuales = Convert.ToString(paramList[5]);string msgTodos = Convert.ToString(paramList[6]);Guid CompaniaID = Guid.Parse(Convert.ToString(paramList[7]));return _RptCashBookService.SPRptCashBookRefreshForm_1(chkSoloImputables,chkConFondos,BparaMovmtos,chkCruce,chkSoloMontos,msgDocumentosManuales,msgTodos,CompaniaID);
                 });
         }
     }

@@ -37,8 +37,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 {
 // Two flags, the period as an integer at index 2, then five strings at indices 3 to 7; a null
 // string entry becomes an empty string rather than failing.
-bool bDetail = Convert.ToBoolean(paramList[0]);bool bCenterTotal = Convert.ToBoolean(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);string Empty = Convert.ToString(paramList[3]);string GetString = Convert.ToString(paramList[4]);string groupingValue = Convert.ToString(paramList[5]);string GetString2 = Convert.ToString(paramList[6]);string GetString3 = Convert.ToString(paramList[7]);var result = _rptCenterIncomeMultiSetService.ucRptCenterBusinessLogicOnLoaded_1(bDetail,bCenterTotal,iPeriod1,Empty,GetString,groupingValue,GetString2,GetString3);
-                    return result;
+bool bDetail = Convert.ToBoolean(paramList[0]);bool bCenterTotal = Convert.ToBoolean(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);string Empty = Convert.ToString(paramList[3]);string GetString = Convert.ToString(paramList[4]);string groupingValue = Convert.ToString(paramList[5]);string GetString2 = Convert.ToString(paramList[6]);string GetString3 = Convert.ToString(paramList[7]);return _rptCenterIncomeMultiSetService.ucRptCenterBusinessLogicOnLoaded_1(bDetail,bCenterTotal,iPeriod1,Empty,GetString,groupingValue,GetString2,GetString3);
                 });
         }
         /// <summary>
@@ -61,8 +60,7 @@ string MultipleGlSubAccounts = Convert.ToString(paramList[0]);bool Detail = Conv
     DateTime YearEnd = Convert.ToDateTime(paramList[5]);
     // Indices 6 to 9 are the grouping value, departments, class value and docs, all as strings,
     // making ten entries in total.
-    string groupingValue = Convert.ToString(paramList[6]);string MultGLDepartments = Convert.ToString(paramList[7]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[8]);string MultGLDocs = Convert.ToString(paramList[9]);var result = _rptCenterIncomeMultiSetService.ucRptCenterIncomeMultiSetLoadQuery_1(MultipleGlSubAccounts,Detail,CenterTotal,year,nFinalPeriodo,YearEnd,groupingValue,MultGLDepartments,MultGLSubAccShowClsValue,MultGLDocs);
-                    return result;
+    string groupingValue = Convert.ToString(paramList[6]);string MultGLDepartments = Convert.ToString(paramList[7]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[8]);string MultGLDocs = Convert.ToString(paramList[9]);return _rptCenterIncomeMultiSetService.ucRptCenterIncomeMultiSetLoadQuery_1(MultipleGlSubAccounts,Detail,CenterTotal,year,nFinalPeriodo,YearEnd,groupingValue,MultGLDepartments,MultGLSubAccShowClsValue,MultGLDocs);
                 });
         }
     }

@@ -34,8 +34,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 {
 // Dates first, then four class and type codes, then two flags; this file writes System. out in
 // full instead of using a using directive, with the same conversion rules.
-System.DateTime YearStart = System.Convert.ToDateTime(paramList[0]);System.DateTime YearEnd = System.Convert.ToDateTime(paramList[1]);int ClassCtaCos = System.Convert.ToInt32(paramList[2]);int ClassCtaDoc = System.Convert.ToInt32(paramList[3]);int ClassCtaProv = System.Convert.ToInt32(paramList[4]);int TypeCtaCos = System.Convert.ToInt32(paramList[5]);bool SubCuentaChecked = System.Convert.ToBoolean(paramList[6]);bool CtasActivasChecked = System.Convert.ToBoolean(paramList[7]);var result = _rptCenterMisAllocSetupCenterService.GetRptCenterMisAllocSetupCenterReportData(YearStart,YearEnd,ClassCtaCos,ClassCtaDoc,ClassCtaProv,TypeCtaCos,SubCuentaChecked,CtasActivasChecked);
-                    return result;
+System.DateTime YearStart = System.Convert.ToDateTime(paramList[0]);System.DateTime YearEnd = System.Convert.ToDateTime(paramList[1]);int ClassCtaCos = System.Convert.ToInt32(paramList[2]);int ClassCtaDoc = System.Convert.ToInt32(paramList[3]);int ClassCtaProv = System.Convert.ToInt32(paramList[4]);int TypeCtaCos = System.Convert.ToInt32(paramList[5]);bool SubCuentaChecked = System.Convert.ToBoolean(paramList[6]);bool CtasActivasChecked = System.Convert.ToBoolean(paramList[7]);return _rptCenterMisAllocSetupCenterService.GetRptCenterMisAllocSetupCenterReportData(YearStart,YearEnd,ClassCtaCos,ClassCtaDoc,ClassCtaProv,TypeCtaCos,SubCuentaChecked,CtasActivasChecked);
                 });
         }
         /// <summary>
@@ -49,8 +48,7 @@ System.DateTime YearStart = System.Convert.ToDateTime(paramList[0]);System.DateT
                 () => 
                 {
 // Only index 0 is read; any extra entries in the list are ignored.
-bool CenterOptChecked = System.Convert.ToBoolean(paramList[0]);var result = _rptCenterMisAllocSetupCenterService.GetRptListCentersReportDataList(CenterOptChecked);
-                    return result;
+bool CenterOptChecked = System.Convert.ToBoolean(paramList[0]);return _rptCenterMisAllocSetupCenterService.GetRptListCentersReportDataList(CenterOptChecked);
                 });
         }
     }

@@ -46,8 +46,7 @@ string MultipleGlSubAccounts = Convert.ToString(paramList[0]);bool Detail = Conv
     // position as a string.
     int RevenuesType = Convert.ToInt32(paramList[10]);
     int Empty = Convert.ToInt32(paramList[11]);
-var result = _rptCentersCompareSetupService.ucRptCentersCompareSetupLoadQuery(MultipleGlSubAccounts,Detail,year,nFinalPeriodo,YearStart,YearEnd,groupingValue,MultGLDepartments,MultGLSubAccShowClsValue,MultGLDocs,RevenuesType,Empty);
-                    return result;
+return _rptCentersCompareSetupService.ucRptCentersCompareSetupLoadQuery(MultipleGlSubAccounts,Detail,year,nFinalPeriodo,YearStart,YearEnd,groupingValue,MultGLDepartments,MultGLSubAccShowClsValue,MultGLDocs,RevenuesType,Empty);
                 });
         }
     }

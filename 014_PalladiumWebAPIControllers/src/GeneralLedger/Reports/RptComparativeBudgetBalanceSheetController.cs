@@ -60,8 +60,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 () => 
                 {
 // Only two flags are read; any extra entries are ignored.
-bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBoolean(paramList[1]);var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery(CheckDetailes,bBranch);
-                    return result;
+bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBoolean(paramList[1]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery(CheckDetailes,bBranch);
                 });
         }
         /// <summary>
@@ -75,8 +74,7 @@ bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBo
                 () => 
                 {
 // Three flags, then the sub-account at index 3, which must be a Guid or the call throws.
-bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBoolean(paramList[1]);bool CenterTotal = Convert.ToBoolean(paramList[2]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));var result = _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(Detail,CenterDetail,CenterTotal,subAccountiD);
-                    return result;
+bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBoolean(paramList[1]);bool CenterTotal = Convert.ToBoolean(paramList[2]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));return _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(Detail,CenterDetail,CenterTotal,subAccountiD);
                 });
         }
         /// <summary>
@@ -91,8 +89,7 @@ bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBool
                 {
 // Two dates, the period, an integer at index 3, then the assets and liabilities classes; a null
 // entry becomes 0 or DateTime.MinValue without any check.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
                 });
         }
         /// <summary>
@@ -106,8 +103,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Conv
                 () => 
                 {
 // Same first six entries as _2_2, plus the sub-account at index 6 as a Guid.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[6]));var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls,subAccountiD);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[6]));return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls,subAccountiD);
                 });
         }
         /// <summary>
@@ -121,8 +117,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Conv
                 () => 
                 {
 // Start date at index 0, end date at index 1.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);return _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_2(YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -136,8 +131,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
                 () => 
                 {
 // Same dates, plus the sub-account as a Guid at index 2.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[2]));var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,subAccountiD);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[2]));return _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,subAccountiD);
                 });
         }
         /// <summary>
@@ -151,8 +145,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
                 () => 
                 {
 // Same two-date layout as the _2 and _3 variants, without a sub-account.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);var result = _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);return _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -167,8 +160,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
                 {
 // Same layout as _2_2 but calls another service method, so the two must keep matching argument
 // orders.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);var result = _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
-                    return result;
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
                 });
         }
     }

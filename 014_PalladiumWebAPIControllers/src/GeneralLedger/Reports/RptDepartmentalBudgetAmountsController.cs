@@ -37,8 +37,7 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
                 {
 // Two strings, the department selection then the GL departments; a null entry becomes an empty
 // string.
-string MultipleDepartments = Convert.ToString(paramList[0]);string MultGLDepartments = Convert.ToString(paramList[1]);var result = _RptDepartmentalBudgetAmountsService.RptListBudgetsDeptLoadQuery_MultiDept(MultipleDepartments,MultGLDepartments);
-                    return result;
+string MultipleDepartments = Convert.ToString(paramList[0]);string MultGLDepartments = Convert.ToString(paramList[1]);return _RptDepartmentalBudgetAmountsService.RptListBudgetsDeptLoadQuery_MultiDept(MultipleDepartments,MultGLDepartments);
                 });
         }
         /// <summary>
