@@ -1980,8 +1980,7 @@ namespace Palladium.WebAPI.Controllers
         {
             return HandleException(delegate()
             {
-                var result = ((BaseService)_commonService).GetCompanyData();
-                return result;
+                return _commonService.GetCompanyData();
             });
         }        
     }
