@@ -61,9 +61,9 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Index 0 is the sub-account selection and index 1 the class value, both as strings; a missing
+// Index 0 is the account filter and index 1 the budget name, both as strings; a missing
 // entry throws out of range inside HandleException, and a null entry becomes an empty string.
-string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[1]);return _rptBudgetIncomeFService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,MultGLSubAccShowClsValue);
+string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string BudgetName = Convert.ToString(paramList[1]);return _rptBudgetIncomeFService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,BudgetName);
                 });
         }
         /// <summary>
@@ -106,14 +106,14 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
             return HandleException(
                 () => 
                 {
-PL_AccountClass AssetsCls = (PL_AccountClass)Convert.ToInt32(paramList[0]);
-    PL_AccountClass LiabilitiesCls = (PL_AccountClass)Convert.ToInt32(paramList[1]);
-    PL_AccountClass EquityCls = (PL_AccountClass)Convert.ToInt32(paramList[2]);
-    PL_AccountType RevenuesType = (PL_AccountType)Convert.ToInt32(paramList[3]);
-    PL_AccountClass CostsCls = (PL_AccountClass)Convert.ToInt32(paramList[4]);
-    // Index 5 is a string passed between the cost class and the expenses type; the seven positions
-    // must match the service's argument order exactly.
-    string Empty = Convert.ToString(paramList[5]);PL_AccountType ExpensesType = (PL_AccountType)Convert.ToInt32(paramList[6]);return _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_1(AssetsCls,LiabilitiesCls,EquityCls,RevenuesType,CostsCls,Empty,ExpensesType);
+PL_AccountClass CostOfGoodsSoldCls = (PL_AccountClass)Convert.ToInt32(paramList[0]);
+    PL_AccountClass InterestExpenseCls = (PL_AccountClass)Convert.ToInt32(paramList[1]);
+    PL_AccountClass IncomeTaxExpenseCls = (PL_AccountClass)Convert.ToInt32(paramList[2]);
+    PL_AccountType RevenueType = (PL_AccountType)Convert.ToInt32(paramList[3]);
+    PL_AccountClass OperatingRevenueCls = (PL_AccountClass)Convert.ToInt32(paramList[4]);
+    // Index 5 is a string passed between the operating revenue class and the expense type; the
+    // seven positions must match the service's argument order exactly.
+    string OINum = Convert.ToString(paramList[5]);PL_AccountType ExpenseType = (PL_AccountType)Convert.ToInt32(paramList[6]);return _rptBudgetIncomeFService.ucRptBudgetIncomeFSet_1_1(CostOfGoodsSoldCls,InterestExpenseCls,IncomeTaxExpenseCls,RevenueType,OperatingRevenueCls,OINum,ExpenseType);
                 });
         }
     }

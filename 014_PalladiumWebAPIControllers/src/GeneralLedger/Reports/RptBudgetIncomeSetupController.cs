@@ -35,10 +35,10 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Seven integers in the order depts, supplier, docs, expenses, revenues, manual documents, costs;
-// Convert.ToInt32 turns null into 0 and throws on non-numeric text or values outside the Int32
-// range.
-int DeptsCls = Convert.ToInt32(paramList[0]);int SupplierCls = Convert.ToInt32(paramList[1]);int DocsCls = Convert.ToInt32(paramList[2]);int ExpensesType = Convert.ToInt32(paramList[3]);int RevenuesType = Convert.ToInt32(paramList[4]);int ManualDocuments = Convert.ToInt32(paramList[5]);int CostsCls = Convert.ToInt32(paramList[6]);return _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_1(DeptsCls,SupplierCls,DocsCls,ExpensesType,RevenuesType,ManualDocuments,CostsCls);
+// Seven integers in the order cost of goods sold, interest expense, income tax expense, revenue,
+// operating revenue, OI number, expense; Convert.ToInt32 turns null into 0 and throws on
+// non-numeric text or values outside the Int32 range.
+int CostOfGoodsSoldCls = Convert.ToInt32(paramList[0]);int InterestExpenseCls = Convert.ToInt32(paramList[1]);int IncomeTaxExpenseCls = Convert.ToInt32(paramList[2]);int RevenueType = Convert.ToInt32(paramList[3]);int OperatingRevenueCls = Convert.ToInt32(paramList[4]);int OINum = Convert.ToInt32(paramList[5]);int ExpenseType = Convert.ToInt32(paramList[6]);return _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_1(CostOfGoodsSoldCls,InterestExpenseCls,IncomeTaxExpenseCls,RevenueType,OperatingRevenueCls,OINum,ExpenseType);
                 });
         }
         /// <summary>
@@ -51,9 +51,8 @@ int DeptsCls = Convert.ToInt32(paramList[0]);int SupplierCls = Convert.ToInt32(p
             return HandleException(
                 () => 
                 {
-// The order here differs from the _1_1 action, with docs before supplier and a string at index 5,
-// so clients must not reuse the _1_1 list for this call.
-int DeptsCls = Convert.ToInt32(paramList[0]);int DocsCls = Convert.ToInt32(paramList[1]);int SupplierCls = Convert.ToInt32(paramList[2]);int ExpensesType = Convert.ToInt32(paramList[3]);int CostsCls = Convert.ToInt32(paramList[4]);string Empty = Convert.ToString(paramList[5]);int ManualDocuments = Convert.ToInt32(paramList[6]);return _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_2(DeptsCls,DocsCls,SupplierCls,ExpensesType,CostsCls,Empty,ManualDocuments);
+// The same order as the _1_1 action, except that index 5 is read as a string.
+int CostOfGoodsSoldCls = Convert.ToInt32(paramList[0]);int InterestExpenseCls = Convert.ToInt32(paramList[1]);int IncomeTaxExpenseCls = Convert.ToInt32(paramList[2]);int RevenueType = Convert.ToInt32(paramList[3]);int OperatingRevenueCls = Convert.ToInt32(paramList[4]);string OINum = Convert.ToString(paramList[5]);int ExpenseType = Convert.ToInt32(paramList[6]);return _rptBudgetIncomeSetupService.ucRptBudgetIncomeSetup_1_2(CostOfGoodsSoldCls,InterestExpenseCls,IncomeTaxExpenseCls,RevenueType,OperatingRevenueCls,OINum,ExpenseType);
                 });
         }
         /// <summary>
@@ -66,22 +65,21 @@ int DeptsCls = Convert.ToInt32(paramList[0]);int DocsCls = Convert.ToInt32(param
             return HandleException(
                 () => 
                 {
-// The first three entries are the display flags; Convert.ToBoolean accepts "True"/"False" text or
+// The first three entries are the year flags; Convert.ToBoolean accepts "True"/"False" text or
 // numbers, where any non-zero number counts as true.
-bool Detail = Convert.ToBoolean(paramList[0]);
-    bool CenterTotal = Convert.ToBoolean(paramList[1]);
-    bool AccountsTotals = Convert.ToBoolean(paramList[2]);
-    // Indices 3 to 9 follow yet another order of the class and type codes, so each setup action
-    // has its own layout.
-    int DocsCls = Convert.ToInt32(paramList[3]);
-    int SupplierCls = Convert.ToInt32(paramList[4]);
-    int DeptsCls = Convert.ToInt32(paramList[5]);
-    int ManualDocuments = Convert.ToInt32(paramList[6]);
-    int RevenuesType = Convert.ToInt32(paramList[7]);
-    int ExpensesType = Convert.ToInt32(paramList[8]);
-    int CostsCls = Convert.ToInt32(paramList[9]);
+bool CurrentYearChecked = Convert.ToBoolean(paramList[0]);
+    bool PreviousYearChecked = Convert.ToBoolean(paramList[1]);
+    bool HistoryYearChecked = Convert.ToBoolean(paramList[2]);
+    // Indices 3 to 9 are the class and type codes in the order of the _1_1 setup action.
+    int CostOfGoodsSoldCls = Convert.ToInt32(paramList[3]);
+    int InterestExpenseCls = Convert.ToInt32(paramList[4]);
+    int IncomeTaxExpenseCls = Convert.ToInt32(paramList[5]);
+    int RevenueType = Convert.ToInt32(paramList[6]);
+    int OperatingRevenueCls = Convert.ToInt32(paramList[7]);
+    int OINum = Convert.ToInt32(paramList[8]);
+    int ExpenseType = Convert.ToInt32(paramList[9]);
     // Index 10 must hold a Guid; a null entry throws a format exception.
-    Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[10]));return _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_1(Detail,CenterTotal,AccountsTotals,DocsCls,SupplierCls,DeptsCls,ManualDocuments,RevenuesType,ExpensesType,CostsCls,subAccountiD);
+    Guid YearID = Guid.Parse(Convert.ToString(paramList[10]));return _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_1(CurrentYearChecked,PreviousYearChecked,HistoryYearChecked,CostOfGoodsSoldCls,InterestExpenseCls,IncomeTaxExpenseCls,RevenueType,OperatingRevenueCls,OINum,ExpenseType,YearID);
                 });
         }
         /// <summary>
@@ -122,14 +120,14 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
             return HandleException(
                 () => 
                 {
-// Three flags first, then the sub-account at index 3, then the year
-// start and year end dates.
-bool Titles = Convert.ToBoolean(paramList[0]);
-    bool CostCenters = Convert.ToBoolean(paramList[1]);
-    bool AccountsTotals = Convert.ToBoolean(paramList[2]);
-    Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));
+// Three year flags first, then the year id at index 3, then the start
+// and finish dates.
+bool CurrentYearChecked = Convert.ToBoolean(paramList[0]);
+    bool PreviousYearChecked = Convert.ToBoolean(paramList[1]);
+    bool HistoryYearChecked = Convert.ToBoolean(paramList[2]);
+    Guid YearID = Guid.Parse(Convert.ToString(paramList[3]));
     DateTime YearStart = Convert.ToDateTime(paramList[4]);
-    DateTime YearEnd = Convert.ToDateTime(paramList[5]);return _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_2(Titles,CostCenters,AccountsTotals,subAccountiD,YearStart,YearEnd);
+    DateTime YearEnd = Convert.ToDateTime(paramList[5]);return _rptBudgetIncomeSetupService.ucRptIncomeLoadQuery_1_2(CurrentYearChecked,PreviousYearChecked,HistoryYearChecked,YearID,YearStart,YearEnd);
                 });
         }
         /// <summary>
@@ -142,9 +140,9 @@ bool Titles = Convert.ToBoolean(paramList[0]);
             return HandleException(
                 () => 
                 {
-// Sub-account selection at index 0 and class value at index 1, both as strings, the same layout as
+// Account filter at index 0 and budget name at index 1, both as strings, the same layout as
 // the income form's MultiGL action.
-string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[1]);return _rptBudgetIncomeSetupService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,MultGLSubAccShowClsValue);
+string MultipleGlSubAccounts = Convert.ToString(paramList[0]);string BudgetName = Convert.ToString(paramList[1]);return _rptBudgetIncomeSetupService.ucRptFilterSubAccountsBusinessLogic_MultiGL(MultipleGlSubAccounts,BudgetName);
                 });
         }
     }

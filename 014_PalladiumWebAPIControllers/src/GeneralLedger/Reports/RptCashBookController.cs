@@ -35,9 +35,9 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Ten entries: two consecutive strings, four flags, year start and end, a department that must be
-// a Guid, and a decimal value where null becomes 0.
-string FinalConsecutives = Convert.ToString(paramList[0]);string FinalConsecutives2 = Convert.ToString(paramList[1]);bool CheckSubAccounts = Convert.ToBoolean(paramList[2]);bool CheckOnlyActiveAccounts = Convert.ToBoolean(paramList[3]);bool manualDocOptyChecked = Convert.ToBoolean(paramList[4]);bool checkBalance = Convert.ToBoolean(paramList[5]);DateTime YearStart = Convert.ToDateTime(paramList[6]);DateTime YearEnd = Convert.ToDateTime(paramList[7]);Guid finalDepartmentidSelected = Guid.Parse(Convert.ToString(paramList[8]));decimal finalValueSelected = Convert.ToDecimal(paramList[9]);return _RptCashBookService.SPRptCashBookLoadQuery_Final(FinalConsecutives,FinalConsecutives2,CheckSubAccounts,CheckOnlyActiveAccounts,manualDocOptyChecked,checkBalance,YearStart,YearEnd,finalDepartmentidSelected,finalValueSelected);
+// Ten entries: the account and description strings, the bank currency flag and three year flags,
+// year start and end, a year id that must be a Guid, and a decimal value where null becomes 0.
+string Account = Convert.ToString(paramList[0]);string Description = Convert.ToString(paramList[1]);bool BankCurrencyChecked = Convert.ToBoolean(paramList[2]);bool CurrentYearChecked = Convert.ToBoolean(paramList[3]);bool PreviousYearChecked = Convert.ToBoolean(paramList[4]);bool HistoryYearChecked = Convert.ToBoolean(paramList[5]);DateTime YearStart = Convert.ToDateTime(paramList[6]);DateTime YearEnd = Convert.ToDateTime(paramList[7]);Guid YearID = Guid.Parse(Convert.ToString(paramList[8]));decimal Entries = Convert.ToDecimal(paramList[9]);return _RptCashBookService.SPRptCashBookLoadQuery_Final(Account,Description,BankCurrencyChecked,CurrentYearChecked,PreviousYearChecked,HistoryYearChecked,YearStart,YearEnd,YearID,Entries);
                 });
         }
         /// <summary>
@@ -50,9 +50,9 @@ string FinalConsecutives = Convert.ToString(paramList[0]);string FinalConsecutiv
             return HandleException(
                 () => 
                 {
-// Five flags, then two message strings passed through to the service, then the company, which must
-// be a Guid at index 7.
-bool chkSoloImputables = Convert.ToBoolean(paramList[0]);bool chkConFondos = Convert.ToBoolean(paramList[1]);bool BparaMovmtos = Convert.ToBoolean(paramList[2]);bool chkCruce = Convert.ToBoolean(paramList[3]);bool chkSoloMontos = Convert.ToBoolean(paramList[4]);string msgDocumentosManuales = Convert.ToString(paramList[5]);string msgTodos = Convert.ToString(paramList[6]);Guid CompaniaID = Guid.Parse(Convert.ToString(paramList[7]));return _RptCashBookService.SPRptCashBookRefreshForm_1(chkSoloImputables,chkConFondos,BparaMovmtos,chkCruce,chkSoloMontos,msgDocumentosManuales,msgTodos,CompaniaID);
+// Three year flags, the GL account access flag and the inactive flag, then the user name and the
+// search text, then the year id, which must be a Guid at index 7.
+bool CurrentYearChecked = Convert.ToBoolean(paramList[0]);bool PreviousYearChecked = Convert.ToBoolean(paramList[1]);bool HistoryYearChecked = Convert.ToBoolean(paramList[2]);bool GLAccountAccess = Convert.ToBoolean(paramList[3]);bool InactiveChecked = Convert.ToBoolean(paramList[4]);string UserName = Convert.ToString(paramList[5]);string SearchBy = Convert.ToString(paramList[6]);Guid YearID = Guid.Parse(Convert.ToString(paramList[7]));return _RptCashBookService.SPRptCashBookRefreshForm_1(CurrentYearChecked,PreviousYearChecked,HistoryYearChecked,GLAccountAccess,InactiveChecked,UserName,SearchBy,YearID);
                 });
         }
     }

@@ -35,9 +35,10 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Two flags, the period as an integer at index 2, then five strings at indices 3 to 7; a null
-// string entry becomes an empty string rather than failing.
-bool bDetail = Convert.ToBoolean(paramList[0]);bool bCenterTotal = Convert.ToBoolean(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);string Empty = Convert.ToString(paramList[3]);string GetString = Convert.ToString(paramList[4]);string groupingValue = Convert.ToString(paramList[5]);string GetString2 = Convert.ToString(paramList[6]);string GetString3 = Convert.ToString(paramList[7]);return _rptCenterIncomeMultiSetService.ucRptCenterBusinessLogicOnLoaded_1(bDetail,bCenterTotal,iPeriod1,Empty,GetString,groupingValue,GetString2,GetString3);
+// Two flags, the number of split parts in use as an integer at index 2, then the location text
+// and the four split parts as strings at indices 3 to 7; a null string entry becomes an empty
+// string rather than failing.
+bool CurrentYearChecked = Convert.ToBoolean(paramList[0]);bool InactiveChecked = Convert.ToBoolean(paramList[1]);int SplitLength = Convert.ToInt32(paramList[2]);string LocText = Convert.ToString(paramList[3]);string Split0 = Convert.ToString(paramList[4]);string Split1 = Convert.ToString(paramList[5]);string Split2 = Convert.ToString(paramList[6]);string Split3 = Convert.ToString(paramList[7]);return _rptCenterIncomeMultiSetService.ucRptCenterBusinessLogicOnLoaded_1(CurrentYearChecked,InactiveChecked,SplitLength,LocText,Split0,Split1,Split2,Split3);
                 });
         }
         /// <summary>
@@ -50,17 +51,17 @@ bool bDetail = Convert.ToBoolean(paramList[0]);bool bCenterTotal = Convert.ToBoo
             return HandleException(
                 () => 
                 {
-// The sub-account selection comes first here, ahead of the flags, unlike the setup actions, which
-// put their flags first.
-string MultipleGlSubAccounts = Convert.ToString(paramList[0]);bool Detail = Convert.ToBoolean(paramList[1]);
-    bool CenterTotal = Convert.ToBoolean(paramList[2]);
-    // Year and final period are integers; a null becomes 0 and is passed on without a range check.
-    int year = Convert.ToInt32(paramList[3]);
-    int nFinalPeriodo = Convert.ToInt32(paramList[4]);
-    DateTime YearEnd = Convert.ToDateTime(paramList[5]);
-    // Indices 6 to 9 are the grouping value, departments, class value and docs, all as strings,
-    // making ten entries in total.
-    string groupingValue = Convert.ToString(paramList[6]);string MultGLDepartments = Convert.ToString(paramList[7]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[8]);string MultGLDocs = Convert.ToString(paramList[9]);return _rptCenterIncomeMultiSetService.ucRptCenterIncomeMultiSetLoadQuery_1(MultipleGlSubAccounts,Detail,CenterTotal,year,nFinalPeriodo,YearEnd,groupingValue,MultGLDepartments,MultGLSubAccShowClsValue,MultGLDocs);
+// The level comes first here, ahead of the flags, unlike the setup actions, which put their flags
+// first.
+string Level = Convert.ToString(paramList[0]);bool CurrentYearChecked = Convert.ToBoolean(paramList[1]);
+    bool IncLowerChecked = Convert.ToBoolean(paramList[2]);
+    // The location and split lengths are integers; a null becomes 0 and is passed on without a
+    // range check.
+    int LocLength = Convert.ToInt32(paramList[3]);
+    int SplitLength = Convert.ToInt32(paramList[4]);
+    DateTime AsAtDate = Convert.ToDateTime(paramList[5]);
+    // Indices 6 to 9 are the four split parts, all as strings, making ten entries in total.
+    string Split0 = Convert.ToString(paramList[6]);string Split1 = Convert.ToString(paramList[7]);string Split2 = Convert.ToString(paramList[8]);string Split3 = Convert.ToString(paramList[9]);return _rptCenterIncomeMultiSetService.ucRptCenterIncomeMultiSetLoadQuery_1(Level,CurrentYearChecked,IncLowerChecked,LocLength,SplitLength,AsAtDate,Split0,Split1,Split2,Split3);
                 });
         }
     }

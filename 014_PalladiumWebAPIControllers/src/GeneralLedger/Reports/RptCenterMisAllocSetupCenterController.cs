@@ -32,9 +32,10 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Dates first, then four class and type codes, then two flags; this file writes System. out in
-// full instead of using a using directive, with the same conversion rules.
-System.DateTime YearStart = System.Convert.ToDateTime(paramList[0]);System.DateTime YearEnd = System.Convert.ToDateTime(paramList[1]);int ClassCtaCos = System.Convert.ToInt32(paramList[2]);int ClassCtaDoc = System.Convert.ToInt32(paramList[3]);int ClassCtaProv = System.Convert.ToInt32(paramList[4]);int TypeCtaCos = System.Convert.ToInt32(paramList[5]);bool SubCuentaChecked = System.Convert.ToBoolean(paramList[6]);bool CtasActivasChecked = System.Convert.ToBoolean(paramList[7]);return _rptCenterMisAllocSetupCenterService.GetRptCenterMisAllocSetupCenterReportData(YearStart,YearEnd,ClassCtaCos,ClassCtaDoc,ClassCtaProv,TypeCtaCos,SubCuentaChecked,CtasActivasChecked);
+// Dates first, then the GL number range and the expense GL number range, then the current and
+// previous flags; this file writes System. out in full instead of using a using directive, with the
+// same conversion rules.
+System.DateTime YearStart = System.Convert.ToDateTime(paramList[0]);System.DateTime YearEnd = System.Convert.ToDateTime(paramList[1]);int GLNumberFrom = System.Convert.ToInt32(paramList[2]);int GLNumberTo = System.Convert.ToInt32(paramList[3]);int GLNumberFromExp = System.Convert.ToInt32(paramList[4]);int GLNumberToExp = System.Convert.ToInt32(paramList[5]);bool CurrentChecked = System.Convert.ToBoolean(paramList[6]);bool PreviousChecked = System.Convert.ToBoolean(paramList[7]);return _rptCenterMisAllocSetupCenterService.GetRptCenterMisAllocSetupCenterReportData(YearStart,YearEnd,GLNumberFrom,GLNumberTo,GLNumberFromExp,GLNumberToExp,CurrentChecked,PreviousChecked);
                 });
         }
         /// <summary>
@@ -48,7 +49,7 @@ System.DateTime YearStart = System.Convert.ToDateTime(paramList[0]);System.DateT
                 () => 
                 {
 // Only index 0 is read; any extra entries in the list are ignored.
-bool CenterOptChecked = System.Convert.ToBoolean(paramList[0]);return _rptCenterMisAllocSetupCenterService.GetRptListCentersReportDataList(CenterOptChecked);
+bool CurrentChecked = System.Convert.ToBoolean(paramList[0]);return _rptCenterMisAllocSetupCenterService.GetRptListCentersReportDataList(CurrentChecked);
                 });
         }
     }

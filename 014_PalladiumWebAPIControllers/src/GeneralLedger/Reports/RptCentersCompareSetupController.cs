@@ -35,18 +35,17 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Twelve entries; indices 0 to 9 follow the multi-set layout, but the year start date is added at
-// index 4.
-string MultipleGlSubAccounts = Convert.ToString(paramList[0]);bool Detail = Convert.ToBoolean(paramList[1]);
-    int year = Convert.ToInt32(paramList[2]);
-    int nFinalPeriodo = Convert.ToInt32(paramList[3]);
+// Twelve entries: the level, the current year flag, the location and split lengths, the start and
+// end dates, the four split parts, then the budget period start and end.
+string Level = Convert.ToString(paramList[0]);bool CurrentYearChecked = Convert.ToBoolean(paramList[1]);
+    int LocLength = Convert.ToInt32(paramList[2]);
+    int SplitLength = Convert.ToInt32(paramList[3]);
     DateTime YearStart = Convert.ToDateTime(paramList[4]);
-    DateTime YearEnd = Convert.ToDateTime(paramList[5]);string groupingValue = Convert.ToString(paramList[6]);string MultGLDepartments = Convert.ToString(paramList[7]);string MultGLSubAccShowClsValue = Convert.ToString(paramList[8]);string MultGLDocs = Convert.ToString(paramList[9]);
-    // Index 11 is read as an integer here, whereas other forms read a value at this kind of
-    // position as a string.
-    int RevenuesType = Convert.ToInt32(paramList[10]);
-    int Empty = Convert.ToInt32(paramList[11]);
-return _rptCentersCompareSetupService.ucRptCentersCompareSetupLoadQuery(MultipleGlSubAccounts,Detail,year,nFinalPeriodo,YearStart,YearEnd,groupingValue,MultGLDepartments,MultGLSubAccShowClsValue,MultGLDocs,RevenuesType,Empty);
+    DateTime YearEnd = Convert.ToDateTime(paramList[5]);string Split0 = Convert.ToString(paramList[6]);string Split1 = Convert.ToString(paramList[7]);string Split2 = Convert.ToString(paramList[8]);string Split3 = Convert.ToString(paramList[9]);
+    // The budget period start and end are read as integers.
+    int BudPeriodStart = Convert.ToInt32(paramList[10]);
+    int BudPeriodEnd = Convert.ToInt32(paramList[11]);
+return _rptCentersCompareSetupService.ucRptCentersCompareSetupLoadQuery(Level,CurrentYearChecked,LocLength,SplitLength,YearStart,YearEnd,Split0,Split1,Split2,Split3,BudPeriodStart,BudPeriodEnd);
                 });
         }
     }

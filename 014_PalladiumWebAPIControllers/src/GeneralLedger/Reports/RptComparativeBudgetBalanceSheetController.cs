@@ -59,8 +59,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Only two flags are read; any extra entries are ignored.
-bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBoolean(paramList[1]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery(CheckDetailes,bBranch);
+// Only the current and previous year flags are read; any extra entries are ignored.
+bool CurrentYearChecked = Convert.ToBoolean(paramList[0]);bool PreviousYearChecked = Convert.ToBoolean(paramList[1]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery(CurrentYearChecked,PreviousYearChecked);
                 });
         }
         /// <summary>
@@ -73,8 +73,8 @@ bool CheckDetailes = Convert.ToBoolean(paramList[0]);bool bBranch = Convert.ToBo
             return HandleException(
                 () => 
                 {
-// Three flags, then the sub-account at index 3, which must be a Guid or the call throws.
-bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBoolean(paramList[1]);bool CenterTotal = Convert.ToBoolean(paramList[2]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[3]));return _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(Detail,CenterDetail,CenterTotal,subAccountiD);
+// Three year flags, then the year id at index 3, which must be a Guid or the call throws.
+bool CurrentYearChecked = Convert.ToBoolean(paramList[0]);bool PreviousYearChecked = Convert.ToBoolean(paramList[1]);bool HistoryYearChecked = Convert.ToBoolean(paramList[2]);Guid YearID = Guid.Parse(Convert.ToString(paramList[3]));return _RptComparativeBudgetBalanceSheetService.SPRptBalSheetLoadQuery_1_1(CurrentYearChecked,PreviousYearChecked,HistoryYearChecked,YearID);
                 });
         }
         /// <summary>
@@ -87,9 +87,9 @@ bool Detail = Convert.ToBoolean(paramList[0]);bool CenterDetail = Convert.ToBool
             return HandleException(
                 () => 
                 {
-// Two dates, the period, an integer at index 3, then the assets and liabilities classes; a null
-// entry becomes 0 or DateTime.MinValue without any check.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
+// Two dates, then the revenue and the expense GL number ranges, each from and to; a null entry
+// becomes 0 or DateTime.MinValue without any check.
+DateTime StartDate = Convert.ToDateTime(paramList[0]);DateTime FinishDate = Convert.ToDateTime(paramList[1]);int RevGLNumberFrom = Convert.ToInt32(paramList[2]);int RevGLNumberTo = Convert.ToInt32(paramList[3]);int ExpGLNumberFrom = Convert.ToInt32(paramList[4]);int ExpGLNumberTo = Convert.ToInt32(paramList[5]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_2(StartDate,FinishDate,RevGLNumberFrom,RevGLNumberTo,ExpGLNumberFrom,ExpGLNumberTo);
                 });
         }
         /// <summary>
@@ -102,8 +102,8 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Conv
             return HandleException(
                 () => 
                 {
-// Same first six entries as _2_2, plus the sub-account at index 6 as a Guid.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[6]));return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls,subAccountiD);
+// Same first six entries as _2_2, plus the year id at index 6 as a Guid.
+DateTime StartDate = Convert.ToDateTime(paramList[0]);DateTime FinishDate = Convert.ToDateTime(paramList[1]);int RevGLNumberFrom = Convert.ToInt32(paramList[2]);int RevGLNumberTo = Convert.ToInt32(paramList[3]);int ExpGLNumberFrom = Convert.ToInt32(paramList[4]);int ExpGLNumberTo = Convert.ToInt32(paramList[5]);Guid YearID = Guid.Parse(Convert.ToString(paramList[6]));return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2_3(StartDate,FinishDate,RevGLNumberFrom,RevGLNumberTo,ExpGLNumberFrom,ExpGLNumberTo,YearID);
                 });
         }
         /// <summary>
@@ -130,8 +130,8 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
             return HandleException(
                 () => 
                 {
-// Same dates, plus the sub-account as a Guid at index 2.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid subAccountiD = Guid.Parse(Convert.ToString(paramList[2]));return _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,subAccountiD);
+// Same dates, plus the year id as a Guid at index 2.
+DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);Guid YearID = Guid.Parse(Convert.ToString(paramList[2]));return _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_3(YearStart,YearEnd,YearID);
                 });
         }
         /// <summary>
@@ -144,7 +144,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
             return HandleException(
                 () => 
                 {
-// Same two-date layout as the _2 and _3 variants, without a sub-account.
+// Same two-date layout as the _2 and _3 variants, without a year id.
 DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert.ToDateTime(paramList[1]);return _RptComparativeBudgetBalanceSheetService.SPRptFilterOptYearBusinessLogic_1(YearStart,YearEnd);
                 });
         }
@@ -160,7 +160,7 @@ DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime YearEnd = Convert
                 {
 // Same layout as _2_2 but calls another service method, so the two must keep matching argument
 // orders.
-DateTime YearStart = Convert.ToDateTime(paramList[0]);DateTime MonthStart = Convert.ToDateTime(paramList[1]);int iPeriod1 = Convert.ToInt32(paramList[2]);int Empty = Convert.ToInt32(paramList[3]);int AssetsCls = Convert.ToInt32(paramList[4]);int LiabilitiesCls = Convert.ToInt32(paramList[5]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2(YearStart,MonthStart,iPeriod1,Empty,AssetsCls,LiabilitiesCls);
+DateTime StartDate = Convert.ToDateTime(paramList[0]);DateTime FinishDate = Convert.ToDateTime(paramList[1]);int RevGLNumberFrom = Convert.ToInt32(paramList[2]);int RevGLNumberTo = Convert.ToInt32(paramList[3]);int ExpGLNumberFrom = Convert.ToInt32(paramList[4]);int ExpGLNumberTo = Convert.ToInt32(paramList[5]);return _RptComparativeBudgetBalanceSheetService.SPRptBudgetBalanceSheetLoadQuery_2(StartDate,FinishDate,RevGLNumberFrom,RevGLNumberTo,ExpGLNumberFrom,ExpGLNumberTo);
                 });
         }
     }

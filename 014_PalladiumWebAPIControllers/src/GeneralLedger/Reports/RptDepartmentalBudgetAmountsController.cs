@@ -35,9 +35,8 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Reports
             return HandleException(
                 () => 
                 {
-// Two strings, the department selection then the GL departments; a null entry becomes an empty
-// string.
-string MultipleDepartments = Convert.ToString(paramList[0]);string MultGLDepartments = Convert.ToString(paramList[1]);return _RptDepartmentalBudgetAmountsService.RptListBudgetsDeptLoadQuery_MultiDept(MultipleDepartments,MultGLDepartments);
+// Two strings, the budget name then the department; a null entry becomes an empty string.
+string BudgetName = Convert.ToString(paramList[0]);string Department = Convert.ToString(paramList[1]);return _RptDepartmentalBudgetAmountsService.RptListBudgetsDeptLoadQuery_MultiDept(BudgetName,Department);
                 });
         }
         /// <summary>
