@@ -61,9 +61,9 @@ namespace Palladium.WebAPI.Controllers
             return HandleException(() =>
             {
                 var rLines = ((JArray)paramList[0]).ToObject<List<CenterEntEntity>>();
-                var r = Convert.ToBoolean(paramList[1]);
+                var isLastYear = Convert.ToBoolean(paramList[1]);
 
-                return _centerAllocationService.CentersEntInsert(rLines, r);
+                return _centerAllocationService.CentersEntInsert(rLines, isLastYear);
             });
         }
 
@@ -91,10 +91,10 @@ namespace Palladium.WebAPI.Controllers
             return HandleException(() =>
             {
                 var rLines = ((JArray)paramList[0]).ToObject<List<CenterEntEntity>>();
-                var r = Convert.ToBoolean(paramList[1]);
-                var b = Convert.ToBoolean(paramList[2]);
+                var isLastYear = Convert.ToBoolean(paramList[1]);
+                var isAdjusting = Convert.ToBoolean(paramList[2]);
 
-                return _centerAllocationService.RecordCenters(rLines, r, b);
+                return _centerAllocationService.RecordCenters(rLines, isLastYear, isAdjusting);
             });
         }
     }

@@ -1835,11 +1835,11 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         public HttpResponseMessage GetRevisionData(ArrayList paramList)
         => HandleException(() =>
         {
-            string _strDocid = Convert.ToString(paramList[0]);
-            string _gridSearch = Convert.ToString(paramList[1]);
-            bool _isAdjust = Convert.ToBoolean(paramList[2]);
-            var sierra = Convert.ToString(paramList[3]);
-            return _salesService.GetRevisionData(_strDocid, _gridSearch, _isAdjust, sierra);
+            string docNumber = Convert.ToString(paramList[0]);
+            string modules = Convert.ToString(paramList[1]);
+            bool isBPToolMode = Convert.ToBoolean(paramList[2]);
+            var userName = Convert.ToString(paramList[3]);
+            return _salesService.GetRevisionData(docNumber, modules, isBPToolMode, userName);
         });
 
 
@@ -1848,10 +1848,10 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
         public HttpResponseMessage GetRevisionDTData(ArrayList paramList)
         => HandleException(() =>
         {
-            string _strDocid = Convert.ToString(paramList[0]);
-            string _gridSearch = Convert.ToString(paramList[1]);
-            bool _isAdjust = Convert.ToBoolean(paramList[2]);
-            return _salesService.GetRevisionDTData(_strDocid, _gridSearch, _isAdjust);
+            string docNumber = Convert.ToString(paramList[0]);
+            string modules = Convert.ToString(paramList[1]);
+            bool isSales = Convert.ToBoolean(paramList[2]);
+            return _salesService.GetRevisionDTData(docNumber, modules, isSales);
         });
 
         public HttpResponseMessage GetPartItemUpsell(string id)

@@ -798,11 +798,11 @@ namespace Palladium.WebAPI.Controllers.GeneralLedger.Processing
         {
             return HandleException(() =>
             {
-                string taxCode = Convert.ToString(paramList[0]);
-                int index1 = Convert.ToInt32(paramList[1]);
-                int index2 = Convert.ToInt32(paramList[2]);
+                string glContrAccount = Convert.ToString(paramList[0]);
+                int moduleAP = Convert.ToInt32(paramList[1]);
+                int moduleAR = Convert.ToInt32(paramList[2]);
 
-                var response = _journalEntryService.GetTopFromTaxDef(taxCode, index1, index2);
+                var response = _journalEntryService.GetTopFromTaxDef(glContrAccount, moduleAP, moduleAR);
                 return response;
             });
         }

@@ -302,8 +302,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Assembly
             return HandleException(() =>
             {
                 var entity = JsonConvert.DeserializeObject<AssemblyHelperEntity>(Convert.ToString(paramList[0]));
-                var flag = Convert.ToBoolean(paramList[1]);
-                return (_invAssemblyService.InsertDetailRecord(entity, flag));
+                var isComponentList = Convert.ToBoolean(paramList[1]);
+                return (_invAssemblyService.InsertDetailRecord(entity, isComponentList));
             });
         }
     }

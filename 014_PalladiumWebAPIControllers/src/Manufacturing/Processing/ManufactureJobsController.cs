@@ -1104,10 +1104,10 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Processing
         {
             return HandleException<int>(() =>
             {
-                string wc_bin1 = Convert.ToString(paramList[0]);
-                string wc_bin2 = Convert.ToString(paramList[1]);
-                string wc_bin3 = Convert.ToString(paramList[2]);
-                return _manufactureJobsService.GetBinCount(wc_bin1, wc_bin2, wc_bin3);
+                string location = Convert.ToString(paramList[0]);
+                string binCode = Convert.ToString(paramList[1]);
+                string userID = Convert.ToString(paramList[2]);
+                return _manufactureJobsService.GetBinCount(location, binCode, userID);
             });
         }
 
