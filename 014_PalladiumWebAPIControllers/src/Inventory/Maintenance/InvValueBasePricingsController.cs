@@ -112,9 +112,9 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var category1 = Convert.ToString(paramList[0]);
-                var category3 = Convert.ToString(paramList[1]);
-                return (_invValueBasedPricingsService.GetInvValueBasedPricingRefreshSubData(category1, category3));
+                var searchTextForType = Convert.ToString(paramList[0]);
+                var name = Convert.ToString(paramList[1]);
+                return (_invValueBasedPricingsService.GetInvValueBasedPricingRefreshSubData(searchTextForType, name));
             });
         }
 
@@ -135,8 +135,8 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var category1 = Convert.ToString(paramList[0]);
-                return (_invValueBasedPricingsService.GetInvValueBasedPricingAddRefreshDataByCategory(category1));
+                var category = Convert.ToString(paramList[0]);
+                return (_invValueBasedPricingsService.GetInvValueBasedPricingAddRefreshDataByCategory(category));
             });
         }
 
@@ -202,15 +202,15 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var colInvValueBasedPricingDT = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[0]));
-                var colInvValueBasedPricingDT1 = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[1]));
-                var colInvValueBasedDeletedPricingDT = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[2]));
+                var matrixDTEntities = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[0]));
+                var inventoryInclusionEntities = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[1]));
+                var inventoryExclusionsEntities = JsonConvert.DeserializeObject<ObservableCollection<ValueBasedPricingDTEntity>>(Convert.ToString(paramList[2]));
                 var uidValueBasedPricingId = Guid.Parse(Convert.ToString(paramList[3]));
                 var cValueBasedId = Convert.ToString(paramList[4]);
                 var cValueBasedPricingID = Convert.ToString(paramList[5]);
                 var updatedBy = Convert.ToString(paramList[6]);
-                return (_invValueBasedPricingsService.InvValueBasedSavePricingDTData(colInvValueBasedPricingDT,
-                    colInvValueBasedPricingDT1, colInvValueBasedDeletedPricingDT, uidValueBasedPricingId, cValueBasedId,
+                return (_invValueBasedPricingsService.InvValueBasedSavePricingDTData(matrixDTEntities,
+                    inventoryInclusionEntities, inventoryExclusionsEntities, uidValueBasedPricingId, cValueBasedId,
                      cValueBasedPricingID, updatedBy));
             });
         }

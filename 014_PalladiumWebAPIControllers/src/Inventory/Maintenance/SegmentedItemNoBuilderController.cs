@@ -64,13 +64,13 @@ namespace Palladium.WebAPI.Controllers.Inventory.Maintenance
         {
             return HandleException(() =>
             {
-                var itemcode0 = Convert.ToString(paramList[0]);
-                var sgtconvcode0 = Convert.ToString(paramList[1]);
-                var companyID = Convert.ToBoolean(paramList[2]);
-                var cbSerialTrac = Convert.ToBoolean(paramList[3]);
-                var isBasicJob = Convert.ToBoolean(paramList[4]);
-                var iNumChars = Convert.ToInt32(paramList[5]);
-                return _segmentedItemNoBuilderService.GetMaxItemSegment(itemcode0, sgtconvcode0, companyID, cbSerialTrac, isBasicJob, iNumChars);
+                var invNumConv = Convert.ToString(paramList[0]);
+                var startText = Convert.ToString(paramList[1]);
+                var seg1Checked = Convert.ToBoolean(paramList[2]);
+                var seg2Checked = Convert.ToBoolean(paramList[3]);
+                var seg3Checked = Convert.ToBoolean(paramList[4]);
+                var lastActiveSegment = Convert.ToInt32(paramList[5]);
+                return _segmentedItemNoBuilderService.GetMaxItemSegment(invNumConv, startText, seg1Checked, seg2Checked, seg3Checked, lastActiveSegment);
             });
 
         }

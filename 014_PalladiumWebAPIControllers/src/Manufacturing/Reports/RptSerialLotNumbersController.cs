@@ -45,8 +45,8 @@ namespace Palladium.WebAPI.Controllers.Manufacturing.Reports
             // Only the first element is read. Any further entries in the list are ignored.
             return this.HandleException<IEnumerable<RptSerialLotNumbersReportEntity>>(() =>
             {
-                var id1 = Convert.ToString(paramList[0]);
-                return _RptSerialLotNumbersService.ReportGrid(id1);
+                var jobNumber = Convert.ToString(paramList[0]);
+                return _RptSerialLotNumbersService.ReportGrid(jobNumber);
             });
         }
        
