@@ -37,13 +37,13 @@ namespace Palladium.Model
 		/// </summary>
 		private string GetCommonPath()
 		{
-			var text = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			text += "\\Palladium";
-			if (!Directory.Exists(text))
+			var commonPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+			commonPath += "\\Palladium";
+			if (!Directory.Exists(commonPath))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(commonPath);
 			}
-			return text;
+			return commonPath;
 		}
 	}
 	/// <summary>

@@ -132,21 +132,21 @@ namespace Palladium.CustomControls
 
         private void btnReport_Click(object sender, RoutedEventArgs e)
         {
-            var rq = new ErrorReport();
-            var result = rq.ShowDialog();
+            var errorReport = new ErrorReport();
+            var result = errorReport.ShowDialog();
 
             // ShowDialog returns bool?, and only an explicit true sends a report.
             if (result != null)
                 if (result == true)
                 {
-                    var version = Assembly.GetEntryAssembly();
+                    var entryAssembly = Assembly.GetEntryAssembly();
 
-                    ProductName = version.GetName().Name.ToString();
-                    ProductVersion = version.GetName().Version.ToString();
+                    ProductName = entryAssembly.GetName().Name.ToString();
+                    ProductVersion = entryAssembly.GetName().Version.ToString();
 
                     Message = ProductName + "," + ProductVersion;
 
-                    if (rq.chkProductKey.IsChecked == true)
+                    if (errorReport.chkProductKey.IsChecked == true)
                     {
                         if (NorreLio.Obberen.Common.Settings.mSysVariables.PL_InstallKey.Length > 0)
                         { Message = Message + "," + NorreLio.Obberen.Common.Settings.mSysVariables.PL_InstallKey; }
@@ -169,7 +169,7 @@ namespace Palladium.CustomControls
                     // trace becomes an empty string.
                     string StackTrace = Localex == null || string.IsNullOrEmpty(Localex.StackTrace) ? string.Empty : (Localex.StackTrace.Length > 4000 ? Localex.StackTrace.Substring(0, 4000) : Localex.StackTrace);
 
-                    var EmailAddress = rq.txtEmail.Text;
+                    var EmailAddress = errorReport.txtEmail.Text;
 
                     // Invoke is called from the UI thread at Background priority, so it waits
                     // until queued higher-priority work such as rendering has run. This lets
