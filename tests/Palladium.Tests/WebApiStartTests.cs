@@ -49,6 +49,19 @@ namespace Palladium.Tests
         }
 
         [Fact]
+        public void AToken_IsNewEachTime_AndOneWithAChangedByte_IsRefused()
+        {
+            string text = JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", UserName = "admin", ExpireDate = DateTime.Now.AddHours(1) });
+            string token = TokenSecurity.Encrypt(text);
+            Assert.NotEqual(token, TokenSecurity.Encrypt(text));
+            Assert.Equal(text, TokenSecurity.Decrypt(token));
+
+            byte[] changed = Convert.FromBase64String(token);
+            changed[0] ^= 1;
+            Assert.ThrowsAny<Exception>(() => TokenSecurity.Decrypt(Convert.ToBase64String(changed)));
+        }
+
+        [Fact]
         public void AnActionIsChosenByName_WhateverTheVerb_InTheControllerThatHoldsIt()
         {
             using (var client = Client())
