@@ -1,3 +1,4 @@
+using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.CRM;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
@@ -41,7 +42,8 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                return _activityService.GetActivityListbyUser(isAdmin, userName);
+                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                return _activityService.GetActivityListbyUser(isAdmin, isAdmin ? userName : CallerUserName);
             });
 
         }
@@ -135,8 +137,8 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                bool isAdmin = Convert.ToBoolean((string)paramList[0]);
-                string userName = (string)paramList[1];
+                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                string userName = isAdmin ? (string)paramList[1] : CallerUserName;
                 return _activityService.GetActivityListbyUser(isAdmin, userName);
             });
         }

@@ -5,6 +5,7 @@ using Palladium.WebAPI.Infrastructure;
 using System;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Web;
@@ -14,6 +15,11 @@ namespace Palladium.WebAPI.Controllers.Common
     [BaseWebApiFilter]
     public class ApiController : System.Web.Http.ApiController
     {
+        /// <summary>
+        /// The signed-in caller's user name, from the login token that BaseWebApiFilter has checked.
+        /// </summary>
+        protected string CallerUserName => BaseWebApiFilter.ReadToken(Request.Headers.GetValues(BaseWebApiFilter.TokenHeader).First()).UserName;
+
         /// <summary>
         /// Runs the Action according to the specified delegate
         /// and returns the result as HttpResponseMessage object
