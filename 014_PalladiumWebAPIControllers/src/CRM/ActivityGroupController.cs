@@ -1,3 +1,4 @@
+using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.CRM;
 using Palladium.Common;
 using Palladium.Entities;
@@ -80,7 +81,8 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                return _activityGroupService.GetActivitySalesGroupbyUser(isAdmin, userName);
+                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                return _activityGroupService.GetActivitySalesGroupbyUser(isAdmin, isAdmin ? userName : CallerUserName);
             });
         }
 
@@ -259,7 +261,8 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                return _activityGroupService.GetActivityGroupbyUser(isAdmin, userName);
+                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                return _activityGroupService.GetActivityGroupbyUser(isAdmin, isAdmin ? userName : CallerUserName);
             });
         }
 
@@ -273,8 +276,8 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                bool isAdmin = Convert.ToBoolean((string)paramList[0]);
-                string userName = (string)paramList[1];
+                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                string userName = isAdmin ? (string)paramList[1] : CallerUserName;
                 return _activityGroupService.GetActivityGroupbyUser(isAdmin, userName);
             });
         }
