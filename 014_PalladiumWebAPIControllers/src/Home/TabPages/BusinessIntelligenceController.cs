@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Http;
+using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.Home;
 using Palladium.Entities;
 using Palladium.Entities.BusinessIntelligenceTool;
@@ -69,7 +70,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                return _businessIntelligenceOLAPService.GetCubeList(currentUserName, viewName, isAdmin);
+                return _businessIntelligenceOLAPService.GetCubeList(CallerUserName, viewName, new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin);
 
             });
         }
