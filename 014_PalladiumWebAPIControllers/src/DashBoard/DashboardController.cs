@@ -9,6 +9,7 @@ using System.Web;
 using System.Web.Mvc;
 using DevExpress.Web.Mvc;
 using Palladium.BusinessService;
+using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.Dashboard;
 using Palladium.BusinessService.Home;
 using Palladium.Common;
@@ -416,7 +417,9 @@ namespace Palladium.WebAPI.Controllers.DashBoard
         [HttpGet]
         public ActionResult GetDashboardViewList(string userName, bool isAdmin)
         {
-            return View(_dashBoardService.GetDashboardViewList(userName, isAdmin));
+            string callerUserName = BaseWebApiFilter.ReadToken(Request.Headers[BaseWebApiFilter.TokenHeader]).UserName;
+            isAdmin = new UserService("", false).GetUserDataByUserName(callerUserName).IsAdmin;
+            return View(_dashBoardService.GetDashboardViewList(isAdmin ? userName : callerUserName, isAdmin));
         }
 
         [HttpGet]
