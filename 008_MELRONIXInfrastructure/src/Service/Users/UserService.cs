@@ -39,7 +39,8 @@ namespace MELRONIX.Infrastructure.Service.Users
             using var sha = new SHA384Managed();
             byte[] bytes = sha.ComputeHash(Encoding.Unicode.GetBytes(plainText));
             string computed = Convert.ToBase64String(bytes);
-            return computed == storedHash;
+            return CryptographicOperations.FixedTimeEquals(
+                Encoding.UTF8.GetBytes(computed), Encoding.UTF8.GetBytes(storedHash ?? string.Empty));
         }
     }
 }
