@@ -24,8 +24,12 @@ using MELRONIX.Domain.Models.Inventory.Maintenance;
 using MELRONIX.Domain.Repositories.Inventory.Maintenance;
 using MELRONIX.Infrastructure.Service.Inventory.Maintenance;
 using MELRONIX.Infrastructure;
+using MELRONIX.Infrastructure.Data.Persistence;
+using MELRONIX.Infrastructure.Repository.Inventory.Maintenance;
 using MELRONIX.Infrastructure.Service.ControlPanel.DataConversion;
 using MELRONIX.Infrastructure.Service.Login.DataUpgrade;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using NPOI.XSSF.UserModel;
@@ -206,6 +210,24 @@ public class RulesTests
     }
 
     [Fact]
+    public async Task IntegrityRepairKeepsItemAndLocationFindingsOfOnePartAndLocationApart()
+    {
+        var provider = new InMemoryConnectionProvider();
+        using (var context = provider.CreateContext())
+        {
+            context.InventoryItems.Add(new Persist.Inventory.Reports.InventoryItemRecord { PartNumber = "A1", ItemType = 1, OnHand = 9 });
+            context.InventoryLocationBalances.Add(new Persist.Inventory.Reports.InventoryLocationBalanceRecord { PartNumber = "A1", Location = "", OnHand = 5 });
+            context.SaveChanges();
+        }
+        var service = new InventoryIntegrityService(new InventoryIntegrityRepository(provider));
+
+        var result = await service.ApplyAsync((await service.PreviewAsync()).Findings);
+
+        Assert.Equal(new[] { "A1||LocationQuantity", "A1||ItemQuantity" }, result.AppliedFindingIds);
+        Assert.Empty(result.StaleFindingIds);
+    }
+
+    [Fact]
     public async Task NavigationGrantsMenuItemsByRightAndHidesCountryItems()
     {
         var service = Resolve<INavigationService>();
@@ -247,6 +269,22 @@ public class RulesTests
             Applied++;
             return Task.FromResult(new Persist.Login.DataUpgrade.DatabaseUpgradeResult { DatabaseVersion = 1546, MigrationApplied = true });
         }
+    }
+
+    private sealed class InMemoryConnectionProvider : IDbConnectionProvider
+    {
+        private readonly DbContextOptions<GalsaVikContext> _options = new DbContextOptionsBuilder<GalsaVikContext>()
+            .UseInMemoryDatabase(Guid.NewGuid().ToString())
+            .ConfigureWarnings(x => x.Ignore(InMemoryEventId.TransactionIgnoredWarning))
+            .Options;
+
+        public string ConnectionString { get; set; } = string.Empty;
+
+        public GalsaVikContext CreateContext() => new(_options);
+
+        public Task ExecuteAsync(Func<GalsaVikContext, Task> work) => work(CreateContext());
+
+        public Task<T> ExecuteAsync<T>(Func<GalsaVikContext, Task<T>> work) => work(CreateContext());
     }
 
     private sealed class FakeIntegrityRepository : IInventoryIntegrityRepository

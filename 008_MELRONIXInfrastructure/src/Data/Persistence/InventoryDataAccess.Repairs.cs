@@ -37,15 +37,18 @@ internal sealed partial class InventoryDataAccess
                 cancellationToken)
             .ConfigureAwait(false);
 
-        // Apply corrections per (Part, Location) group so location and item-total
-        // findings for the same key are handled against one loaded record.
-        foreach (var group in findings.GroupBy(x => new { x.PartNumber, x.Location }))
+        // Apply corrections per (Part, Location, item total or not) group so the findings of one
+        // key are handled against one loaded record: an item-total finding and a location finding
+        // keep to their own rows even where their part and location match.
+        foreach (var group in findings.GroupBy(x => new
+                 {
+                     x.PartNumber,
+                     x.Location,
+                     IsItemTotal = x.Kind == InventoryRepairKind.ItemQuantity ||
+                                   x.Kind == InventoryRepairKind.ItemValue
+                 }))
         {
-            // A group counts as an item total only when every finding in it is an item kind. Any
-            // location kind in the group sends it down the location path.
-            bool isItemTotal = group.All(x =>
-                x.Kind == InventoryRepairKind.ItemQuantity ||
-                x.Kind == InventoryRepairKind.ItemValue);
+            bool isItemTotal = group.Key.IsItemTotal;
 
             InventoryBalanceSnapshot? snapshot = currentSnapshots.FirstOrDefault(x =>
                 x.PartNumber == group.Key.PartNumber &&
