@@ -41,8 +41,8 @@ namespace Palladium.BusinessService
         /// setting, then SystemVariables.PL_CurrentConnectionString. Any exception in the first
         /// three steps is swallowed and falls through to the next block, except when databaseName
         /// was given, in which case it is rethrown. When no current string is
-        /// set, a hybrid application throws, and the catch below turns that into the fixed string
-        /// with MultipleActiveResultSets.
+        /// set, a hybrid application throws, and the catch below turns that into the fallback string
+        /// (FallbackDB* app settings) with MultipleActiveResultSets.
         /// </summary>
         public string GetConnection(string databaseName = "")
         {
@@ -105,7 +105,7 @@ namespace Palladium.BusinessService
                 {
                     if (!SystemVariables.IsHybridApplication)
                     {
-                        return @"data source=" + ConfigurationManager.AppSettings["FallbackDBServer"] + @";initial catalog=mivezaSampleEnterprise;persist security info=True;user id=sa;password=YOUR_PASSWORD;App=Obberen";
+                        return @"data source=" + ConfigurationManager.AppSettings["FallbackDBServer"] + @";initial catalog=mivezaSampleEnterprise;persist security info=True;user id=" + ConfigurationManager.AppSettings["FallbackDBUserID"] + @";password=" + ConfigurationManager.AppSettings["FallbackDBPassword"] + @";App=Obberen";
                     }
                     else
                     {
@@ -117,7 +117,7 @@ namespace Palladium.BusinessService
             }
             catch (Exception)
             {
-                return @"data source=" + ConfigurationManager.AppSettings["FallbackDBServer"] + @";initial catalog=mivezaSampleEnterprise;persist security info=True;user id=sa;password=YOUR_PASSWORD;MultipleActiveResultSets=True;App=EntityFramework";
+                return @"data source=" + ConfigurationManager.AppSettings["FallbackDBServer"] + @";initial catalog=mivezaSampleEnterprise;persist security info=True;user id=" + ConfigurationManager.AppSettings["FallbackDBUserID"] + @";password=" + ConfigurationManager.AppSettings["FallbackDBPassword"] + @";MultipleActiveResultSets=True;App=EntityFramework";
             }
         }
 
