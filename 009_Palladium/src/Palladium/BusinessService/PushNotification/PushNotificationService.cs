@@ -69,7 +69,7 @@ namespace Palladium.BusinessService.PushNotification
                 File.AppendAllText(strFile, "HostName-" + hostname + Environment.NewLine);
                 string cert = HttpContext.Current.Server.MapPath("~/PushNotification/PushCertificates.p12");
                 File.AppendAllText(strFile, "Certificate path-" + cert + Environment.NewLine);
-                X509Certificate2 clientCertificate = new X509Certificate2(File.ReadAllBytes(cert), "CERTIFICATE_PASSWORD");
+                X509Certificate2 clientCertificate = new X509Certificate2(File.ReadAllBytes(cert), Convert.ToString(ConfigurationManager.AppSettings["AppleCertificatePassword"]));
 
                 File.AppendAllText(strFile, "ClientCertificate genrated\\n");
                 X509Certificate2Collection certificatesCollection = new X509Certificate2Collection(clientCertificate);
