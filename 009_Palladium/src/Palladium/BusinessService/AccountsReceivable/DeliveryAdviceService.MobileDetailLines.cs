@@ -436,6 +436,9 @@ namespace Palladium.BusinessService.AccountsReceivable
             (_dBContext.Repository<tblInvLotExt>().Table()
             .Select(x => new InvLotExtEntity
             {
+                PartNumber = x.strPartNumber,
+                LotNumber = x.strLotNumber,
+                LocationName = x.strLocName,
                 Quantity = x.decQty
             }).ToList());
             // Adjustments of lot type 1 are rejected when any matching lot row has a negative
