@@ -82,9 +82,9 @@ namespace Palladium.BusinessService.AccountsReceivable
         {
             try
             {
-                // Despite the name, this reads bitSendOutlook, not the salesperson-level flag that
-                // the profitability service reads; with no tblCoOpt row it returns false.
-                return _dBContext.Repository<Palladium.Model.tblCoOpt>().Table().Select(col => col.bitSendOutlook).FirstOrDefault();
+                // Reads bitARSalesPersonLevel, as the profitability service does; with no tblCoOpt
+                // row it returns false.
+                return _dBContext.Repository<Palladium.Model.tblCoOpt>().Table().Select(col => col.bitARSalesPersonLevel).FirstOrDefault();
             }
             catch (Exception ex)
             {
