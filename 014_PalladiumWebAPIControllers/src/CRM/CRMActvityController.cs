@@ -2,6 +2,7 @@ using System;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Web.Http;
+using Palladium.BusinessService.ControlPanel;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;
 using System.Collections.Generic;
@@ -306,8 +307,8 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return this.HandleException<IEnumerable<CRMActivityEntity>>(() =>
             {
-                bool isAdmin = Convert.ToBoolean((string)paramList[0]); ;
-                string userName = (string)paramList[1];
+                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                string userName = isAdmin ? (string)paramList[1] : CallerUserName;
                 return _cRMActivityService.GetActivityListbyUser(isAdmin, userName);
             });
         }

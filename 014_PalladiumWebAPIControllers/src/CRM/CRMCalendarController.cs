@@ -2,6 +2,7 @@ using System;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Web.Http;
+using Palladium.BusinessService.ControlPanel;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,16 +22,21 @@ namespace Palladium.WebAPI.Controllers.CRM
         public HttpResponseMessage GetCRMCalendarDetails(string id, string id1)
         {
              return this.HandleException<IEnumerable<CRMCalendarEntity>>(() =>
-                  _cRMCalendarService.GetCRMCalendarDetailsADO(id, true));
+             {
+                  bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                  return _cRMCalendarService.GetCRMCalendarDetailsADO(isAdmin ? id : CallerUserName, isAdmin);
+             });
           
         }
         [HttpPost]
         public HttpResponseMessage GetCRMCalendarDetails(ArrayList paramList)
         {
             string userName = (string)paramList[0];
-            bool isAdmin = (bool)paramList[1];
             return this.HandleException<IEnumerable<CRMCalendarEntity>>(() =>
-                _cRMCalendarService.GetCRMCalendarDetails(userName, isAdmin));
+            {
+                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                return _cRMCalendarService.GetCRMCalendarDetails(isAdmin ? userName : CallerUserName, isAdmin);
+            });
         }
         public HttpResponseMessage GetUserListCalendar()
         {
@@ -76,9 +82,11 @@ namespace Palladium.WebAPI.Controllers.CRM
         public HttpResponseMessage GetCRMCalendarDetailsADO(ArrayList paramList)
         {
             string userName = (string)paramList[0];
-            bool isAdmin = (bool)paramList[1];
             return this.HandleException<IEnumerable<CRMCalendarEntity>>(() =>
-                 _cRMCalendarService.GetCRMCalendarDetailsADO(userName, isAdmin));
+            {
+                 bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                 return _cRMCalendarService.GetCRMCalendarDetailsADO(isAdmin ? userName : CallerUserName, isAdmin);
+            });
         }
     }
 }

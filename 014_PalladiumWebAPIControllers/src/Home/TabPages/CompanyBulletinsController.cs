@@ -1,4 +1,5 @@
 using System.Net.Http;
+using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.Home;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;
@@ -143,7 +144,8 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                return _companyBulletinsService.GetBulletinList(isInactive, isAdmin, ownerName);
+                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                return _companyBulletinsService.GetBulletinList(isInactive, isAdmin, isAdmin ? ownerName : CallerUserName);
             });
         }
     }

@@ -1,5 +1,6 @@
 using System.Net.Http;
 using System.Web.Http;
+using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.Home;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;
@@ -21,7 +22,8 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                return _taskListService.GetTaskList(id, id1, id2);
+                id = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                return _taskListService.GetTaskList(id, id ? id1 : CallerUserName, id2);
             });
         }
 
