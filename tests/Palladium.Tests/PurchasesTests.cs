@@ -44,6 +44,20 @@ namespace Palladium.Tests
             }
         }
 
+        // Buyers are added, changed or deleted only for a caller who holds a login token.
+        [Fact]
+        public void InsertToBuyers_IsRefused_WithoutAToken()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var posted = client.PostAsync("http://localhost/api/Buyers/InsertToBuyers", new StringContent("[]", Encoding.UTF8, "application/json")).Result;
+
+                Assert.Equal(System.Net.HttpStatusCode.Unauthorized, posted.StatusCode);
+            }
+        }
+
         // The payments screen asks for a payment's journal at Payments/GetJournalIdFrom; the route
         // has to reach the journal look-up (selected without running it, so no database is used).
         [Fact]

@@ -14,7 +14,6 @@ using System.Web.Http;
 
 namespace Palladium.WebAPI.Controllers.AccountsPayable
 {
-    [AllowAnonymous]
     public class BuyersController : Palladium.WebAPI.Controllers.Common.ApiController
     {
         #region Private Member
