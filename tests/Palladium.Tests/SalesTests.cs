@@ -38,11 +38,26 @@ namespace Palladium.Tests
                 {
                     Content = new StringContent(JsonConvert.SerializeObject(invoice), Encoding.UTF8, "application/json")
                 };
+                request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "miveza", ExpireDate = DateTime.Now.AddHours(1) })));
                 var body = JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
 
                 Assert.True((bool)body["IsSuccess"]);
                 Assert.Empty((JArray)body["Data"]["SalesEntities"]);
                 Assert.NotEqual(JTokenType.Null, body["Data"]["ExceptionData"].Type);
+            }
+        }
+
+        // Invoices are processed only for a caller who holds a login token.
+        [Fact]
+        public void ProcessInvoice_IsRefused_WithoutAToken()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var posted = client.PostAsync("http://localhost/api/Sales/ProcessInvoice", new StringContent("{}", Encoding.UTF8, "application/json")).Result;
+
+                Assert.Equal(System.Net.HttpStatusCode.Unauthorized, posted.StatusCode);
             }
         }
 

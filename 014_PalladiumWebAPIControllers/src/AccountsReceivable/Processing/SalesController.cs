@@ -1191,7 +1191,6 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
            });
 
         [HttpPost]
-        [AllowAnonymous]
         public HttpResponseMessage ProcessInvoice(SalesHelperEntity id)
           => HandleException(() =>
           {
@@ -1206,7 +1205,6 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Processing
          });
 
         [HttpPost]
-        [AllowAnonymous]
         public HttpResponseMessage AddUpdateOrderDoc(SalesHelperEntity id)
        => HandleException(() =>
        {
