@@ -1,4 +1,3 @@
-using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.CRM;
 using Palladium.Entities;
 using Palladium.WebAPI.Controllers.Common;
@@ -42,7 +41,7 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                isAdmin = CallerIsAdmin;
                 return _activityService.GetActivityListbyUser(isAdmin, isAdmin ? userName : CallerUserName);
             });
 
@@ -137,7 +136,7 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                bool isAdmin = CallerIsAdmin;
                 string userName = isAdmin ? (string)paramList[1] : CallerUserName;
                 return _activityService.GetActivityListbyUser(isAdmin, userName);
             });

@@ -1,4 +1,3 @@
-using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.CRM;
 using Palladium.Common;
 using Palladium.Entities;
@@ -81,7 +80,7 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                isAdmin = CallerIsAdmin;
                 return _activityGroupService.GetActivitySalesGroupbyUser(isAdmin, isAdmin ? userName : CallerUserName);
             });
         }
@@ -261,7 +260,7 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                isAdmin = CallerIsAdmin;
                 return _activityGroupService.GetActivityGroupbyUser(isAdmin, isAdmin ? userName : CallerUserName);
             });
         }
@@ -276,7 +275,7 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return HandleException(() =>
             {
-                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                bool isAdmin = CallerIsAdmin;
                 string userName = isAdmin ? (string)paramList[1] : CallerUserName;
                 return _activityGroupService.GetActivityGroupbyUser(isAdmin, userName);
             });

@@ -2,7 +2,6 @@ using System;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Web.Http;
-using Palladium.BusinessService.ControlPanel;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;
 using System.Collections.Generic;
@@ -307,7 +306,7 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
             return this.HandleException<IEnumerable<CRMActivityEntity>>(() =>
             {
-                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                bool isAdmin = CallerIsAdmin;
                 string userName = isAdmin ? (string)paramList[1] : CallerUserName;
                 return _cRMActivityService.GetActivityListbyUser(isAdmin, userName);
             });

@@ -2,7 +2,6 @@ using System;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Web.Http;
-using Palladium.BusinessService.ControlPanel;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,7 +22,7 @@ namespace Palladium.WebAPI.Controllers.CRM
         {
              return this.HandleException<IEnumerable<CRMCalendarEntity>>(() =>
              {
-                  bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                  bool isAdmin = CallerIsAdmin;
                   return _cRMCalendarService.GetCRMCalendarDetailsADO(isAdmin ? id : CallerUserName, isAdmin);
              });
           
@@ -34,7 +33,7 @@ namespace Palladium.WebAPI.Controllers.CRM
             string userName = (string)paramList[0];
             return this.HandleException<IEnumerable<CRMCalendarEntity>>(() =>
             {
-                bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                bool isAdmin = CallerIsAdmin;
                 return _cRMCalendarService.GetCRMCalendarDetails(isAdmin ? userName : CallerUserName, isAdmin);
             });
         }
@@ -84,7 +83,7 @@ namespace Palladium.WebAPI.Controllers.CRM
             string userName = (string)paramList[0];
             return this.HandleException<IEnumerable<CRMCalendarEntity>>(() =>
             {
-                 bool isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                 bool isAdmin = CallerIsAdmin;
                  return _cRMCalendarService.GetCRMCalendarDetailsADO(isAdmin ? userName : CallerUserName, isAdmin);
             });
         }

@@ -1,11 +1,12 @@
+using Palladium.BusinessService.ControlPanel;
 using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Common.Services;
+using Palladium.Entities;
 using Palladium.WebAPI.Infrastructure;
 using System;
 using System.Configuration;
 using System.IO;
-using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Web;
@@ -18,7 +19,12 @@ namespace Palladium.WebAPI.Controllers.Common
         /// <summary>
         /// The signed-in caller's user name, from the login token that BaseWebApiFilter has checked.
         /// </summary>
-        protected string CallerUserName => BaseWebApiFilter.ReadToken(Request.Headers.GetValues(BaseWebApiFilter.TokenHeader).First()).UserName;
+        protected string CallerUserName => ((UserToken)Request.Properties[BaseWebApiFilter.TokenHeader]).UserName;
+
+        /// <summary>
+        /// Whether the signed-in caller's stored user record grants admin rights.
+        /// </summary>
+        protected bool CallerIsAdmin => new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
 
         /// <summary>
         /// Runs the Action according to the specified delegate

@@ -44,10 +44,12 @@ namespace Palladium.WebAPI.Infrastructure
             }
 
             var headers = actionContext.Request.Headers;
-            if (!headers.Contains(TokenHeader) || ReadToken(headers.GetValues(TokenHeader).First()) == null)
+            var userToken = headers.Contains(TokenHeader) ? ReadToken(headers.GetValues(TokenHeader).First()) : null;
+            if (userToken == null)
             {
                 actionContext.Response = actionContext.Request.CreateResponse(HttpStatusCode.Unauthorized);
             }
+            actionContext.Request.Properties[TokenHeader] = userToken;
         }
     }
 }

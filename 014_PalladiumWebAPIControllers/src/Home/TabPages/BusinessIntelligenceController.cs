@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Net.Http;
 using System.Web.Http;
-using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.Home;
 using Palladium.Entities;
 using Palladium.Entities.BusinessIntelligenceTool;
@@ -70,7 +69,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                return _businessIntelligenceOLAPService.GetCubeList(CallerUserName, viewName, new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin);
+                return _businessIntelligenceOLAPService.GetCubeList(CallerUserName, viewName, CallerIsAdmin);
 
             });
         }

@@ -1,5 +1,4 @@
 using System.Net.Http;
-using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.Home;
 using Palladium.WebAPI.Controllers.Common;
 using System.Collections;
@@ -144,7 +143,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                isAdmin = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                isAdmin = CallerIsAdmin;
                 return _companyBulletinsService.GetBulletinList(isInactive, isAdmin, isAdmin ? ownerName : CallerUserName);
             });
         }

@@ -1,6 +1,5 @@
 using System.Net.Http;
 using System.Web.Http;
-using Palladium.BusinessService.ControlPanel;
 using Palladium.BusinessService.Home;
 using Palladium.Entities.CommonEntity;
 using Palladium.WebAPI.Controllers.Common;
@@ -22,7 +21,7 @@ namespace Palladium.WebAPI.Controllers.Home.TabPages
         {
             return HandleException(() =>
             {
-                id = new UserService("", false).GetUserDataByUserName(CallerUserName).IsAdmin;
+                id = CallerIsAdmin;
                 return _taskListService.GetTaskList(id, id ? id1 : CallerUserName, id2);
             });
         }
