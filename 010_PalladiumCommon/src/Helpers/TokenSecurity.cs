@@ -33,10 +33,12 @@ namespace Palladium.Common.Helpers
         public static String Decrypt(String input)
         {
             var cipher = Convert.FromBase64String(input);
-            var signature = new HMACSHA256(signingKey).ComputeHash(cipher, 0, Math.Max(cipher.Length - 32, 0));
-            int difference = cipher.Length < 64 ? 1 : 0;
+            if (cipher.Length < 64)
+                throw new CryptographicException("The token is not valid.");
+            var signature = new HMACSHA256(signingKey).ComputeHash(cipher, 0, cipher.Length - 32);
+            int difference = 0;
             for (int i = 0; i < signature.Length; i++)
-                difference |= signature[i] ^ cipher.ElementAtOrDefault(cipher.Length - 32 + i);
+                difference |= signature[i] ^ cipher[cipher.Length - 32 + i];
             if (difference != 0)
                 throw new CryptographicException("The token is not valid.");
             var cryptoServiceProvider = new AesCryptoServiceProvider
