@@ -185,7 +185,7 @@ namespace Palladium.BusinessService.AccountsReceivable
         /// <summary>
         /// Cost comes from moving-average stock data instead of the line's own cost. Amounts post
         /// in home currency, and AR goes to the linked AR account rather than the customer's.
-        /// Returns 0 when there are no lines or the linked accounts never load.
+        /// Returns 0 when nothing is posted or the linked accounts never load.
         /// </summary>
         private long ProcessCostAccrualReq(SalesHelperEntity salesHelper, InvEntry invEntry, int department, GLEntry glEntryJournal)
         {
@@ -281,27 +281,27 @@ namespace Palladium.BusinessService.AccountsReceivable
                 glEntryJournal.AddEntry(revenueAccount, salesEntity.Amount, true, salesEntity.DADocNum, department, 0.00M, "", false, "", 0.00M);
                 glEntryJournal.AddEntry(glEntryJournal.LinkedAccounts.DeliveryAdvice, costAmount, true, conversionComment, department, 0.00M, "", false, "", 0.00M);
                 glEntryJournal.AddEntry(glEntryJournal.LinkedAccounts.AR, totalAmount, false, salesEntity.DADocNum, department, 0.00M, "", false, "", 0.00M);
+            }
 
-                AddGLEntryForVAT(salesHelper, glEntryJournal, department);
-                AddGLEntryForPayment(salesHelper, glEntryJournal, department);
+            AddGLEntryForVAT(salesHelper, glEntryJournal, department);
+            AddGLEntryForPayment(salesHelper, glEntryJournal, department);
 
-                var linkedAccounts = new LinkedAccountForSetUpGLService(_mSysVariablesEntity.dteCurrentYearBegan, "");
-                if (linkedAccounts.GetAllAccounts())
+            var linkedAccounts = new LinkedAccountForSetUpGLService(_mSysVariablesEntity.dteCurrentYearBegan, "");
+            if (linkedAccounts.GetAllAccounts())
+            {
+                var glEntryHelper = new GLEntryHelperEntity
                 {
-                    var glEntryHelper = new GLEntryHelperEntity
-                    {
-                        LinkedAcctTrans_CurrentEarnings = linkedAccounts.CurrentEarnings,
-                        LinkedAcctTrans_DeliveryAdvice = linkedAccounts.DeliveryAdvice,
-                        LinkedAcctCY_CurrentEarnings = salesHelper.GLHelper.LinkedAcctCY_CurrentEarnings,
-                        LinkedAcctCY_RetainedEarnings = salesHelper.GLHelper.LinkedAcctCY_RetainedEarnings
-                    };
-                    if (linkedAccounts.CurrencyExchange != null)
-                        glEntryHelper.LinkedAcctTrans_CurrencyExchange = linkedAccounts.CurrencyExchange;
+                    LinkedAcctTrans_CurrentEarnings = linkedAccounts.CurrentEarnings,
+                    LinkedAcctTrans_DeliveryAdvice = linkedAccounts.DeliveryAdvice,
+                    LinkedAcctCY_CurrentEarnings = salesHelper.GLHelper.LinkedAcctCY_CurrentEarnings,
+                    LinkedAcctCY_RetainedEarnings = salesHelper.GLHelper.LinkedAcctCY_RetainedEarnings
+                };
+                if (linkedAccounts.CurrencyExchange != null)
+                    glEntryHelper.LinkedAcctTrans_CurrencyExchange = linkedAccounts.CurrencyExchange;
 
-                    glEntryJournal.uCommit(glEntryHelper, true, false, 0L, false, 0.00M);
-                    journalEntryNumber = glEntryJournal.RETURNTransJournalNumber;
-                    invEntry.uCommitInvTrans(journalEntryNumber, InvTrackingModuleTypesEnum.Sales, salesHelper.DocumentNumber, salesHelper.CustName, salesHelper.UserName, false, false, false);
-                }
+                glEntryJournal.uCommit(glEntryHelper, true, false, 0L, false, 0.00M);
+                journalEntryNumber = glEntryJournal.RETURNTransJournalNumber;
+                invEntry.uCommitInvTrans(journalEntryNumber, InvTrackingModuleTypesEnum.Sales, salesHelper.DocumentNumber, salesHelper.CustName, salesHelper.UserName, false, false, false);
             }
 
             return journalEntryNumber;
