@@ -101,6 +101,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         // entry replaces it instead of adding a duplicate. The delete is keyed
                         // only on RecurringName.
                         _dBContext.Repository<Model.tblSalesRE>().Delete(salesSaveDocSetEntity.SalesREEntity.RecurringName);
+                        _dBContext.Repository<Model.tblSalesREDT>().Delete(x => x.strREName == salesSaveDocSetEntity.SalesREEntity.RecurringName);
                         #endregion
 
                         #region Save SalesRE data
@@ -184,7 +185,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                         // Existing dimension rows are deleted by the recurring name before the new
                         // set is inserted. The inserted rows are keyed by InvDocID, so a later
                         // save replaces them only when InvDocID equals that name.
-                        _dBContext.Repository<Model.tblInvoiceDocDimension>().Delete(salesSaveDocSetEntity.SalesREEntity.RecurringName);
+                        _dBContext.Repository<Model.tblInvoiceDocDimension>().Delete(x => x.strInvDocID == salesSaveDocSetEntity.SalesREEntity.RecurringName);
                         var invoiceDocDimensionsRepository = _dBContext.Repository<Model.tblInvoiceDocDimension>();
 
                         foreach (var invoiceDocDimensionsEntity in salesSaveDocSetEntity.InvoiceDocDimensionsEntities)
