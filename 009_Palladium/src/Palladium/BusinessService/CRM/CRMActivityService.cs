@@ -114,7 +114,7 @@ namespace Palladium.BusinessService.CRM
         {
             // Inserts the activity, then its user fields, documents, actions with their documents,
             // and owner and group notifications, all inside one TransactionScope. Insert tracking
-            // follows after the scope is completed.
+            // is written in the same scope before it is completed.
             try
             {
                 using (TransactionScope scope = new TransactionScope())
@@ -371,10 +371,10 @@ namespace Palladium.BusinessService.CRM
                             _dBContext.Save();
                         }
                     }
-                    // The scope is completed before tracking is written. The tracking call below
-                    // opens its own TransactionScope while this one is still undisposed.
-                    scope.Complete();
+                    // Tracking is written inside this scope, before it is completed; its own
+                    // TransactionScope joins this one.
                     InsertCRMActivityandActionsTrackingBulkData("Insert", entity.CreatedUser, _dt.Rows[0][0].ToString());
+                    scope.Complete();
                     // The new activity id is returned as a string, taken from the first cell of
                     // the insert result.
                     return _dt.Rows[0][0].ToString();
@@ -911,11 +911,11 @@ namespace Palladium.BusinessService.CRM
                             _dBContext.Save();
                         }
                     }
-                    scope.Complete();
 
-                    // Tracking runs after Complete and before the scope is disposed, using the
-                    // entity's own ActivityID and ActivityActionID.
+                    // Tracking runs inside this scope, before Complete, using the entity's own
+                    // ActivityID and ActivityActionID.
                     InsertCRMActivityActionTrackingData(entity, "Update", entity.UpdatedUser, entity.ActivityID.ToString(), entity.ActivityActionID.ToString());
+                    scope.Complete();
                     return _dt.ToString();
                 }
             }
