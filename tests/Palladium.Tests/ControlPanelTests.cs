@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Microsoft.SqlServer.Server;
 using Palladium.BusinessService.ControlPanel;
 using System.Net.Http;
 using System.Web.Http;
@@ -7,6 +10,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
+using Palladium.Entities.ControlPanel;
 using Palladium.WebAPI;
 using Xunit;
 
@@ -54,6 +58,21 @@ namespace Palladium.Tests
 
             Assert.Equal("Done", (string)customers["Data"]);
             Assert.Equal("Done", (string)vendors["Data"]);
+        }
+
+        // A ledger master row goes to the import as a table parameter, each foreign balance in its own column.
+        [Fact]
+        public void LedgerMasterRecord_PutsEachForeignBalanceInItsOwnColumn()
+        {
+            var records = typeof(DataImporterPastelConvWizardService).GetMethod("CreateSqlDataRecordsForUtilityPervLedgerMasterDT", BindingFlags.NonPublic | BindingFlags.Instance);
+            var ledger = new UtilityPervLedgerMasterEntity { ForBalance01 = 1, ForBalance02 = 2, ForBalance33 = 33, ForBalance99 = 99 };
+
+            var row = ((IEnumerable<SqlDataRecord>)records.Invoke(new DataImporterPastelConvWizardService(), new object[] { new List<UtilityPervLedgerMasterEntity> { ledger } })).Single();
+
+            Assert.Equal(1m, row.GetSqlMoney(row.GetOrdinal("[ForBalance01]")).Value);
+            Assert.Equal(2m, row.GetSqlMoney(row.GetOrdinal("[ForBalance02]")).Value);
+            Assert.Equal(33m, row.GetSqlMoney(row.GetOrdinal("[ForBalance33]")).Value);
+            Assert.Equal(99m, row.GetSqlMoney(row.GetOrdinal("[ForBalance99]")).Value);
         }
     }
 }
