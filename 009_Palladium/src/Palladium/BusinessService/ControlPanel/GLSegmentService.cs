@@ -14,14 +14,14 @@ namespace Palladium.BusinessService.ControlPanel
     public class GlsegmentService : BaseService
     {
         /// <summary>
-        /// The connection is created with no connection string, so Open fails unless one is
-        /// assigned before the call.
+        /// The connection takes the shared context's connection string in the constructor.
         /// </summary>
         SqlConnection _con = new SqlConnection();
         private SqlDataReader _reader;
         public GlsegmentService()
             : base(false)
         {
+            _con.ConnectionString = _dBContext.ConnectionString;
         }
 
         /// <summary>
