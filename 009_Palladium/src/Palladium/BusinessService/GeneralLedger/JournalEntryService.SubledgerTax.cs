@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Transactions;
+using Palladium.Common.Enums;
 using Palladium.Common.Shared;
 using NorreLio.Obberen.Common.Tax;
 using Palladium.Entities;
@@ -381,7 +382,7 @@ namespace Palladium.BusinessService.GeneralLedger
             _dBContext.AddParameters("Amount", totalGLAPSubTaxAmt);
             _dBContext.AddParameters("VAT", totalGLAPTaxAmt);
             _dBContext.AddParameters("Total", totalGLAPTotTaxAmt);
-            _dBContext.AddParameters("Module", modTxFunctions.PL_TaxModule.TxModuleAP);
+            _dBContext.AddParameters("Module", TaxModuleEnum.Sales);
             _dBContext.AddParameters("Type", modTxFunctions.PL_TaxType.TxTypeSales);
 
             // Home-currency journals send zero foreign totals and an exchange rate of 1. Otherwise
