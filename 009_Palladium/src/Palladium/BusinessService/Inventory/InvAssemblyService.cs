@@ -824,7 +824,7 @@ namespace Palladium.BusinessService.Inventory
                                     _dBContext.CreateParameters();
                                     _dBContext.AddParameters("strAsmDocID", assemblyHelper.DocNumber);
                                     _dBContext.AddParameters("intLineNo", assemblyHelper.AsmDocDTLineCounter);
-                                    _dBContext.AddParameters("bitComponents", true);
+                                    _dBContext.AddParameters("bitComponents", IsComponentList);
                                     _dBContext.AddParameters("strSerialNumber", lstSerialDetails[itemCount].SerialNumber);
                                     _dBContext.AddParameters("decQty", lstSerialDetails[itemCount].Quantity);
                                     _dBContext.AddParameters("strUnit", lstSerialDetails[itemCount].Unit);
