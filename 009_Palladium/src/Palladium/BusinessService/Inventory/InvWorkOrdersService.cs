@@ -562,14 +562,14 @@ namespace Palladium.BusinessService.Inventory
                             }
                             else
                             {
-                                // An existing job keeps its number. JobNumber now holds this value
-                                // for the rest of the loop.
-                                JobNumber = workOrderEntities.ElementAt(i).JobNumber;
+                                // An existing job keeps its number. JobNumber stays the number
+                                // for the next "TMP" row.
+                                string rowJobNumber = workOrderEntities.ElementAt(i).JobNumber;
 
                                 _dBContext.ProcedureName = "UpdateProductionScheduleDetails";
                                 _dBContext.CreateParameters();
                                 _dBContext.AddParameters("DocNumber", DocumentNumber);
-                                _dBContext.AddParameters("JobNumber", JobNumber);
+                                _dBContext.AddParameters("JobNumber", rowJobNumber);
                                 _dBContext.AddParameters("Location", workOrderEntities.ElementAt(i).Location);
                                 _dBContext.AddParameters("InvWCCode", !string.IsNullOrEmpty(workOrderEntities.ElementAt(i).WorkCentre) ? (object)workOrderEntities.ElementAt(i).WorkCentre : DBNull.Value);
                                 _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
@@ -579,7 +579,7 @@ namespace Palladium.BusinessService.Inventory
                                     // This comparison is ordinal and case-sensitive, so only
                                     // components whose JobNumber matches exactly have their
                                     // location updated.
-                                    if (String.Compare(JobNumber, item.JobNumber) == 0)
+                                    if (String.Compare(rowJobNumber, item.JobNumber) == 0)
                                     {
                                         _dBContext.ProcedureName = "UpdateProductionScheduleDTDetails";
                                         _dBContext.CreateParameters();
@@ -593,7 +593,7 @@ namespace Palladium.BusinessService.Inventory
                                 }
 
                                 InvManufacturedService invManufacturedService = new InvManufacturedService();
-                                invManufacturedService.SyncManufactured(JobNumber, 1, false);
+                                invManufacturedService.SyncManufactured(rowJobNumber, 1, false);
                             }
                         }
 
