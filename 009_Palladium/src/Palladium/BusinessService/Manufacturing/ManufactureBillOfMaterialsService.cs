@@ -74,7 +74,8 @@ namespace Palladium.BusinessService.Manufacturing
         {
             try
             {
-                return _dBContext.Repository<tblInvImg>().Table().Where(p => p.strPartNumber == docNumber).ToString();
+                byte[] imgData = _dBContext.Repository<tblInvImg>().Table().Where(p => p.strPartNumber == docNumber).OrderByDescending(p => p.bitDefaultImage).Select(p => p.imgData).FirstOrDefault();
+                return imgData == null ? null : Convert.ToBase64String(imgData);
             }
             catch (Exception ex)
             {
