@@ -35,7 +35,8 @@ namespace Palladium.BusinessService.Workshop
                         PartNumber = x.strPartNumber,
                         SerialNumber = x.strSerialNumber,
                         Status = x.intStatus,
-                        LocationName = x.strLocName
+                        LocationName = x.strLocName,
+                        Quantity = x.decQty
                     }).ToList());
             ObservableCollection<InvLotExtEntity> existingInventoryLotNo = new ObservableCollection<InvLotExtEntity>
                 (_dBContext.Repository<tblInvLotExt>().Table()
@@ -115,8 +116,8 @@ namespace Palladium.BusinessService.Workshop
                                         invSerial1.LocationName = serialUserFromRequisitionData[i].Location;
 
                                         // An existing row, matched on part, serial and location,
-                                        // keeps its stored status. A new one takes the requisition
-                                        // quantity with status INSTOCK.
+                                        // keeps its stored quantity and status. A new one takes the
+                                        // requisition quantity with status INSTOCK.
                                         if (existingInventorySerialNo.Count > 0 && existingInventorySerialNo.Any(x => x.PartNumber == invSerial1.PartNumber && x.SerialNumber == invSerial1.SerialNumber && x.LocationName == invSerial1.LocationName))
                                         {
                                             invSerial1.Quantity = existingInventorySerialNo.FirstOrDefault(x => x.PartNumber == invSerial1.PartNumber && x.SerialNumber == invSerial1.SerialNumber && x.LocationName == invSerial1.LocationName).Quantity;
