@@ -1,10 +1,12 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.SoapAPI;
 using Palladium.Common.Enums;
 using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
 using Palladium.Entities.SoapAPI.AP;
 using Xunit;
 
@@ -82,6 +84,23 @@ namespace Palladium.Tests
             Assert.Equal(0, response.Success);
             Assert.All(response.InventoryItems, i => Assert.Equal("FAILED", i.Status));
             Assert.All(response.InventoryItems, i => Assert.Equal("Item Part Number is required.", i.ErrorMessage));
+        }
+
+        [Fact]
+        public void ReceivingBin_GetsTheLinesQuantityOnce_FirstAndOnEdit()
+        {
+            var service = Service<APSoapAPIService>();
+            typeof(APSoapAPIService).GetField("companyOptions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, new CoOptEntity { AllowBin = true });
+            var bins = new List<InvExtBinEntity> { new InvExtBinEntity { RowId = 1, LocName = "L1", PartNumber = "P1", BinCode = "B1", BinId = 1, ReceivingBin = true, Avail = 10 } };
+            var lines = new ObservableCollection<WHReceivingEntity> { new WHReceivingEntity { RowId = 1, Location = "L1", PartNumber = "P1", ReceivedQty = 5 } };
+            var helper = new WHReceivingHelperEntity { ListInvBinExtRowid = new List<InvExtBinEntity>() };
+
+            service.CheckQtyAvailableInBin(0, lines, helper, bins);
+            Assert.Equal(15, bins[0].Avail);
+
+            lines[0].ReceivedQty = 7;
+            service.CheckQtyAvailableInBin(0, lines, helper, bins);
+            Assert.Equal(17, bins[0].Avail);
         }
     }
 }
