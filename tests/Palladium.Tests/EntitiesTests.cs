@@ -1,4 +1,6 @@
+using Newtonsoft.Json;
 using Palladium.Entities;
+using Palladium.Entities.AccountsPayable;
 using Xunit;
 
 namespace Palladium.Tests
@@ -38,6 +40,16 @@ namespace Palladium.Tests
             var option = new InvVendorPickerEntity { decPrice = 200m, decDiscPerc = 5m, LandedCostFactor = 10m };
 
             Assert.Equal(220m, option.EditionalLandedCost);
+        }
+
+        [Fact]
+        public void PaymentApprovalLine_FilledWithItsTransactionIdThenType_KeepsTheId()
+        {
+            // The service sends the rows to the screen as JSON, the id ahead of the type.
+            var line = JsonConvert.DeserializeObject<PaymentApprovalsDTEntity>("{\"TransID\":40512,\"TransType\":3}");
+
+            Assert.Equal(40512L, line.TransID);
+            Assert.Equal((byte)3, line.TransType);
         }
     }
 }

@@ -68,10 +68,6 @@ namespace Palladium.Entities.AccountsPayable
         private byte _transType;
         public decimal VAT { get; set; }
         public decimal VATF { get; set; }
-        /// <summary>
-        /// Setting TransType also overwrites TransID with the same number widened to long, e.g. 3
-        /// gives TransID 3; set TransType after TransID or the earlier value is lost.
-        /// </summary>
         public byte TransType
         {
             get
@@ -81,9 +77,6 @@ namespace Palladium.Entities.AccountsPayable
             set
             {
                 _transType = value;
-                // Without the conversion TransID would keep a stale value for rows built through
-                // TransType.
-                TransID = Convert.ToInt64(_transType);
                 OnPropertyChanged("TransType");
             }
         }
