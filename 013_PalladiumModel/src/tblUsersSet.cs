@@ -11,14 +11,13 @@ namespace Palladium.Model
     /// </summary>
     public class tblUsersSet
     {
+        [Key]
+        [Column(Order = 0)]
         [StringLength(20)]
         public string strUserName { get; set; }
 
-        /// <summary>
-        /// Only strKey is the key, so the same key cannot be stored for two users even though
-        /// strUserName is present.
-        /// </summary>
         [Key]
+        [Column(Order = 1)]
         [StringLength(50)]
         public string strKey { get; set; }
 

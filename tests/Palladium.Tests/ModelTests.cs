@@ -88,6 +88,31 @@ namespace Palladium.Tests
             Assert.Empty(invented);
         }
 
+        private class SettingsContext : DbContext
+        {
+            static SettingsContext() { Database.SetInitializer<SettingsContext>(null); }
+            public SettingsContext(DbCompiledModel model) : base(new SqlConnection("Data Source=127.0.0.1;Initial Catalog=Test"), model, true) { }
+        }
+
+        [Fact]
+        public void UsersSettings_TwoUsersMayHoldTheSameKey()
+        {
+            var builder = new DbModelBuilder();
+            typeof(MivezaSampleEnterprise).GetProperties()
+                .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
+                .ToList().ForEach(p => builder.RegisterEntityType(p.PropertyType.GetGenericArguments()[0]));
+            new ModelProbe().Configure(builder);
+            var model = builder.Build(new DbProviderInfo("System.Data.SqlClient", "2008")).Compile();
+
+            using (var db = new SettingsContext(model))
+            {
+                db.Set<tblUsersSet>().Attach(new tblUsersSet { strUserName = "anna", strKey = "GridLayout", strSetting = "A" });
+                db.Set<tblUsersSet>().Attach(new tblUsersSet { strUserName = "ben", strKey = "GridLayout", strSetting = "B" });
+
+                Assert.Equal(2, db.Set<tblUsersSet>().Local.Count);
+            }
+        }
+
         [Fact]
         public void AddParameters_WithADbType_SendsThatType()
         {
