@@ -81,5 +81,21 @@ namespace Palladium.Tests
                 SharedConstants.WebAPIHostURL = host;
             }
         }
+
+        [Fact]
+        public void OpenQuotesData_Posted_FindsAnActionItCanCall()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            config.EnsureInitialized();
+            var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/RptOpenQuotes/OpenQuotesData");
+            request.SetConfiguration(config);
+            var routeData = config.Routes.GetRouteData(request);
+            request.SetRouteData(routeData);
+            var controller = config.Services.GetHttpControllerSelector().SelectController(request);
+            var action = (ReflectedHttpActionDescriptor)config.Services.GetActionSelector().SelectAction(new HttpControllerContext(config, routeData, request) { ControllerDescriptor = controller });
+
+            Assert.False(action.MethodInfo.ContainsGenericParameters);
+        }
     }
 }

@@ -26,18 +26,14 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
             _RptOpenQuotesService = new RptOpenQuotesService();
         }
 
-        /// <summary>
-        /// This is a generic action, so T is not taken from the posted body. The type argument is
-        /// passed straight through to the service.
-        /// </summary>
         [HttpPost]
-        public HttpResponseMessage OpenQuotesData<T>(ArrayList paramList)
+        public HttpResponseMessage OpenQuotesData(ArrayList paramList)
         {
             return HandleException(() =>
             {
                 // Only the agent code at index 0 is read.
                 var AgentCode = Convert.ToString(paramList[0]);
-                return _RptOpenQuotesService.OpenQuotesData<T>(AgentCode);
+                return _RptOpenQuotesService.OpenQuotesData<OpenQuotesEntity>(AgentCode);
 
             });
         }
