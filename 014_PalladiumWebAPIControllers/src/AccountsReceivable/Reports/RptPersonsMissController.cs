@@ -22,12 +22,11 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
             _rptPersonsMissService = new RptPersonsMissService();
         }
         /// <summary>
-        /// Despite its name, this action returns missing persons data for a date range. T is not
-        /// used in the body.
+        /// Despite its name, this action returns missing persons data for a date range.
         /// </summary>
         [HttpPost]
 
-        public HttpResponseMessage OrderStatementsServiceGridEnable<T>(ArrayList paramList)
+        public HttpResponseMessage OrderStatementsServiceGridEnable(ArrayList paramList)
         {
             return HandleException(() =>
             {

@@ -26,7 +26,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
 	}
 
         [HttpPost]    
-        public HttpResponseMessage SalesPersonsPerformanceGrid<T>(ArrayList paramList)
+        public HttpResponseMessage SalesPersonsPerformanceGrid(ArrayList paramList)
 	{
 	    // Parsing happens inside the HandleException delegate, so conversion errors and short
 	    // lists are raised within that call.
@@ -35,7 +35,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
 		// The salesperson OIDs are passed on as a single string; any splitting of that string is
 		// left to the service.
 		var SalesPersonOIDs = Convert.ToString(paramList[0]);
-		return _RptSalesPersonsPerformanceService.SalesPersonsPerformanceGrid<T>(SalesPersonOIDs);
+		return _RptSalesPersonsPerformanceService.SalesPersonsPerformanceGrid<SalesPersonsPerformanceGridEntity>(SalesPersonOIDs);
 	    });
 	}
 

@@ -20,7 +20,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
         }
 
         [HttpPost]
-        public HttpResponseMessage SalesPersonsPerformanceGrid<T>(ArrayList paramList)
+        public HttpResponseMessage SalesPersonsPerformanceGrid(ArrayList paramList)
         {
             return HandleException(() =>
             {
@@ -28,7 +28,7 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
 		var SalesPersonOIDs = Convert.ToString(paramList[0]);
                 // This action forwards to SalesPersonsGrid, even though the action is named
                 // SalesPersonsPerformanceGrid.
-                return _RptSalesPersonsSalesService.SalesPersonsGrid<T>(SalesPersonOIDs);
+                return _RptSalesPersonsSalesService.SalesPersonsGrid<SalesPersonSalesDocGridEntity>(SalesPersonOIDs);
             });
         }
 
