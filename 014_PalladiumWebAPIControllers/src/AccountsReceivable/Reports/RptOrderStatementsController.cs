@@ -33,18 +33,17 @@ namespace Palladium.WebAPI.Controllers.AccountsReceivable.Reports
             _RptOrderStatementsService = new RptOrderStatementsService();
         }
         /// <summary>
-        /// Generic action. T is passed through to the service, and only the order XML at index 0 is
-        /// read.
+        /// Only the order XML at index 0 is read.
         /// </summary>
         [HttpPost]
-        public HttpResponseMessage OrderStatementsServiceGridEnable<T>(ArrayList paramList)
+        public HttpResponseMessage OrderStatementsServiceGridEnable(ArrayList paramList)
         {
             return HandleException(() =>
             {
                 var XmlOrder = Convert.ToString(paramList[0]);
 
 
-                return _RptOrderStatementsService.OrderStatementsServiceGridEnable<T>(XmlOrder);
+                return _RptOrderStatementsService.OrderStatementsServiceGridEnable<RptOrderStatementGridEntity>(XmlOrder);
 
             });
         }
