@@ -59,19 +59,11 @@ namespace Palladium.Tests
         [Fact]
         public void CallSheetRecPeriod_PostedAsTheClientPostsIt_FindsOneAction()
         {
-            var config = new HttpConfiguration();
-            WebApiConfig.Register(config);
-            config.EnsureInitialized();
             string host = SharedConstants.WebAPIHostURL;
             SharedConstants.WebAPIHostURL = "http://localhost/api";
             try
             {
-                var request = new HttpRequestMessage(HttpMethod.Post, SharedURL.RecPeriod);
-                request.SetConfiguration(config);
-                var routeData = config.Routes.GetRouteData(request);
-                request.SetRouteData(routeData);
-                var controller = config.Services.GetHttpControllerSelector().SelectController(request);
-                var action = (ReflectedHttpActionDescriptor)config.Services.GetActionSelector().SelectAction(new HttpControllerContext(config, routeData, request) { ControllerDescriptor = controller });
+                var action = SelectPostedAction(SharedURL.RecPeriod);
 
                 Assert.Equal("RecPeriod", action.ActionName);
                 Assert.False(action.MethodInfo.IsGenericMethodDefinition);
@@ -85,17 +77,23 @@ namespace Palladium.Tests
         [Fact]
         public void OpenQuotesData_Posted_FindsAnActionItCanCall()
         {
+            var action = SelectPostedAction("http://localhost/api/RptOpenQuotes/OpenQuotesData");
+
+            Assert.False(action.MethodInfo.ContainsGenericParameters);
+        }
+
+        // Selects the action a post to the address reaches through the start's selectors, without running it.
+        private static ReflectedHttpActionDescriptor SelectPostedAction(string url)
+        {
             var config = new HttpConfiguration();
             WebApiConfig.Register(config);
             config.EnsureInitialized();
-            var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/RptOpenQuotes/OpenQuotesData");
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             request.SetConfiguration(config);
             var routeData = config.Routes.GetRouteData(request);
             request.SetRouteData(routeData);
             var controller = config.Services.GetHttpControllerSelector().SelectController(request);
-            var action = (ReflectedHttpActionDescriptor)config.Services.GetActionSelector().SelectAction(new HttpControllerContext(config, routeData, request) { ControllerDescriptor = controller });
-
-            Assert.False(action.MethodInfo.ContainsGenericParameters);
+            return (ReflectedHttpActionDescriptor)config.Services.GetActionSelector().SelectAction(new HttpControllerContext(config, routeData, request) { ControllerDescriptor = controller });
         }
     }
 }
