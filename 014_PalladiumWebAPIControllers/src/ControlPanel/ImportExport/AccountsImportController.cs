@@ -65,7 +65,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
 
         public HttpResponseMessage ImportAccounts(ArrayList paramList)
         {
-            dynamic dynamicItems = Newtonsoft.Json.Linq.JArray.Parse(paramList[0].ToString());
+            dynamic dynamicItems = Newtonsoft.Json.Linq.JObject.Parse(paramList[0].ToString());
             var accountVendorEntities = ((Newtonsoft.Json.Linq.JToken)dynamicItems).ToObject<AccountImportExportEntity>();
             string homeCurrency = Convert.ToString(paramList[1]);
 
