@@ -90,9 +90,9 @@ namespace Palladium.WebAPI.Controllers
                 var searchText = Convert.ToString(paramList[8]);
                 var category = Convert.ToString(paramList[9]);
                 var subCategory = Convert.ToString(paramList[10]);
-                var subCategoryGroup = Convert.ToString(paramList[10]);
-                var getPartNumberOnly = Convert.ToBoolean(paramList[11]);
-                var isWebstore = Convert.ToBoolean(paramList[12]);
+                var subCategoryGroup = Convert.ToString(paramList[11]);
+                var getPartNumberOnly = Convert.ToBoolean(paramList[12]);
+                var isWebstore = Convert.ToBoolean(paramList[13]);
                 var inventoryList = _inventoryService.GetInvByUserByPriceListCriteriaForPOS(type, userName, priceList, locationName, currentDate, filterType, pageSize, pageIndex, searchText, category, subCategory, subCategoryGroup, getPartNumberOnly, isWebstore);
                 return inventoryList;
             });

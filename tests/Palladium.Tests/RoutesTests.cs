@@ -23,7 +23,7 @@ namespace Palladium.Tests
             {
                 foreach (var url in new[] { SharedURL.GetCashGuardSettingsList, SharedURL.ProjectsNewcmd2, SharedURL.GetRptCancelledSalesDocumentsReportData,
                     SharedURL.GetTaxInvNameForPartNumbers, SharedURL.GetRptAssetRegisterReportData, SharedURL.AddEFTTransactionDetails, SharedURL.GetRptInvSynLocSumBinReportData,
-                    SharedURL.GetCustPricelistReportData })
+                    SharedURL.GetCustPricelistReportData, SharedURL.DeleteGAAPStore })
                 {
                     var request = new HttpRequestMessage(HttpMethod.Post, url);
                     request.SetConfiguration(config);

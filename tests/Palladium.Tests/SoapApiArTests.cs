@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.SoapAPI;
+using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.Entities.SoapAPI.AR;
@@ -67,6 +69,14 @@ namespace Palladium.Tests
             Assert.Equal(2, response.Total);
             Assert.Equal(new[] { "Sales Name is required.", "The max length for sales name is 50." },
                 response.SalesPersons.ConvertAll(s => s.ErrorMessage));
+        }
+
+        [Fact]
+        public void SalesEnquiry_WithAFieldTooLongIsRefusedNotDropped()
+        {
+            var ex = Assert.Throws<InvalidUserOperationException>(() => Service().MapSalesEnquiryDocuments(
+                new List<JObject> { new JObject { ["DocNo"] = "1", ["CurrencyCode"] = "ABCD" } }, ARSalesType.SalesOrder));
+            Assert.Equal("The max length for currency code is 3.", ex.Message);
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.CompanySetup
         }
 
         [HttpPost]
-        public HttpResponseMessage LoadVendors(ArrayList paramList)
+        public HttpResponseMessage DeleteGAAPStore(ArrayList paramList)
         {
             return HandleException(() => _gAAPIntegrationService.DeleteGAAPStore((long)paramList[0]));
         }

@@ -31,8 +31,7 @@ namespace Palladium.BusinessService.SoapAPI
             {
                 foreach (JObject salesEnquiryDoc in salesEnquiryDocList)
                 {
-                    // Each document is mapped alone, so the returned list can be shorter than the
-                    // input. An empty input gives an empty list.
+                    // An empty input gives an empty list.
                     try
                     {
                         DocumentEnquiry documentEnquiry = new DocumentEnquiry();
@@ -79,9 +78,7 @@ namespace Palladium.BusinessService.SoapAPI
                         documentEnquiry.RequiredDate = Convert.ToDateTime(reqDate.ToShortDateString());
 
                         string currencyCode = salesEnquiryDoc["CurrencyCode"]?.ToString();
-                        // Each length check throws inside the per-document try. The inner catch
-                        // then drops that document and the loop goes on, so one bad field leaves
-                        // out the whole document and gives no error to the caller.
+                        // Each length check throws, and the error goes on to the caller.
                         if (!string.IsNullOrEmpty(currencyCode) && currencyCode.Length > 3)
                         {
                             throw new InvalidUserOperationException("The max length for currency code is 3.");
@@ -216,15 +213,17 @@ namespace Palladium.BusinessService.SoapAPI
 
                         mappedDocuments.Add(documentEnquiry);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        throw ex;
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw ex;
             }
-            // The list may be empty or partial, but it is never null.
+            // The list may be empty, but it is never null.
             return mappedDocuments;
         }
 
