@@ -103,21 +103,15 @@ namespace Palladium.BusinessService.Warehouse
                         _dBContext.Save();
                     }
 
-                    // A failure to store the last number is swallowed, so the inserted shipments
-                    // still commit while the counter keeps its old value and the next run can hand
-                    // out the same numbers again.
-                    try
-                    {
-                        // Update last generated Shipment Number
-                        _dBContext.ProcedureName = "UpdateLastSHNumber";
-                        _dBContext.CreateParameters();
-                        // After the loop this is the last number used. With an empty list it is
-                        // the unchanged max, so the counter is rewritten with its current value.
-                        _dBContext.AddParameters("SHNumber", SHNumber);
-                        _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-                        _dBContext.Save();
-                    }
-                    catch (Exception) { }
+                    // Update last generated Shipment Number. A failure here rolls back the
+                    // inserted shipments too, so no batch commits without moving the counter.
+                    _dBContext.ProcedureName = "UpdateLastSHNumber";
+                    _dBContext.CreateParameters();
+                    // After the loop this is the last number used. With an empty list it is
+                    // the unchanged max, so the counter is rewritten with its current value.
+                    _dBContext.AddParameters("SHNumber", SHNumber);
+                    _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+                    _dBContext.Save();
 
                     // The shipment inserts and the counter update commit together only here. An
                     // exception before this point rolls back every insert in the batch.
