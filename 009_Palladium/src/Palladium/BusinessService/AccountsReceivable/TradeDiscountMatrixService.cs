@@ -456,7 +456,8 @@ namespace Palladium.BusinessService.AccountsReceivable
         }
 
         /// <summary>
-        /// Calls the same procedure with the same header parameters as EditTradeDiscountMatrix.
+        /// Saves the matrix with its dated type through the procedure AddTradeDiscountMatrix uses,
+        /// with no bands or tracking rows.
         /// </summary>
         public string InsertTradeDiscountMatrixTypes(TradeDiscountMatrixEntity tradeDiscountMatrixEntity)
         {
@@ -464,13 +465,18 @@ namespace Palladium.BusinessService.AccountsReceivable
             {
                 using (TransactionScope scope = new TransactionScope())
                 {
-                    _dBContext.ProcedureName = "TradeDiscountMatrixSave";
+                    _dBContext.ProcedureName = "TradeDiscMatrixSave";
                     _dBContext.CreateParameters();
                     _dBContext.AddParameters("strMatrixType", tradeDiscountMatrixEntity.MatrixType);
+                    _dBContext.AddParameters("strOldMatrixType", tradeDiscountMatrixEntity.OldMatrixType ?? string.Empty);
                     _dBContext.AddParameters("strDesc", tradeDiscountMatrixEntity.Description);
                     _dBContext.AddParameters("bitInactive", tradeDiscountMatrixEntity.Inactive);
                     _dBContext.AddParameters("bitApplyDisc", tradeDiscountMatrixEntity.ApplyDisc);
-                    _dBContext.AddParameters("lngID", tradeDiscountMatrixEntity.ID);
+                    _dBContext.AddParameters("uidMatrixID", tradeDiscountMatrixEntity.TradeDiscountMatrixTypes.MatrixID);
+                    _dBContext.AddParameters("dteStartDate", (object)tradeDiscountMatrixEntity.TradeDiscountMatrixTypes.StartDate ?? DBNull.Value);
+                    _dBContext.AddParameters("dteFinishDate", (object)tradeDiscountMatrixEntity.TradeDiscountMatrixTypes.FinishDate ?? DBNull.Value);
+                    _dBContext.AddParameters("bitInactiveType", tradeDiscountMatrixEntity.TradeDiscountMatrixTypes.Inactive);
+                    _dBContext.AddParameters("IsFromCopy", false);
                    
                     _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                     _dBContext.Save();
