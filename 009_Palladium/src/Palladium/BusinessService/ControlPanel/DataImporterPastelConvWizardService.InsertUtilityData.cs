@@ -380,12 +380,12 @@ namespace Palladium.BusinessService.ControlPanel
                         _dBContext.AddParameters("UpdatedOn", myDataSetH.Tables[0].Rows[i]["UpdatedOn"] == null ? System.DBNull.Value : myDataSetH.Tables[0].Rows[i]["UpdatedOn"]);
 
 
-                         // The value sent as CreateDate comes from the LastCrDate column, using
-                         // the same fallback to the current time when it is empty or unreadable.
+                         // CreateDate comes from its own column, with the same fallback to the
+                         // current time when it is empty or unreadable.
                          DateTime myDate2 = new DateTime();
-                        if (string.IsNullOrEmpty(myDataSetH.Tables[0].Rows[i]["LastCrDate"].ToString()))
+                        if (string.IsNullOrEmpty(myDataSetH.Tables[0].Rows[i]["CreateDate"].ToString()))
                             myDate2 = System.DateTime.Now;
-                        else if (DateTime.TryParse(myDataSetH.Tables[0].Rows[i]["LastCrDate"].ToString(), out myDate2) == false)
+                        else if (DateTime.TryParse(myDataSetH.Tables[0].Rows[i]["CreateDate"].ToString(), out myDate2) == false)
                             myDate2 = System.DateTime.Now;
 
 
