@@ -500,18 +500,11 @@ namespace Palladium.BusinessService.Warehouse
                         _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
                         _dBContext.Save();
                     }
-                    try
-                    {
-                        _dBContext.ProcedureName = "UpdateLastSHNumber";
-                        _dBContext.CreateParameters();
-                        _dBContext.AddParameters("SHNumber", shipmentData.NextDocNumber);
-                        _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
-                        _dBContext.Save();
-                    }
-                    catch (Exception)
-                    {
-
-                    }
+                    _dBContext.ProcedureName = "UpdateLastSHNumber";
+                    _dBContext.CreateParameters();
+                    _dBContext.AddParameters("SHNumber", shipmentData.NextDocNumber);
+                    _dBContext.ExecuteWithStoreProcedure(_dBContext.GetExecuteSqlCommand(), _dBContext.Parameters.ToArray());
+                    _dBContext.Save();
                     // The temporary GUID is passed as the old document number and the real
                     // shipment ID as the new one.
                     _dBContext.ProcedureName = "SaveDocuments";
