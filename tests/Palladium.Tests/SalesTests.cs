@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Net.Http;
+using System.Reflection;
+using Microsoft.SqlServer.Server;
 using System.Text;
 using System.Web.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using NorreLio.Obberen.Common.Tax;
 using Palladium.BusinessService.AccountsReceivable;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
@@ -98,6 +102,28 @@ namespace Palladium.Tests
             };
             Assert.Equal(40m, CommonFunctions.CalcMarginTotals(lines, null, 1m, false, Palladium.Common.Enums.WSTransactionType.SalesDocument, 0, "", null));
             Assert.Equal(0m, CommonFunctions.CalcMarginTotals(new List<SalesEntity>(), null, 1m, false, Palladium.Common.Enums.WSTransactionType.SalesDocument, 0, "", null));
+        }
+
+        // Each tax detail line of a taxed sale goes to the database as its own row, with its own
+        // taxable amount, tax and other tax.
+        [Fact]
+        public void TaxDetailRows_AreOnePerDetailLine_WithTheirOwnAmounts()
+        {
+            var codes = NorreLioTests.Codes(new object[] { "M", "VAT", 0, 15m, false, true, "2100", "1100" },
+                                            new object[] { "M", "LEVY", 0, 5m, false, true, "2200", "1200" });
+            var source = new clTaxExemptions();
+            var item = new clTaxExemptions();
+            var line = new clTaxLine(ref codes, ref source, ref item) { InputTaxCode = "M", InputLineAmount = 100m };
+            var sale = new SalesHelperEntity { PL_HomeCurrencyCode = "ZAR",
+                SalesEntities = new ObservableCollection<SalesEntity> { new SalesEntity { TaxCode = "M", Amount = 100m, Tax = 20m, TaxObject = line } } };
+            var records = typeof(SalesService).GetMethod("CreateSqlDataRecordsForTaxDT", BindingFlags.NonPublic | BindingFlags.Static);
+
+            var rows = ((IEnumerable<SqlDataRecord>)records.Invoke(null, new object[] { sale, 42L, (long?)7 }))
+                .Select(r => new { Name = r.GetString(3), SubTax = r.GetSqlMoney(8).Value, Tax = r.GetSqlMoney(9).Value, Other = r.GetSqlMoney(10).Value }).ToList();
+
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(new { Name = "VAT", SubTax = 100m, Tax = 15m, Other = 5m }, rows[0]);
+            Assert.Equal(new { Name = "LEVY", SubTax = 100m, Tax = 5m, Other = 15m }, rows[1]);
         }
 
         [Fact]

@@ -549,7 +549,7 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                             for (int i = 0; i < tx.Count; i++)
                             {
-                                if (salesHelper.TaxNotSetup)
+                                if (!salesHelper.TaxNotSetup)
                                 {
                                     subTaxAmount = tx.get_DetailLine(i).ReturnAmountSubjectToTax();
                                     taxAmount = tx.get_DetailLine(i).ReturnTaxAmount();
@@ -610,9 +610,8 @@ namespace Palladium.BusinessService.AccountsReceivable
         }
 
         /// <summary>
-        /// Yields one record per taxed sales line. The loop overwrites the same record for each
-        /// detail line, so it leaves with the values of the last detail line and a LineNo equal to
-        /// the detail count.
+        /// Yields one record per tax detail line of each taxed sales line. The same record object
+        /// is filled again for each row, so each row is read before the next is made.
         /// </summary>
         private static IEnumerable<SqlDataRecord> CreateSqlDataRecordsForTaxDT(SalesHelperEntity salesHelper,
             long jourId, long? taxId)
@@ -630,29 +629,29 @@ namespace Palladium.BusinessService.AccountsReceivable
                 // The order and types of this metadata must match TaxDTTableType column for
                 // column.
                 SqlMetaData[] _dataRecordmetaDatatx = new SqlMetaData[18];
-                _dataRecordmetaDatatx[0] = new SqlMetaData("TaxID", SqlDbType.BigInt, 0L);
+                _dataRecordmetaDatatx[0] = new SqlMetaData("TaxID", SqlDbType.BigInt);
                 _dataRecordmetaDatatx[1] = new SqlMetaData("LineNo", SqlDbType.Int);
                 _dataRecordmetaDatatx[2] = new SqlMetaData("TaxCode", SqlDbType.NVarChar, 50L);
                 _dataRecordmetaDatatx[3] = new SqlMetaData("DefinitionName", SqlDbType.NVarChar, 50L);
                 _dataRecordmetaDatatx[4] = new SqlMetaData("Status", SqlDbType.NVarChar, 10L);
                 _dataRecordmetaDatatx[5] = new SqlMetaData("Rate", SqlDbType.Decimal);
                 _dataRecordmetaDatatx[6] = new SqlMetaData("Refundable", SqlDbType.Bit);
-                _dataRecordmetaDatatx[7] = new SqlMetaData("Type", SqlDbType.TinyInt, 0L);
-                _dataRecordmetaDatatx[8] = new SqlMetaData("SubTax", SqlDbType.Money, 0L);
-                _dataRecordmetaDatatx[9] = new SqlMetaData("TaxAmount", SqlDbType.Money, 0L);
-                _dataRecordmetaDatatx[10] = new SqlMetaData("TotalOthTax", SqlDbType.Money, 0L);
+                _dataRecordmetaDatatx[7] = new SqlMetaData("Type", SqlDbType.TinyInt);
+                _dataRecordmetaDatatx[8] = new SqlMetaData("SubTax", SqlDbType.Money);
+                _dataRecordmetaDatatx[9] = new SqlMetaData("TaxAmount", SqlDbType.Money);
+                _dataRecordmetaDatatx[10] = new SqlMetaData("TotalOthTax", SqlDbType.Money);
                 _dataRecordmetaDatatx[11] = new SqlMetaData("Currency", SqlDbType.NVarChar, 10L);
                 _dataRecordmetaDatatx[12] = new SqlMetaData("IsForeign", SqlDbType.Bit);
-                _dataRecordmetaDatatx[13] = new SqlMetaData("SubTaxF", SqlDbType.Money, 0L);
-                _dataRecordmetaDatatx[14] = new SqlMetaData("TaxAmountF", SqlDbType.Money, 0L);
-                _dataRecordmetaDatatx[15] = new SqlMetaData("TotalOthTaxF", SqlDbType.Money, 0L);
+                _dataRecordmetaDatatx[13] = new SqlMetaData("SubTaxF", SqlDbType.Money);
+                _dataRecordmetaDatatx[14] = new SqlMetaData("TaxAmountF", SqlDbType.Money);
+                _dataRecordmetaDatatx[15] = new SqlMetaData("TotalOthTaxF", SqlDbType.Money);
                 _dataRecordmetaDatatx[16] = new SqlMetaData("PLSyncID", SqlDbType.UniqueIdentifier);
                 _dataRecordmetaDatatx[17] = new SqlMetaData("PLLastUpdatedUserID", SqlDbType.NVarChar, 100L);
 
                 SqlDataRecord linerecord = new SqlDataRecord(_dataRecordmetaDatatx);
                 for (int i = 0; i < tx.Count; i++)
                 {
-                    if (salesHelper.TaxNotSetup)
+                    if (!salesHelper.TaxNotSetup)
                     {
                         subTaxAmount = tx.get_DetailLine(i).ReturnAmountSubjectToTax();
                         taxAmount = tx.get_DetailLine(i).ReturnTaxAmount();
@@ -688,8 +687,8 @@ namespace Palladium.BusinessService.AccountsReceivable
                     // Every row gets a new sync GUID.
                     linerecord.SetSqlGuid(16, Guid.NewGuid());
                     linerecord.SetSqlString(17, salesHelper.UserName);
+                    yield return linerecord;
                 }
-                yield return linerecord;
             }
         }
     }

@@ -301,8 +301,8 @@ namespace Palladium.BusinessService.AccountsReceivable
 
                 #region MAKE RECEIPT
 
-                // This list is declared outside both sections, so the credit-note section adds to
-                // whatever the receipt section already placed in it.
+                // This list is declared outside both sections; the credit-note section starts it
+                // afresh, so it never carries the receipt section's lines.
                 var splitPaymentInputModels = new List<ProcessReceiptInputEntity>();
 
                 //START MAKE RECEIPT
@@ -752,6 +752,7 @@ namespace Palladium.BusinessService.AccountsReceivable
                 if (salesHelperEntity.IsCreditBtnSelected && salesHelperEntity.IsAutoApplyCreditNotes && !salesHelperEntity.IsISTerm)
                 {
                     _salesHelperService.IsDuplicateReceiptNumber = false;
+                    splitPaymentInputModels = new List<ProcessReceiptInputEntity>();
                     // Lines added here set Total but not PaidTotal, and ProcessCreditNotes
                     // receives 0 as the journal id.
                     if (!salesHelperEntity.IsSplitPmtUsed)

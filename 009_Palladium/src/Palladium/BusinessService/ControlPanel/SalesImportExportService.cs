@@ -1611,12 +1611,13 @@ namespace Palladium.BusinessService.ControlPanel
                         if (_dBContext.Repository<tblLastID>().Table().FirstOrDefault() != null)
                         {
                             // All rows in a group share the normalised key, so maxDoc is that key.
-                            // The text after the first two characters must parse as an int, or a
-                            // FormatException aborts the call. A key shorter than two characters
-                            // throws as well.
+                            // The number is the text after the last dash, or after the first two
+                            // characters when there is none, so "SO-000000057", "SO-B-000000057"
+                            // and "SO57" all give 57. Any other text there, or a key shorter than
+                            // two characters, throws and aborts the call.
                             string maxDoc = group.Max(d => d.DocumentNumber.Replace(" ", "").ToUpper());
                             string prefix = maxDoc.Substring(0, 2);
-                            int value = int.Parse(maxDoc.Substring(2));
+                            int value = int.Parse(maxDoc.Substring(2).Split('-').Last());
 
                             if (prefix == "SO")
                             {
