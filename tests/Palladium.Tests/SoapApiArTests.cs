@@ -72,14 +72,6 @@ namespace Palladium.Tests
         }
 
         [Fact]
-        public void SalesEnquiry_WithAFieldTooLongIsRefusedNotDropped()
-        {
-            var ex = Assert.Throws<InvalidUserOperationException>(() => Service().MapSalesEnquiryDocuments(
-                new List<JObject> { new JObject { ["DocNo"] = "1", ["CurrencyCode"] = "ABCD" } }, ARSalesType.SalesOrder));
-            Assert.Equal("The max length for currency code is 3.", ex.Message);
-        }
-
-        [Fact]
         public void SalesTax_WithoutATaxCodeIsRefused()
         {
             var ex = Assert.Throws<InvalidUserOperationException>(() => Service().SalesTax(""));

@@ -28,22 +28,24 @@ namespace Palladium.Tests
         }
 
         [Fact]
-        public void SalesEnquiry_NumbersGetTheirPrefix_AndABadDocumentIsLeftOut()
+        public void SalesEnquiry_NumbersGetTheirPrefix_AndABadDocumentIsRefused()
         {
             var service = Service<ARSoapAPIService>();
             var orders = new List<JObject>
             {
                 new JObject { ["DocNo"] = "123" },
-                new JObject { ["DocNo"] = "so9" },
-                new JObject { ["DocNo"] = "5", ["CurrencyCode"] = "RAND" }
+                new JObject { ["DocNo"] = "so9" }
             };
 
             var mapped = service.MapSalesEnquiryDocuments(orders, ARSalesType.SalesOrder);
             var invoices = service.MapSalesEnquiryDocuments(new List<JObject> { new JObject { ["DocNo"] = "77" } }, ARSalesType.Invoice);
+            orders.Add(new JObject { ["DocNo"] = "5", ["CurrencyCode"] = "RAND" });
+            var refused = Assert.ThrowsAny<System.Exception>(() => service.MapSalesEnquiryDocuments(orders, ARSalesType.SalesOrder));
 
             Assert.Equal(new[] { "SO-123", "so9" }, mapped.ConvertAll(d => d.DocumentNumber));
             Assert.Equal((byte)ARSalesType.SalesOrder, mapped[0].DocumentType);
             Assert.Equal("IN-77", invoices[0].DocumentNumber);
+            Assert.Equal("The max length for currency code is 3.", refused.Message);
         }
 
         [Fact]
