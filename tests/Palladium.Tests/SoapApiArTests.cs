@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
-using Newtonsoft.Json.Linq;
 using Palladium.BusinessService.SoapAPI;
-using Palladium.Common.Enums;
 using Palladium.Common.Helpers;
 using Palladium.Entities;
 using Palladium.Entities.SoapAPI.AR;
