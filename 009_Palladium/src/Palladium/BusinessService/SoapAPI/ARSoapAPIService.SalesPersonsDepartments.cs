@@ -481,7 +481,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                                         foreach (AccountEntity account in accountEntities)
                                         {
-                                            account.IsSelected = account.GLNumber == accountDept.AccountNumber ? true : false;
+                                            account.IsSelected = account.GLNumber == accountDept.AccountNumber ? true : account.IsSelected;
                                         }
                                     }
                                     else
