@@ -440,7 +440,7 @@ namespace Palladium.BusinessService.SoapAPI
                             #region Accounts
 
                             List<AccountEntity> accountEntities = new List<AccountEntity>();
-                            // Every ledger account is copied with only its number and description.
+                            // Each ledger account is copied with number, description and Inactive.
                             // The department's chosen accounts are marked on these copies through
                             // IsSelected, and the copies are then handed to the add or edit call.
                             var existingAccounts = _objDepartmentService.GetAccounts();
@@ -456,6 +456,7 @@ namespace Palladium.BusinessService.SoapAPI
 
                                 accountEntity.GLNumber = account.GLNumber;
                                 accountEntity.Description = account.Description;
+                                accountEntity.Inactive = account.Inactive;
 
                                 accountEntities.Add(accountEntity);
                             }
