@@ -159,6 +159,25 @@ namespace Palladium.Tests
             }
         }
 
+        [Fact]
+        public async Task JsonWebRequest_AnsweredNotFound_FaultsTheTaskItReturns()
+        {
+            var port = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
+            port.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(url);
+                listener.Start();
+                Task.Run(() => { var context = listener.GetContext(); context.Response.StatusCode = 404; context.Response.Close(); });
+
+                var thrown = await Assert.ThrowsAsync<Exception>(() => Palladium.Common.Services.APIHelper.JsonWebRequest(url, "{}", HttpMethod.Post));
+
+                Assert.Equal("Not found", thrown.Message);
+            }
+        }
+
         public class PhotoRow
         {
             public byte[] Front { get; set; }

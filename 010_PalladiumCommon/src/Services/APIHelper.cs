@@ -7,6 +7,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace Palladium.Common.Services
 {
@@ -123,10 +124,10 @@ namespace Palladium.Common.Services
 
         #region Async Api
         /// <summary>
-        /// This is async void, so callers cannot await it or catch its exceptions. An exception,
-        /// including the "Not found" one, is raised on the synchronization context.
+        /// An exception, including the "Not found" one, is carried in the returned task to the
+        /// caller that awaits it.
         /// </summary>
-        public static async void JsonWebRequest(string url, string contents, HttpMethod methodType, Dictionary<string, string> headers = null, string mediaStream = "application/json")
+        public static async Task JsonWebRequest(string url, string contents, HttpMethod methodType, Dictionary<string, string> headers = null, string mediaStream = "application/json")
         {
             var handler = new HttpClientHandler();
             using (HttpClient httpClient = new HttpClient(handler))

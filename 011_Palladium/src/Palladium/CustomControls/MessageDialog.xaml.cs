@@ -205,9 +205,6 @@ namespace Palladium.CustomControls
             catch (Exception) 
             {
                 System.Windows.MessageBox.Show("Error sending report. Please try again later.", ProductName, MessageBoxButton.OK, MessageBoxImage.Error);
-                // After the message box, the exception is rethrown out of Invoke and the click
-                // handler, and the dialog stays open.
-                throw;
             }
            
         }

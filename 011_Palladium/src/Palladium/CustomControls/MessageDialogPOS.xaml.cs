@@ -185,9 +185,6 @@ public partial class MessageDialogPOS : ViewBase
             {
                 MessageBox.Show("Error sending report. Please try again later.", ProductName,
                     MessageBoxButton.OK, MessageBoxImage.Error);
-                // The exception is rethrown after the notice, so it still reaches the caller of
-                // SendMail.
-                throw;
             }
         }
 
