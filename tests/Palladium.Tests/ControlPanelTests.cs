@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using Microsoft.SqlServer.Server;
 using Palladium.BusinessService.ControlPanel;
 using System.Net.Http;
@@ -18,13 +19,14 @@ namespace Palladium.Tests
 {
     public class ControlPanelTests
     {
-        private static JObject Get(string route)
+        private static JObject Get(string route, string postedJson = null)
         {
             var config = new HttpConfiguration();
             WebApiConfig.Register(config);
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                var request = new HttpRequestMessage(HttpMethod.Get, "http://localhost/api/" + route);
+                var request = new HttpRequestMessage(postedJson == null ? HttpMethod.Get : HttpMethod.Post, "http://localhost/api/" + route);
+                if (postedJson != null) request.Content = new StringContent(postedJson, Encoding.UTF8, "application/json");
                 request.Headers.Add("UserToken", TokenSecurity.Encrypt(JsonConvert.SerializeObject(new UserToken { DatabaseName = "mivezaSampleEnterprise", ExpireDate = DateTime.Now.AddMinutes(5) })));
                 return JObject.Parse(client.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
             }
@@ -49,15 +51,27 @@ namespace Palladium.Tests
             Assert.Equal("Done", new CustomersImportExportService().CreateJournalEntriesToBalanceAccounts(updated, old));
         }
 
-        // The old and changed lists come from the address, as the GET action reads them; from the body, two lists could not bind and the action never ran.
+        // The old and changed lists come from the address, as the GET action reads them; from the body, two lists could not bind and the action never ran,
+        // and a single list was always null on GET (an address with no vendors is an empty list: nothing to update).
         [Fact]
         public void ImportExport_AccountChangeLists_BindFromTheAddress()
         {
             var customers = Get("CustomersImportExport/CreateJournalEntriesToBalanceAccounts?updatedCustomerEntities[0].CustomerName=Acme&updatedCustomerEntities[0].ARAccount=1100-0001&oldCustomerEntities[0].CustomerName=Acme&oldCustomerEntities[0].ARAccount=1100-0000");
             var vendors = Get("VendorsImportExport/CreateJournalEntriesToBalanceAccounts?updatedVendorEntities[0].VendorName=Acme&updatedVendorEntities[0].APAccount=2000-0001&oldVendorEntities[0].VendorName=Acme&oldVendorEntities[0].APAccount=2000-0000");
+            var vendorAccounts = Get("VendorsImportExport/UpdateVendorsAccounts");
 
             Assert.Equal("Done", (string)customers["Data"]);
             Assert.Equal("Done", (string)vendors["Data"]);
+            Assert.Equal("Done", (string)vendorAccounts["Data"]);
+        }
+
+        // The posted vendor is the body and the promotion dates come from the address, so the single-vendor import runs (a vendor with no part number is refused before any SQL).
+        [Fact]
+        public void InvVendorImportExport_SingleVendorImport_TakesTheVendorFromTheBody()
+        {
+            var body = Get("InvVendorImportExport/ImportInvVendor?currencyCode=USD&dteSessionDate=2024-01-01&isUpdatePreferred=false&PromotionalPricingEntity.StartDate=2024-01-01", "{\"VendorName\":\"Acme\"}");
+
+            Assert.Equal("Invalid Input", (string)body["Data"]);
         }
 
         // A ledger master row goes to the import as a table parameter, each foreign balance in its own column.

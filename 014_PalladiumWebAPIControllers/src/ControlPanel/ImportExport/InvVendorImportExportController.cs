@@ -111,7 +111,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage GetPromoPriceBydate(VendDatesImportExportEntity SelectedDate)
+        public HttpResponseMessage GetPromoPriceBydate([FromUri] VendDatesImportExportEntity SelectedDate)
         {
             return HandleException(() => _impVendorImpExpService.GetPromoPriceBydate(SelectedDate));
         }
@@ -127,7 +127,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         /// </summary>
         /// <returns></returns>
         [HttpPost]
-        public HttpResponseMessage ImportInvVendor(InvVendorEntity invVendor, string currencyCode,VendDatesImportExportEntity PromotionalPricingEntity, DateTime dteSessionDate, bool isUpdatePreferred)
+        public HttpResponseMessage ImportInvVendor(InvVendorEntity invVendor, string currencyCode,[FromUri] VendDatesImportExportEntity PromotionalPricingEntity, DateTime dteSessionDate, bool isUpdatePreferred)
         {
             return HandleException(() =>
             {

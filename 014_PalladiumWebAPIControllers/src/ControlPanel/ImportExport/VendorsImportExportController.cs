@@ -68,7 +68,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage SetVendorsAccountsToDefaultAccounts(List<VendorEntity> vendorEntities)
+        public HttpResponseMessage SetVendorsAccountsToDefaultAccounts([FromUri] List<VendorEntity> vendorEntities)
         {
             return HandleException(() => _vendorsImportExportService.SetVendorsAccountsToDefaultAccounts(vendorEntities));
         }
@@ -92,7 +92,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage UpdateVendorsAccounts(List<VendorEntity> vendorEntities)
+        public HttpResponseMessage UpdateVendorsAccounts([FromUri] List<VendorEntity> vendorEntities)
         {
             return HandleException(() => _vendorsImportExportService.UpdateVendorsAccounts(vendorEntities));
         }
