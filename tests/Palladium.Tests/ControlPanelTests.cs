@@ -52,17 +52,19 @@ namespace Palladium.Tests
         }
 
         // The old and changed lists come from the address, as the GET action reads them; from the body, two lists could not bind and the action never ran,
-        // and a single list was always null on GET (an address with no vendors is an empty list: nothing to update).
+        // and a single list was always null on GET (an address with no vendors or customers is an empty list: nothing to update).
         [Fact]
         public void ImportExport_AccountChangeLists_BindFromTheAddress()
         {
             var customers = Get("CustomersImportExport/CreateJournalEntriesToBalanceAccounts?updatedCustomerEntities[0].CustomerName=Acme&updatedCustomerEntities[0].ARAccount=1100-0001&oldCustomerEntities[0].CustomerName=Acme&oldCustomerEntities[0].ARAccount=1100-0000");
             var vendors = Get("VendorsImportExport/CreateJournalEntriesToBalanceAccounts?updatedVendorEntities[0].VendorName=Acme&updatedVendorEntities[0].APAccount=2000-0001&oldVendorEntities[0].VendorName=Acme&oldVendorEntities[0].APAccount=2000-0000");
             var vendorAccounts = Get("VendorsImportExport/UpdateVendorsAccounts");
+            var customerAccounts = Get("CustomersImportExport/SetCustomersAccountsToDefaultAccounts");
 
             Assert.Equal("Done", (string)customers["Data"]);
             Assert.Equal("Done", (string)vendors["Data"]);
             Assert.Equal("Done", (string)vendorAccounts["Data"]);
+            Assert.Equal("Done", (string)customerAccounts["Data"]);
         }
 
         // The posted vendor is the body and the promotion dates come from the address, so the single-vendor import runs (a vendor with no part number is refused before any SQL).

@@ -78,7 +78,7 @@ namespace Palladium.WebAPI.Controllers.ControlPanel.ImportExport
         }
 
         [HttpGet]
-        public HttpResponseMessage SetCustomersAccountsToDefaultAccounts(List<CustomerEntity> customerEntities)
+        public HttpResponseMessage SetCustomersAccountsToDefaultAccounts([FromUri] List<CustomerEntity> customerEntities)
         {
             return HandleException(() => _customersImportExportService.SetCustomersAccountsToDefaultAccounts(customerEntities));
         }
