@@ -19,7 +19,7 @@ namespace Palladium.Tests
 {
     public class ControlPanelTests
     {
-        private static JObject Get(string route, string postedJson = null)
+        private static JObject Send(string route, string postedJson = null)
         {
             var config = new HttpConfiguration();
             WebApiConfig.Register(config);
@@ -35,7 +35,7 @@ namespace Palladium.Tests
         [Fact]
         public void CompanyUser_GetDatabaseName_AnswersTheCatalogOfTheSettingsConnection()
         {
-            var body = Get("CompanyUser/GetDatabaseName");
+            var body = Send("CompanyUser/GetDatabaseName");
 
             Assert.True((bool)body["IsSuccess"]);
             Assert.Equal("mivezaSampleEnterprise", (string)body["Data"]);
@@ -56,10 +56,10 @@ namespace Palladium.Tests
         [Fact]
         public void ImportExport_AccountChangeLists_BindFromTheAddress()
         {
-            var customers = Get("CustomersImportExport/CreateJournalEntriesToBalanceAccounts?updatedCustomerEntities[0].CustomerName=Acme&updatedCustomerEntities[0].ARAccount=1100-0001&oldCustomerEntities[0].CustomerName=Acme&oldCustomerEntities[0].ARAccount=1100-0000");
-            var vendors = Get("VendorsImportExport/CreateJournalEntriesToBalanceAccounts?updatedVendorEntities[0].VendorName=Acme&updatedVendorEntities[0].APAccount=2000-0001&oldVendorEntities[0].VendorName=Acme&oldVendorEntities[0].APAccount=2000-0000");
-            var vendorAccounts = Get("VendorsImportExport/UpdateVendorsAccounts");
-            var customerAccounts = Get("CustomersImportExport/SetCustomersAccountsToDefaultAccounts");
+            var customers = Send("CustomersImportExport/CreateJournalEntriesToBalanceAccounts?updatedCustomerEntities[0].CustomerName=Acme&updatedCustomerEntities[0].ARAccount=1100-0001&oldCustomerEntities[0].CustomerName=Acme&oldCustomerEntities[0].ARAccount=1100-0000");
+            var vendors = Send("VendorsImportExport/CreateJournalEntriesToBalanceAccounts?updatedVendorEntities[0].VendorName=Acme&updatedVendorEntities[0].APAccount=2000-0001&oldVendorEntities[0].VendorName=Acme&oldVendorEntities[0].APAccount=2000-0000");
+            var vendorAccounts = Send("VendorsImportExport/UpdateVendorsAccounts");
+            var customerAccounts = Send("CustomersImportExport/SetCustomersAccountsToDefaultAccounts");
 
             Assert.Equal("Done", (string)customers["Data"]);
             Assert.Equal("Done", (string)vendors["Data"]);
@@ -71,7 +71,7 @@ namespace Palladium.Tests
         [Fact]
         public void InvVendorImportExport_SingleVendorImport_TakesTheVendorFromTheBody()
         {
-            var body = Get("InvVendorImportExport/ImportInvVendor?currencyCode=USD&dteSessionDate=2024-01-01&isUpdatePreferred=false&PromotionalPricingEntity.StartDate=2024-01-01", "{\"VendorName\":\"Acme\"}");
+            var body = Send("InvVendorImportExport/ImportInvVendor?currencyCode=USD&dteSessionDate=2024-01-01&isUpdatePreferred=false&PromotionalPricingEntity.StartDate=2024-01-01", "{\"VendorName\":\"Acme\"}");
 
             Assert.Equal("Invalid Input", (string)body["Data"]);
         }
